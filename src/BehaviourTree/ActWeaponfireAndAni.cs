@@ -1,0 +1,179 @@
+using System.Collections.Generic;
+using BehaviourTree;
+using UnityEngine;
+
+namespace BehaviourTree
+{
+/// <summary>
+/// Plays an animation state and prepares a weapon. Process only drives the animation and never
+/// calls Attack itself.
+/// </summary>
+public class ActWeaponfireAndAni : BehaviourTree.Action
+{
+
+    private Animator animator;
+    private string aniState;
+    BTStatus curStatus = BTStatus.Invalid;
+
+    private int weaponId = 0;
+    private Transform weapon;
+    private SimpleWeapon simpleWeapon = null;
+
+    public override bool Initiate(ContextData context)
+    {
+        base.Initiate(context);
+
+        // This throws if CurRecordName is absent from the context, because ToString is called on
+        // the result.
+        string sError = "Current BTree Record id =" + context.GetVariable("CurRecordName").ToString() + " \n";
+
+        List<string> paramArray = context.GetVariable("ActionArgsName") as List<string>;
+        if (paramArray == null)
+        {
+            Debug.LogError(string.Format("Error in action initiate, can't find args in context, action name={0},args name={1}", ToString(), "ActionArgsName"));
+            return false;
+        }
+
+        var sValue = paramArray[0];
+        if (sValue == null || sValue.Length < 1)
+        {
+            Debug.LogError("Error in ActObjPlayAni initiate, animator object  is null");
+            return false;
+        }
+        GameObject go = contextData.GetVariable("gameObject") as GameObject;
+        if (null == go)
+        {
+            Debug.LogError("Error in ActObjPlayAni initiate,  can't find gameObject in context ");
+            return false;
+        }
+        Transform aniObj = go.transform.Find(sValue);
+        if (null == aniObj)
+        {
+            Debug.LogError(string.Format("Error in ActObjPlayAni initiate,  can't find play ani object in gameObject gameObject={0}, aniObjPath={1}", go.name, sValue));
+            return false;
+        }
+
+        aniState = paramArray[1];
+        if (aniState == null || aniState.Length <= 1)
+        {
+            Debug.LogError("Error in ActObjPlayAni initiate, aniState   is null or length <=1 ");
+            return false;
+        }
+
+        if(!InitiateAni(aniObj))
+        {
+            return false;
+        }
+
+
+        // Arguments, in order: animator child path, state name, weapon name under "body/", and an
+        // optional weapon id.
+        sValue = paramArray[2];
+        if (sValue == null || sValue.Length == 0)
+        {
+            Debug.LogError(sError + "Error in ActionweaponFire initiate, weaponName is null");
+            return false;
+        }
+        sValue = "body/" + sValue;
+        Transform t = go.transform.Find(sValue);
+        if (null == t)
+        {
+            Debug.LogError(sError + string.Format("Error in ActionweaponFire initiate,  can't find weapon in gameObject gameObject={0}, weaponPath={1}", go.name, sValue));
+            return false;
+        }
+
+        int winfoid = 0;
+        // As in ActWeaponFire, one-character ids are ignored and a zero id is only logged.
+        if (paramArray.Count > 3 && paramArray[3].Length > 1)
+        {
+            winfoid = int.Parse(paramArray[3]);
+        }
+
+        if (winfoid == 0)
+        {
+            Debug.LogError(string.Format("Error in ActionweaponFire initiate, weapon id is 0, gameObject={0}, weaponPath={1}", go.name, sValue));
+        }
+
+        // InitiateWeapon only stores the fields. ResetWeapon does the component setup and decides
+        // the result.
+        InitiateWeapon(t, winfoid);
+        return ResetWeapon() ;
+    }
+
+    private bool InitiateWeapon(Transform weapon, int weaponid)
+    {
+        this.weapon = weapon;
+        this.weaponId = weaponid;
+        return true;
+    }
+
+    public bool InitiateAni(Transform aniObj)
+    {
+        if (aniObj == null)
+        {
+            return false;
+        }
+        animator = aniObj.GetComponent<Animator>();
+        if (null == animator)
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Reconfigures the SimpleWeapon with this node's id and re-finds the Player, so every Reset
+    /// picks up a respawned Player.
+    /// </summary>
+    private bool ResetWeapon()
+    {
+        this.simpleWeapon = weapon.gameObject.GetComponent(typeof(SimpleWeapon)) as SimpleWeapon;
+        if (null == simpleWeapon)
+        {
+            simpleWeapon = weapon.gameObject.AddComponent<SimpleWeapon>();
+        }
+
+        WeaponData data = new WeaponData();
+        data.weaponId = weaponId;
+        data.FireToPlayer = false;
+
+        if (!simpleWeapon.Initiate(data))
+        {
+            Debug.LogError(string.Format("Error in ActWeaponFire Initiate, failed at simpleWeapon initiate, weaponid={0}", weaponId));
+            return false;
+        }
+        simpleWeapon.target = GameObject.Find("Player");
+        return true;
+    }
+
+    public override void Reset()
+    {
+        base.Reset();
+        // Weapon setup runs before the status is cleared. Its failure result is ignored here.
+        ResetWeapon();
+        curStatus = BTStatus.Invalid;
+    }
+
+    /// <summary>
+    /// Same play-then-wait-for-normalizedTime-1 cycle as ActObjPlayAni, on layer 0.
+    /// </summary>
+    public override BTStatus Process()
+    {
+        if (curStatus == BTStatus.Invalid)
+        {
+            animator.Play(aniState, 0, 0);
+            curStatus = BTStatus.Running;
+        }
+        else if (curStatus == BTStatus.Running)
+        {
+            if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
+            {
+                curStatus = BTStatus.Success;
+            }
+        }
+
+
+        return curStatus;
+    }
+}
+}

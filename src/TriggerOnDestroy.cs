@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class TriggerOnDestroy : MonoBehaviour
+{
+    [InspectorTip("配置将发送消息给谁")]
+    public SignalSender Reciever;
+
+    /// <summary>
+    /// Fires on every destroy of this object, scene unload included.
+    /// </summary>
+    void OnDestroy()
+    {
+        if (Reciever != null)
+        {
+            Reciever.SendSignals(this, gameObject);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TriggerOnPresence : MonoBehaviour
+{
+    [InspectorTip("选中的话，如果对方是trigger将不触发消息")]
+    public bool ignoreTrigger = false;
+    [InspectorTip("监控哪些游戏对象的碰撞行为")]
+    public List<GameObject> objects;
+    [InspectorTip("配置碰撞一进入将发送消息给谁")]
+    public SignalSender enterSignals;
+    [InspectorTip("配置碰撞一退出将发送消息给谁")]
+    public SignalSender exitSignals;
+    [InspectorTip("填写哪种Tag的物体才能触发，多种tag使用|分隔开")]
+    public string triggerTag = "Player";
+
+    /// <summary>
+    /// Replaces any list set in the inspector. The component stays disabled while nothing is
+    /// inside.
+    /// </summary>
+    void Awake()
+    {
+        objects = new List<GameObject>();
+        enabled = false;
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (enterSignals == null)
+        {
+            return;
+        }
+
+        if (ignoreTrigger && other.isTrigger)
+        {
+            return;
+        }
+
+        // Contains is a substring test on the whole string, so "Player|Enemy" also accepts a tag
+        // like "Play".
+        if (!string.IsNullOrEmpty(triggerTag) && !triggerTag.Contains(other.gameObject.tag))
+        {
+            //只有符合tag的才能触发
+            return;
+        }
+        // The enter signal fires only for the first object into an empty zone; later arrivals just
+        // join the list.
+        bool isEmpty = (objects.Count == 0);
+        objects.Add(other.gameObject);
+        if (isEmpty)
+        {
+            enterSignals.SendSignals(this, other.gameObject);
+            enabled = true;
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (exitSignals == null)
+        {
+            return;
+        }
+
+        if (ignoreTrigger && other.isTrigger)
+        {
+            return;
+        }
+
+        // Exit checks no tag; once the list is empty, any leaving collider sends the exit signal.
+        if (objects.Contains(other.gameObject))
+        {
+            objects.Remove(other.gameObject);
+        }
+        if (objects.Count == 0)
+        {
+            exitSignals.SendSignals(this, other.gameObject);
+            enabled = false;
+        }
+    }
+}
