@@ -1,5 +1,6 @@
 using UnityEngine;
 using cs;
+using GCGame.Table;
 /// <summary>
 /// 增加经验界面
 /// </summary>

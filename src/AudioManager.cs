@@ -82,6 +82,15 @@ public enum BKMusicState
 public class AudioManager : MonoBehaviour
 {
     /// <summary>
+    /// Indexes into backgroundClip named by their callers: AUTO is the menus' track, the main
+    /// city's (1), which a return from a stage plays.
+    /// </summary>
+    public enum BGM_TYPE
+    {
+        AUTO = 1,
+    }
+
+    /// <summary>
     /// This is the number of sources in the pool that all effects share.
     /// </summary>
     private const int soundEffectAudioNum = 6;               // 音效最大播放数目

@@ -49,7 +49,7 @@ public class AwardItem : MonoBehaviour
 			return;
 		
 		// Skipped when the VIP feature is hidden for this player.
-		if(CPlayerSystem.instance.FunUiIsNeedHide((int)FunDefineDefine.FUN_DEFINE_VIP) == false)
+		if(CPlayerSystem.instance.FunUiIsNeedHide((int)conf.ResSvrFuncID.SVR_FUNC_ID_RECHARGE) == false)
 		{
 			string tips = string.Format("当日签到奖励已领取，升级至VIP{0}，我们会将VIP奖励发送至您的邮箱哦！", m_NeedVipLevel) ;
 			

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Vectrosity.Utils;
 
 public interface IWeaponUnit
 {

@@ -26,7 +26,7 @@ public class BossCollisionDamage : MonoBehaviour {
             Health health = hit.gameObject.GetComponent<Health>();
             if (health != null)
             {
-                health.Hurt(dam,isEnemy:true);
+                health.Hurt(dam,showEffect:true);
             }
         }
     }

@@ -5,6 +5,7 @@ using conf;
 using cs;
 using Scripts.Buff;
 using COMMON;
+using GCGame.Table;
 
 /// <summary>
 /// Per-tank buff state: m_BuffLevels maps buff id to level, and m_BuffTimers holds one timer per

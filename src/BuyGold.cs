@@ -70,14 +70,14 @@ public class BuyGold : MonoBehaviour
     public void BuyOnce()
     {
 		// The purchase is stopped on the client when the guide check for 10 diamonds fails.
-		if (!CPlayerSystem.instance.CheckMoneyGuide((int)MONEY_GUIDE.DIAMOND, 10))
+		if (!CPlayerSystem.instance.CheckMoneyGuide((int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND, 10))
 		{
 			return;
 		}
 
         CSCltPkgBody req = new CSCltPkgBody();
         req.construct((long)CS_CMD_TYPE.CS_CMD_MISC);
-        req.stMisc.chOp = (byte)cs.ECS_MISC_OP.CS_MISC_BUYGOLD;
+        req.stMisc.chOp = (sbyte)cs.ECS_MISC_OP.CS_MISC_BUYGOLD;
         req.stMisc.stMiscData.construct((long)cs.ECS_MISC_OP.CS_MISC_BUYGOLD);
         CGameRoot.GetGameSystem<NetworkSystem>().SendMsg(req, CS_CMD_TYPE.CS_CMD_MISC);
     }
@@ -92,7 +92,7 @@ public class BuyGold : MonoBehaviour
         strStatus = "向后台请求购买次数"; 
         CSCltPkgBody req = new CSCltPkgBody();
         req.construct((long)CS_CMD_TYPE.CS_CMD_MISC);
-        req.stMisc.chOp = (byte)cs.ECS_MISC_OP.CS_MISC_GOLDTIMES;
+        req.stMisc.chOp = (sbyte)cs.ECS_MISC_OP.CS_MISC_GOLDTIMES;
         req.stMisc.stMiscData.construct((long)cs.ECS_MISC_OP.CS_MISC_GOLDTIMES);
         CGameRoot.GetGameSystem<NetworkSystem>().SendMsg(req, CS_CMD_TYPE.CS_CMD_MISC);
     }
@@ -150,7 +150,7 @@ public class BuyGold : MonoBehaviour
         bool bSetting = iLeft == 0;
         // When this feature's UI is hidden, only the normal and max states are shown and there is
         // no VIP upsell.
-        if (CPlayerSystem.instance.FunUiIsNeedHide((int)E_FUNID.FUNID_BUY_GOLD))
+        if (CPlayerSystem.instance.FunUiIsNeedHide((int)conf.ResSvrFuncID.SVR_FUNC_ID_RECHARGE))
         {
             Normal.SetActive(!bSetting);
             ReachMax.SetActive(bSetting); 

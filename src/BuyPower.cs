@@ -156,7 +156,7 @@ public class BuyPowerUI : MonoBehaviour
 
         // Once the limit is reached, players below VIP 10 are sent to the VIP panel, unless that
         // feature's UI is hidden.
-        if (m_TodayBuyTimes >= m_MaxBuyTimes && GetVipLevel() < MAX_VIP_LEVEL && !CPlayerSystem.instance.FunUiIsNeedHide((int)E_FUNID.FUNID_BUY_TILI_NOW))
+        if (m_TodayBuyTimes >= m_MaxBuyTimes && GetVipLevel() < MAX_VIP_LEVEL && !CPlayerSystem.instance.FunUiIsNeedHide((int)conf.ResSvrFuncID.SVR_FUNC_ID_RECHARGE))
         {
             m_BuyPanel.m_BuyPanel.SetActive(false);
             m_VipPanel.m_VipPanel.SetActive(true);
@@ -246,7 +246,7 @@ public class BuyPowerUI : MonoBehaviour
 
         CSCltPkgBody req = new CSCltPkgBody();
         req.construct((long)CS_CMD_TYPE.CS_CMD_MISC);
-        req.stMisc.chOp = (byte)cs.ECS_MISC_OP.CS_MISC_BUYCOIN1;
+        req.stMisc.chOp = (sbyte)cs.ECS_MISC_OP.CS_MISC_BUYCOIN1;
         INetworkSystem sendInter = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
         sendInter.SendMsg(req, CS_CMD_TYPE.CS_CMD_MISC);
 

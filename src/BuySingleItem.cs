@@ -94,7 +94,7 @@ public class BuySingleItem : MonoBehaviour {
 		
 		EventDispatcher eventDisp = CGameRoot.GetGameSystem<EventDispatcher>();
 		// Registered in Awake so buy replies arrive even while the dialog is hidden.
-		eventDisp.RegistEventListener((int)EventID.NETWORK_MESSAGE_SHOP, OnShopNetCmd);
+		eventDisp.RegistEventListener((int)CS_CMD_TYPE.CS_CMD_SHOP, OnShopNetCmd);
 	}
 
 	public void Init(int iItemID, bool bUseAfterBuy, SkillBtn button)

@@ -87,11 +87,11 @@ public class BuySteel : MonoBehaviour
         CSCltPkgBody msgToSend = new CSCltPkgBody();
         // Packet is built outer to inner: every nested union is constructed with its selector
         // before its fields are set.
-        msgToSend.construct((long)CmdListClient.CMD_BATTLE);
-        msgToSend.stBattle.chOp = (byte)(CS_CMD_BATTLE.CS_CMD_BATTLE_1VSN_EVENT);
-        msgToSend.stBattle.stBattleData.construct((long)CS_CMD_BATTLE.CS_CMD_BATTLE_1VSN_EVENT);
-        msgToSend.stBattle.stBattleData.stOneVsN.stData.construct((long)OP_TYPE.OP_1VSN_BUY_TICKET);
-        msgToSend.stBattle.stBattleData.stOneVsN.bOpType = (byte)(OP_TYPE.OP_1VSN_BUY_TICKET);
+        msgToSend.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
+        msgToSend.stBattle.chOp = (sbyte)(CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN);
+        msgToSend.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN);
+        msgToSend.stBattle.stBattleData.stOneVsN.stData.construct((long)CS_ONEVSN_OP_TYPE.BUY_TICKET);
+        msgToSend.stBattle.stBattleData.stOneVsN.bOpType = (byte)(CS_ONEVSN_OP_TYPE.BUY_TICKET);
         msgToSend.stBattle.stBattleData.stOneVsN.stData.stBuyTicket.bBuyTicketCount = buyTimes;
         netWorkSystem.SendMsg(msgToSend, cs.CS_CMD_TYPE.CS_CMD_BATTLE);
     }

@@ -55,11 +55,11 @@ public class CActivitySystem : CGameSystem
 		// Only single bronze or single gold draws can be free. Every other draw always goes
 		// through the money check.
 		bool bNeedGuide = true;
-		if(iType == (int)cs.LOTTERY_TYPE.LOTTERY_TYPE_BRONZE && iNum == 1)
+		if(iType == (int)cs.LotteryType.LOTTERY_TYPE_BRONZE && iNum == 1)
 		{
 			bNeedGuide = !IsLotteryBronzeFree();
 		}
-		else if(iType == (int)cs.LOTTERY_TYPE.LOTTERY_TYPE_GOLD && iNum == 1)
+		else if(iType == (int)cs.LotteryType.LOTTERY_TYPE_GOLD && iNum == 1)
 		{
 			bNeedGuide = !IsLotteryGoldFree();
 		}
@@ -132,21 +132,21 @@ public class CActivitySystem : CGameSystem
 	public MoneyUnit GetLotteryMoney(int iLotteryType, int iLotteryNum)
 	{
 		MoneyUnit money = new MoneyUnit();
-		if(iLotteryType == (int)cs.LOTTERY_TYPE.LOTTERY_TYPE_BRONZE)
+		if(iLotteryType == (int)cs.LotteryType.LOTTERY_TYPE_BRONZE)
 		{
 			money.chMoneyType = (sbyte)cs.MONEY_TYPE.MONEY_BINDDIAMOND;
 			// A single bronze draw costs 5000. Any multiple draw costs 10*90*50 = 45000 whatever
 			// iNum is.
 			money.iMoneyPrice = iLotteryNum > 1 ? 10*90*50 : 5000;
 		}
-		else if(iLotteryType == (int)cs.LOTTERY_TYPE.LOTTERY_TYPE_GOLD)
+		else if(iLotteryType == (int)cs.LotteryType.LOTTERY_TYPE_GOLD)
 		{
 			money.chMoneyType = (sbyte)cs.MONEY_TYPE.MONEY_DIAMOND;
 			// A single gold draw costs 280. Any multiple draw costs 9*10*28 = 2520.
 			money.iMoneyPrice = iLotteryNum > 1 ? 9*10*28 : 280;
 		}
 		//赠送寻宝消费
-		else if(iLotteryType == (int)cs.LOTTERY_TYPE.LOTTERY_TYPE_POINT)
+		else if(iLotteryType == (int)cs.LotteryType.LOTTERY_TYPE_POINT)
 		{
 			money.chMoneyType = (sbyte)cs.MONEY_TYPE.MONEY_DIAMOND;
 			// 8*50 = 400. Unknown types return a default MoneyUnit.

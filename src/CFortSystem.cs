@@ -268,7 +268,7 @@ public class CFortSystem : CGameSystem
 			cs.TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(tanks[i]);
 			if( null == tank )	continue;
 			
-			if( tank.bFortStatus != (byte)cs.FORTSTATUS.FORT_FIGHT_FAIL )	{	count ++;	}
+			if( tank.bFortStatus != (byte)cs.ENM_FORT_STATUS.FORT_STATUS_DEAD )	{	count ++;	}
 		}
 		
 		return count;
@@ -323,7 +323,7 @@ public class CFortSystem : CGameSystem
 		{
 			cs.TankRoleDB tankDB =	CTankRoleSystem.instance.GetTankRoleInfoByID(m_FightTankList[i]);
 			//战败状态
-			if(tankDB != null && tankDB.bFortStatus == (byte)cs.FORTSTATUS.FORT_FIGHT_FAIL)
+			if(tankDB != null && tankDB.bFortStatus == (byte)cs.ENM_FORT_STATUS.FORT_STATUS_DEAD)
 			{
 				deadTankList.Add(m_FightTankList[i]);
 			}

@@ -979,7 +979,7 @@ public class CItemSystem : CGameSystem
         return szNum;
     }
 
-    // 是否整卡类 (卡包，时装，宝石)
+    // 是否整卡类 (战车卡，武装，精灵)
     public static bool IsWholeCard(int iResID)
     {
         ResItem resItem = ResCtrlSystem.instance.resItemBag.GetRecord(iResID);
@@ -989,9 +989,9 @@ public class CItemSystem : CGameSystem
         }
 
         sbyte chItemType = resItem.chItemType;
-        return chItemType == (sbyte)ResItemType.RES_ITEM_TYPE_CARD_PACK ||
-            chItemType == (sbyte)ResItemType.RES_ITEM_TYPE_CLOTHESCARD ||
-            chItemType == (sbyte)ResItemType.RES_ITEM_TYPE_GEM_CARD;
+        return chItemType == (sbyte)ResItemType.RES_ITEM_TYPE_TANK_CARD ||
+            chItemType == (sbyte)ResItemType.RES_ITEM_TYPE_ARM ||
+            chItemType == (sbyte)ResItemType.RES_ITEM_TYPE_RAIDER;
     }
 
     // 白天技能物品剩余数量

@@ -5,6 +5,7 @@ using System.Text;
 using UnityEngine;
 using Apollo;
 using cs;
+using GCGame.Table;
 
 public class CPlayerSystem : CGameSystem
 {
@@ -137,7 +138,7 @@ public class CPlayerSystem : CGameSystem
     {
         CSCltPkgBody cltBody = new CSCltPkgBody();
         cltBody.construct(_STRUCT_V2_CMD.CMD_FRIEND);
-        cltBody.stFriend.chOperation = (byte)FRIEND_CMD.FRIEND_HEART_SHARE;
+        cltBody.stFriend.chOperation = (sbyte)CSFriendOp.CS_FRIEND_OP_SEND_HEART_MSG;
         cltBody.stFriend.ullGID = sendHeartGid;
         // Cleared right after use, so a second press of the dialog shares to gid 0.
         sendHeartGid = 0;
@@ -178,7 +179,7 @@ public class CPlayerSystem : CGameSystem
         cltBody.construct(_STRUCT_V2_CMD.CMD_OBJ_CREATE);
 
         cltBody.stObjCreate.ullPlayerGID = playerGid;
-        cltBody.stObjCreate.iObjType = (int)GAMEOBJ_TYPE.GAMEOBJ_TYPE_PLAYER;
+        cltBody.stObjCreate.iObjType = (int)GAMEOBJ_TYPE.OBJTYPE_PLAYERTANK;
         cltBody.stObjCreate.stPos.fPosX = position.x;
         cltBody.stObjCreate.stPos.fPosZ = position.z;
         cltBody.stObjCreate.iObjID = 0;
@@ -191,7 +192,7 @@ public class CPlayerSystem : CGameSystem
         cltBody.construct(_STRUCT_V2_CMD.CMD_OBJ_CREATE);
 
         cltBody.stObjCreate.ullPlayerGID = playerGid;
-        cltBody.stObjCreate.iObjType = (int)GAMEOBJ_TYPE.GAMEOBJ_TYPE_ENEMY;
+        cltBody.stObjCreate.iObjType = (int)GAMEOBJ_TYPE.OBJTYPE_ENEMYTANK;
         cltBody.stObjCreate.iResID = iTankResID;
         cltBody.stObjCreate.iReserveValue1 = tankKey;
         cltBody.stObjCreate.stPos.fPosX = position.x;
@@ -218,7 +219,7 @@ public class CPlayerSystem : CGameSystem
         cltBody.construct(_STRUCT_V2_CMD.CMD_OBJ_CREATE);
 
         cltBody.stObjCreate.ullPlayerGID = playerGid;
-        cltBody.stObjCreate.iObjType = (int)GAMEOBJ_TYPE.GAMEOBJ_TYPE_GAMEBUFF;
+        cltBody.stObjCreate.iObjType = (int)GAMEOBJ_TYPE.OBJTYPE_BUFF;
         cltBody.stObjCreate.iResID = iBuffType;
         cltBody.stObjCreate.iReserveValue1 = iBuffLevel;
         // The refresh interval is truncated to whole units by the int cast.
@@ -290,14 +291,14 @@ public class CPlayerSystem : CGameSystem
         
         if (isenmy)
         {
-            cltBody.stObjGetHurt.iObjType = (int)GAMEOBJ_TYPE.GAMEOBJ_TYPE_ENEMY;
-            cltBody.stObjGetHurt.stSearchKey.construct((int)obj_search_key.OBJ_SEARCH_KEY_ENEMYTANK);
+            cltBody.stObjGetHurt.iObjType = (int)GAMEOBJ_TYPE.OBJTYPE_ENEMYTANK;
+            cltBody.stObjGetHurt.stSearchKey.construct((int)GAMEOBJ_TYPE.OBJTYPE_ENEMYTANK);
             cltBody.stObjGetHurt.stSearchKey.stEnemyTankSearchKey.iObjID = tankObjID;
         }
         else
         {
-            cltBody.stObjGetHurt.iObjType = (int)GAMEOBJ_TYPE.GAMEOBJ_TYPE_PLAYER;
-            cltBody.stObjGetHurt.stSearchKey.construct((int)obj_search_key.OBJ_SEARCH_KEY_PLAYERTANK);
+            cltBody.stObjGetHurt.iObjType = (int)GAMEOBJ_TYPE.OBJTYPE_PLAYERTANK;
+            cltBody.stObjGetHurt.stSearchKey.construct((int)GAMEOBJ_TYPE.OBJTYPE_PLAYERTANK);
             cltBody.stObjGetHurt.stSearchKey.stPlayerTankSearchKey.iObjID = tankObjID;
         }
         
@@ -310,8 +311,8 @@ public class CPlayerSystem : CGameSystem
         cltBody.construct(_STRUCT_V2_CMD.CMD_OBJ_GET_HURT);
 
         cltBody.stObjGetHurt.fHpLost = hurtValue;
-        cltBody.stObjGetHurt.iObjType = (int)GAMEOBJ_TYPE.GAMEOBJ_TYPE_GAMEMAPITEM;
-        cltBody.stObjGetHurt.stSearchKey.construct((int)obj_search_key.OBJ_SEARCH_KEY_MAPITEM);
+        cltBody.stObjGetHurt.iObjType = (int)GAMEOBJ_TYPE.OBJTYPE_MAPITEM;
+        cltBody.stObjGetHurt.stSearchKey.construct((int)GAMEOBJ_TYPE.OBJTYPE_MAPITEM);
         
         cltBody.stObjGetHurt.stSearchKey.stMapItemSearchKey.stPos.fPosX = x;
         cltBody.stObjGetHurt.stSearchKey.stMapItemSearchKey.stPos.fPosZ = z;
@@ -398,7 +399,7 @@ public class CPlayerSystem : CGameSystem
         CSCltPkgBody cltBody = new CSCltPkgBody();
         cltBody.construct(_STRUCT_V2_CMD.CMD_FRIEND);
 
-        cltBody.stFriend.chOperation = (byte)FRIEND_CMD.FRIEND_HEART;
+        cltBody.stFriend.chOperation = (sbyte)CSFriendOp.CS_FRIEND_OP_SEND_HEART;
         cltBody.stFriend.ullGID = ullGid;
         network.SendMsg(cltBody, CS_CMD_TYPE.CS_CMD_FRIEND);
     }
@@ -434,9 +435,9 @@ public class CPlayerSystem : CGameSystem
                 return HandleEventReturns.EVENT_END;
             }
 
-            switch((MAIL_OPERATION)svrBody.stMail.chOperation)
+            switch((MAIL_CMD_GROUP)svrBody.stMail.chOperation)
             {
-                case MAIL_OPERATION.MAIL_LIST:
+                case MAIL_CMD_GROUP.MAIL_CMD_LIST_SYSTEM:
                 {
                         CSMailListS s = svrBody.stMail.stData.stSystemMailList;
 
@@ -457,7 +458,7 @@ public class CPlayerSystem : CGameSystem
 
                         break;
                 }
-                case MAIL_OPERATION.MAIL_NEW:
+                case MAIL_CMD_GROUP.MAIL_CMD_NEW_COME:
                 {
                         if (!SysMailDic.ContainsKey(svrBody.stMail.stData.stNewMail.nMailIndex))
                         {
@@ -468,7 +469,7 @@ public class CPlayerSystem : CGameSystem
 
                         break;
                 }
-                case MAIL_OPERATION.MAIL_DEL:
+                case MAIL_CMD_GROUP.MAIL_CMD_DEL:
                 {
                         bool hasAccData = false;
                         if (SysMailDic.ContainsKey(svrBody.stMail.stData.nDelMailIndex))
@@ -481,7 +482,7 @@ public class CPlayerSystem : CGameSystem
                         Messenger.Broadcast<CSMailS, bool>("DelMail", svrBody.stMail,hasAccData);
                         break;
                 }
-                case MAIL_OPERATION.MAIL_READ:
+                case MAIL_CMD_GROUP.MAIL_CMD_READ:
                 {
                         if(SysMailDic.ContainsKey(svrBody.stMail.stData.stMailRead.nMailIndex))
                         {
@@ -554,8 +555,8 @@ public class CPlayerSystem : CGameSystem
         }
         CSCltPkgBody cltBody = new CSCltPkgBody();
         cltBody.construct(_STRUCT_V2_CMD.CMD_PAY);
-        cltBody.stPay.chOp = (byte)PAY_OP.PAY_OP_RECHARGE;
-        cltBody.stPay.stPayOpData.construct((int)PAY_OP.PAY_OP_RECHARGE);
+        cltBody.stPay.chOp = (sbyte)CS_PAY_OP_TYPE.CS_PAY_RECHARGE;
+        cltBody.stPay.stPayOpData.construct((int)CS_PAY_OP_TYPE.CS_PAY_RECHARGE);
         cltBody.stPay.stPayOpData.stRechargeData.iPayID = _payID;
 
         // The network layer fills the pay info directly into the outgoing packet struct.
@@ -1071,7 +1072,7 @@ public class CPlayerSystem : CGameSystem
     HandleEventReturns OnFriendOp(EventBase eventBase)
     {
         CSSvrPkgBody svrBody = eventBase.eventValue as CSSvrPkgBody;
-        if (svrBody.stFriend.chOperation ==(byte) FRIEND_CMD.FRIEND_HEART)
+        if (svrBody.stFriend.chOperation ==(byte) CSFriendOp.CS_FRIEND_OP_SEND_HEART)
         {
             if(svrBody.stFriend.nEno == 0)
             {
@@ -1097,7 +1098,7 @@ public class CPlayerSystem : CGameSystem
                 }
             }            
         }
-        else if (svrBody.stFriend.chOperation == (byte)FRIEND_CMD.FRIEND_HEART_STATE)
+        else if (svrBody.stFriend.chOperation == (byte)CSFriendOp.CS_FRIEND_OP_HEART_STATE)
         {
             // The heart state from the server replaces any locally appended send records.
             HeartData = svrBody.stFriend.stData.stHeartState;
@@ -1202,7 +1203,7 @@ public class CPlayerSystem : CGameSystem
         CSBattleS bs = svrBody.stBattle;
 
         Debug.Log("Battle Cmd: Eno: " + bs.nEno + "Battle Op: " + bs.chOp);
-        if (bs.nEno == 0 && bs.chOp == (byte)BATTLE_OP.BATTLE_END)
+        if (bs.nEno == 0 && bs.chOp == (byte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END)
         {
             // The old XP is saved before the whole role object is replaced by the battle-end data,
             // so the victory panel can animate from it.
@@ -1234,7 +1235,7 @@ public class CPlayerSystem : CGameSystem
 
         CSPayS pd = svrBody.stPay;
 
-        if (pd.wEno == 0 && pd.chOp == (byte)PAY_OP.PAY_OP_RECHARGE)
+        if (pd.wEno == 0 && pd.chOp == (byte)CS_PAY_OP_TYPE.CS_PAY_RECHARGE)
         {
             // On a successful recharge only the month-card expiry and pay flag are refreshed. The
             // VIP level arrives separately as a user attribute.
@@ -1304,9 +1305,9 @@ public class CPlayerSystem : CGameSystem
         return m_AttrData;
     }
 
-    public bool CheckMoneyGuide(int iMoneyType,int iMoney,bool bGuide)
+    public bool CheckMoneyGuide(int iMoneyType,int iMoney,bool bGuide = true)
     {
-        if (iMoneyType==(int)MoneyType.enDiamond)
+        if (iMoneyType==(int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND)
         {
             bool bHas = (roleData.iDiamond >= iMoney);
             if (!bHas && bGuide)        //货币不足弹出对话框
@@ -1324,7 +1325,7 @@ public class CPlayerSystem : CGameSystem
             }
             return bHas;
         }
-        else if (iMoneyType == (int)MoneyType.enGold)
+        else if (iMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_GOLD)
         {
             bool bHas = (roleData.iGold >= iMoney);
             if (!bHas && bGuide)        //货币不足弹出对话框
@@ -1333,15 +1334,15 @@ public class CPlayerSystem : CGameSystem
             }
             return bHas;
         }
-        else if (iMoneyType == (int)MoneyType.enScore1)
+        else if (iMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_FORT)
         {
-            int nScore = instance.GetGameScore((int)GameScoreEnum.Score1ID);
+            int nScore = instance.GetGameScore((int)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_FORT);
             bool bHas = (nScore >= iMoney);
             return bHas;
         }
-        else if (iMoneyType == (int)MoneyType.enScore2)
+        else if (iMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_PVP)
         {
-            int nScore = instance.GetGameScore((int)GameScoreEnum.Score2ID);
+            int nScore = instance.GetGameScore((int)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_PVP);
             bool bHas = (nScore >= iMoney);
             return bHas;        	
         }
@@ -1488,7 +1489,7 @@ public class CPlayerSystem : CGameSystem
 
         CSCltPkgBody cltBody = new CSCltPkgBody();
         cltBody.construct(_STRUCT_V2_CMD.CMD_MISC);
-        cltBody.stMisc.chOp = (byte)MISC_OP.MISC_QUERY_BUY_TILI_TIMES;
+        cltBody.stMisc.chOp = (sbyte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES;
         network.SendMsg(cltBody, CS_CMD_TYPE.CS_CMD_MISC);
     }
 
@@ -1500,7 +1501,7 @@ public class CPlayerSystem : CGameSystem
             CSMiscS stMisc = svrBody.stMisc;
             if (stMisc.nEno == 0)
             {
-                if (stMisc.chOp == (byte)MISC_OP.MISC_QUERY_BUY_TILI_TIMES)
+                if (stMisc.chOp == (byte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES)
                 {
                     // m_buyPowerTimes starts at -1, meaning not yet queried, and is set only by a
                     // successful reply to this query.

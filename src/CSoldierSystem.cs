@@ -57,13 +57,13 @@ public class CSoldierSystem : CGameSystem
 		if(this.m_GameEventDispatcher != null)
 		{
 			this.m_GameEventDispatcher.RegistEventListener
-				((uint)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP, OnSvrResponse);
+				((int)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP, OnSvrResponse);
 			this.m_GameEventDispatcher.RegistEventListener
-				((uint)cs.CS_CMD_TYPE.CS_CMD_BATTLE, OnBattleEnd);
+				((int)cs.CS_CMD_TYPE.CS_CMD_BATTLE, OnBattleEnd);
 			this.m_GameEventDispatcher.RegistEventListener
-				((uint)cs.CS_CMD_TYPE.CS_CMD_ITEM_CHG, OnBagChanged);
+				((int)cs.CS_CMD_TYPE.CS_CMD_ITEM_CHG, OnBagChanged);
 			this.m_GameEventDispatcher.RegistEventListener
-				((uint)GameEventID.NETWORK_RELOGIN_SUCCESS, OnReLogin);
+				((int)EGameEvent.EGameEvent_DirtyBypassReconnect, OnReLogin);
 		}
 
 		_Network = CGameRoot.GetGameSystem<NetworkSystem>();
@@ -294,7 +294,7 @@ public class CSoldierSystem : CGameSystem
 
 		int tmpFight = 0;
 
-		if (type == cs.BASE_ATTR_TYPE.ATTR_TANK_HP)
+		if (type == cs.BASE_ATTR_TYPE.ATTR_TANK_MAXHP)
 		{
 			tmpFight = sd.hp;
 		}
@@ -364,7 +364,7 @@ public class CSoldierSystem : CGameSystem
 
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody();
 		pkg.construct((long)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP);
-		pkg.stRaider.chOp = (byte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE;
+		pkg.stRaider.chOp = (sbyte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE;
 		pkg.stRaider.stRaiderOpData.construct((long)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE);
 		pkg.stRaider.stRaiderOpData.stCompose.iID = id;
 		if (_Network.SendMsg(pkg, cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP) == 0)
@@ -389,7 +389,7 @@ public class CSoldierSystem : CGameSystem
 
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody();
 		pkg.construct((long)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP);
-		pkg.stRaider.chOp = (byte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_MOVE;
+		pkg.stRaider.chOp = (sbyte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_MOVE;
 		pkg.stRaider.stRaiderOpData.construct((long)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_MOVE);
 		pkg.stRaider.stRaiderOpData.stMove.stItemA.iRaiderID = targetId;
 		pkg.stRaider.stRaiderOpData.stMove.stItemA.iTankRoleID = targetTank;
@@ -423,7 +423,7 @@ public class CSoldierSystem : CGameSystem
 
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody();
 		pkg.construct((long)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP);
-		pkg.stRaider.chOp = (byte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP;
+		pkg.stRaider.chOp = (sbyte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP;
 		pkg.stRaider.stRaiderOpData.construct((long)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP);
 		pkg.stRaider.stRaiderOpData.stRankUp.iID = id;
 		pkg.stRaider.stRaiderOpData.stRankUp.nBeforeValue = data.quality;
@@ -454,7 +454,7 @@ public class CSoldierSystem : CGameSystem
 
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody();
 		pkg.construct((long)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP);
-		pkg.stRaider.chOp = (byte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP;
+		pkg.stRaider.chOp = (sbyte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP;
 		pkg.stRaider.stRaiderOpData.construct((long)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP);
 		pkg.stRaider.stRaiderOpData.stStarUp.iID = id;
 		pkg.stRaider.stRaiderOpData.stStarUp.nBeforeValue = data.star;
@@ -487,7 +487,7 @@ public class CSoldierSystem : CGameSystem
 
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody();
 		pkg.construct((long)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP);
-		pkg.stRaider.chOp = (byte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_LEVEL_UP;
+		pkg.stRaider.chOp = (sbyte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_LEVEL_UP;
 		pkg.stRaider.stRaiderOpData.construct((long)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_LEVEL_UP);
 		pkg.stRaider.stRaiderOpData.stLevelUp.iID = id;
 		// nItemNum carries the full caller count, but only as many entries as astItemList can hold
@@ -519,7 +519,7 @@ public class CSoldierSystem : CGameSystem
 
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody();
 		pkg.construct((long)cs.CS_CMD_TYPE.CS_CMD_RAIDER_OP);
-		pkg.stRaider.chOp = (byte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_SKILL_LEVEL_UP;
+		pkg.stRaider.chOp = (sbyte)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_SKILL_LEVEL_UP;
 		pkg.stRaider.stRaiderOpData.construct((long)cs.CS_RAIDER_OP_TYPE.CS_RAIDER_SKILL_LEVEL_UP);
 		// For skill upgrades the first argument goes into iID, and the reply handler looks that
 		// value up as a unit id.

@@ -287,7 +287,7 @@ public class CTankArmSystem : CGameSystem
     {
         CPlayerSystem player = CGameRoot.GetGameSystem<CPlayerSystem>();
         AttrData attrdata = player.GetAttrData();
-        int[] TotalAttrs = new int[(int)BASE_ATTR_TYPE.BASE_ATTR_COUNT];
+        int[] TotalAttrs = new int[(int)BASE_ATTR_TYPE.ATTR_MAX];
 
         int FightTankID = CTankRoleSystem.instance.FightTankRoleID;
         TankRoleDB TankDB = CTankRoleSystem.instance.GetTankRoleInfoByID(FightTankID);
@@ -333,16 +333,16 @@ public class CTankArmSystem : CGameSystem
     /// </summary>
     public void GetTankArmAttrValue(int iArmID, out int[] Attrs, int iLevel = 1, int iRankLv = 1)
     {
-        Attrs = new int[(int)BASE_ATTR_TYPE.BASE_ATTR_COUNT];
+        Attrs = new int[(int)BASE_ATTR_TYPE.ATTR_MAX];
         ResTankArmLevelConf armLevelconf = CTankArmSystem.instance.GetTankArmLevelConf(iArmID, iRankLv);
         if (armLevelconf == null)
         {
             return;
         }
-        for (int i = 0; i <= (int)BASE_ATTR_TYPE.MOVERATE; i++)
+        for (int i = 0; i <= (int)BASE_ATTR_TYPE.ATTR_TANK_MOVESPEED; i++)
         {
             // Growth is stored in thousandths. With base 50, growth 2500, bMinLevel 1 and level 5
-            // the value is 50 + 4 * 2500 / 1000 = 60. Only the attributes up to MOVERATE are
+            // the value is 50 + 4 * 2500 / 1000 = 60. Only the attributes up to ATTR_TANK_MOVESPEED are
             // filled, and the rest stay 0.
             Attrs[i] = (int)(armLevelconf.BaseAttr[i] + (iLevel - armLevelconf.bMinLevel) * armLevelconf.GrowthAttr[i] / 1000.0f);
         }
@@ -350,7 +350,7 @@ public class CTankArmSystem : CGameSystem
 
     public void GetTankTotalArmAttrs(int iTankID, out int[] totalAttrs)
     {
-        totalAttrs = new int[(int)BASE_ATTR_TYPE.BASE_ATTR_COUNT];
+        totalAttrs = new int[(int)BASE_ATTR_TYPE.ATTR_MAX];
         cs.TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(iTankID);
         if (tank != null)
         {

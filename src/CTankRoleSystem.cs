@@ -54,8 +54,8 @@ public class CTankRoleSystem : CGameSystem
     {
         CSCltPkgBody msgBody = new CSCltPkgBody();
         msgBody.construct((int)CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
-        msgBody.stTankRole.chOp = (sbyte)TANKROLE_OP_TYPE.TANKROLE_OP_ACTIVE;
-        msgBody.stTankRole.stTankRoleOpData.construct((int)TANKROLE_OP_TYPE.TANKROLE_OP_ACTIVE);
+        msgBody.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE;
+        msgBody.stTankRole.stTankRoleOpData.construct((int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE);
         msgBody.stTankRole.stTankRoleOpData.iTankID = iTankRoleID;
 
         m_Network.SendMsg(msgBody, CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
@@ -65,8 +65,8 @@ public class CTankRoleSystem : CGameSystem
     {
         CSCltPkgBody msgBody = new CSCltPkgBody();
         msgBody.construct((int)CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
-        msgBody.stTankRole.chOp = (sbyte)TANKROLE_OP_TYPE.TANKROLE_OP_FIGHT;
-        msgBody.stTankRole.stTankRoleOpData.construct((int)TANKROLE_OP_TYPE.TANKROLE_OP_FIGHT);
+        msgBody.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_SEL_FIGHT;
+        msgBody.stTankRole.stTankRoleOpData.construct((int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_SEL_FIGHT);
         msgBody.stTankRole.stTankRoleOpData.iSelFightTankID = iTankRoleID;
 
         m_Network.SendMsg(msgBody, CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
@@ -76,8 +76,8 @@ public class CTankRoleSystem : CGameSystem
     {
         CSCltPkgBody msgBody = new CSCltPkgBody();
         msgBody.construct((int)CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
-        msgBody.stTankRole.chOp = (sbyte)TANKROLE_OP_TYPE.TANKROLE_OP_LEVELUP;
-        msgBody.stTankRole.stTankRoleOpData.construct((int)TANKROLE_OP_TYPE.TANKROLE_OP_LEVELUP);
+        msgBody.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP;
+        msgBody.stTankRole.stTankRoleOpData.construct((int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP);
         msgBody.stTankRole.stTankRoleOpData.stLevelUp.iTankRoleID = iTankRoleID;
         msgBody.stTankRole.stTankRoleOpData.stLevelUp.nCostCount = (short)items.Count;
 
@@ -102,8 +102,8 @@ public class CTankRoleSystem : CGameSystem
     {
         CSCltPkgBody msgBody = new CSCltPkgBody();
         msgBody.construct((int)CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
-        msgBody.stTankRole.chOp = (sbyte)TANKROLE_OP_TYPE.TANKROLE_OP_RANKUP;
-        msgBody.stTankRole.stTankRoleOpData.construct((int)TANKROLE_OP_TYPE.TANKROLE_OP_RANKUP);
+        msgBody.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP;
+        msgBody.stTankRole.stTankRoleOpData.construct((int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP);
 
         msgBody.stTankRole.stTankRoleOpData.stRankUp.iTankRoleID = iTankRoleID;
         // The before and target values are cast to short to match the message fields. Values
@@ -118,8 +118,8 @@ public class CTankRoleSystem : CGameSystem
     {
         CSCltPkgBody msgBody = new CSCltPkgBody();
         msgBody.construct((int)CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
-        msgBody.stTankRole.chOp = (sbyte)TANKROLE_OP_TYPE.TANKROLE_OP_STARUP;
-        msgBody.stTankRole.stTankRoleOpData.construct((int)TANKROLE_OP_TYPE.TANKROLE_OP_STARUP);
+        msgBody.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_STAR_UP;
+        msgBody.stTankRole.stTankRoleOpData.construct((int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_STAR_UP);
 
         msgBody.stTankRole.stTankRoleOpData.stStarUp.iTankRoleID = iTankRoleID;
         msgBody.stTankRole.stTankRoleOpData.stStarUp.nBeforeValue = (short)iFromVal;
@@ -151,24 +151,24 @@ public class CTankRoleSystem : CGameSystem
         // plays no sound.
         switch (svrPkg.stTankRole.chOp)
         {
-            case (int)TANKROLE_OP_TYPE.TANKROLE_OP_ACTIVE:
+            case (int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE:
                 {
                     AudioManager.instance.PlayEffectSoundByType(ClipType.TANKUNLOCK, false);
                     OnTankRoleActiveHandle(svrPkg.stTankRole.stItemOpData.stActive);
                 }
                 break;
-            case (int)TANKROLE_OP_TYPE.TANKROLE_OP_FIGHT:
+            case (int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_SEL_FIGHT:
                 OnTankRoleFightHandle(svrPkg.stTankRole.stItemOpData.iSelFightTankID);
                 break;
-            case (int)TANKROLE_OP_TYPE.TANKROLE_OP_LEVELUP:
+            case (int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP:
                 AudioManager.instance.PlayEffectSoundByType(ClipType.LEVELUP, false);
                 OnTankRoleLevelUpHandle(svrPkg.stTankRole.stItemOpData.stLevelUp);
                 break;
-            case (int)TANKROLE_OP_TYPE.TANKROLE_OP_RANKUP:
+            case (int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP:
                 AudioManager.instance.PlayEffectSoundByType(ClipType.UPGRADESUC, false);
                 OnTankRoleRankUpHandle(svrPkg.stTankRole.stItemOpData.stRankUp);
                 break;
-            case (int)TANKROLE_OP_TYPE.TANKROLE_OP_STARUP:
+            case (int)CS_TANKROLE_OP_TYPE.CS_TANKROLE_STAR_UP:
                 AudioManager.instance.PlayEffectSoundByType(ClipType.UPGRADESUC, false);
                 OnTankRoleStarUpHandle(svrPkg.stTankRole.stItemOpData.stStarUp);
                 break;
@@ -188,7 +188,7 @@ public class CTankRoleSystem : CGameSystem
 
         // Only a successful end-of-battle packet carries tank experience. Other battle ops and
         // error replies are ignored.
-        if (battleBody.nEno == 0 && BATTLE_OP.BATTLE_OP_END == (BATTLE_OP)battleBody.chOp)
+        if (battleBody.nEno == 0 && CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END == (CS_BATTLE_CMD_TYPE)battleBody.chOp)
         {
             UpdateTankRoleBattleInfo(battleBody.stBattleData.stBattleEnd.stTankRole);
         }
@@ -526,7 +526,7 @@ public class CTankRoleSystem : CGameSystem
         {
             // An unknown tank gives an all-zero attribute array, so totals and fight power fall
             // back to 0 for the tank part.
-            Attrs = new int[(int)BASE_ATTR_TYPE.BASE_ATTR_MAX];
+            Attrs = new int[(int)BASE_ATTR_TYPE.ATTR_MAX];
             return;
         }
 
@@ -537,7 +537,7 @@ public class CTankRoleSystem : CGameSystem
     public void GetTankRoleAttrs(int iTankID, out int[] Attrs, int iLevel = 1, int iRankLv = 1, int iStarLv = 1)
     {
         // The defaults of 1 apply only when the caller passes no level, rank or star.
-        Attrs = new int[(int)BASE_ATTR_TYPE.BASE_ATTR_MAX];
+        Attrs = new int[(int)BASE_ATTR_TYPE.ATTR_MAX];
 
         ResTankRoleLevelConf confLevel = GetTankRoleLevelRes(iTankID, iLevel);
         ResTankRoleRankConf confRank = GetTankRoleRankRes(iTankID, iRankLv);
@@ -550,7 +550,7 @@ public class CTankRoleSystem : CGameSystem
             return;
         }
 
-        for (int i = 0; i < (int)BASE_ATTR_TYPE.BASE_ATTR_MAX; i++)
+        for (int i = 0; i < (int)BASE_ATTR_TYPE.ATTR_MAX; i++)
         {
             // The level value is scaled by the star value read as per-mille, truncated toward
             // zero, and then the rank value is added. For example, level 500, star 1200 and rank
@@ -562,7 +562,7 @@ public class CTankRoleSystem : CGameSystem
     // 获取坦克总属性(坦克 + 战车 + 士兵)
     public void GetTotalAttrs(int iTankID, out int[] totalAttrs)
     {
-        totalAttrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+        totalAttrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
 
         int[] tankAttrs;
         GetTankRoleAttrValue(iTankID, out tankAttrs);
@@ -579,7 +579,7 @@ public class CTankRoleSystem : CGameSystem
         CSoldierSystem soldierSystem = CGameRoot.GetGameSystem<CSoldierSystem>();
         if (soldierSystem != null)
         {
-            int[] soldierAttrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+            int[] soldierAttrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
             for (int i = 0; i < soldierAttrs.Length; i++)
             {
                 soldierAttrs[i] = soldierSystem.GetPropertys(iTankID, (cs.BASE_ATTR_TYPE)i);
@@ -880,14 +880,14 @@ public class CTankRoleSystem : CGameSystem
     // 获得pvp玩家坦克属性列表
     public AttrData GetPVPAttrData(TRankTankInfo TankInfo)
     {
-        int[] totalAttrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+        int[] totalAttrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
         // 添加坦克属性
         GetTankRoleAttrs(TankInfo.iID, out totalAttrs, (int)TankInfo.bLevel, (int)TankInfo.bRank, (int)TankInfo.bStar);
         // 添加坦克战车属性
         for (int i = 0; i < TankInfo.bArmNum; i++)
         {
             TRankTankArmInfo armInfo = TankInfo.astArmList[i];
-            int[] attrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+            int[] attrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
             CTankArmSystem.instance.GetTankArmAttrValue(
                 (int)armInfo.iID,
                 out attrs,
@@ -908,7 +908,7 @@ public class CTankRoleSystem : CGameSystem
                 SoldierData soldierData = new SoldierData(
                     new RaiderDB() { iID = raiderInfo.iID, nLevel = raiderInfo.bLevel, chRank = (sbyte)raiderInfo.bRank, chStar = (sbyte)raiderInfo.bStar }, 0);
                 soldierData.CalculateProperties(ResCtrlSystem.instance);
-                int[] soldierAttrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+                int[] soldierAttrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
                 for (int j = 0; j < soldierAttrs.Length; j++)
                 {
                     soldierAttrs[j] += soldierSystem.GetSoldierAttr(soldierData, (cs.BASE_ATTR_TYPE)j);
@@ -930,14 +930,14 @@ public class CTankRoleSystem : CGameSystem
 
     public AttrData GetAttrData(TankRoleDB TankInfo)
     {
-        int[] totalAttrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+        int[] totalAttrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
         // 添加坦克属性
         GetTankRoleAttrs(TankInfo.iID, out totalAttrs, TankInfo.nLevel, TankInfo.chRank, TankInfo.chStar);
         // 添加坦克战车属性
         for (int i = 0; i < TankInfo.astArm.Length; i++)
         {
             TankArmDB armDB = TankInfo.astArm[i];
-            int[] attrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+            int[] attrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
             CTankArmSystem.instance.GetTankArmAttrValue(
                 armDB,
                 out attrs);
@@ -955,7 +955,7 @@ public class CTankRoleSystem : CGameSystem
                 SoldierData soldierData = new SoldierData(
                     new RaiderDB() { iID = raiderInfo.iID, nLevel = raiderInfo.nLevel, chRank = raiderInfo.chRank, chStar = raiderInfo.chStar }, 0);
                 soldierData.CalculateProperties(ResCtrlSystem.instance);
-                int[] soldierAttrs = new int[(int)cs.BASE_ATTR_TYPE.BASE_ATTR_MAX];
+                int[] soldierAttrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
                 for (int j = 0; j < soldierAttrs.Length; j++)
                 {
                     soldierAttrs[j] += soldierSystem.GetSoldierAttr(soldierData, (cs.BASE_ATTR_TYPE)j);
@@ -1004,7 +1004,7 @@ public class CTankRoleSystem : CGameSystem
             return;
         }
         // 对奇兵的封印碎片碎片或者激活碎片
-        if (itemInfo.chItemType == (sbyte)ItemType.ITEM_SOLIDER)
+        if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_RAIDER)
         {
             GuideSystem guide = CGameRoot.GetGameSystem<GuideSystem>();
             if (guide != null)
@@ -1025,15 +1025,15 @@ public class CTankRoleSystem : CGameSystem
         // 领取的是碎片整卡
         if (item.bType == (byte)(byte)WHOLE_CARD_SUB_TYPE.WHOLE_CARD_ACTIVE)
         {
-            if (itemInfo.chItemType == (sbyte)TankItemType.ITEM_ARM)
+            if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_ARM)
             {
                 wc.ActiveArm(item);
             }
-            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_SOLIDER)
+            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_RAIDER)
             {
                 wc.ActiveSoldier(item.iResID, item.iParam1, item.iParam2);
             }
-            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_WHOLE_CARD_TANK)
+            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_TANK_CARD)
             {
                 TankRoleDB tankRoleInfo = new TankRoleDB();
                 {
@@ -1059,15 +1059,15 @@ public class CTankRoleSystem : CGameSystem
             stData.stTankItem.bRank = (byte)item.iParam1;
             stData.stTankItem.bStar = (byte)item.iParam2;
 
-            if (itemInfo.chItemType == (sbyte)TankItemType.ITEM_ARM)
+            if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_ARM)
             {
                 stData.stTankItem.iID = item.iResID;
-                decomposeItem.chOp = (byte)DECOMPOSE_TANK_ITEM_OP.DECOMPOSE_TANK_ITEM_OP_ARM;
+                decomposeItem.chOp = (sbyte)CS_DECOMPOSETANKITEM_OP_TYPE.CS_DECOMPOSETANKITEM_OP_TYPE_DECOMPOSE_TANKARM;
             }
-            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_SOLIDER)
+            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_RAIDER)
             {
                 stData.stTankItem.iID = item.iResID;
-                decomposeItem.chOp = (byte)DECOMPOSE_TANK_ITEM_OP.DECOMPOSE_TANK_ITEM_OP_RAIDER;
+                decomposeItem.chOp = (sbyte)CS_DECOMPOSETANKITEM_OP_TYPE.CS_DECOMPOSETANKITEM_OP_TYPE_DECOMPOSE_RAIDER;
 
                 ResRaiderDecomposeConf conf = ResCtrlSystem.instance.resRaiderDecompose.GetRecord(item.iResID);
                 if (conf != null)
@@ -1093,7 +1093,7 @@ public class CTankRoleSystem : CGameSystem
                     }
                 }
             }
-            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_WHOLE_CARD_TANK)
+            else if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_TANK_CARD)
             {
                 ResItem resItemInfo = ResCtrlSystem.instance.resItemBag.GetRecord(item.iResID);
 
@@ -1105,7 +1105,7 @@ public class CTankRoleSystem : CGameSystem
                 // The decompose table for tanks is keyed by tank id, not by the item's resource
                 // id.
                 stData.stTankItem.iID = resItemInfo.astItemFunc[0].iFuncParam1;
-                decomposeItem.chOp = (byte)DECOMPOSE_TANK_ITEM_OP.DECOMPOSE_TANK_ITEM_OP_TANK;
+                decomposeItem.chOp = (sbyte)CS_DECOMPOSETANKITEM_OP_TYPE.CS_DECOMPOSETANKITEM_OP_TYPE_DECOMPOSE_TANKROLE;
 
                 ResTankRoleDecomposeConf conf = ResCtrlSystem.instance.resTankRoleDecompose.GetRecord(stData.stTankItem.iID);
                 if (conf != null)

@@ -194,8 +194,8 @@ public class CTaskSystem : CGameSystem
     {
         CSCltPkgBody PkgBody = new CSCltPkgBody();
         PkgBody.construct((long)CS_CMD_TYPE.CS_CMD_TASK);
-        PkgBody.stTask.chOperation = (sbyte) TASK_OP.TASK_OP_GETLIST;
-        PkgBody.stTask.stData.construct((long)TASK_OP.TASK_OP_GETLIST);
+        PkgBody.stTask.chOperation = (sbyte) TASK_CMD_GROUP.TASK_CMD_GET_LIST;
+        PkgBody.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
         m_NetSystem.SendMsg(PkgBody, CS_CMD_TYPE.CS_CMD_TASK);
     }
     /// <summary>
@@ -205,8 +205,8 @@ public class CTaskSystem : CGameSystem
     {
         CSCltPkgBody PkgBody = new CSCltPkgBody();
         PkgBody.construct((long)CS_CMD_TYPE.CS_CMD_TASK);
-        PkgBody.stTask.chOperation = (sbyte) TASK_OP.TASK_OP_AWARD;
-        PkgBody.stTask.stData.construct((long)TASK_OP.TASK_OP_AWARD);
+        PkgBody.stTask.chOperation = (sbyte) TASK_CMD_GROUP.TASK_CMD_AWARD;
+        PkgBody.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_AWARD);
         PkgBody.stTask.stData.iTaskID = iTaskID;
         m_NetSystem.SendMsg(PkgBody, CS_CMD_TYPE.CS_CMD_TASK);
     }
@@ -218,8 +218,8 @@ public class CTaskSystem : CGameSystem
     {
         CSCltPkgBody PkgBody = new CSCltPkgBody();
         PkgBody.construct((long)CS_CMD_TYPE.CS_CMD_TASK);
-        PkgBody.stTask.chOperation = (sbyte) TASK_OP.TASK_OP_UPDATE;
-        PkgBody.stTask.stData.construct((long)TASK_OP.TASK_OP_UPDATE);
+        PkgBody.stTask.chOperation = (sbyte) TASK_CMD_GROUP.TASK_CMD_UPDATE;
+        PkgBody.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_UPDATE);
         // TaskID is a fixed array inside the packet, so the list must not be longer than that
         // array.
         PkgBody.stTask.stData.stTaskUpdate.iTaskCount = iTaskIDs.Count;
@@ -254,14 +254,14 @@ public class CTaskSystem : CGameSystem
 
         switch (pkgBody.stTask.chOperation)
         {
-            case (sbyte) TASK_OP.TASK_OP_GETLIST: //请求所有任务状态
+            case (sbyte) TASK_CMD_GROUP.TASK_CMD_GET_LIST: //请求所有任务状态
                 OnTaskGetListHandle(pkgBody.stTask.stData.stList);
                 break;
             // The server may also push this on its own for a single task.
-            case (sbyte) TASK_OP.TASK_OP_AWARD: //请求领取奖励后会发送单个任务ID（离线通知）
+            case (sbyte) TASK_CMD_GROUP.TASK_CMD_AWARD: //请求领取奖励后会发送单个任务ID（离线通知）
                 OnTaskRecvAwardHandle(pkgBody.stTask.stData.iTaskID);
                 break;
-            case (sbyte) TASK_OP.TASK_OP_UPDATE: //请求更新指定任务
+            case (sbyte) TASK_CMD_GROUP.TASK_CMD_UPDATE: //请求更新指定任务
                 OnTaskStatusUpdateHandle(pkgBody.stTask.stData.stUpdate);
                 break;
         }

@@ -68,7 +68,7 @@ public class CTopRankSystem : CGameSystem
         m_Network = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
         CSCltPkgBody PkgBody = new CSCltPkgBody();
         PkgBody.construct((long)CS_CMD_TYPE.CS_CMD_TOP_RANK);
-        PkgBody.stTopRank.chOperation = (sbyte)eTopRankOperation.TOPRANK_OP_SELFUSE;
+        PkgBody.stTopRank.chOperation = (sbyte)CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_ALL;
         PkgBody.stTopRank.stTopRank.chScoreType = (sbyte)iScoreType;
         PkgBody.stTopRank.stTopRank.nNextPage = (short)1;
         PkgBody.stTopRank.stTopRank.nPageSize = 10;

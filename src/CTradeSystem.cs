@@ -40,8 +40,8 @@ public class CTradeSystem : CGameSystem
     {
         CSCltPkgBody PkgBody = new CSCltPkgBody();
         PkgBody.construct((long)CS_CMD_TYPE.CS_CMD_SHOP);
-        PkgBody.stShop.chOperation = (sbyte)MALL_OP.MALL_OP_BUY;
-        PkgBody.stShop.stData.construct((long)MALL_OP.MALL_OP_BUY);
+        PkgBody.stShop.chOperation = (sbyte)CSShopOp.CS_SHOP_OP_BUY;
+        PkgBody.stShop.stData.construct((long)CSShopOp.CS_SHOP_OP_BUY);
         // The item index is truncated to one byte.
         PkgBody.stShop.stData.stShopBuy.bItemIndex = (byte)iItemIdx;
         PkgBody.stShop.stData.stShopBuy.iShopID = iShopID;
@@ -64,7 +64,7 @@ public class CTradeSystem : CGameSystem
             }
             switch (shop.chOperation)
             {
-                case (sbyte)MALL_OP.MALL_OP_BUY:
+                case (sbyte)CSShopOp.CS_SHOP_OP_BUY:
                     // Callback type 1, echoed back by the server, marks a sweep purchase. Only
                     // that type broadcasts "BuySweepSuccess".
                     if (shop.stData.stShopBuy.bCallBackType == 1)

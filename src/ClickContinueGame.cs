@@ -4,7 +4,6 @@ using cs;
 using GCGame;
 using GCGame.Table;
 using UnityEngine;
-using GCGame.Framework;
 
 public class ClickContinueGame : MonoBehaviour
 {

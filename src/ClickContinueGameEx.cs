@@ -2,7 +2,6 @@ using cs;
 using GCGame;
 using GCGame.Table;
 using UnityEngine;
-using GCGame.Framework;
 
 /// <summary>
 /// 一开始可以屏蔽输入

@@ -16,7 +16,7 @@ public class BottomBorderDamage : MonoBehaviour
         }
         if (PlayerTankCreate.instance.SelfTank.transform.position.z - transform.position.z < damageDistance)
         {
-            PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(Harm.HARMINFINITESIMAL, true) ;
+            PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(new Harm(1, HarmType.Slight), true) ;
         }
     }
 }

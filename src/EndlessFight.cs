@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using cs;
 using conf;
 using COMMON;
-using dataconf;
+using GCGame.Table;
 
 /// <summary>
 /// Per-battle score tally for the endless tower; the float fields hold bonus-scaled values, the Num
@@ -452,7 +452,7 @@ public class EndlessFight : MonoBehaviour {
 
         CSCltPkgBody pkg_clt = new CSCltPkgBody();
         pkg_clt.construct((long)cs.CS_CMD_TYPE.CS_CMD_BATTLE);
-        pkg_clt.stBattle.chOp = (byte)BATTLE_RESULT_TYPE.BATTLE_RESULT_END;
+        pkg_clt.stBattle.chOp = (sbyte)BATTLE_RESULT_TYPE.BATTLE_RESULT_END;
         pkg_clt.stBattle.stBattleData.construct((long)cs.BATTLE_RESULT_TYPE.BATTLE_RESULT_END);
         pkg_clt.stBattle.stBattleData.stBattleEnd = new CSBattleEndC();
         pkg_clt.stBattle.stBattleData.stBattleEnd.stEndData.construct((long)cs.PLAY_MODE_DESC_TYPE.ENDLESS_MODE_DESC_TYPE);
@@ -512,7 +512,7 @@ public class EndlessFight : MonoBehaviour {
         }
 
         //加分
-        bool isBoss = (tank.iTankType == (int)TANK_TYPE.TANK_TYPE_BOSS);
+        bool isBoss = (tank.iTankType == (int)conf.TankType.TANK_TYPE_BOSS);
         AddScore(enemyRes != null ? enemyRes.iAwardRankScore : mapObjectRes.iAwardRankScore, isBoss ?ADDSCORE_TYPE.Boss : ADDSCORE_TYPE.TANK);
 
         //更新

@@ -1,6 +1,5 @@
 using UnityEngine;
 using cs;
-using dataconf;
 
 public class EndlessScorePanel:MonoBehaviour 
 {

@@ -89,7 +89,7 @@ public class EndlessShopUI : MonoBehaviour
         }
 
         // Only the first slot decides the currency flag, and the flag is never set back to false.
-        if(resDesc.astItems[0].chMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_DIAMOND)
+        if(resDesc.astItems[0].chMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND)
         {
             _showRechargeDlg = true;
         }
@@ -215,11 +215,11 @@ public class EndlessShopUI : MonoBehaviour
         // bItemIndex comes from the server reply and indexes the table without a range check.
         ResShopItemDesc resShopItem = res.astItems[(int)rsp.bItemIndex];
         string strMoneyType = "???";
-        if (resShopItem.chMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_DIAMOND)
+        if (resShopItem.chMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND)
         {
             strMoneyType = "钻石";
         }
-        else if (resShopItem.chMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_GOLD)
+        else if (resShopItem.chMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_GOLD)
         {
             strMoneyType = "金币";
         }
@@ -249,7 +249,7 @@ public class EndlessShopUI : MonoBehaviour
         {
             // Only plain buy replies outside a fight are consumed here; other operations and
             // in-fight buys fall through with EVENT_CONTINUE.
-            if ((CSSHOP_OP_TYPE)rsp.chOperation == CSSHOP_OP_TYPE.eBuyShopItem && !PointsSystem.instance.IsInFight())
+            if ((CSShopOp)rsp.chOperation == CSShopOp.CS_SHOP_OP_BUY && !PointsSystem.instance.IsInFight())
             {
                 Debug.Log("====== Recv Shop Buy Res succ from Svr: ItemIdx[" + rsp.stData.stShopBuy.bItemIndex + "] Shop[" + rsp.stData.stShopBuy.iShopID + "] ======");
                 int iIndex = rsp.stData.stShopBuy.bItemIndex;

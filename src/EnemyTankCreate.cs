@@ -261,7 +261,7 @@ public class EnemyTankCreate : MonoBehaviour
 	{
 		int num = 0;
 		
-		if (PointsSystem.instance.m_selPlayMode == (int)gc.ePlayMode.STEEL_FIGHT)
+		if (PointsSystem.instance.m_selPlayMode == (int)conf.ResPlayMode.ONEVSN_MODE)
 		{
 			// Steel-fight mode takes the enemy count from the server data, not from the wave
 			// tables.
@@ -382,7 +382,7 @@ public class EnemyTankCreate : MonoBehaviour
 				for(int inst = 0; inst < createNum && i < waveTotal; inst++, i++)
 				{
 					int tankID = 0;
-					if (PointsSystem.instance.m_selPlayMode == (int)gc.ePlayMode.STEEL_FIGHT)
+					if (PointsSystem.instance.m_selPlayMode == (int)conf.ResPlayMode.ONEVSN_MODE)
 					{//if pve then get tankid from server
 						// Stops the whole coroutine once the server-provided tank list is used up,
 						// even mid-wave.
@@ -467,7 +467,7 @@ public class EnemyTankCreate : MonoBehaviour
 		conf.ResTank res = ResCtrlSystem.instance.resTank.GetRecord(iID);
 		if (res == null)
 			return false;
-		return (res.iType == (int)conf.ResTank.STankType.CAMP );
+		return (res.iType == (int)conf.TankType.TANK_TYPE_CAMP );
 	}
 
 	private bool IsEliteTank(int iID)
@@ -475,8 +475,8 @@ public class EnemyTankCreate : MonoBehaviour
 		conf.ResTank res = ResCtrlSystem.instance.resTank.GetRecord(iID);
 		if (res == null)
 			return false;
-		// Every tank type numbered from ELITE_M upward counts as elite except BOSS.
-		return (res.iType >= (int)conf.ResTank.STankType.ELITE_M && res.iType!=(int)conf.ResTank.STankType.BOSS);
+		// Every tank type numbered from HELICOPTER upward counts as elite except BOSS.
+		return (res.iType >= (int)conf.TankType.TANK_TYPE_HELICOPTER && res.iType!=(int)conf.TankType.TANK_TYPE_BOSS);
 	}
 
 	private bool IsTankFromCamp(int tankkey)
@@ -1050,7 +1050,7 @@ public class EnemyTankCreate : MonoBehaviour
 		for (int i = 0; i < this.TotalEnemyNum; i++)
 		{
 			int randomNum = Random.Range(0, TotalEnemyNum - 1);
-			UT.Common.Swap(idArray, i, randomNum);
+			Common.Swap(idArray, i, randomNum);
 		}
 
 		for (int i = 0, le = fortData.stEnemyData.wTankNum; i < le && i < idArray.Length; i++)

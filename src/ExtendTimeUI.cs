@@ -78,7 +78,7 @@ public class ExtendTimeUI : MonoBehaviour
     {
         CSCltPkgBody pkg_clt = new CSCltPkgBody();
         pkg_clt.construct((long)cs.CS_CMD_TYPE.CS_CMD_BATTLE);
-        pkg_clt.stBattle.chOp                                                         = (byte)BATTLE_RESULT_TYPE.BATTLE_RESULT_TIMEEXTEND;
+        pkg_clt.stBattle.chOp                                                         = (sbyte)BATTLE_RESULT_TYPE.BATTLE_RESULT_TIMEEXTEND;
         pkg_clt.stBattle.stBattleData.construct((long)BATTLE_RESULT_TYPE.BATTLE_RESULT_TIMEEXTEND);
         pkg_clt.stBattle.stBattleData.stTimeExtend.bType                              = type;
 

@@ -66,7 +66,7 @@ public class GMUIEvents : MonoBehaviour
         {
             ResultLab.text = DateTime.Now.ToLongTimeString() + " " + Encoding.UTF8.GetString(gmResult.szGMResult);
             EventDispatcher sys = CGameRoot.GetGameSystem<EventDispatcher>();
-            sys.DispatchEvent((EventId)SysEventId.EI_SEND_GM_SUCCESS, null);
+            sys.DispatchEvent((int)SysEventId.EI_SEND_GM_SUCCESS, null);
         }
         else
         {

@@ -140,7 +140,7 @@ public class GUIControl : MonoBehaviour
         // A queued panel also turns off the main-UI guide on this entry. Start consumes the queued
         // state later.
         GUIState nextState = GUIManager.instance.m_nextGUIState;
-        if ((int)nextState != 0)
+        if (nextState != GUIState.NONE)
         {
             GuideInMainUI guideger = GetComponent<GuideInMainUI>();
             if(guideger != null)

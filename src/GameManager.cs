@@ -102,7 +102,7 @@ public class GameManager : MonoBehaviour
 
          CSMiscS bdy = misc.stMisc;
         // Only a successful MISC_LOGIN_OTHER reply (nEno 0) logs out.
-        if (0 == bdy.nEno && (int)MiscOpType.MISC_LOGIN_OTHER == bdy.chOp)
+        if (0 == bdy.nEno && (int)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_TOKEN_EXPIRE == bdy.chOp)
         {
             Logout();
         }
@@ -127,7 +127,7 @@ public class GameManager : MonoBehaviour
         // This manager survives the load through DontDestroyOnLoad, so kill counts are not reset
         // here.
         Application.LoadLevel("Login");
-        AudioManager.instance.SetBackgroundMusic((int)ClipType.MUSIC_BACK);
+        AudioManager.instance.SetBackgroundMusic(0);
     }
 
 

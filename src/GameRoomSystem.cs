@@ -121,7 +121,7 @@ public class GameRoomSystem : CGameSystem
 
       // This login code means the player is not on the pvp server. The handler then returns
       // without creating or joining a room.
-      if (info.wEno == (ushort)Ecode.NOT_EXIST_IN_PVP_SERVER) {
+      if (info.wEno == (ushort)ERROR_CODE.CS_CODE_LOGIN_NO_SUCH_ROLE) {
         return HandleEventReturns.EVENT_CONTINUE;
       }
       

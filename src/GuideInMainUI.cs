@@ -388,7 +388,7 @@ public class GuideInMainUI : MonoBehaviour
 
             case GuideSystem.TASK_TYPE.Rewards:
                 ClearGuide();
-                ed.RegistEventListener((int)cs.CS_CMD_TYPE.CS_MSG_LOOT_NOTIFY, OnChapterReward);
+                ed.RegistEventListener((int)cs.CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, OnChapterReward);
                 break;
 
             case GuideSystem.TASK_TYPE.TankRole:
@@ -426,7 +426,7 @@ public class GuideInMainUI : MonoBehaviour
                 if(shouldClickObjName.IndexOf("BuyBtn") != -1)
                 {
                     ClearGuide();
-                    ed.RegistEventListener((int)cs.CS_CMD_TYPE.CS_MSG_LOOT_NOTIFY, OnLootNotify);
+                    ed.RegistEventListener((int)cs.CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, OnLootNotify);
                 }
                 else
                 {
@@ -484,7 +484,7 @@ public class GuideInMainUI : MonoBehaviour
             Messenger.AddListener<int, bool>("ShowUI", OnUIShown);
 
             EventDispatcher ed = CGameRoot.GetGameSystem<EventDispatcher>();
-            ed.UnRegistEventListener((int)cs.CS_CMD_TYPE.CS_MSG_LOOT_NOTIFY, OnChapterReward);
+            ed.UnRegistEventListener((int)cs.CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, OnChapterReward);
         }
 
         return HandleEventReturns.EVENT_CONTINUE;
@@ -565,7 +565,7 @@ public class GuideInMainUI : MonoBehaviour
                 StartCoroutine(CheckUIAvailable());
 
                 EventDispatcher ed = CGameRoot.GetGameSystem<EventDispatcher>();
-                ed.UnRegistEventListener((int)cs.CS_CMD_TYPE.CS_MSG_LOOT_NOTIFY, OnLootNotify);
+                ed.UnRegistEventListener((int)cs.CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, OnLootNotify);
             }
         }
 

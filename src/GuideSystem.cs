@@ -3,14 +3,7 @@ using System.Linq;
 using UnityEngine;
 using System.Runtime.InteropServices;
 
-using GameCmd;
-using Engine;
-using Engine.Utility;
-using ProtoBuf;
-using Data;
-using UI;
 using cs;
-using AppAdapter;
 using COMMON;
 
 public class GuideSystem : CGameSystem
@@ -997,6 +990,16 @@ public class GuideSystem : CGameSystem
             }
             return 0;
         }
+    }
+
+    /// <summary>
+    /// Steps (indexes into GuideConfig) of the first battle's guide: from the opening step until
+    /// the talk that announces the enemy tanks, no enemy is spawned.
+    /// </summary>
+    public enum EKeyStep
+    {
+        BEAUTY = 0,
+        BEAUTY_COMPLETE = 3,
     }
 
     public int Step;

@@ -3,7 +3,6 @@ using cs;
 using PathologicalGames;
 using COMMON;
 using conf;
-using netlib;
 
 public class Harm
 {
@@ -16,13 +15,13 @@ public class Harm
         type = harmtype;
     }
 
-    public static explicit operator Harm( int damage )
+    public static implicit operator Harm( int damage )
     {
         Harm harm = new Harm( damage, HarmType.Normal );
         return harm;
     }
 
-    public static explicit operator Harm( float damage )
+    public static implicit operator Harm( float damage )
     {
         Harm harm = new Harm( ( int )damage, HarmType.Normal );
         return harm;
@@ -433,7 +432,7 @@ public class Health : MonoBehaviour
             }
 
             AudioManager.instance.PlayEffectSoundByType
-                                ( ( tag == "Player" ) ? ClipType.PLAYER_DIE : ClipType.TANKDIE, false, 0 );
+                                ( ( tag == "Player" ) ? ClipType.PLAYERTANKDIE : ClipType.ENEMYTANKDIE, false, 0 );
         }
         else // hit
         {

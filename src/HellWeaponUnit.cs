@@ -1,5 +1,4 @@
 using UnityEngine;
-using UBR;
 
 public class HellWeaponUnit : BaseWeaponUnit
 {

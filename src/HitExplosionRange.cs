@@ -1,4 +1,3 @@
-using evt;
 using System.Collections.Generic;
 using UnityEngine;
 

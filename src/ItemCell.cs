@@ -272,7 +272,7 @@ public class ItemCell : MonoBehaviour
         // Score entries come from the score table with a fixed atlas. NumberGo is used here
         // without a null check, and the path returns before the fragment, name, quality and
         // compose parts.
-        if (_data.chItemType == cs.CItemSystem.LOOT_ITEM_TYPE_SCORE)
+        if (_data.chItemType == CItemSystem.LOOT_ITEM_TYPE_SCORE)
         {
             conf.ResGameScore resGameScore = ResCtrlSystem.instance.resGameScore.GetRecord(_data.iID);
             if (resGameScore == null)

@@ -190,7 +190,7 @@ public class ItemsPanel : MonoBehaviour
     
     private void OnShowGUI(int state, bool bShow)
     {
-        if (state == (int)GUI_STATE.GAME_STATE_BAG)
+        if (state == (int)GUIState.ITEMS)
         {
             if (bShow)
             {

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using Apollo;
-using GameSvr;
-using ProtoTable;
-using Network;
 /// <summary>
 /// 登录逻辑
 /// </summary>

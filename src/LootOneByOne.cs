@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using cs;
-using sdata;
-using net;
-using netsvc;
 using System;
 
 

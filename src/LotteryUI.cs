@@ -288,7 +288,7 @@ public class LotteryUI : MonoBehaviour
         ItemCell item = WeekHotItem.GetComponent<ItemCell>();
         ItemDB data = new ItemDB();
         data.iID = res.stWeekHot.iResID;
-        data.stItemSpecAttr.construct((long)E_ItemSpecAttr.E_ItemSpecAttr_State_ARM);
+        data.stItemSpecAttr.construct((long)ItemType.ITEM_TYPE_ARM);
         data.stItemSpecAttr.stArmAttr.chRank = (SByte)res.stWeekHot.iRank;
         item.SetItemData(data, false);
 
@@ -299,7 +299,7 @@ public class LotteryUI : MonoBehaviour
             item = DayHotItem[i].GetComponent<ItemCell>();
             data = new ItemDB();
             data.iID = res.astTodayHot[i].iResID;
-            data.stItemSpecAttr.construct((long)E_ItemSpecAttr.E_ItemSpecAttr_State_ARM);
+            data.stItemSpecAttr.construct((long)ItemType.ITEM_TYPE_ARM);
             data.stItemSpecAttr.stArmAttr.chRank = (SByte)res.astTodayHot[i].iRank;
             item.SetItemData(data, false);
         }
@@ -374,8 +374,8 @@ public class LotteryUI : MonoBehaviour
         GameObject ResultGo = null;
         switch (result.bReason)
         {
-            case ITEM_CHANGE_REASON_TYPE.LOOT_ACTIVITY_PLAYER_TYPE1:
-            case ITEM_CHANGE_REASON_TYPE.LOOT_ACTIVITY_PLAYER_TYPE2:
+            case (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_BRONZE_LOTTERY:
+            case (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_GOLD_LOTTERY:
             {
                 int nCount = result.bLootCount;
                 if (nCount <= 0)
@@ -389,7 +389,7 @@ public class LotteryUI : MonoBehaviour
             }
             break;
 
-            case ITEM_CHANGE_REASON_TYPE.LOOT_CHANGE_SOUL:             //soul
+            case (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_SOUL_LOTTERY:             //soul
                 ResultGo = SoulLootResult;
                 break;
 

@@ -246,10 +246,10 @@ public class MailReadPanel : MonoBehaviour
 
         StringBuilder sb = new StringBuilder();
         sb.Append("标   题: ");
-        sb.Append(COMMON.Common.UTF8ByteToString(ommData.szTitle));
+        sb.Append(Common.UTF8ByteToString(ommData.szTitle));
         sb.Append("\n发件人: 系统");
         sb.Append("\n内   容: ");
-        sb.Append(COMMON.Common.UTF8ByteToString(ommData.szContent));
+        sb.Append(Common.UTF8ByteToString(ommData.szContent));
         string strMailText = sb.ToString();
         // Three layouts: both kinds use a scroll height of 200, none uses 370, and one kind uses
         // 300.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using ProtoBuf;
 
 using cs;
 
@@ -291,7 +290,7 @@ public class MainMenuBarUI : MonoBehaviour
             if (Misc.nEno == 0)
             {
                 int times = 0;
-                if (Misc.chOp == (byte)CSMiscOP.RET_QUERY_BUY)
+                if (Misc.chOp == (byte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES)
                 {
                     times = Misc.stMiscData.chBuyTiliNewTimes;
                 }

@@ -1266,7 +1266,7 @@ public class MapData : MonoBehaviour
         TankBase tankComp = go.GetComponent<TankBase>();
         if (tankComp == null)
             return false;
-        return tankComp.iTankType == TankType.CAMP;
+        return tankComp.iTankType == (int)conf.TankType.TANK_TYPE_CAMP;
     }
     
     /// <summary>

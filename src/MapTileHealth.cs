@@ -1,6 +1,6 @@
 using UnityEngine;
 using conf;
-using StoneEnum.Derived;
+using GCGame.Table;
 
 /* 
  * 地图物件血量组件，此类只管理地图物件血量，但血量使用Harm结构体，计算方式与坦克保持一致 

@@ -1,6 +1,5 @@
 using PathologicalGames;
 using UnityEngine;
-using Common = UT.Common;
 
 public class NormalEnemyCreate : BaseEnemyCreate
 {    

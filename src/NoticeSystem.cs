@@ -1,8 +1,5 @@
 using UnityEngine;
-using GameSvr;
 using Apollo;
-using ProtoTable;
-using Network;
 
 public class NetNotice : MonoBehaviour
 {

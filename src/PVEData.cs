@@ -199,7 +199,7 @@ public class PVEData
     public static int steelToRankLevel(int Vslevel)
     {
         // Converts a 1-based arena level to a rank ID; level 1 maps to RANK_DAN_TONG.
-        return Vslevel+(int)OneVsNMode.RANK_DAN_TONG - 1;
+        return Vslevel+(int)CS_TOP_RANK_TYPE.CS_TOP_RANK_BRONZE - 1;
     }
 
     public static int GetCostHardCodeValue(int index)

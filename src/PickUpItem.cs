@@ -47,7 +47,7 @@ public class PickUpItem : MonoBehaviour {
             Transform trans = ea.Spawn("Scene_0020", this.transform.position, Quaternion.identity, BattleFieldControl.DROP_ROOT);
             if (trans != null)
             {
-                COMMON.Common.ResetDestroyerForPool(trans, ea);
+                Common.ResetDestroyerForPool(trans, ea);
             }
         }
     }

@@ -5,6 +5,7 @@ using UnityEngine;
 using cs;
 using conf;
 using COMMON;
+using GCGame.Table;
 
 public class PlayerTankCreate : MonoBehaviour
 {

@@ -5,6 +5,7 @@ using System.Text;
 
 using conf;
 using cs;
+using GCGame.Table;
 
 public class PointsSystem : MonoBehaviour
 {
@@ -333,7 +334,7 @@ public string MapID
 		CSCltPkgBody msgBody = new CSCltPkgBody();
 		msgBody.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
 		msgBody.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
-		msgBody.stBattle.stBattleData.construct((uint)ARENA_PASS_MODE.ARENA_PASS_MODE_BEGIN);
+		msgBody.stBattle.stBattleData.construct((uint)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_BEGIN);
 		msgBody.stBattle.stBattleData.stBattleBegin.dwPassID = (uint)_curStageID;
 		RecordTableData<ResPassDesc> resPassDesc = CGameRoot.GetGameSystem<ResCtrlSystem>().resPassDesc;
 
@@ -344,9 +345,9 @@ public string MapID
 		}
 		msgBody.stBattle.stBattleData.stBattleBegin.stBeginData.construct(passDesc.iPlayMode);
 		// Only the ONEVEN mode carries a rank level. Other modes ignore rankLevel.
-		if (passDesc.iPlayMode == (int)ResPlayMode.ONEVEN_MODE)
+		if (passDesc.iPlayMode == (int)ResPlayMode.ONEVSN_MODE)
 		{
-			msgBody.stBattle.stBattleData.stBattleBegin.iPassType = (int)ResPlayMode.ONEVEN_MODE;
+			msgBody.stBattle.stBattleData.stBattleBegin.iPassType = (int)ResPlayMode.ONEVSN_MODE;
 			msgBody.stBattle.stBattleData.stBattleBegin.stBeginData.stOneVsNMode.dwRankID = (uint)rankLevel;
 		}
 
@@ -405,7 +406,7 @@ public string MapID
 		CSCltPkgBody msgBody = new CSCltPkgBody();
 		msgBody.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
 		msgBody.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_SWEEP;
-		msgBody.stBattle.stBattleData.construct((uint)ARENA_PASS_MODE.ARENA_PASS_MODE_SWEEP);
+		msgBody.stBattle.stBattleData.construct((uint)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_SWEEP);
 		CSBattleSweepC sweepData = msgBody.stBattle.stBattleData.stBattleSweep;
 		sweepData.dwPassID = (uint)iStageID;
 		// The count is truncated to a byte, so values above 255 wrap.
@@ -420,7 +421,7 @@ public string MapID
 		if (svrPkg != null)
 		{
 			CSBattleS battleMsg = svrPkg.stBattle;
-			if (battleMsg.nEno == (short)ErrorCode.ERR_SUCCESS)
+			if (battleMsg.nEno == (short)ERROR_CODE.CS_CODE_NO_ERR)
 			{
 				if (battleMsg.chOp == (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN)
 				{
@@ -454,7 +455,7 @@ public string MapID
 						return HandleEventReturns.EVENT_CONTINUE;
 					}
 
-					if (battleEnd.chResult == (sbyte)BattleResultType.BATTLE_VICTORY)
+					if (battleEnd.chResult == (sbyte)CS_BATTLE_RESULT_TYPE.CS_BATTLE_RESULT_TYPE_WIN)
 					{
 						// Only normal and boss-mode stages are recorded. AddCompleteStage ignores
 						// any other mode.
@@ -528,7 +529,7 @@ public string MapID
 		CSCltPkgBody msgBody = new CSCltPkgBody();
 		msgBody.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
 		msgBody.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END;
-		msgBody.stBattle.stBattleData.construct((uint)ARENA_PASS_MODE.ARENA_PASS_MODE_END);
+		msgBody.stBattle.stBattleData.construct((uint)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END);
 		
 		CSBattleEndC endData = msgBody.stBattle.stBattleData.stBattleEnd;
 		endData.dwPassID = (uint)_curStageID;
@@ -566,7 +567,7 @@ public string MapID
 			endData.stEndData.stFortMode.DieTankID = fortDeadTankList;
 			break;
 		
-		case (int)ResPlayMode.ONEVEN_MODE:
+		case (int)ResPlayMode.ONEVSN_MODE:
 			// In ONEVEN mode stEndData is not constructed here; the report object from PVEData is
 			// assigned instead.
 			endData.stEndData.stOneVsNMode = PVEData.GetFightDataForReport();
@@ -972,7 +973,7 @@ public string MapID
 	
 	public bool IsInSteelMode()
 	{
-		return PlayMode == (int)ResPlayMode.ONEVEN_MODE;
+		return PlayMode == (int)ResPlayMode.ONEVSN_MODE;
 	}
 	
 	/// <summary>
@@ -1249,7 +1250,7 @@ public string MapID
 	{
 		if (!IsInEndlessTower())
 		{
-			if (PlayMode == (int)ResPlayMode.ONEVEN_MODE)
+			if (PlayMode == (int)ResPlayMode.ONEVSN_MODE)
 			{
 				GUIManager.instance.m_nextGUIState = GUIState.STEELARENA;
 				Application.LoadLevel("MainScene");

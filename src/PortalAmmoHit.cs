@@ -22,7 +22,7 @@ public class PortalAmmoHit : MonoBehaviour {
                 // A wall whose DamageLevel is above the shot's level is not hurt, but the shot is
                 // still spent.
                 if (DamageLevel >= health.DamageLevel) {
-                    health.Hurt(GetDamage(health.Defence));
+                    health.Hurt(GetDamage((int)health.Defence));
                     if (hit.gameObject.tag == "Home") {
                         AudioManager.instance.PlayEffectSoundByType(ClipType.HOMEHIT);
                     }

@@ -23,7 +23,7 @@ public class RefreshShop : MonoBehaviour
     {
         bool bUseOut = CItemSystem.instance.IsSelfRefreshUseOut(ShopID);
         //处于战斗中时，特殊控制
-        if(CPlayerSystem.instance.FunUiIsNeedHide((int)GameFunType.GAMEFUN_ID_INPOINT))
+        if(CPlayerSystem.instance.FunUiIsNeedHide((int)conf.ResSvrFuncID.SVR_FUNC_ID_RECHARGE))
         {
             refreshPart.SetActive(!bUseOut);
             reachMaxPart.SetActive(bUseOut);

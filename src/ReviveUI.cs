@@ -92,7 +92,7 @@ public class ReviveUI : MonoBehaviour
 
 			if(stBattleS.nEno == 0)
 			{
-				if( stBattleS.chOp == (sbyte)BattleOPType.BATTLE_OP_REVIVE  )
+				if( stBattleS.chOp == (sbyte)cs.CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE  )
 				{
 					if (stBattleS.stBattleData.stRevive.bType == 0 || stBattleS.stBattleData.stRevive.bType == 3) {
 						return HandleEventReturns.EVENT_END;			//未使用复活数据,引导技能复活不作处理
@@ -143,7 +143,7 @@ public class ReviveUI : MonoBehaviour
 					RevTickLab.text = timeNow.ToString();
 					mLastTimeTick = timeNow;
 
-					StartCoroutine( RevTickLab.animation.Play("ReliveTimeTick") );
+					RevTickLab.animation.Play("ReliveTimeTick");
 
 					PlayCountDownAudio();
 				}
@@ -167,7 +167,7 @@ public class ReviveUI : MonoBehaviour
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody ();
 		pkg.construct (7);
 	
-		pkg.stBattle.chOp = (sbyte)BattleOPType.BATTLE_OP_REVIVE;
+		pkg.stBattle.chOp = (sbyte)cs.CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE;
 		// Selects the revive member of the battle data union before it is filled in.
 		pkg.stBattle.stBattleData.construct(3);		//3 表示复活的结构体
 		pkg.stBattle.stBattleData.stRevive.bType = type;

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
 using conf;
-using CDataTable;
 using cs;
+using GCGame.Table;
 
 
 public class SelectMode : MonoBehaviour {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using cs;
-using comm;
 using conf;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using conf;
-using CDataTable;
 using cs;
-using CSkillData;
 
 /// <summary>
 /// Fire button: a tap fires once; holding for 0.8 s switches to automatic fire.

@@ -109,7 +109,7 @@ public class ShopItem : MonoBehaviour
 
         // Gift packs in the special mall take name and contents from the server, since one pack
         // bundles several items.
-        if (_iMallID == (int)Mall_Type.MALL_SPECIAL && _iTabID == (int)Special_TabID.SPECIAL_GIFT)
+        if (_iMallID == (int)GOODS_MALL_TYPE.GOODS_MALL_TYPE_ARMS_SHOP && _iTabID == (int)GOODS_ARMS_SHOP_TAB_TYPE.GOODS_ARMS_SHOP_TAB_TYPE_GIFTS)
         {
             //礼包商品名字/描述 后台接收
             if (null != itemNameLabel)

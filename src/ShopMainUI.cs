@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.framework;
 using conf;
 using cs;
 
@@ -161,12 +160,12 @@ public class ShopMainUI : MonoBehaviour
         // Score type is set before the request or redraw, because both the refresh icon and the
         // top score read it.
         _iScoreType = 0;
-        if((int)Mall_Type.MALL_EXCHANGE == _iMallID)
+        if((int)GOODS_MALL_TYPE.GOODS_MALL_TYPE_EXCHANGE_SHOP == _iMallID)
         {
-            _iScoreType = (int)GameScore_Type.GAMESCORE_PVP;
-            if(_curTab == (int)Exchange_TabID.EXCHANGE_RES)
+            _iScoreType = (int)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_PVP;
+            if(_curTab == (int)GOODS_EXCHANGE_SHOP_TAB_TYPE.GOODS_EXCHANGE_SHOP_TAB_TYPE_FORT)
             {
-                _iScoreType = (int)GameScore_Type.GAMESCORE_MULT;
+                _iScoreType = (int)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_FORT;
             }
         }
 
@@ -205,8 +204,8 @@ public class ShopMainUI : MonoBehaviour
     {
         CSCltPkgBody reqPkg = new CSCltPkgBody();
         reqPkg.construct((int)CS_CMD_TYPE.CS_CMD_SHOP);
-        reqPkg.stShop.chOperation = (byte)CSSHOP_OP_TYPE.eGetShopInfo;
-        reqPkg.stShop.stData.construct((byte)CSSHOP_OP_TYPE.eGetShopInfo);
+        reqPkg.stShop.chOperation = (sbyte)CSShopOp.CS_SHOP_OP_VIEW;
+        reqPkg.stShop.stData.construct((byte)CSShopOp.CS_SHOP_OP_VIEW);
         reqPkg.stShop.stData.stShopView.bMallID = (byte)_iMallID;
         reqPkg.stShop.stData.stShopView.bMallTabID = (byte)_curTab;
 
@@ -299,8 +298,8 @@ public class ShopMainUI : MonoBehaviour
     void SetRefreshData(int iRefreshHour)
     {
         // The refresh bar appears for every exchange tab, but in the special mall only on tab 0.
-        bool bShowRefresh = (_iMallID == (int)Mall_Type.MALL_EXCHANGE || 
-                             (_iMallID == (int)Mall_Type.MALL_SPECIAL && _curTab == 0));
+        bool bShowRefresh = (_iMallID == (int)GOODS_MALL_TYPE.GOODS_MALL_TYPE_EXCHANGE_SHOP || 
+                             (_iMallID == (int)GOODS_MALL_TYPE.GOODS_MALL_TYPE_ARMS_SHOP && _curTab == 0));
 
         if (null != refresh)
         {
@@ -324,7 +323,7 @@ public class ShopMainUI : MonoBehaviour
             //设置手动刷新钱币图标
             if (null != refreshMoneyIcon)
             {
-                if (_iMallID == (int)Mall_Type.MALL_EXCHANGE)
+                if (_iMallID == (int)GOODS_MALL_TYPE.GOODS_MALL_TYPE_EXCHANGE_SHOP)
                 {
                     if (null != ResCtrlSystem.instance && null != ResCtrlSystem.instance.resGameScore)
                     {
@@ -347,7 +346,7 @@ public class ShopMainUI : MonoBehaviour
 
     void SetGameScore()
     {
-        if(_iMallID != (int)Mall_Type.MALL_EXCHANGE)
+        if(_iMallID != (int)GOODS_MALL_TYPE.GOODS_MALL_TYPE_EXCHANGE_SHOP)
         {
             gameScore.SetActive(false);
             return;
@@ -483,8 +482,8 @@ public class ShopMainUI : MonoBehaviour
     {
         CSCltPkgBody reqPkg = new CSCltPkgBody();
         reqPkg.construct((int)CS_CMD_TYPE.CS_CMD_SHOP);
-        reqPkg.stShop.chOperation = (byte)CSSHOP_OP_TYPE.eRefreshShop;
-        reqPkg.stShop.stData.construct((byte)CSSHOP_OP_TYPE.eRefreshShop);
+        reqPkg.stShop.chOperation = (sbyte)CSShopOp.CS_SHOP_OP_REFRESH;
+        reqPkg.stShop.stData.construct((byte)CSShopOp.CS_SHOP_OP_REFRESH);
         reqPkg.stShop.stData.stShopRefresh.bMallID = (byte)_iMallID;
         reqPkg.stShop.stData.stShopRefresh.bMallTabID = (byte)_curTab;
 
@@ -507,19 +506,19 @@ public class ShopMainUI : MonoBehaviour
         {
             // Insufficient-money notice by currency; 402 is the default for any other type.
             int errorID = 402;
-            if (buyItemInfo.chMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_PVPMONEY)
+            if (buyItemInfo.chMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_PVP)
             {
                 errorID = 1404;
             }
-            else if (buyItemInfo.chMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_HONORMONEY)
+            else if (buyItemInfo.chMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_FORT)
             {
                 errorID = 1405;
             }
-            else if (buyItemInfo.chMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_GOLD)
+            else if (buyItemInfo.chMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_GOLD)
             {
                 errorID = 1403;
             }
-            else if(buyItemInfo.chMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_DIAMOND)
+            else if(buyItemInfo.chMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND)
             {
                 errorID = 1402;
             }
@@ -532,8 +531,8 @@ public class ShopMainUI : MonoBehaviour
 
         CSCltPkgBody reqPkg = new CSCltPkgBody();
         reqPkg.construct((int)CS_CMD_TYPE.CS_CMD_SHOP);
-        reqPkg.stShop.chOperation = (byte)CSSHOP_OP_TYPE.eBuyShopItemEx;
-        reqPkg.stShop.stData.construct((byte)CSSHOP_OP_TYPE.eBuyShopItemEx);
+        reqPkg.stShop.chOperation = (sbyte)CSShopOp.CS_SHOP_OP_BUY_EX;
+        reqPkg.stShop.stData.construct((byte)CSShopOp.CS_SHOP_OP_BUY_EX);
         reqPkg.stShop.stData.stShopBuyEx.bItemIndex = (byte)_buyIndex;
         reqPkg.stShop.stData.stShopBuyEx.iItemID = buyItemInfo.iItemID;
         reqPkg.stShop.stData.stShopBuyEx.iNum = buyItemInfo.iItemNum;
@@ -563,7 +562,7 @@ public class ShopMainUI : MonoBehaviour
             }
 
             //没有货币变化，不需要播放音效
-            if (rsp.chOperation == (int)CSSHOP_OP_TYPE.eBuyShopItemEx)
+            if (rsp.chOperation == (int)CSShopOp.CS_SHOP_OP_BUY_EX)
             {
                 PlayMoneySound(rsp.stData.stShopBuyEx.stShopData);
             }
@@ -580,11 +579,11 @@ public class ShopMainUI : MonoBehaviour
             return;
         }
             
-        if(_buyMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_GOLD)      //金币
+        if(_buyMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_GOLD)      //金币
         {
             AudioManager.instance.PlayEffectSoundByType(ClipType.GETCOIN, false, 0);
         }
-        else if(_buyMoneyType == (int)ESHOP_MONEY_TYPE.MONEY_TYPE_DIAMOND)  //钻石
+        else if(_buyMoneyType == (int)GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND)  //钻石
         {
             AudioManager.instance.PlayEffectSoundByType(ClipType.GETDIAMOND, false, 0);
         }

@@ -1,9 +1,6 @@
 using UnityEngine;
 using cs;
-using netsvc;
 using conf;
-using protocol;
-using sdata;
 /// <summary>
 /// Card view for an officer obtained as loot or through conversion.
 /// </summary>

@@ -234,7 +234,7 @@ public class SoldierData
         if (hp > 0)
         {
             baseData.SetAttrUnitValue(BASE_ATTR_TYPE.ATTR_TANK_MAXHP, ATTR_UNIT_SOURCE_TYPE.RAIDER_ATTR, id, ATTR_CALC_TYPE.ADD_CALC_TYPE, hp);
-            baseData[BASE_ATTR_TYPE.ATTR_TANK_HP] += hp;
+            baseData[BASE_ATTR_TYPE.ATTR_TANK_CURHP] += hp;
         }
         if (attack > 0) baseData.SetAttrUnitValue(BASE_ATTR_TYPE.ATTR_TANK_ATK, ATTR_UNIT_SOURCE_TYPE.RAIDER_ATTR, id, ATTR_CALC_TYPE.ADD_CALC_TYPE, attack);
         if (defence > 0) baseData.SetAttrUnitValue(BASE_ATTR_TYPE.ATTR_TANK_DEFEND, ATTR_UNIT_SOURCE_TYPE.RAIDER_ATTR, id, ATTR_CALC_TYPE.ADD_CALC_TYPE, defence);

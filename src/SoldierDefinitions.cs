@@ -1,6 +1,5 @@
 using UnityEngine;
 using cs;
-using ff;
 
 /// <summary>
 /// 奇兵展示列表辅助定义

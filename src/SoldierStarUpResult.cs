@@ -86,8 +86,8 @@ public class SoldierStarUpResult : MonoBehaviour
             if (current.SpeicialPropertyTypes[2] > 0)
             {
                 LbNames.text = string.Format("{0}:\n{1}:\n{2}:\n{3}:\n{4}:\n{5}:",
-                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_MAX_HP), Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_ATTACK),
-                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_DEFENSE),
+                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_ATK),
+                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_DEFEND),
                     Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[0]), Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[1]),
                     Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[2]));
                 // Negative special values are displayed as 0.
@@ -100,8 +100,8 @@ public class SoldierStarUpResult : MonoBehaviour
             else if (current.SpeicialPropertyTypes[1] > 0)
             {
                 LbNames.text = string.Format("{0}:\n{1}:\n{2}:\n{3}:\n{4}:",
-                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_MAX_HP), Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_ATTACK),
-                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_DEFENSE),
+                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_ATK),
+                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_DEFEND),
                     Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[0]), Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[1]));
                 LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}\n{3}\n{4}", origin.hp, origin.attack, origin.defence,
                     values[0] < 0 ? 0 : values[0], values[1] < 0 ? 0 : values[1]);
@@ -111,8 +111,8 @@ public class SoldierStarUpResult : MonoBehaviour
             else if (current.SpeicialPropertyTypes[0] > 0)
             {
                 LbNames.text = string.Format("{0}:\n{1}:\n{2}:\n{3}:",
-                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_MAX_HP), Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_ATTACK),
-                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_DEFENSE),
+                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_ATK),
+                    Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_DEFEND),
                     Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[0]));
                 LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}\n{3}", origin.hp, origin.attack, origin.defence,
                     values[0] < 0 ? 0 : values[0]);

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using conf;
 using System.Text;
+using GCGame.Table;
 
 /// <summary>
 /// Tracks per-stage star bitmasks (bit i set means star i earned, so 3 stars gives 0 to 7) and the

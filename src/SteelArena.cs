@@ -1,6 +1,5 @@
 using UnityEngine;
 using cs;
-using comm;
 using conf;
 
 /// <summary>
@@ -140,18 +139,18 @@ public class SteelArena : MonoBehaviour {
             return HandleEventReturns.EVENT_CONTINUE;
         }
 
-        if (sBattle.chOp != (byte)CSBATTLE_OP_TYPE.CSBATTLE_OP_TYPE_ONE_VS_N)
+        if (sBattle.chOp != (byte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN)
         {
             return HandleEventReturns.EVENT_CONTINUE;
         }
 
-        if (sBattle.stBattleData.stOneVsN.bOpType == (byte)CSBATTLE_ONEVSN_TYPE.CSBATTLE_ONEVSN_TYPE_UIINFO)
+        if (sBattle.stBattleData.stOneVsN.bOpType == (byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA)
         {
             m_uiInfoS = sBattle.stBattleData.stOneVsN.stData.stBaseUIData;
             PVEData.SetUiInfo(m_uiInfoS);
             UpdateServerData();
         } 
-        else if (sBattle.stBattleData.stOneVsN.bOpType == (byte)CSBATTLE_ONEVSN_TYPE.CSBATTLE_ONEVSN_TYPE_BUY_TICKET)
+        else if (sBattle.stBattleData.stOneVsN.bOpType == (byte)CS_ONEVSN_OP_TYPE.BUY_TICKET)
         {
             // The purchase count is the rise in the daily maximum, for example a maximum going
             // from 5 to 8 gives a notice of 3 bought.
@@ -195,9 +194,9 @@ public class SteelArena : MonoBehaviour {
         CSCltPkgBody body = new CSCltPkgBody();
         body.construct((int)CS_CMD_TYPE.CS_CMD_BATTLE);
 
-        body.stBattle.chOp = (byte)CSBATTLE_OP_TYPE.CSBATTLE_OP_TYPE_ONE_VS_N;
+        body.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN;
         CSBattleOneVsNC clientOp = new CSBattleOneVsNC();
-        clientOp.bOpType = (byte)CSBATTLE_ONEVSN_TYPE.CSBATTLE_ONEVSN_TYPE_UIINFO;
+        clientOp.bOpType = (byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA;
         body.stBattle.stBattleData.stOneVsN = clientOp;
         net.SendMsg(body, CS_CMD_TYPE.CS_CMD_BATTLE);
     }
@@ -445,7 +444,7 @@ public class SteelArena : MonoBehaviour {
     {
         if (GUIControl.instance != null)
         {
-            GUIControl.instance.OpenShop((int)GetStoreTypeEx.PVPStore, 0);
+            GUIControl.instance.OpenShop((int)GOODS_MALL_TYPE.GOODS_MALL_TYPE_EXCHANGE_SHOP, 0);
         }
     }
 

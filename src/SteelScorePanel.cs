@@ -1,6 +1,5 @@
 using UnityEngine;
 using cs;
-using comm;
 using conf;
 
 
@@ -74,12 +73,12 @@ public class SteelScorePanel : MonoBehaviour {
             return HandleEventReturns.EVENT_CONTINUE;
         }
 
-        if (sBattle.chOp != (byte)CSBATTLE_OP_TYPE.CSBATTLE_OP_TYPE_ONE_VS_N)
+        if (sBattle.chOp != (byte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN)
         {
             return HandleEventReturns.EVENT_CONTINUE;
         }
 
-        if (sBattle.stBattleData.stOneVsN.bOpType == (byte)CSBATTLE_ONEVSN_TYPE.CSBATTLE_ONEVSN_TYPE_GET_RANK_SCORE)
+        if (sBattle.stBattleData.stOneVsN.bOpType == (byte)CS_ONEVSN_OP_TYPE.GET_RANK_SCORE)
         {
             // The reply is stored in PVEData first; RefreshScoreList then reads it back for
             // m_CurLevel.
@@ -164,9 +163,9 @@ public class SteelScorePanel : MonoBehaviour {
         CSCltPkgBody body = new CSCltPkgBody();
         body.construct((int)CS_CMD_TYPE.CS_CMD_BATTLE);
 
-        body.stBattle.chOp = (byte)CSBATTLE_OP_TYPE.CSBATTLE_OP_TYPE_ONE_VS_N;
+        body.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN;
         CSBattleOneVsNC clientOp = new CSBattleOneVsNC();
-        clientOp.bOpType = (byte)CSBATTLE_ONEVSN_TYPE.CSBATTLE_ONEVSN_TYPE_GET_RANK_SCORE;
+        clientOp.bOpType = (byte)CS_ONEVSN_OP_TYPE.GET_RANK_SCORE;
         OneVsNGetRankScoreC rankScoreC = new OneVsNGetRankScoreC();
         // The bracket is sent as a byte, which is enough for values 1 to 6.
         rankScoreC.bRankType = (byte)m_CurLevel;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Utility;
 
 /// <summary>
 /// Arena screen for the one-versus-many mode: asks the server for the opponent list on enable,
@@ -91,7 +90,7 @@ public class SteelVS : MonoBehaviour
                 PVEData.SetSteelFightData(m_FightDataS);
                 OnUpdateUI();
             }
-			else if (battleInfo.stBattleData.stOneVsN.bOpType == (byte)cs.CS_ONEVSN_OP_TYPE.BEFORE_FIGHT) {
+			else if (battleInfo.stBattleData.stOneVsN.bOpType == (byte)cs.CS_ONEVSN_OP_TYPE.FORCE_ENTER) {
 				// A before-fight reply enters the stage right away with the opponent data already
 				// held.
 				OnClickEnterFight();
@@ -170,7 +169,7 @@ public class SteelVS : MonoBehaviour
         cs.CSCltPkgBody reqInfoPkg = new cs.CSCltPkgBody();
         reqInfoPkg.construct((uint)cs.CS_CMD_TYPE.CS_CMD_BATTLE);
 
-        reqInfoPkg.stBattle.chOp = (byte)cs.CS_BATTLE_OP_TYPE.ONEVSN_INFO;
+        reqInfoPkg.stBattle.chOp = (sbyte)cs.CS_BATTLE_OP_TYPE.ONEVSN_INFO;
 
         cs.CSBattleOneVsNC oneVsN = new cs.CSBattleOneVsNC();
         oneVsN.bOpType = (byte)op;

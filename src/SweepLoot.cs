@@ -1,6 +1,5 @@
 using UnityEngine;
 using cs;
-using protocol;
 using conf;
 
 /// <summary>

@@ -458,11 +458,11 @@ public class TankAction : MonoBehaviour {
             int iRatio = 1;
             if (isEnemy)
             {
-                iRatio = PVEData.GetCostHardCodeValue((int)HideConst.ENEMY_SBTANK_FIRESHOOTSPEED);
+                iRatio = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.ENEMY_AMMO_CD);
             }
             else
             {
-                iRatio = PVEData.GetCostHardCodeValue((int)HideConst.PLAYER_SBTANK_FIRESHOOTSPEED);
+                iRatio = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.PLAYER_AMMO_CD);
             }
             // The ratio is in thousandths. For example, a ratio of 800 turns 0.5 seconds into 0.4
             // seconds.
@@ -529,7 +529,7 @@ public class TankAction : MonoBehaviour {
         }
 
         if (fired) {
-            AudioManager.instance.PlayEffectSoundByType(isEnemy ? ClipType.ClipType_13 : ClipType.ClipType_14, false, 0);
+            AudioManager.instance.PlayEffectSoundByType(isEnemy ? ClipType.ENEMYSHOOT : ClipType.PLAYERSHOOT, false, 0);
             PlayShootAnimation();
             if (isLocalTank) {
                 if (!isEnemy) {
@@ -572,7 +572,7 @@ public class TankAction : MonoBehaviour {
 
     }
 
-    public void SendEventToFSM(string strFSMName, string strEventName, bool isCheckCD) {
+    public void SendEventToFSM(string strFSMName, string strEventName, bool isCheckCD = false) {
         if (_controlBySystem) { return; }
         if (PointsSystem.instance != null && PointsSystem.instance.IsInEndlessTower())
         {

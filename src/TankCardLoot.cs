@@ -1,8 +1,5 @@
 using UnityEngine;
-using sdata;
-using netsvc;
 using conf;
-using protocol;
 using cs;
 
 /// <summary>

@@ -423,7 +423,7 @@ public class TankEscortWithAI : MonoBehaviour
             transform.LookAt(_attackTarget.position);
             
             this.UpdateWeaponFromBuff();
-            if (_fp.Fire(_weapon))
+            if (_fp.Fire(_weapon, false))
             {
 				if(_fireEffect != null && !_fireEffect.isPlaying)
 				{

@@ -174,7 +174,7 @@ public class TankRoleUpgradePanel : MonoBehaviour
 			}
 
 			//排除非战车经验卡
-			if (itemRes.astItemFunc == null || itemRes.astItemFunc.Length == 0 || itemRes.astItemFunc[0].chFuncType != (int)GAME_ITEM_FUNC_TYPE.FUNC_ADD_ROLE_EXPERIENCE)
+			if (itemRes.astItemFunc == null || itemRes.astItemFunc.Length == 0 || itemRes.astItemFunc[0].chFuncType != (int)ResItemFuncType.ITEM_FUNC_GET_TANKROLEXP)
 			{
 				continue;
 			}

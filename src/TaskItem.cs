@@ -156,7 +156,7 @@ public class TaskItem : MonoBehaviour
                 UILabel descLabel = go.GetComponent<UILabel>();
 
                 // The month card task shows the remaining days in place of its description.
-                if(m_TaskID == (int)TASK_ID.MONTH_CARD)
+                if(m_TaskID == Common.GetHardCodeValue((int)ResHardCode.HARDCODE_ID_TASK, (int)ResHardCodeTask.RECHARGE_MONTH_CARD_TASK_ID))
                 {
                     descLabel.text = "月卡剩余[ff0040]" + CPlayerSystem.instance.GetMonthCardLeftDay() + "[ffffff]天";
                 }
@@ -419,11 +419,11 @@ public class TaskItem : MonoBehaviour
         }
 
         // After jumping elsewhere, hides the task panel that matches the task type.
-        if( res.bTaskType == (byte)TaskType.TaskType_Story || res.bTaskType == (byte)TaskType.TaskType_Special )
+        if( res.bTaskType == (byte)TASK_TYPE_GROUP.TASK_TYPE_NORMAL_STORY || res.bTaskType == (byte)TASK_TYPE_GROUP.TASK_TYPE_ELITE_STORY )
         {      GUIControl.instance.ShowGUI(GUIState.STORYTASK, false);      }
-        else if( res.bTaskType == (byte)TaskType.TaskType_Daliy )
+        else if( res.bTaskType == (byte)TASK_TYPE_GROUP.TASK_TYPE_DAILY )
         {      GUIControl.instance.ShowGUI(GUIState.DALIYTASK, false);      }
-        else if( res.bTaskType == (byte)TaskType.TaskType_Achievement )
+        else if( res.bTaskType == (byte)TASK_TYPE_GROUP.TASK_TYPE_ACHIEVE )
         {      GUIControl.instance.ShowGUI(GUIState.ACHIEVTASK, false);      }
     }
    

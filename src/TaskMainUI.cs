@@ -1,8 +1,6 @@
 using UnityEngine;
 using cs;
 using System.Collections.Generic;
-using jaltevo;
-using SLua;
 
 /// <summary>
 /// Task list panel: rebuilds one item per visible task of the selected group and asks the server
@@ -172,7 +170,7 @@ public class TaskMainUI : MonoBehaviour
                 // ended; any other status is skipped.
                 if(curType[i].isTriggerTask())
                 {
-                    if (curType[i].IsShowTime() && curType[i].iStatus == (int)TaskStatus.TASK_STATUS_NEW)
+                    if (curType[i].IsShowTime() && curType[i].iStatus == (int)TASK_STATUS_GROUP.TASK_STATUS_NONE)
                     {
                         if (null == TaskList)
                         {
@@ -182,7 +180,7 @@ public class TaskMainUI : MonoBehaviour
                         // one message.
                         TaskList.Add(curType[i].iTaskID);
                     }
-                    else if(curType[i].iStatus != (int)TaskStatus.TASK_STATUS_END)
+                    else if(curType[i].iStatus != (int)TASK_STATUS_GROUP.TASK_STATUS_AWARD)
                     {
                         continue;
                     }

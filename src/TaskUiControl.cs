@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using cs;
 using System;
-using jaltevo;
-using SLua;
 
 /// <summary>
 /// Sliding task button menu with badges counting claimable rewards per task type.
@@ -80,9 +78,9 @@ public class TaskUiControl : MonoBehaviour
 		{
 			return;
 		}
-		int iDailyNum = m_TaskSystem.GetCanAwardTaskNum((int)TaskType.TASK_TYPE_DAILY);
-		int iStoryNum = m_TaskSystem.GetCanAwardTaskNum((int)TaskType.TASK_TYPE_NORMAL_STORY);
-		int iAchievementNum = m_TaskSystem.GetCanAwardTaskNum((int)TaskType.TASK_TYPE_ACHIEVEMENT);
+		int iDailyNum = m_TaskSystem.GetCanAwardTaskNum((int)TASK_TYPE_GROUP.TASK_TYPE_DAILY);
+		int iStoryNum = m_TaskSystem.GetCanAwardTaskNum((int)TASK_TYPE_GROUP.TASK_TYPE_NORMAL_STORY);
+		int iAchievementNum = m_TaskSystem.GetCanAwardTaskNum((int)TASK_TYPE_GROUP.TASK_TYPE_ACHIEVE);
 
 		// Total shown on the collapsed entry button; hidden while the menu is fully open.
 		m_TaskComCount = iDailyNum + iStoryNum + iAchievementNum;

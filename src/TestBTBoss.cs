@@ -39,24 +39,24 @@ public class testBtBoss : MonoBehaviour {
             // 400.
             unit.nAttrBaseID = (short)BASE_ATTR_TYPE.ATTR_TANK_CRIT;
             unit.iValue = 30;
-            unit.chAttrCalcType = (byte)ATTR_CALC_TYPE.ATTR_CALC_ADD;
-            unit.chAttrSrcType = (byte)FIGHT_ATTR_SOURCE_TYPE.ATTR_SOURCE_MAIN_TANK;
+            unit.chAttrCalcType = (sbyte)ATTR_CALC_TYPE.ATTR_CALC_ADD;
+            unit.chAttrSrcType = (sbyte)FIGHT_ATTR_SOURCE_TYPE.ATTR_SOURCE_MAIN_TANK;
 
             attrData.SetAttrUnitValue(unit);
 
             //攻击加成
             unit.nAttrBaseID = (short)BASE_ATTR_TYPE.ATTR_TANK_ATTACK_MUL;
             unit.iValue = 100;
-            unit.chAttrCalcType = (byte)ATTR_CALC_TYPE.ATTR_CALC_ADD;
-            unit.chAttrSrcType = (byte)FIGHT_ATTR_SOURCE_TYPE.ATTR_SOURCE_MAIN_TANK;
+            unit.chAttrCalcType = (sbyte)ATTR_CALC_TYPE.ATTR_CALC_ADD;
+            unit.chAttrSrcType = (sbyte)FIGHT_ATTR_SOURCE_TYPE.ATTR_SOURCE_MAIN_TANK;
 
             attrData.SetAttrUnitValue(unit);
 
             //生命加成
             unit.nAttrBaseID = (short)BASE_ATTR_TYPE.ATTR_TANK_MAXHP_MUL;
             unit.iValue = 400;
-            unit.chAttrCalcType = (byte)ATTR_CALC_TYPE.ATTR_CALC_ADD;
-            unit.chAttrSrcType = (byte)FIGHT_ATTR_SOURCE_TYPE.ATTR_SOURCE_MAIN_TANK;
+            unit.chAttrCalcType = (sbyte)ATTR_CALC_TYPE.ATTR_CALC_ADD;
+            unit.chAttrSrcType = (sbyte)FIGHT_ATTR_SOURCE_TYPE.ATTR_SOURCE_MAIN_TANK;
 
             attrData.SetAttrUnitValue(unit);
         }

@@ -20,8 +20,8 @@ public class TopRankPanel : MonoBehaviour
     {
         instance = this;
         m_RankSystem = CGameRoot.GetGameSystem<CTopRankSystem>();
-        m_CurRankTab = (int)EMRankTabType.RANK_FRIEND;
-        m_CurScoreTab = (int)EMRankScoreType.SCORE_BATTLE;
+        m_CurRankTab = (int)CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_FRIEND;
+        m_CurScoreTab = (int)CS_TOP_RANK_TYPE.CS_TOP_RANK_BP;
         ScrollView.onDragToEnd = OnDragToEnd;
     }
 

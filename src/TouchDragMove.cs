@@ -68,7 +68,7 @@ public class TouchDragMove : MonoBehaviour
                 direction = (vector.y < 0.0f) ? Vector3.back : Vector3.forward;
             }
 
-            m_tankAction.TryMove(direction);
+            m_tankAction.TryMove(direction, 1);
 
             m_tankAction.controllerType = 0;
         }

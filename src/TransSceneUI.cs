@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using playerdata;
 
 public class TransSceneUI : MonoBehaviour {
 
@@ -31,7 +30,7 @@ public class TransSceneUI : MonoBehaviour {
 			MainUILogic mui = gsappUI.GetComponent<MainUILogic>();
 			mui.OnlyShowResBar = true;
 			
-			mui.UpdateBackUIList(1);
+			mui.UpdateBackUIList(1, true);
 			Destroy(gameObject);
 		}
 		else if( m_TransUI == GUIState.MAIN )

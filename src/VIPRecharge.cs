@@ -232,7 +232,7 @@ public class VIPRecharge : MonoBehaviour
     {
         cs.CSCltPkgBody msg = new cs.CSCltPkgBody();
         msg.construct((long)cs.CS_CMD_TYPE.CS_CMD_PAY);
-        msg.stPay.chOp = (byte)cs.PAY_CMD.PAY_REQ_FINISH;
+        msg.stPay.chOp = (sbyte)cs.PAY_CMD.PAY_REQ_FINISH;
         msg.stPay.stPayOpData.construct((long)cs.PAY_OP_TYPE.PAY_OP_FINISH);
         CGameRoot.GetGameSystem<NetworkSystem>().SendMsg(msg, cs.CS_CMD_TYPE.CS_CMD_PAY);
     }

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using cs;
 using COMMON;
-using GameState;
-using TABLE;
 
 /// <summary>
 /// Holds one weapon's data from the weapon config table and spawns its shells.

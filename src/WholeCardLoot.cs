@@ -1,7 +1,5 @@
 using UnityEngine;
 using cs;
-using sdata;
-using netsvc;
 /// <summary>
 /// Full-screen card for a new tank, equipment or officer. The main UI stays hidden while this card
 /// is open.
@@ -123,7 +121,7 @@ public class WholeCardLoot : MonoBehaviour {
         // added on the final index. If the last item is skipped, the text ends with a comma.
         for (int i = 0; i<data.bNum; ++i)
         {
-            ResItem res = ResCtrlSystem.instance.resItemBag.GetRecord(data.astItemList[i].iResID);
+            conf.ResItem res = ResCtrlSystem.instance.resItemBag.GetRecord(data.astItemList[i].iResID);
             if (res == null)
             {
                 continue;

@@ -34,7 +34,7 @@ namespace BossStage
             // Uses the hp at the moment of contact, so the damage always matches exactly what the
             // player has left.
             Harm dam = new Harm(hp, HarmType.Crushed);
-            health.Hurt(dam, isEnemy:true);
+            health.Hurt(dam, showEffect:true);
 
         }
     }

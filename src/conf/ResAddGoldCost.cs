@@ -1,6 +1,5 @@
 namespace conf {
 using tsf4g_tdr_csharp;
-using apollo_common;
 
 /// <summary>
 /// One gold purchase cost row: two 32-bit ints, iID then iCost, with no count or padding. The field

@@ -1,6 +1,5 @@
 namespace conf {
 using tsf4g_tdr_csharp;
-using apollo_common;
 
 /// <summary>
 /// Table of ResAddGoldCost rows, at most 300. pack, unpack and visualize use only the first iTotal

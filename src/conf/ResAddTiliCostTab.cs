@@ -1,6 +1,5 @@
 namespace conf {
 using tsf4g_tdr_csharp;
-using apollo_common;
 
 /// <summary>
 /// Table of ResAddTiliCost rows, at most 300. Only the first iTotal rows are packed, unpacked and

@@ -1,4 +1,3 @@
-using ApolloTSF4G;
 using tsf4g_tdr_csharp;
 using System.Xml.Serialization;
 

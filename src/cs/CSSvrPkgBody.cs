@@ -75,7 +75,7 @@ namespace cs
         {
             switch (selector) 
             {
-            case (long)(CS_CMD.CS_CMD_LOGIN):
+            case (long)(CS_CMD_TYPE.CS_CMD_LOGIN):
             {
                 if (null == this.stLogin)
                 {
@@ -84,7 +84,7 @@ namespace cs
 	            
 	            return this.stLogin;
             }
-            case (long)(CS_CMD.CS_CMD_HEARTBEAT):
+            case (long)(CS_CMD_TYPE.CS_CMD_HEARTBEAT):
             {
                 if (null == this.stHeartbeat)
                 {
@@ -93,7 +93,7 @@ namespace cs
 	            
 	            return this.stHeartbeat;
             }
-            case (long)(CS_CMD.CS_CMD_REGISTER):
+            case (long)(CS_CMD_TYPE.CS_CMD_REG):
             {
                 if (null == this.stReqister)
                 {
@@ -102,7 +102,7 @@ namespace cs
 	            
 	            return this.stReqister;
             }
-            case (long)(CS_CMD.CS_CMD_ATTR):
+            case (long)(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE):
             {
                 if (null == this.stRoleAttr)
                 {
@@ -111,7 +111,7 @@ namespace cs
 	            
 	            return this.stRoleAttr;
             }
-            case (long)(CS_CMD.CS_CMD_PROPERTY):
+            case (long)(CS_CMD_TYPE.CS_CMD_PROPERTY):
             {
                 if (null == this.stProperty)
                 {
@@ -120,7 +120,7 @@ namespace cs
 	            
 	            return this.stProperty;
             }
-            case (long)(CS_CMD.CS_CMD_BATTLE):
+            case (long)(CS_CMD_TYPE.CS_CMD_BATTLE):
             {
                 if (null == this.stBattle)
                 {
@@ -129,7 +129,7 @@ namespace cs
 	            
 	            return this.stBattle;
             }
-            case (long)(CS_CMD.CS_CMD_MAIL):
+            case (long)(CS_CMD_TYPE.CS_CMD_MAIL):
             {
                 if (null == this.stMail)
                 {
@@ -138,7 +138,7 @@ namespace cs
 	            
 	            return this.stMail;
             }
-            case (long)(CS_CMD.CS_CMD_MISC):
+            case (long)(CS_CMD_TYPE.CS_CMD_MISC):
             {
                 if (null == this.stMisc)
                 {
@@ -147,7 +147,7 @@ namespace cs
 	            
 	            return this.stMisc;
             }
-            case (long)(CS_CMD.CS_CMD_GAMESCORE):
+            case (long)(CS_CMD_TYPE.CS_CMD_GAMESCORE):
             {
                 if (null == this.stGameScore)
                 {
@@ -156,7 +156,7 @@ namespace cs
 	            
 	            return this.stGameScore;
             }
-            case (long)(CS_CMD.CS_CMD_TASK):
+            case (long)(CS_CMD_TYPE.CS_CMD_TASK):
             {
                 if (null == this.stTask)
                 {
@@ -165,7 +165,7 @@ namespace cs
 	            
 	            return this.stTask;
             }
-            case (long)(CS_CMD.CS_CMD_ITEM_CHG):
+            case (long)(CS_CMD_TYPE.CS_CMD_ITEM_CHG):
             {
                 if (null == this.stItemChg)
                 {
@@ -174,7 +174,7 @@ namespace cs
 	            
 	            return this.stItemChg;
             }
-            case (long)(CS_CMD.CS_CMD_ITEM_OP):
+            case (long)(CS_CMD_TYPE.CS_CMD_ITEM_OP):
             {
                 if (null == this.stItemOp)
                 {
@@ -183,7 +183,7 @@ namespace cs
 	            
 	            return this.stItemOp;
             }
-            case (long)(CS_CMD.CS_CMD_GET_FRIEND_SCORE):
+            case (long)(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE):
             {
                 if (null == this.stGetFriendScore)
                 {
@@ -192,7 +192,7 @@ namespace cs
 	            
 	            return this.stGetFriendScore;
             }
-            case (long)(CS_CMD.CS_CMD_RELATIONSHIP):
+            case (long)(CS_CMD_TYPE.CS_CMD_RELA):
             {
                 if (null == this.stRela)
                 {
@@ -201,7 +201,7 @@ namespace cs
 	            
 	            return this.stRela;
             }
-            case (long)(CS_CMD.CS_CMD_SHOP):
+            case (long)(CS_CMD_TYPE.CS_CMD_SHOP):
             {
                 if (null == this.stShop)
                 {
@@ -210,7 +210,7 @@ namespace cs
 	            
 	            return this.stShop;
             }
-            case (long)(CS_CMD.CS_CMD_SIGN_IN):
+            case (long)(CS_CMD_TYPE.CS_CMD_SIGN_IN):
             {
                 if (null == this.stSignIn)
                 {
@@ -219,7 +219,7 @@ namespace cs
 	            
 	            return this.stSignIn;
             }
-            case (long)(CS_CMD.CS_CMD_GET_MY_PROFILE):
+            case (long)(CS_CMD_TYPE.CS_CMD_GET_MY_PROFILE):
             {
                 if (null == this.stMyProfile)
                 {
@@ -228,7 +228,7 @@ namespace cs
 	            
 	            return this.stMyProfile;
             }
-            case (long)(CS_CMD.CS_CMD_LOTTERY):
+            case (long)(CS_CMD_TYPE.CS_CMD_LOTTERY):
             {
                 if (null == this.stLottery)
                 {
@@ -237,7 +237,7 @@ namespace cs
 	            
 	            return this.stLottery;
             }
-            case (long)(CS_CMD.CS_CMD_FRIEND):
+            case (long)(CS_CMD_TYPE.CS_CMD_FRIEND):
             {
                 if (null == this.stFriend)
                 {
@@ -246,7 +246,7 @@ namespace cs
 	            
 	            return this.stFriend;
             }
-            case (long)(CS_CMD.CS_CMD_LOOT_NOTIFY):
+            case (long)(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY):
             {
                 if (null == this.stLootNotify)
                 {
@@ -255,7 +255,7 @@ namespace cs
 	            
 	            return this.stLootNotify;
             }
-            case (long)(CS_CMD.CS_CMD_TANKROLE):
+            case (long)(CS_CMD_TYPE.CS_CMD_TANKROLE_OP):
             {
                 if (null == this.stTankRole)
                 {
@@ -264,7 +264,7 @@ namespace cs
 	            
 	            return this.stTankRole;
             }
-            case (long)(CS_CMD.CS_CMD_TANKARM):
+            case (long)(CS_CMD_TYPE.CS_CMD_TANKARM_OP):
             {
                 if (null == this.stTankArm)
                 {
@@ -273,7 +273,7 @@ namespace cs
 	            
 	            return this.stTankArm;
             }
-            case (long)(CS_CMD.CS_CMD_RAIDER):
+            case (long)(CS_CMD_TYPE.CS_CMD_RAIDER_OP):
             {
                 if (null == this.stRaider)
                 {
@@ -282,7 +282,7 @@ namespace cs
 	            
 	            return this.stRaider;
             }
-            case (long)(CS_CMD.CS_CMD_GET_TOP_RANK):
+            case (long)(CS_CMD_TYPE.CS_CMD_TOP_RANK):
             {
                 if (null == this.stTopRank)
                 {
@@ -291,7 +291,7 @@ namespace cs
 	            
 	            return this.stTopRank;
             }
-            case (long)(CS_CMD.CS_CMD_PAY):
+            case (long)(CS_CMD_TYPE.CS_CMD_PAY):
             {
                 if (null == this.stPay)
                 {
@@ -300,7 +300,7 @@ namespace cs
 	            
 	            return this.stPay;
             }
-            case (long)(CS_CMD.CS_CMD_GETTANKITEM):
+            case (long)(CS_CMD_TYPE.CS_CMD_GET_TANK_ITEM):
             {
                 if (null == this.stGetTankItem)
                 {
@@ -309,7 +309,7 @@ namespace cs
 	            
 	            return this.stGetTankItem;
             }
-            case (long)(CS_CMD.CS_CMD_DECOMPOSE_TANKITEM):
+            case (long)(CS_CMD_TYPE.CS_CMD_DECOMPOSE_TANK_ITEM):
             {
                 if (null == this.stDecomposeTankItem)
                 {
@@ -318,7 +318,7 @@ namespace cs
 	            
 	            return this.stDecomposeTankItem;
             }
-            case (long)(CS_CMD.CS_CMD_CYCLE_TIP):
+            case (long)(CS_CMD_TYPE.CS_CMD_CYCLE_TIP):
             {
                 if (null == this.stCycleTip)
                 {
@@ -327,7 +327,7 @@ namespace cs
 	            
 	            return this.stCycleTip;
             }
-            case (long)(CS_CMD.CS_CMD_SYSTEM_TIP):
+            case (long)(CS_CMD_TYPE.CS_CMD_SYSTEM_TIP):
             {
                 if (null == this.stSystemTip)
                 {
@@ -336,7 +336,7 @@ namespace cs
 	            
 	            return this.stSystemTip;
             }
-            case (long)(CS_CMD.CS_CMD_TCP_PING):
+            case (long)(CS_CMD_TYPE.CS_CMD_PING):
             {
                 if (null == this.stPing)
                 {
@@ -345,7 +345,7 @@ namespace cs
 	            
 	            return this.stPing;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_CREATE_ROOM):
+            case (long)(CS_CMD_TYPE.CS_CMD_CREATE_ROOM):
             {
                 if (null == this.stCreateRoom)
                 {
@@ -354,7 +354,7 @@ namespace cs
 	            
 	            return this.stCreateRoom;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_JOIN_ROOM):
+            case (long)(CS_CMD_TYPE.CS_CMD_JOIN_ROOM):
             {
                 if (null == this.stJoinRoom)
                 {
@@ -363,7 +363,7 @@ namespace cs
 	            
 	            return this.stJoinRoom;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_ROOM_LIST):
+            case (long)(CS_CMD_TYPE.CS_CMD_ROOM_LIST):
             {
                 if (null == this.stRoomList)
                 {
@@ -372,7 +372,7 @@ namespace cs
 	            
 	            return this.stRoomList;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_ROOM_START):
+            case (long)(CS_CMD_TYPE.CS_CMD_ROOM_START):
             {
                 if (null == this.stRoomStart)
                 {
@@ -381,7 +381,7 @@ namespace cs
 	            
 	            return this.stRoomStart;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_ENTER_DOUBLE_SERVER):
+            case (long)(CS_CMD_TYPE.CS_CMD_ENTER_DOUBLESERVER):
             {
                 if (null == this.stEnterDoubleServer)
                 {
@@ -390,7 +390,7 @@ namespace cs
 	            
 	            return this.stEnterDoubleServer;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_INVITE_FRIEND_ENTER_DOUBLE):
+            case (long)(CS_CMD_TYPE.CS_CMD_INVITEFRIENDDOUBLE):
             {
                 if (null == this.stInviteFriendEnterDouble)
                 {
@@ -399,7 +399,7 @@ namespace cs
 	            
 	            return this.stInviteFriendEnterDouble;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_REPLY_ENTER_DOUBLE):
+            case (long)(CS_CMD_TYPE.CS_CMD_REPLYFRIENDDOUBLE):
             {
                 if (null == this.stReplyEnterDouble)
                 {
@@ -408,7 +408,7 @@ namespace cs
 	            
 	            return this.stReplyEnterDouble;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_REQ_DATA_SYNC):
+            case (long)(CS_CMD_TYPE.CS_CMD_REQ_GAME_DATA_SYNC):
             {
                 if (null == this.stReqGameDataSync)
                 {
@@ -417,7 +417,7 @@ namespace cs
 	            
 	            return this.stReqGameDataSync;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_DATA_SYNC):
+            case (long)(CS_CMD_TYPE.CS_CMD_GAME_DATA_SYNC):
             {
                 if (null == this.stGameDataSync)
                 {
@@ -426,7 +426,7 @@ namespace cs
 	            
 	            return this.stGameDataSync;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_REPLY_DATA_SYNC):
+            case (long)(CS_CMD_TYPE.CS_CMD_REPLY_GAME_DATA_SYNC):
             {
                 if (null == this.stReplyGameDataSync)
                 {
@@ -435,7 +435,7 @@ namespace cs
 	            
 	            return this.stReplyGameDataSync;
             }
-            case (long)(CS_CMD.CS_CMD_UDP_KEYFRAME):
+            case (long)(CS_CMD_TYPE.CS_CMD_TANK_KEYFRAME):
             {
                 if (null == this.stKeyFrame)
                 {
@@ -444,7 +444,7 @@ namespace cs
 	            
 	            return this.stKeyFrame;
             }
-            case (long)(CS_CMD.CS_CMD_ZALVINIA):
+            case (long)(CS_CMD_TYPE.CS_CMD_ZALVINIA):
             {
                 if (null == this.stZalvinia)
                 {
@@ -453,7 +453,7 @@ namespace cs
 	            
 	            return this.stZalvinia;
             }
-            case (long)(CS_CMD.CS_CMD_TEST):
+            case (long)(CS_CMD_TYPE.CS_CMD_TEST):
             {
                 if (null == this.stTest)
                 {
@@ -462,7 +462,7 @@ namespace cs
 	            
 	            return this.stTest;
             }
-            case (long)(CS_CMD.CS_CMD_GM):
+            case (long)(CS_CMD_TYPE.CS_CMD_GM):
             {
                 if (null == this.stGM)
                 {

@@ -29,14 +29,14 @@ public class DBCompress :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrWriteBuf destBuf = new cs.tsf4g_tdr_csharp.TdrWriteBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer,size);
 		
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.pack(ref destBuf,cutVer);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.pack(ref destBuf,cutVer);
 		
-		if (iRet == cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			usedSize = destBuf.getUsedSize();
 			buffer=destBuf.getBeginPtr();
@@ -60,7 +60,7 @@ public class DBCompress :
 		
 		if (DBCompress.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		// iVersion is written before the length checks, so if iLen is out of range the buffer
@@ -79,21 +79,21 @@ public class DBCompress :
 
 		if ( 0 > this.iLen )
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
 		
 		// The 16000 cap matches the size of szData from the constructor. An iLen of 16001 fails
 		// here before any data byte is written.
 		if ( 16000 < this.iLen )
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
 		
 		// This guards against an szData replaced by a shorter array. Without it, an iLen of 10
 		// with a 5-byte array would throw IndexOutOfRange in the loop below.
 		if( this.szData.Length < this.iLen )
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT;
 		}
 		
 		// Only the first iLen bytes go on the wire, so a packed record is 8 + iLen bytes long.
@@ -115,11 +115,11 @@ public class DBCompress :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.unpack(ref srcBuf,cutVer);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.unpack(ref srcBuf,cutVer);
 		usedSize = srcBuf.getUsedSize();
 		
 		return iRet;
@@ -138,31 +138,31 @@ public class DBCompress :
 		
 		if (DBCompress.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iVersion);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iLen);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		if ( 0 > this.iLen )
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
 		
 		// iLen comes from the wire, so it is range-checked before it sizes any allocation. A
 		// hostile 2^31-1 is refused here instead of allocating gigabytes.
 		if ( 16000 < this.iLen )
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
 
 		// szData only grows and never shrinks. Bytes past iLen left over from an earlier, longer
@@ -187,11 +187,11 @@ public class DBCompress :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.load(ref srcBuf,cutVer);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.load(ref srcBuf,cutVer);
 		usedSize = srcBuf.getUsedSize();
 		
 		return iRet;
@@ -212,11 +212,11 @@ public class DBCompress :
 		
 		if (DBCompress.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iVersion);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -224,7 +224,7 @@ public class DBCompress :
 			// load does not check iLen, unlike unpack. The value is stored as read, even if it is
 			// negative or above 16000.
 			iRet = srcBuf.readInt32(ref this.iLen);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -251,26 +251,26 @@ public class DBCompress :
 		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer,int indent,char separator) 
 	{
 		
-		cs.tsf4g_tdr_csharp.TdrVisualBuf viBuf = new cs.tsf4g_tdr_csharp.TdrVisualBuf();
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref viBuf,indent,separator);
+		tsf4g_tdr_csharp.TdrVisualBuf viBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref viBuf,indent,separator);
 		buffer = viBuf.getVisualBuf();
 		return iRet;
 	}
 	
-	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref cs.tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator) 
+	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator) 
 	{
 		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		
-	    iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iVersion]", "{0:d}", this.iVersion);
+	    iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iVersion]", "{0:d}", this.iVersion);
 		
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
-		iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iLen]", "{0:d}", this.iLen);
+		iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iLen]", "{0:d}", this.iLen);
 		
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -278,17 +278,17 @@ public class DBCompress :
 		// past 16000 bytes.
 		if ( 0 > this.iLen )
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
 		
 		if ( 16000 < this.iLen )
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
 		
-	    iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printArray(ref destBuf, indent, separator, "[szData]", this.iLen );
+	    iRet = tsf4g_tdr_csharp.TdrBufUtil.printArray(ref destBuf, indent, separator, "[szData]", this.iLen );
 		
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -298,7 +298,7 @@ public class DBCompress :
 			// Each byte prints as a two-digit hex value. A byte of 10 shows as 0x0a.
 			iRet = destBuf.sprintf("0x{0:x2}",this.szData[i]);
 		
-			if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+			if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return iRet;
 			}
@@ -306,7 +306,7 @@ public class DBCompress :
 			
 		iRet = destBuf.sprintf("{0}",separator);
 		
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -320,22 +320,22 @@ public class DBCompress :
 	{
 		if (buffer.GetLength(0)==0 || ( size>buffer.GetLength(0) ))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
 
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
 
 		return iRet;
 	}
 
 	
-	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
+	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
 	{
 		// No size field is defined for this record, so this always reports the "not set" error and
 		// leaves sizeInfo untouched.
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 		return iRet;
 	}
 

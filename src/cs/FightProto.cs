@@ -15,7 +15,6 @@ using uint_ = System.UInt32;
 using ulong_ = System.UInt64;
 using ulonglong_ = System.UInt64;
 using size_t = System.UInt32;
-using float_ = TFloat;
 using double_ = System.Double;
 
 using TdrError = tsf4g_tdr_csharp.TdrError;

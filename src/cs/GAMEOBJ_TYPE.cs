@@ -17,5 +17,7 @@ namespace cs
 		OBJTYPE_BOX		=	7, //箱子
 		OBJTYPE_DOOR  = 8, // 门
         OBJTYPE_BRIDGE = 9, // 桥
+		// Older name of the same value.
+		OBJTYPE_MAP_ITEM = OBJTYPE_MAPITEM,
 	};
 }

@@ -26,14 +26,14 @@ public class SkillDB :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrWriteBuf destBuf = new cs.tsf4g_tdr_csharp.TdrWriteBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer,size);
 		
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.pack(ref destBuf,cutVer);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.pack(ref destBuf,cutVer);
 		
-		if (iRet == cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			usedSize = destBuf.getUsedSize();
 			buffer=destBuf.getBeginPtr();
@@ -57,7 +57,7 @@ public class SkillDB :
 		
 		if (SkillDB.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = destBuf.writeInt32(this.iID);
@@ -89,11 +89,11 @@ public class SkillDB :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.unpack(ref srcBuf,cutVer);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.unpack(ref srcBuf,cutVer);
 		// usedSize reflects the bytes consumed even on a failed read. After a success it is 10.
 		usedSize = srcBuf.getUsedSize();
 		
@@ -113,23 +113,23 @@ public class SkillDB :
 		
 		if (SkillDB.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iID);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iCreateTime);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt16(ref this.nLevel);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -140,11 +140,11 @@ public class SkillDB :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.load(ref srcBuf,cutVer);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.load(ref srcBuf,cutVer);
 		usedSize = srcBuf.getUsedSize();
 		
 		return iRet;
@@ -165,23 +165,23 @@ public class SkillDB :
 		
 		if (SkillDB.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iID);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iCreateTime);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt16(ref this.nLevel);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -192,38 +192,38 @@ public class SkillDB :
 		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer,int indent,char separator) 
 	{
 		
-		cs.tsf4g_tdr_csharp.TdrVisualBuf viBuf = new cs.tsf4g_tdr_csharp.TdrVisualBuf();
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref viBuf,indent,separator);
+		tsf4g_tdr_csharp.TdrVisualBuf viBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref viBuf,indent,separator);
 		buffer = viBuf.getVisualBuf();
 		return iRet;
 	}
 	
-	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref cs.tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator) 
+	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator) 
 	{
 		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		
        
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", this.iID);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", this.iID);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 
        
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCreateTime]", "{0:d}", this.iCreateTime);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCreateTime]", "{0:d}", this.iCreateTime);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 
         
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[nLevel]", "{0:d}", this.nLevel);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[nLevel]", "{0:d}", this.nLevel);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -237,12 +237,12 @@ public class SkillDB :
 	{
 		if (buffer.GetLength(0)==0 || ( size>buffer.GetLength(0) ))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
 
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
 
 		return iRet;
 	}
@@ -252,9 +252,9 @@ public class SkillDB :
 	/// Always returns the "not set" error. This record defines no size prefix, so callers must know
 	/// its length is 10 bytes.
 	/// </summary>
-	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
+	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 		return iRet;
 	}
 

@@ -33,14 +33,14 @@ public class TankArmDB :
 		// the array is allowed, and only that prefix is used.
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrWriteBuf destBuf = new cs.tsf4g_tdr_csharp.TdrWriteBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer,size);
 		
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.pack(ref destBuf,cutVer);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.pack(ref destBuf,cutVer);
 		
-		if (iRet == cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			usedSize = destBuf.getUsedSize();
 			// The write buffer can hand back a different array than the one passed in, so the
@@ -64,7 +64,7 @@ public class TankArmDB :
 		
 		if (TankArmDB.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = destBuf.writeInt32(this.iID);
@@ -111,11 +111,11 @@ public class TankArmDB :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.unpack(ref srcBuf,cutVer);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.unpack(ref srcBuf,cutVer);
 		// usedSize is set even when unpack fails, so on error it shows how far reading got.
 		usedSize = srcBuf.getUsedSize();
 		
@@ -135,29 +135,29 @@ public class TankArmDB :
 		
 		if (TankArmDB.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iID);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iCreateTime);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt8(ref this.chRank);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt8(ref this.chLevel);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -167,7 +167,7 @@ public class TankArmDB :
 		if( cutVer >= TankArmDB.VERSION_wBp )
 		{
 			iRet = srcBuf.readUInt16(ref this.wBp);
-			if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+			if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return iRet;
 			}
@@ -187,11 +187,11 @@ public class TankArmDB :
 	{
 		if (buffer==null ||  ( buffer.GetLength(0)==0 )|| (size>buffer.GetLength(0)))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.load(ref srcBuf,cutVer);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.load(ref srcBuf,cutVer);
 		usedSize = srcBuf.getUsedSize();
 		
 		return iRet;
@@ -212,29 +212,29 @@ public class TankArmDB :
 		
 		if (TankArmDB.BASEVERSION> cutVer)
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iID);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt32(ref this.iCreateTime);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt8(ref this.chRank);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 		iRet = srcBuf.readInt8(ref this.chLevel);
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -242,7 +242,7 @@ public class TankArmDB :
 		if( cutVer >= TankArmDB.VERSION_wBp )
 		{
 			iRet = srcBuf.readUInt16(ref this.wBp);
-			if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+			if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return iRet;
 			}
@@ -260,29 +260,29 @@ public class TankArmDB :
 		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer,int indent,char separator) 
 	{
 		
-		cs.tsf4g_tdr_csharp.TdrVisualBuf viBuf = new cs.tsf4g_tdr_csharp.TdrVisualBuf();
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref viBuf,indent,separator);
+		tsf4g_tdr_csharp.TdrVisualBuf viBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref viBuf,indent,separator);
 		buffer = viBuf.getVisualBuf();
 		return iRet;
 	}
 	
-	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref cs.tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator) 
+	public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator) 
 	{
 		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		
        
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", this.iID);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", this.iID);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 
        
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCreateTime]", "{0:d}", this.iCreateTime);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCreateTime]", "{0:d}", this.iCreateTime);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -291,27 +291,27 @@ public class TankArmDB :
         
         // chRank and chLevel are sbyte, so they print as two hex digits. Negative values may
         // format unexpectedly, depending on the library's formatting.
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chRank]", "0x{0:x2}", this.chRank);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chRank]", "0x{0:x2}", this.chRank);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 
         
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chLevel]", "0x{0:x2}", this.chLevel);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chLevel]", "0x{0:x2}", this.chLevel);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
 
 
         
-        iRet = cs.tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wBp]", "{0:d}", this.wBp);
+        iRet = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wBp]", "{0:d}", this.wBp);
         
-		if (iRet != cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+		if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 		{
 			return iRet;
 		}
@@ -325,12 +325,12 @@ public class TankArmDB :
 	{
 		if (buffer.GetLength(0)==0 || ( size>buffer.GetLength(0) ))
 		{
-			return cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 
-		cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf = new cs.tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
+		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
 
-		cs.tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
 
 		return iRet;
 	}
@@ -339,9 +339,9 @@ public class TankArmDB :
 	/// <summary>
 	/// No size field is defined, so this always returns the "not set" error.
 	/// </summary>
-	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(cs.tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
+	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = cs.tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 		return iRet;
 	}
 

@@ -34,7 +34,7 @@ public class OffMsgCommandData
         // therefore fill the same instance that a later pack or visualize reads.
         switch (selector)
         {
-            case (long)OFF_MSG_TYPE.OFF_MSG_ITEM:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_ITEM:
                 {
                     if (stItem == null)
                         stItem = new OffMsgItem();
@@ -42,7 +42,7 @@ public class OffMsgCommandData
                     return stItem;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_VIP:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_VIP:
                 {
                     if (stVip == null)
                         stVip = new OffMsgVip();
@@ -50,7 +50,7 @@ public class OffMsgCommandData
                     return stVip;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_GOLD:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_GOLD:
                 {
                     if (stGold == null)
                         stGold = new OffMsgGold();
@@ -58,7 +58,7 @@ public class OffMsgCommandData
                     return stGold;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_DIAMOND:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_DIAMOND:
                 {
                     if (stDiamond == null)
                         stDiamond = new OffMsgDiamond();
@@ -66,7 +66,7 @@ public class OffMsgCommandData
                     return stDiamond;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_AP:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_AP:
                 {
                     if (stAp == null)
                         stAp = new OffMsAp();
@@ -74,7 +74,7 @@ public class OffMsgCommandData
                     return stAp;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_XP:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_XP:
                 {
                     if (stXp == null)
                         stXp = new OffMsXp();
@@ -82,7 +82,7 @@ public class OffMsgCommandData
                     return stXp;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_MSG:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_MSG:
                 {
                     if (stMsg == null)
                         stMsg = new OffMsgMsg();
@@ -90,7 +90,7 @@ public class OffMsgCommandData
                     return stMsg;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_SCORE:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_SCORE:
                 {
                     if (stScore == null)
                         stScore = new OffMsgScore();
@@ -98,7 +98,7 @@ public class OffMsgCommandData
                     return stScore;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_BAN_RANK:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_BANRANK:
                 {
                     if (stBanRank == null)
                         stBanRank = new OffMsgBanRank();
@@ -106,7 +106,7 @@ public class OffMsgCommandData
                     return stBanRank;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_BAN_PLAY:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_BANPLAY:
                 {
                     if (stBanPlay == null)
                         stBanPlay = new OffMsgBanPlay();
@@ -114,7 +114,7 @@ public class OffMsgCommandData
                     return stBanPlay;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_BAN_USR:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_BANUSR:
                 {
                     if (stBanUsr == null)
                         stBanUsr = new OffMsgBanUsr();
@@ -122,7 +122,7 @@ public class OffMsgCommandData
                     return stBanUsr;
                 }
 
-            case (long)OFF_MSG_TYPE.OFF_MSG_ZERO_PROFIT:
+            case (long)OFFMSG_COMMAND_TYPE.OFFMSG_COMMAND_TYPE_ZEROPROFIT:
                 {
                     if (stZeroProfit == null)
                         stZeroProfit = new OffMsgZeroProfit();

@@ -29,7 +29,7 @@ namespace Scripts.Buff
 			
 			// Verification runs for every buff type before the branches, including types that then
 			// return null.
-			CGameSafe.instance.GetBuffStuff().ActiveBuffVerify((BuffType)buffType);
+			CGameSafe.instance.GetBuffStuff().ActiveBuffVerify((conf.BuffType)buffType);
 			
             if (buffType == 6 /*Invincible*/)
             {

@@ -32,7 +32,7 @@ namespace HutongGames.PlayMaker.Actions
 				Owner.gameObject.transform.position.z);
 			
 			COMMON.GRIDPOS gridPos = new COMMON.GRIDPOS(0, 0);
-			bool ret = pfAI.pathfind.GetPathNextGrid(curLeftUpGridPos, out gridPos);
+			bool ret = pfAI.pathfind.GetPathNextGrid(curLeftUpGridPos, ref gridPos);
 			// On no next grid, all three outputs keep their previous values.
 			if (ret)
 			{

@@ -83,7 +83,7 @@ namespace HutongGames.PlayMaker.Actions
 				Owner.gameObject.transform.localPosition.z);
 			
 			COMMON.GRIDPOS gridPos = new COMMON.GRIDPOS(0, 0);
-			bool ret = pathFind.GetPathNextGrid(curLeftUpGridPos, out gridPos);
+			bool ret = pathFind.GetPathNextGrid(curLeftUpGridPos, ref gridPos);
 			if (ret)
 			{
 				//返回下一点方向

@@ -1,0 +1,9 @@
+namespace BehaviourTree
+{
+    /// <summary>
+    /// Marks a node that holds child tasks.
+    /// </summary>
+    public interface IComposite
+    {
+    }
+}

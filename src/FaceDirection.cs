@@ -1,0 +1,12 @@
+/// <summary>
+/// Facing of a tank on the grid. The codes are the FSM "MovingDirection" ints: 0/1 and 2/3 are
+/// opposite pairs (EnemyAIGetOppositeDiretion), and -1 is "no direction".
+/// </summary>
+public enum FaceDirection
+{
+    Invalid = -1,
+    Up = 0,
+    Down = 1,
+    Left = 2,
+    Right = 3,
+}

@@ -1,0 +1,158 @@
+using System;
+using tsf4g_tdr_csharp;
+
+namespace conf
+{
+	/// <summary>
+	/// The cost of a soldier skill level.
+	/// </summary>
+	public class ResRaiderSkillUpConf : tsf4g_csharp_interface, IPackable, IUnpackable
+	{
+		public int iID;
+		public int iCost;
+
+		public static readonly uint BASEVERSION = 1;
+		public static readonly uint CURRVERSION = 1;
+
+		public ResRaiderSkillUpConf()
+		{
+		}
+
+		public TdrError.ErrorType construct()
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			iID = 0;
+			iCost = 0;
+			return ret;
+		}
+
+		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.pack(ref destBuf, cutVer);
+			if (ret == TdrError.ErrorType.TDR_NO_ERROR)
+			{
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
+			}
+			return ret;
+		}
+
+		public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = destBuf.writeInt32(iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = destBuf.writeInt32(iCost);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.unpack(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = srcBuf.readInt32(ref iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iCost);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.load(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+		{
+			srcBuf.disableEndian();
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = srcBuf.readInt32(ref iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iCost);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+		{
+			TdrVisualBuf destBuf = new TdrVisualBuf();
+			TdrError.ErrorType ret = this.visualize(ref destBuf, indent, separator);
+			buffer = destBuf.getVisualBuf();
+			return ret;
+		}
+
+		public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			int subIndent = (0 > indent) ? indent : indent + 1;
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCost]", "{0:d}", iCost);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+		{
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
+		}
+
+		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+		{
+			return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+		}
+	}
+}

@@ -1,0 +1,228 @@
+using System;
+using tsf4g_tdr_csharp;
+
+namespace conf
+{
+	/// <summary>
+	/// A screen refresh solution: background music, ground prefab and the refresh points (ResRefreshPoint ids) it uses.
+	/// </summary>
+	public class ResScreenRefreshSolution : tsf4g_csharp_interface, IPackable, IUnpackable
+	{
+		public int iID;
+		public sbyte chBkMusicIdx;
+		public static readonly uint LENGTH_szGroundPrefab = 64;
+		public byte[] szGroundPrefab;
+		public int[] RefreshPoints;
+
+		public static readonly uint BASEVERSION = 1;
+		public static readonly uint CURRVERSION = 1;
+
+		public ResScreenRefreshSolution()
+		{
+			szGroundPrefab = new byte[64];
+			RefreshPoints = new int[20];
+		}
+
+		public TdrError.ErrorType construct()
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			iID = 0;
+			chBkMusicIdx = 0;
+			return ret;
+		}
+
+		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.pack(ref destBuf, cutVer);
+			if (ret == TdrError.ErrorType.TDR_NO_ERROR)
+			{
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
+			}
+			return ret;
+		}
+
+		public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = destBuf.writeInt32(iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = destBuf.writeInt8(chBkMusicIdx);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			{
+				int sizePos = destBuf.getUsedSize();
+				ret = destBuf.reserve(sizeof(UInt32));
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+				int beginPos = destBuf.getUsedSize();
+				int strLen = TdrTypeUtil.cstrlen(szGroundPrefab);
+				if (strLen >= 64) { return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG; }
+				ret = destBuf.writeCString(szGroundPrefab, strLen);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+				ret = destBuf.writeUInt8((byte)'\0');
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+				ret = destBuf.writeUInt32((UInt32)(destBuf.getUsedSize() - beginPos), sizePos);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			}
+			if (RefreshPoints.Length < 20) { return TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT; }
+			for (int i = 0; i < 20; i++)
+			{
+				ret = destBuf.writeInt32(RefreshPoints[i]);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			}
+			return ret;
+		}
+
+		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.unpack(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = srcBuf.readInt32(ref iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt8(ref chBkMusicIdx);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			{
+				UInt32 strSize = 0;
+				ret = srcBuf.readUInt32(ref strSize);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+				if ((int)strSize > srcBuf.getLeftSize()) { return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ; }
+				if (strSize > 64) { return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG; }
+				if (strSize < 1) { return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL; }
+				ret = srcBuf.readCString(ref szGroundPrefab, (int)strSize);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+				if (szGroundPrefab[strSize - 1] != '\0') { return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT; }
+				if (TdrTypeUtil.cstrlen(szGroundPrefab) + 1 != strSize) { return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT; }
+			}
+			if (RefreshPoints.Length < 20)
+			{
+				RefreshPoints = new int[20];
+			}
+			for (int i = 0; i < 20; i++)
+			{
+				ret = srcBuf.readInt32(ref RefreshPoints[i]);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			}
+			return ret;
+		}
+
+		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.load(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+		{
+			srcBuf.disableEndian();
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = srcBuf.readInt32(ref iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt8(ref chBkMusicIdx);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			{
+				ret = srcBuf.readCString(ref szGroundPrefab, 64);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			}
+			if (RefreshPoints.Length < 20)
+			{
+				RefreshPoints = new int[20];
+			}
+			for (int i = 0; i < 20; i++)
+			{
+				ret = srcBuf.readInt32(ref RefreshPoints[i]);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			}
+			return ret;
+		}
+
+		public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+		{
+			TdrVisualBuf destBuf = new TdrVisualBuf();
+			TdrError.ErrorType ret = this.visualize(ref destBuf, indent, separator);
+			buffer = destBuf.getVisualBuf();
+			return ret;
+		}
+
+		public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			int subIndent = (0 > indent) ? indent : indent + 1;
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", iID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chBkMusicIdx]", "{0:d}", chBkMusicIdx);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szGroundPrefab]", szGroundPrefab);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printArray(ref destBuf, indent, separator, "[RefreshPoints]", (long)20);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			for (int i = 0; i < 20; i++)
+			{
+				ret = destBuf.sprintf(" {0:d}", RefreshPoints[i]);
+				if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			}
+			ret = destBuf.sprintf("{0}", separator);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+		{
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
+		}
+
+		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+		{
+			return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+		}
+	}
+}

@@ -1,0 +1,213 @@
+using System;
+using tsf4g_tdr_csharp;
+
+namespace cs
+{
+	/// <summary>
+	/// An object created by a player (command 200): its type, resource id, two type-specific values and position.
+	/// </summary>
+	public class CSObjCreate : tsf4g_csharp_interface, IPackable, IUnpackable
+	{
+		public ulong ullPlayerGID;
+		public int iObjID;
+		public int iObjType;
+		public int iResID;
+		public int iReserveValue1;
+		public int iReserveValue2;
+		public CSObjPos stPos;
+
+		public static readonly uint BASEVERSION = 1;
+		/// <summary>The protocol version (metalib "cs" 79); cutVer is passed on unchanged to the members, which clamp it to their own.</summary>
+		public static readonly uint CURRVERSION = 79;
+
+		public CSObjCreate()
+		{
+			stPos = new CSObjPos();
+		}
+
+		public TdrError.ErrorType construct()
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			ullPlayerGID = 0;
+			iObjID = 0;
+			iObjType = 0;
+			iResID = 0;
+			iReserveValue1 = 0;
+			iReserveValue2 = 0;
+			ret = stPos.construct();
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.pack(ref destBuf, cutVer);
+			if (ret == TdrError.ErrorType.TDR_NO_ERROR)
+			{
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
+			}
+			return ret;
+		}
+
+		public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = destBuf.writeUInt64(ullPlayerGID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = destBuf.writeInt32(iObjID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = destBuf.writeInt32(iObjType);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = destBuf.writeInt32(iResID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = destBuf.writeInt32(iReserveValue1);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = destBuf.writeInt32(iReserveValue2);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = stPos.pack(ref destBuf, cutVer);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.unpack(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = srcBuf.readUInt64(ref ullPlayerGID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iObjID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iObjType);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iResID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iReserveValue1);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iReserveValue2);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = stPos.unpack(ref srcBuf, cutVer);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
+		{
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			TdrError.ErrorType ret = this.load(ref srcBuf, cutVer);
+			usedSize = srcBuf.getUsedSize();
+			return ret;
+		}
+
+		public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer)
+		{
+			srcBuf.disableEndian();
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			if (cutVer == 0 || CURRVERSION < cutVer)
+			{
+				cutVer = CURRVERSION;
+			}
+			if (BASEVERSION > cutVer)
+			{
+				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
+			}
+			ret = srcBuf.readUInt64(ref ullPlayerGID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iObjID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iObjType);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iResID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iReserveValue1);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = srcBuf.readInt32(ref iReserveValue2);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = stPos.load(ref srcBuf, cutVer);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
+		{
+			TdrVisualBuf destBuf = new TdrVisualBuf();
+			TdrError.ErrorType ret = this.visualize(ref destBuf, indent, separator);
+			buffer = destBuf.getVisualBuf();
+			return ret;
+		}
+
+		public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent, char separator)
+		{
+			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+			int subIndent = (0 > indent) ? indent : indent + 1;
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[ullPlayerGID]", "{0:d}", ullPlayerGID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iObjID]", "{0:d}", iObjID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iObjType]", "{0:d}", iObjType);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iResID]", "{0:d}", iResID);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iReserveValue1]", "{0:d}", iReserveValue1);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iReserveValue2]", "{0:d}", iReserveValue2);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[stPos]", true);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			ret = stPos.visualize(ref destBuf, subIndent, separator);
+			if (ret != TdrError.ErrorType.TDR_NO_ERROR) { return ret; }
+			return ret;
+		}
+
+		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
+		{
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
+			{
+				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
+			}
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
+		}
+
+		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
+		{
+			return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
+		}
+	}
+}

@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine: Debug, writing the game's log to the console.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+
+        public static void Log(object message) => Console.WriteLine(message);
+        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
+        public static void LogError(object message) => Console.WriteLine("Error: " + message);
+        public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
+
+        // Nothing is drawn and no editor pauses.
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }
+        public static void Break() { }
+    }
+}
