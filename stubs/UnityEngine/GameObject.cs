@@ -70,7 +70,12 @@ namespace UnityEngine
 
         // ---- components ----
 
-        internal static Component CreateComponent(Type type) => (Component)NewInstance(type);
+        internal static Component CreateComponent(Type type)
+        {
+            var c = (Component)NewInstance(type);
+            FillSerializedDefaults(c);
+            return c;
+        }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 

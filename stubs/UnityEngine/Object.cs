@@ -232,6 +232,21 @@ namespace UnityEngine
             return clone;
         }
 
+        // A script's serialized arrays, lists and strings are never null in a scene or prefab: the
+        // serializer stores them empty. A new script gets the same.
+        internal static void FillSerializedDefaults(Component c)
+        {
+            if (IsStandInAssembly(c.GetType().Assembly)) return;
+            foreach (FieldInfo f in CopiedFields(c.GetType()))
+            {
+                if (f.GetValue(c) != null) continue;
+                Type t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(c, "");
+                else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+            }
+        }
+
         internal static object NewInstance(Type type)
         {
             try { return Activator.CreateInstance(type, true); }

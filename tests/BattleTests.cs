@@ -1,0 +1,267 @@
+using System.Collections.Generic;
+using System.IO;
+using BehaviourTree;
+using COMMON;
+using conf;
+using cs;
+using PathologicalGames;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests
+{
+    private const int Stage = 2010101;     // pass_desc row: create order 2010101, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
+    private const int EnemyTankID = 2001;
+
+    // What the first scene and a battle scene hold for these jobs: the game root (systems and
+    // tables from Resources/Bin), the "GameManager" object with PointsSystem, and the battle's
+    // "GameLogic Object".
+    private static GameObject StartBattle(System.Action beforeTables = null)
+    {
+        EngineLoop.Reset();
+        LevelRoot.Clear();
+        Messenger.Cleanup();
+        PointsSystem.IsPvpPoint = false;
+        beforeTables?.Invoke();
+        new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
+        CGameSafe.instance.InitGameSafe();
+        GameObject manager = new GameObject("GameManager");
+        manager.AddComponent<PointsSystem>();
+        AudioManager audio = manager.AddComponent<AudioManager>();
+        audio.backgroundClip = new AudioClip[0];
+        audio.dodgeBKClip = new ClipType[0];
+        audio.dodgeParams = new Vector3[0];
+        SpawnPool effects = PoolManager.Pools.Create("EffectCache");
+        foreach (string name in new[] { "EnemyBorn", "EnemyBornSplash", "Shell Hole" })
+        {
+            GameObject fx = new GameObject(name);
+            fx.SetActive(false);
+            effects.CreatePrefabPool(new PrefabPool(fx.transform));
+        }
+        return new GameObject("GameLogic Object");
+    }
+
+    private static GameObject Prefab(string path, string tag, params System.Type[] components)
+    {
+        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+        go.SetActive(false);
+        go.tag = tag;
+        foreach (System.Type t in components)
+        {
+            go.AddComponent(t);
+        }
+        new GameObject("model").transform.parent = go.transform;
+        Resources.Register(path, go);
+        return go;
+    }
+
+    private static AttrData Attrs(int atk, int def, int hp)
+    {
+        AttrData a = new AttrData();
+        a[BASE_ATTR_TYPE.ATTR_TANK_ATK] = atk;
+        a[BASE_ATTR_TYPE.ATTR_TANK_DEFEND] = def;
+        a[BASE_ATTR_TYPE.ATTR_TANK_HIT_RATE] = 10000;
+        a[BASE_ATTR_TYPE.ATTR_TANK_MIN_DAMAGE_RATIO] = 1000;
+        a[BASE_ATTR_TYPE.ATTR_TANK_MAX_DAMAGE_RATIO] = 1000;
+        a[BASE_ATTR_TYPE.ATTR_TANK_MAXHP] = hp;
+        a[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = hp;
+        return a;
+    }
+
+    // EnemyTankCreate.Init starts the stage's waves; each tank of the first batch goes through
+    // NormalEnemyCreate / BaseEnemyCreate: registered under its key at once, switched on with the
+    // table's attributes and model after the 2 s hold.
+    [Fact]
+    public void EnemyWaveIsCreatedAndRegistered()
+    {
+        GameObject logic = StartBattle(() =>
+        {
+            Resources.Register("Bin/tank_create_position", SpawnTable());
+            Resources.Register("Bin/tank", OrdinaryTank());
+        });
+        Prefab("Prefabs/TankPrefabs/EnemyTank", "Enemy", typeof(TankBase), typeof(Health));
+        var created = new List<GameObject>();
+        Messenger.AddListener<GameObject>("CreateEnemyTank", created.Add);
+
+        EnemyTankCreate etc = logic.AddComponent<EnemyTankCreate>();
+        etc.Init(Stage);
+        EngineLoop.Run(3);
+
+        GameObject first = etc.GetTankGO(etc.GenerateTankKey(1, 1, 1));
+        Assert.NotNull(first);
+        Assert.Equal("EnemyTank_10101000", first.name);
+        Assert.False(first.activeSelf);
+        Assert.Empty(created);
+
+        EngineLoop.Run(75);     // 2.5 s: the first batch is finished
+
+        Assert.Equal(2, created.Count);
+        Assert.True(first.activeSelf);
+        Assert.Equal(EnemyTankID, first.GetComponent<TankBase>().iTankResID);
+        Assert.Equal("tank2001", first.transform.FindChild("model").GetChild(0).name);
+        Assert.Equal(2, etc.Enemies.Length);
+        Assert.Equal(etc.GenerateTankKey(1, 1, 2), etc.GetTankKey(created[1]));
+    }
+
+    // A player shell's Hit meets an enemy's body: (100 attack - 20 defence) = 80 damage; a second,
+    // stronger shell takes the rest: the tank dies ("OnTankDie") and is removed.
+    [Fact]
+    public void ShellHitLowersHealthByDamageFormulaAndKillsAtZero()
+    {
+        StartBattle();
+        GameObject.Find("GameManager").AddComponent<GameManager>();
+        GameObject enemy = new GameObject("EnemyTank_10101000");
+        enemy.tag = "Enemy";
+        TankBase tank = enemy.AddComponent<TankBase>();
+        tank.InitTankAttrFromTable(ResCtrlSystem.instance.resTank.GetRecord(EnemyTankID));
+        tank.iTankType = (int)TankType.TANK_TYPE_NORMAL;
+        tank.AttrList = Attrs(0, 20, 200);
+        Health health = enemy.AddComponent<Health>();
+        BoxCollider body = enemy.AddComponent<BoxCollider>();
+        var dead = new List<GameObject>();
+        Messenger.AddListener<GameObject>("OnTankDie", dead.Add);
+        EngineLoop.Run(1);
+
+        Hit shell = new GameObject("Ammo").AddComponent<Hit>();
+        shell.isEnemy = false;
+        shell.tankAttrRef = Attrs(100, 0, 1);
+        shell.ammoAttrRef = new AttrData();
+        shell.SendMessage("OnTriggerEnter", body);
+
+        Assert.Equal(120, tank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP]);
+        Assert.Empty(dead);
+
+        Hit second = new GameObject("Ammo").AddComponent<Hit>();
+        second.isEnemy = false;
+        second.tankAttrRef = Attrs(1000, 0, 1);
+        second.ammoAttrRef = new AttrData();
+        second.SendMessage("OnTriggerEnter", body);
+
+        Assert.Single(dead);
+        Assert.Same(enemy, dead[0]);
+        EngineLoop.Run(1);
+        Assert.True(enemy == null);
+    }
+
+    // BTComponent loads tree 9001 from boss_ai_conf / boss_ai (Resources/Bin): a sequence of a
+    // 500 ms wait and an ActiveObject action that switches on the boss's "Shield" child.
+    [Fact]
+    public void BossTreeFromTableRunsItsActionsInOrder()
+    {
+        StartBattle();
+        GameObject boss = new GameObject("Boss");
+        GameObject shield = new GameObject("Shield");
+        shield.transform.parent = boss.transform;
+        shield.SetActive(false);
+        BTComponent bt = boss.AddComponent<BTComponent>();
+        bt.objId = 9001;
+
+        EngineLoop.Run(9);      // 0.3 s: still waiting
+        Assert.False(shield.activeSelf);
+
+        EngineLoop.Run(9);      // 0.6 s: the wait succeeded, the next action ran
+        Assert.True(shield.activeSelf);
+    }
+
+    // PathFindAI's search: on the map grid a wall between start and goal is walked around, and
+    // the first step goes toward a free side.
+    [Fact]
+    public void PathFindingWalksAroundAWall()
+    {
+        StartBattle();
+        MapData map = new GameObject("MapData").AddComponent<MapData>();
+        GRIDPOS size = map.MapDimension;
+        Vector3 start = MapHelper.Grid2World(10, 10, size.Row, size.Col) + new Vector3(0.5f, 0, -0.5f);
+        Vector3 goal = MapHelper.Grid2World(10, 16, size.Row, size.Col) + new Vector3(0.5f, 0, -0.5f);
+        for (int row = 6; row <= 14; row++)
+        {
+            GameObject wall = new GameObject("Wall");
+            wall.tag = "Wall";
+            map.SetGameObject2Grid(row, 13, wall);
+        }
+
+        AStarPathFind search = new AStarPathFind();
+        search.MapObj = map;
+        search.AStarPathFinding(start, goal);
+
+        List<GRIDPOS> path = search.path;
+        Assert.True(path.Count > 7);
+        Assert.Equal(new GRIDPOS(10, 10), path[0]);
+        Assert.Equal(new GRIDPOS(10, 16), path[path.Count - 1]);
+        foreach (GRIDPOS cell in path)
+        {
+            Assert.True(map.IsWalkable4Grids(cell));
+        }
+    }
+
+    // BuffManager drops buff 501 (invincible for 1 s); the player's tank drives over it
+    // (PickUpBuff.OnTriggerEnter), carries the buff, and loses it when it runs out.
+    [Fact]
+    public void PickedUpBuffLastsItsDurationThenEnds()
+    {
+        GameObject logic = StartBattle(() => Resources.Register("Bin/buff", BuffTable()));
+        logic.AddComponent<BuffManager>();
+        new GameObject("BattleFieldControl").AddComponent<BattleFieldControl>();
+        GameObject player = new GameObject("Player");
+        player.tag = "Player";
+        BoxCollider body = player.AddComponent<BoxCollider>();
+        EngineLoop.Run(1);
+
+        LevelRoot.GetSystem<BuffManager>().DropBuff(501, 1, new Vector3(2, 0, 3), 0f, 0, 0);
+        Transform drop = BattleFieldControl.DROP_ROOT.GetChild(0);
+        Assert.Equal("Buff_501", drop.name);
+        drop.GetComponent<PickUpBuff>().SendMessage("OnTriggerEnter", body);
+        EngineLoop.Run(1);
+
+        BuffOnTank onTank = player.GetComponent<BuffOnTank>();
+        Assert.True(onTank.CheckBuffType(BuffType.BUFF_TYPE_GOD));
+        Assert.Equal(0, BattleFieldControl.DROP_ROOT.childCount);
+
+        EngineLoop.Run(45);     // 1.5 s
+        Assert.False(onTank.CheckBuffType(BuffType.BUFF_TYPE_GOD));
+    }
+
+    private static TextAsset Table(string name, System.Action<BinaryWriter> rows)
+    {
+        var ms = new MemoryStream();
+        rows(new BinaryWriter(ms));
+        return (TextAsset)System.Activator.CreateInstance(typeof(TextAsset),
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
+            new object[] { name, ms.ToArray() }, null);
+    }
+
+    // Bin/tank_create_position in load layout: stage 2010101's player spawn (owner 1) and three
+    // enemy spawns (owner 0, as EnemyTankCreate reads them) along the top.
+    private static TextAsset SpawnTable() => Table("tank_create_position", w =>
+    {
+        sbyte[,] rows = { { 1, -4, -9 }, { 0, -13, 9 }, { 0, 0, 9 }, { 0, 13, 9 } };
+        w.Write(rows.GetLength(0));
+        for (int i = 0; i < rows.GetLength(0); i++)
+        {
+            w.Write(Stage); w.Write(rows[i, 0]); w.Write(rows[i, 1]); w.Write(rows[i, 2]);
+        }
+    });
+
+    // Bin/tank as shipped, with tank 2001 typed as an ordinary enemy (conf.TankType 2).
+    private static TextAsset OrdinaryTank() => Table("tank", w =>
+    {
+        byte[] rows = File.ReadAllBytes(Path.Combine(System.AppContext.BaseDirectory, "Resources", "Bin", "tank.bytes"));
+        System.BitConverter.GetBytes((int)TankType.TANK_TYPE_NORMAL).CopyTo(rows, 8);
+        w.Write(rows);
+    });
+
+    // Bin/buff in load layout: one row, id 501, 1000 ms, function GOD (5) value 1.
+    private static TextAsset BuffTable() => Table("buff", w =>
+    {
+        void Str(int n) => w.Write(new byte[n]);
+        void Func(byte type, int value) { w.Write(type); w.Write(value); w.Write(0); w.Write((byte)0); w.Write(0); }
+        w.Write(1);
+        w.Write(501); Str(256); w.Write(0); w.Write(0);
+        Str(64); w.Write((byte)0); Str(64); Str(64);
+        w.Write(0); w.Write(0); Str(64);
+        w.Write(1000); w.Write((byte)1);
+        Func((byte)BuffType.BUFF_TYPE_GOD, 1); Func(0, 0);
+        for (int i = 0; i < 2; i++) { w.Write((byte)0); w.Write(0); }
+        for (int i = 0; i < 3; i++) w.Write(0);
+    });
+}

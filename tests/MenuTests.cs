@@ -1,0 +1,216 @@
+using System.Collections.Generic;
+using System.Text;
+using Apollo;
+using cs;
+using tsf4g_tdr_csharp;
+using UnityEngine;
+using Xunit;
+
+// The menus' own classes (MessageBoxType, UIGridEx, GUIState, the rank enums) and the event ids
+// that server replies are dispatched under.
+public class MenuTests
+{
+    // The persistent root as the login scene holds it: GUIManager and CGameRoot, which builds and
+    // initialises every game system.
+    private static void StartGame()
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Messenger.Cleanup();
+        GameObject root = new GameObject("GameManager");
+        root.AddComponent<GUIManager>();
+        root.AddComponent<CGameRoot>();
+    }
+
+    // LoginScript.Connect's settings; the connector comes up after the first retry delay and the
+    // login request goes out.
+    private static void Connect()
+    {
+        TalkerInitPara para = new TalkerInitPara();
+        para.enc = ApolloEncryptMethod.None;
+        para.keyMaking = ApolloKeyMaking.None;
+        para.url = "tcp://127.0.0.1:6641";
+        INetworkSystem net = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
+        Assert.True(net.StartConnection(para));
+        EngineLoop.Run(60);
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
+    }
+
+    private static CSCltPkg Sent()
+    {
+        byte[] data = ApolloLoopback.Sent.Dequeue();
+        CSCltPkg pkg = new CSCltPkg();
+        TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
+        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref rb, CSCltPkg.CURRVERSION));
+        return pkg;
+    }
+
+    // The server's part: the reply packed with the game's classes and queued on the connector,
+    // where NetworkSystem reads it on its next update.
+    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
+    {
+        CSSvrPkg pkg = new CSSvrPkg();
+        pkg.stHead.nCmd = (short)cmd;
+        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
+        pkg.stBody = body;
+        byte[] buf = new byte[80000];
+        int len = 0;
+        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
+        ApolloLoopback.ToClient.Enqueue(buf[..len]);
+    }
+
+    private static T Child<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    // The shared "MessageBox" object with its labels and buttons.
+    private static MessageBoxUI BuildMessageBox()
+    {
+        GameObject box = new GameObject("MessageBox");
+        box.tag = "MessageBox";
+        MessageBoxUI ui = box.AddComponent<MessageBoxUI>();
+        ui.titleLabel = Child<UILabel>(box, "Title");
+        ui.contentLabel = Child<UILabel>(box, "Content");
+        ui.ConfirmButtom = Child<UIEventListener>(box, "Confirm").gameObject;
+        ui.confirmLabel = Child<UILabel>(ui.ConfirmButtom, "Label");
+        ui.CancelButtom = Child<UIEventListener>(box, "Cancel").gameObject;
+        ui.cancelLabel = Child<UILabel>(ui.CancelButtom, "Label");
+        ui.CancelButtom.transform.localPosition = new Vector3(-128f, -90f, 0f);
+        return ui;
+    }
+
+    [Fact]
+    public void MessageBoxShowsTheButtonsOfItsTypeAndRunsTheClickedOnesCallback()
+    {
+        EngineLoop.Reset();
+        MessageBoxUI ui = BuildMessageBox();
+        EngineLoop.Step(0.02f);
+
+        var clicked = new List<string>();
+        MessageBox.ShowBox("提示", "重置要塞？", go => clicked.Add("confirm"), MessageBoxType.CONFIRM_CANCEL_BOX, "重置", "取消");
+
+        Assert.True(ui.gameObject.activeSelf);
+        Assert.Equal("重置要塞？", ui.contentLabel.text);
+        Assert.Equal("重置", ui.confirmLabel.text);
+        Assert.True(ui.ConfirmButtom.activeSelf);
+        Assert.True(ui.CancelButtom.activeSelf);
+        Assert.Equal(new Vector3(128f, -90f, 0f), ui.ConfirmButtom.transform.localPosition);
+
+        ui.ConfirmButtom.SendMessage("OnClick");
+        Assert.Equal(new[] { "confirm" }, clicked);
+        Assert.False(ui.gameObject.activeSelf);
+
+        MessageBox.ShowBox("出错了", "服务器处于维护状态");
+        Assert.True(ui.ConfirmButtom.activeSelf);
+        Assert.False(ui.CancelButtom.activeSelf);
+        Assert.Equal(0f, ui.ConfirmButtom.transform.localPosition.x);
+
+        ui.ConfirmButtom.SendMessage("OnClick");
+        Assert.Equal(new[] { "confirm" }, clicked);
+        Assert.False(ui.gameObject.activeSelf);
+    }
+
+    // The rank panel prefab: a TopRankPanel whose UIGridEx holds one row template.
+    private static void RegisterTopRankPrefab()
+    {
+        GameObject prefab = new GameObject("Panel - TopRank");
+        prefab.SetActive(false);
+        TopRankPanel panel = prefab.AddComponent<TopRankPanel>();
+        panel.ScrollView = Child<UIScrollView>(prefab, "Scroll View");
+        UIGridEx grid = Child<UIGridEx>(panel.ScrollView.gameObject, "Grid");
+        grid.arrangement = UIGrid.Arrangement.Vertical;
+        grid.cellHeight = 100f;
+        panel.m_RankListGrid = grid;
+        TopRankItem row = Child<TopRankItem>(grid.gameObject, "Item");
+        row.NameLab = Child<UILabel>(row.gameObject, "Name");
+        row.ScoreLab = Child<UILabel>(row.gameObject, "Score");
+        row.RankLab = Child<UILabel>(row.gameObject, "Rank");
+        Resources.Register("Prefabs/GUI/TopRank/Panel - TopRank", prefab);
+    }
+
+    private static CSUserRankInfo Row(int rank, string name, int value)
+    {
+        CSUserRankInfo info = new CSUserRankInfo();
+        info.iRank = rank;
+        info.iValue = value;
+        byte[] nick = Encoding.UTF8.GetBytes(name);
+        System.Array.Copy(nick, info.stUserInfo.szNickName, nick.Length);
+        return info;
+    }
+
+    // GUIControl opens the rank panel for GUIState.TOPRANK; the panel asks for the friends' battle
+    // rating board, and the server's page fills its UIGridEx with one laid-out row per player.
+    [Fact]
+    public void TopRankOpenedThroughGUIControlListsTheReplysRowsInItsGrid()
+    {
+        StartGame();
+        GameObject cam = new GameObject("Main Camera");
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        GameObject uiRoot = new GameObject("UI Root");
+        new GameObject("Camera").transform.parent = uiRoot.transform;
+        GUIControl control = uiRoot.AddComponent<GUIControl>();
+        control.AutoLoad = false;
+        RegisterTopRankPrefab();
+        EngineLoop.Step(0.02f);
+        Connect();
+
+        GameObject shown = control.ShowGUI(GUIState.TOPRANK);
+
+        Assert.NotNull(shown);
+        Assert.Equal("TopRank", shown.name);
+        Assert.Same(control.transform.Find("Camera"), shown.transform.parent);
+        CSCltPkg req = Sent();
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_TOP_RANK, (CS_CMD_TYPE)req.stHead.nCmd);
+        Assert.Equal((sbyte)CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_FRIEND, req.stBody.stTopRank.chOperation);
+        Assert.Equal((sbyte)CS_TOP_RANK_TYPE.CS_TOP_RANK_BP, req.stBody.stTopRank.stTopRank.chScoreType);
+
+        CSSvrPkgBody body = new CSSvrPkgBody();
+        body.construct((long)CS_CMD_TYPE.CS_CMD_TOP_RANK);
+        body.stTopRank.chOperation = req.stBody.stTopRank.chOperation;
+        body.stTopRank.stData.chScoreType = req.stBody.stTopRank.stTopRank.chScoreType;
+        body.stTopRank.stData.nCurrentPage = 1;
+        body.stTopRank.stData.nRankNum = 3;
+        body.stTopRank.stData.nPerPage = 3;
+        body.stTopRank.stData.astUserRankInfo[0] = Row(1, "Alpha", 900);
+        body.stTopRank.stData.astUserRankInfo[1] = Row(2, "Bravo", 700);
+        body.stTopRank.stData.astUserRankInfo[2] = Row(3, "Charlie", 500);
+        Reply(CS_CMD_TYPE.CS_CMD_TOP_RANK, body);
+        EngineLoop.Step(0.02f);
+
+        Transform grid = shown.GetComponent<TopRankPanel>().m_RankListGrid.transform;
+        var names = new List<string>();
+        for (int i = 0; i < grid.childCount; i++)
+        {
+            Transform cell = grid.GetChild(i);
+            if (!cell.gameObject.activeSelf) continue;
+            TopRankItem item = cell.GetComponent<TopRankItem>();
+            names.Add(item.RankLab.text + " " + item.NameLab.text + " " + item.ScoreLab.text);
+            Assert.Equal(-100f * i, cell.localPosition.y);
+        }
+        Assert.Equal(new[] { "1 Alpha 900", "2 Bravo 700", "3 Charlie 500" }, names);
+    }
+
+    // A MISC reply reaches the listeners that registered under its command number: CPlayerSystem
+    // (EGameEvent.EGameEvent_QueryPowerBuy) takes the day's stamina purchase count from it.
+    [Fact]
+    public void MiscReplyReachesTheListenerRegisteredUnderItsCommandNumber()
+    {
+        StartGame();
+        Connect();
+        Assert.Equal(-1, CPlayerSystem.instance.m_buyPowerTimes);
+
+        CSSvrPkgBody body = new CSSvrPkgBody();
+        body.construct((long)CS_CMD_TYPE.CS_CMD_MISC);
+        body.stMisc.chOp = (sbyte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES;
+        body.stMisc.stMiscData.construct((long)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES);
+        body.stMisc.stMiscData.chBuyTiliTimes = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_MISC, body);
+        EngineLoop.Step(0.02f);
+
+        Assert.Equal(2, CPlayerSystem.instance.m_buyPowerTimes);
+    }
+}
