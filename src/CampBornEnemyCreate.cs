@@ -4,8 +4,8 @@ using conf;
 
 /// <summary>
 /// Creates the tanks a camp or cage gives birth to. Their keys are the camp key plus a running
-/// number, which EnemyTankCreate counts against the camp. When the camp's spot is taken the tank
-/// is born two cells away in one of BornDir, else it waits.
+/// number, which EnemyTankCreate counts against the camp. A camp's tanks come out at the camp; a
+/// cage's two cells away on one of its BornDir sides, waiting while all of them are blocked.
 /// </summary>
 public class CampBornEnemyCreate : BaseEnemyCreate
 {
@@ -15,20 +15,19 @@ public class CampBornEnemyCreate : BaseEnemyCreate
     protected override bool GetValidBornPos(Vector3 position, out Vector3 validPos)
     {
         validPos = position;
-        if (!IsBornPosOccupied(position))
+        // A camp lets its tanks out of its own door; the camp itself stands on that spot.
+        if (BornDir == null)
         {
             return true;
         }
-        if (BornDir != null)
+        // A cage lets them out two cells away, toward a walkable side no tank blocks.
+        for (int i = 0; i < BornDir.Count; i++)
         {
-            for (int i = 0; i < BornDir.Count; i++)
+            Vector3 candidate = position + Common.GetVectorByType((int)BornDir[i]) * 2;
+            if (!IsBornPosOccupied(candidate))
             {
-                Vector3 candidate = position + Common.GetVectorByType((int)BornDir[i]) * 2;
-                if (!IsBornPosOccupied(candidate))
-                {
-                    validPos = candidate;
-                    return true;
-                }
+                validPos = candidate;
+                return true;
             }
         }
         return false;

@@ -127,7 +127,7 @@ public class WinLose : MonoBehaviour {
     void AllEnemyDie() {
         foreach (CompleteWinCondition condition in winConditions) {
             foreach (WinCondition cond in condition.conditions) {
-                if (cond.type == WinConditionType.DestroyEnemyBase) {
+                if (cond.type == WinConditionType.DestroyEnemyBase || cond.type == WinConditionType.AllEnemyDie) {
                     cond.stat = WinConditionStat.WinCompleted;
                     CheckLevelEnd(condition, cond.stat);
                     break;

@@ -11,7 +11,7 @@ namespace BehaviourTree
 /// </summary>
 public class ActCreateMonster : BehaviourTree.Action
 {
-    private const string path = "Resources/Prefabs/TankPrefabs/";
+    private const string path = "Prefabs/TankPrefabs/";
     private Transform monsterMode;
     private float x;
     private float y;
