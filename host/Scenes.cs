@@ -4,7 +4,7 @@
 using System;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
     public const int GuiLayer = 8;   // the layer NGUITools.FindCameraForLayer(8) looks for
 
@@ -20,7 +20,7 @@ public static class Scenes
         RegisterPrefabs();
         Application.RegisterScene("login", BuildLogin);
         Application.RegisterScene("Login", BuildLogin);
-        Application.RegisterScene("MainScene", BuildMainScene);
+        RegisterLater();
     }
 
     static GameObject Make(string name, Transform parent = null, int layer = 0)
@@ -114,13 +114,5 @@ public static class Scenes
         login.m_CurServerPart = curServer;
         login.popuplist = Widget<UIPopupList>("ServerUrl", panel.transform);
         login.m_VersionLab = Widget<UILabel>("Version", panel.transform);
-    }
-
-    /// <summary>The main city: the UI root with its camera, where the game's panels are opened.</summary>
-    public static void BuildMainScene()
-    {
-        var uiRoot = Make("UI Root", null, GuiLayer);
-        uiRoot.AddComponent<UIRoot>();
-        GuiCamera(uiRoot.transform);
     }
 }
