@@ -5,14 +5,7 @@ public static partial class Scenes
 {
     static void RegisterLater()
     {
-        Application.RegisterScene("MainScene", BuildMainScene);
-    }
-
-    /// <summary>The main city: the UI root with its camera, where the game's panels are opened.</summary>
-    public static void BuildMainScene()
-    {
-        var uiRoot = Make("UI Root", null, GuiLayer);
-        uiRoot.AddComponent<UIRoot>();
-        GuiCamera(uiRoot.transform);
+        RegisterMain();
+        RegisterBattle();
     }
 }

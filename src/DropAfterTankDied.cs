@@ -25,8 +25,14 @@ public class DropAfterTankDied : MonoBehaviour {
     //_bm负责buff的运行和属性的产生获得 
     private BuffManager _bm ;
 
+    void OnEnable()
+    {
+        Messenger.AddListener<GameObject>("OnTankDie", OnTankDie);
+    }
+
     void OnDisable()
     {
+        Messenger.RemoveListener<GameObject>("OnTankDie", OnTankDie);
 		for(int i=0; i<MAX_DROP; i++){
 			_iDropBuff[i] = 0;
 		}
@@ -165,6 +171,13 @@ public class DropAfterTankDied : MonoBehaviour {
 			_effectInstance = CreateBuffFlag(transform);
 		}
     }
+	
+	// The tank's own death drops what InitializeDrops rolled.
+	void OnTankDie(GameObject goTank){
+		if(goTank == gameObject){
+			DropBuffs(transform.position);
+		}
+	}
 	
 	public void DropBuffs(Vector3 tankPos){
 		GameObject player = PlayerTankCreate.instance.SelfTank;

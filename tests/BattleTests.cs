@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using Apollo;
 using BehaviourTree;
 using COMMON;
 using conf;
@@ -55,6 +56,19 @@ public class BattleTests
         return go;
     }
 
+    // The server's part: a reply packed with the game's classes, queued where NetworkSystem reads it.
+    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
+    {
+        CSSvrPkg pkg = new CSSvrPkg();
+        pkg.stHead.nCmd = (short)cmd;
+        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
+        pkg.stBody = body;
+        byte[] buf = new byte[80000];
+        int len = 0;
+        Assert.Equal(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
+        ApolloLoopback.ToClient.Enqueue(buf[..len]);
+    }
+
     private static AttrData Attrs(int atk, int def, int hp)
     {
         AttrData a = new AttrData();
@@ -74,11 +88,7 @@ public class BattleTests
     [Fact]
     public void EnemyWaveIsCreatedAndRegistered()
     {
-        GameObject logic = StartBattle(() =>
-        {
-            Resources.Register("Bin/tank_create_position", SpawnTable());
-            Resources.Register("Bin/tank", OrdinaryTank());
-        });
+        GameObject logic = StartBattle();
         Prefab("Prefabs/TankPrefabs/EnemyTank", "Enemy", typeof(TankBase), typeof(Health));
         var created = new List<GameObject>();
         Messenger.AddListener<GameObject>("CreateEnemyTank", created.Add);
@@ -101,6 +111,51 @@ public class BattleTests
         Assert.Equal("tank2001", first.transform.FindChild("model").GetChild(0).name);
         Assert.Equal(2, etc.Enemies.Length);
         Assert.Equal(etc.GenerateTankKey(1, 1, 2), etc.GetTankKey(created[1]));
+    }
+
+    // Entering stage 2010101 from the login scene's persistent objects: the BEGIN request goes out,
+    // the server's reply comes back through NetworkSystem to PointsSystem, which loads the stage's
+    // map scene ("TankBattle1"); its BattleGUIControl injects the battle logic: the player's tank
+    // is built at its spawn point and the first enemy wave is registered.
+    [Fact]
+    public void EnteringStageLoadsItsMapSpawnsPlayerAndFirstWave()
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        Scenes.Register();
+        Application.LoadLevel("login");
+        EngineLoop.Run(2);
+        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
+        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
+        EngineLoop.Run(60);
+
+        CSSvrPkgBody tasks = new CSSvrPkgBody();     // the task list a signed-in player holds
+        tasks.construct((long)CS_CMD_TYPE.CS_CMD_TASK);
+        tasks.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST;
+        tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
+        Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
+        PointsSystem.instance.SendEnterStageMsgByStageID(Stage);
+        CSSvrPkgBody begin = new CSSvrPkgBody();
+        begin.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
+        begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
+        begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
+        begin.stBattle.stBattleData.stBattleBegin.iPassID = Stage;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
+        EngineLoop.Run(3);
+
+        Assert.Equal("TankBattle1", Application.loadedLevelName);
+        Assert.True(PointsSystem.instance.IsInFight());
+        EngineLoop.Run(75);     // 2.5 s: the player's tank is built, the first batch held back
+
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        Assert.NotNull(player);
+        Assert.True(player.activeSelf);
+        Assert.Equal(new Vector3(-4, 0, -9), player.transform.position);
+        EnemyTankCreate etc = EnemyTankCreate.instance;
+        Assert.NotNull(etc.GetTankGO(etc.GenerateTankKey(1, 1, 1)));
+        Assert.Equal("4", BattleGUIControl.instance.tankNumLab.text);     // the stage's enemies in all
     }
 
     // A player shell's Hit meets an enemy's body: (100 attack - 20 defence) = 80 damage; a second,
@@ -229,26 +284,6 @@ public class BattleTests
             System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
             new object[] { name, ms.ToArray() }, null);
     }
-
-    // Bin/tank_create_position in load layout: stage 2010101's player spawn (owner 1) and three
-    // enemy spawns (owner 0, as EnemyTankCreate reads them) along the top.
-    private static TextAsset SpawnTable() => Table("tank_create_position", w =>
-    {
-        sbyte[,] rows = { { 1, -4, -9 }, { 0, -13, 9 }, { 0, 0, 9 }, { 0, 13, 9 } };
-        w.Write(rows.GetLength(0));
-        for (int i = 0; i < rows.GetLength(0); i++)
-        {
-            w.Write(Stage); w.Write(rows[i, 0]); w.Write(rows[i, 1]); w.Write(rows[i, 2]);
-        }
-    });
-
-    // Bin/tank as shipped, with tank 2001 typed as an ordinary enemy (conf.TankType 2).
-    private static TextAsset OrdinaryTank() => Table("tank", w =>
-    {
-        byte[] rows = File.ReadAllBytes(Path.Combine(System.AppContext.BaseDirectory, "Resources", "Bin", "tank.bytes"));
-        System.BitConverter.GetBytes((int)TankType.TANK_TYPE_NORMAL).CopyTo(rows, 8);
-        w.Write(rows);
-    });
 
     // Bin/buff in load layout: one row, id 501, 1000 ms, function GOD (5) value 1.
     private static TextAsset BuffTable() => Table("buff", w =>

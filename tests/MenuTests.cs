@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Text;
 using Apollo;
 using cs;
@@ -212,5 +213,71 @@ public class MenuTests
         EngineLoop.Step(0.02f);
 
         Assert.Equal(2, CPlayerSystem.instance.m_buyPowerTimes);
+    }
+
+    // The start as the host plays it (the login request sent), then the server's login reply for
+    // a role of level 12 with 34567 gold and 89 diamonds, whose guide tasks with a finish bit set
+    // are those from 5000 up to guideDoneTo.
+    private static void LoginAs(int guideDoneTo)
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        // Guide steps number themselves from a static counter, right for the first GuideSystem a
+        // process builds (the game builds one); each test builds another.
+        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Program.Play(line => { });
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
+
+        CSSvrPkgBody body = new CSSvrPkgBody();
+        body.construct((long)CS_CMD_TYPE.CS_CMD_LOGIN);
+        RoleData role = body.stLogin.stRoleData;
+        role.ullGID = 0x123456789AUL;
+        role.iLevel = 12;
+        role.iGold = 34567;
+        role.iDiamond = 89;
+        role.wTili = 40;
+        role.iRank = 1;
+        TaskPermanence finished = body.stLogin.stTask.stTaskPermanence;
+        finished.wUsedByteNum = 800;
+        for (int id = 5000; id < guideDoneTo; id++)
+            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, body);
+        EngineLoop.Run(100);
+    }
+
+    // A player past the guide's battles: CPlayerSystem takes the role data and loads the main city,
+    // whose GUIControl opens the main panel showing the role's id name, level and money.
+    [Fact]
+    public void LoginReplyLoadsTheMainCityShowingTheRolesNameLevelAndMoney()
+    {
+        LoginAs(5500);
+
+        Assert.Equal("MainScene", Application.loadedLevelName);
+        GameObject main = GameObject.Find("UI Root/Camera/Main");
+        Assert.True(main.activeInHierarchy);
+        MainRoleUI head = main.GetComponentInChildren<MainRoleUI>();
+        Assert.Equal("0048xQLIA", head.playerName.text);
+        Assert.Equal("Lv.12", head.playerLevel.text);
+        MainMenuBarUI bar = main.GetComponentInChildren<MainMenuBarUI>();
+        Assert.Equal("34567", bar.goldLabel.text);
+        Assert.Equal("89", bar.diamondLabel.text);
+        Assert.Equal("40/111", bar.vigorLabel.text);   // stamina limit: base 100 + level 12 - 1
+    }
+
+    // A new player (no guide task finished) is sent by the guide into its first stage instead: the
+    // client asks the server to begin stage 2010101 and waits on the login scene for the reply.
+    [Fact]
+    public void NewPlayersLoginReplyAsksToBeginTheGuidesFirstStage()
+    {
+        LoginAs(5000);
+
+        Assert.Equal("login", Application.loadedLevelName);
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_HEARTBEAT, (CS_CMD_TYPE)Sent().stHead.nCmd);
+        CSCltPkg req = Sent();
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_BATTLE, (CS_CMD_TYPE)req.stHead.nCmd);
+        Assert.Equal((sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN, req.stBody.stBattle.chOp);
+        Assert.Equal(2010101u, req.stBody.stBattle.stBattleData.stBattleBegin.dwPassID);
     }
 }

@@ -27,6 +27,9 @@ namespace UnityEngine
         // the scene is built, and OnLevelWasLoaded is sent to the kept and the new objects.
         public static void LoadLevel(string name)
         {
+            // The engine reads the name as a C string: a name taken from a fixed-size table field ends at its first NUL.
+            int end = name.IndexOf('\0');
+            if (end >= 0) name = name.Substring(0, end);
             if (!s_Scenes.ContainsKey(name))
             {
                 Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");

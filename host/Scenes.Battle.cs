@@ -1,0 +1,98 @@
+// A stage's map scene (its name is the stage's map file name in pass_desc) and the tank prefabs the
+// battle loads by path.
+using PathologicalGames;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void RegisterBattle()
+    {
+        foreach (string map in new[] { "TankBattle1", "TankBattle2", "TankBattle3" })
+            Application.RegisterScene(map, BuildBattle);
+        Prefab("Prefabs/TankPrefabs/SelfTank", go => Tank(go, "Player").AddComponent<KeyControl>());
+        Prefab("Prefabs/TankPrefabs/EnemyTank", go => Tank(go, "Enemy"));
+    }
+
+    // A tank body: the scripts that drive it, its body for physics, the empty "model" child the
+    // table's model is loaded into, and a fire point.
+    static GameObject Tank(GameObject go, string tag)
+    {
+        go.tag = tag;
+        go.layer = 0;
+        go.AddComponent<Rigidbody>();
+        go.AddComponent<BoxCollider>();
+        go.AddComponent<TankBase>();
+        go.AddComponent<TankMotor>();
+        go.AddComponent<TankAction>();
+        go.AddComponent<Health>();
+        Make("model", go.transform);
+        Make("firepoint0", Make("FirePoints", go.transform).transform).AddComponent<FirePoint>();
+        return go;
+    }
+
+    /// <summary>A stage's map: the battlefield, the map with its root, border and home base, the
+    /// cameras, the battle HUD under "UI Root/Camera" and the scene's spawn pools.</summary>
+    public static void BuildBattle()
+    {
+        var effects = PoolManager.Pools.Create("EffectCache");
+        foreach (string name in new[] { "EnemyBorn", "EnemyBornSplash" })
+        {
+            var fx = Make(name);
+            fx.SetActive(false);
+            effects.CreatePrefabPool(new PrefabPool(fx.transform));
+        }
+        PoolManager.Pools.Create("AmmoObjCache");
+        PoolManager.Pools.Create("UIResCache");
+
+        var cam = Make("Main Camera").AddComponent<Camera>();
+        cam.tag = "MainCamera";
+        cam.orthographicSize = 10;
+        cam.transform.position = new Vector3(0, 20, 0);
+        cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+        cam.gameObject.AddComponent<CameraControl>();
+
+        var uiRoot = Make("UI Root", null, GuiLayer);
+        uiRoot.AddComponent<UIRoot>();
+        var uiCam = GuiCamera(uiRoot.transform);
+        Make("FloatBarPanel", uiCam.transform, GuiLayer).AddComponent<UIPanel>();
+        var panel = Make("Panel - Battle", uiCam.transform, GuiLayer);
+        panel.AddComponent<UIPanel>();
+        var gui = panel.AddComponent<BattleGUIControl>();
+        gui.BattleGUI = Make("BattleGUI", panel.transform, GuiLayer);
+        Transform hud = gui.BattleGUI.transform;
+        gui.tankNumLab = Widget<UILabel>("TankNum", hud);
+        gui.timeTick = Widget<UILabel>("TimeTick", hud);
+        gui.killBossGO = Make("KillBoss", hud, GuiLayer);
+        gui.killBossLab = Widget<UILabel>("Label", gui.killBossGO.transform);
+        gui.SelfHPSlider = Widget<UISlider>("SelfHP", hud);
+        gui.SelfHPSlider.foregroundWidget = Widget<UISprite>("Foreground", gui.SelfHPSlider.transform);
+        gui.hpBlink = Make("HpBlink", hud, GuiLayer);
+        gui.hurtEffect = Make("HurtEffect", hud, GuiLayer);
+        gui.pauseBtn = Widget<UIButton>("Pause", hud).gameObject;
+        gui.StickBtnMove = Make("StickBtnMove", hud, GuiLayer);
+        gui.JoyStickMove = Make("JoyStickMove", hud, GuiLayer);
+        gui.BattleGUI.SetActive(false);
+
+        Make("BattleFieldControl").AddComponent<BattleFieldControl>();
+        Make("MapDataRoot");
+        Make("MapData").AddComponent<MapData>();
+        var border = Make("MapBorder").AddComponent<Border>();
+        border.m_GoLeft = Side("Left", border.transform);
+        border.m_GoRight = Side("Right", border.transform);
+        border.m_GoTop = Side("Top", border.transform);
+        border.m_GoBottom = Side("Bottom", border.transform);
+        var home = Make("HomeBase");
+        home.tag = "Home";
+        home.transform.position = new Vector3(0, 0, -9);
+        home.AddComponent<BoxCollider>();
+        home.AddComponent<MapTileHealth>();
+        home.AddComponent<HomeBase>();
+    }
+
+    static GameObject Side(string name, Transform border)
+    {
+        var go = Make(name, border);
+        go.AddComponent<BoxCollider>();
+        return go;
+    }
+}
