@@ -74,8 +74,7 @@ public class BoxLootSingle : MonoBehaviour
 			ItemDB itemInfo = new ItemDB();
 			itemInfo.chItemType = (sbyte)CItemSystem.LOOT_ITEM_TYPE_SCORE;
 			itemInfo.iID = result.astGameScore[i].bType;
-			// The count is read from astLootItems at the same index, not from the score entry.
-			itemInfo.wNum = result.astLootItems[i].wNum;
+			itemInfo.wNum = (ushort)result.astGameScore[i].iValue;
 			
 			ItemCell itemCell = item.transform.GetComponent<ItemCell>();
 			itemCell.ShowName = true;

@@ -259,7 +259,7 @@ public class CSkillSystem : CGameSystem
         }
         else if (resSkill.bTargetRangeType == 1 && resSkill.bTargetCampType == (byte)ERESSKILL_CAMP_TYPE.ERESSKILL_CAMP_SELF)
         {
-            target_list.CopyTo(PlayerTankCreate.instance.Players);
+            target_list.AddRange(PlayerTankCreate.instance.Players);
         }
         else if (resSkill.bTargetRangeType == (byte)ERESSKILL_RANGE_TYPE.ERESSKILL_RANGE_SINGLE 
             && resSkill.bTargetCampType == (byte)ERESSKILL_CAMP_TYPE.ERESSKILL_CAMP_ENEMY)

@@ -432,7 +432,8 @@ public static class Common
         }
     }
 
-    /// <summary>Gives the tank the buff at that level, through its BuffOnTank.</summary>
+    /// <summary>Gives the tank the buff at that level, through its BuffOnTank (added if the
+    /// tank has none yet, as a pick-up does).</summary>
     public static void AddBufferToGameObject(GameObject go, int buffId, int level)
     {
         if (go == null)
@@ -440,10 +441,11 @@ public static class Common
             return;
         }
         BuffOnTank buffs = go.GetComponent<BuffOnTank>();
-        if (buffs != null)
+        if (buffs == null)
         {
-            buffs.PickUpBuff(buffId, level);
+            buffs = go.AddComponent<BuffOnTank>();
         }
+        buffs.PickUpBuff(buffId, level);
     }
 
     public static void RemoveBufferFromGameObject(GameObject go, int buffId)

@@ -78,9 +78,8 @@ public class ItemTipPanel : MonoBehaviour
         conf.ResItem itemInfo = ResCtrlSystem.instance.resItemBag.GetRecord(item.iID);
         if (itemInfo != null)
         {
-            // Decoded directly as UTF-8 here, while other panels go through Common.
-            LbName.text = System.Text.Encoding.UTF8.GetString(itemInfo.szName);
-            LbDesc.text = System.Text.Encoding.UTF8.GetString(itemInfo.szFuncDesc);
+            LbName.text = Common.UTF8ByteToString(itemInfo.szName);
+            LbDesc.text = Common.UTF8ByteToString(itemInfo.szFuncDesc);
         }
 
         // Parented under the clicked object, so the local position set in SetPosition is relative

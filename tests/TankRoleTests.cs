@@ -68,8 +68,10 @@ public class TankRoleTests
         return go;
     }
 
-    // Tank 1001 (level 3, rank 1, star 1) is owned and fighting, with its first arm 100101 at
-    // level 2; the bag holds 10 of item 30002, the card that unlocks tank 1002.
+    // Tank 1001 (level 3, rank 1, star 1) is owned and fighting, with its first arm 10011 at
+    // level 2, and soldier 40002 (level, rank and star 1) in its first seat; the bag holds 10 of item 30002, the card that unlocks tank 1002, 10 of the rank-up
+    // material 30010 (10 needed at rank 1), 5 of the star-up material 30001 (20 needed), 5 of the
+    // arm level-up material 30020 and 3 of the arm rank-up material 30021.
     private static TankRoleDB Tank(int id, short level)
     {
         TankRoleDB tank = new TankRoleDB();
@@ -106,12 +108,23 @@ public class TankRoleTests
         tanks.iSelFightTankRoleID = 1001;
         tanks.wTankNum = 1;
         tanks.astTankList[0] = Tank(1001, 3);
-        tanks.astTankList[0].astArm[0].iID = 100101;
+        tanks.astTankList[0].astArm[0].iID = 10011;
         tanks.astTankList[0].astArm[0].chLevel = 2;
         tanks.astTankList[0].astArm[0].chRank = 1;
-        body.stLogin.stBag.wItemNum = 1;
-        body.stLogin.stBag.astItemList[0].iID = 30002;
-        body.stLogin.stBag.astItemList[0].wNum = 10;
+        tanks.astTankList[0].bRaiderNum = 1;
+        RaiderDB soldier = tanks.astTankList[0].astRaiderList[0];
+        soldier.iID = 40002;
+        soldier.chRaiderRole = 1;
+        soldier.nLevel = 1;
+        soldier.chRank = 1;
+        soldier.chStar = 1;
+        int[,] bag = { { 30002, 10 }, { 30010, 10 }, { 30001, 5 }, { 30020, 5 }, { 30021, 3 } };
+        body.stLogin.stBag.wItemNum = (ushort)bag.GetLength(0);
+        for (int i = 0; i < bag.GetLength(0); i++)
+        {
+            body.stLogin.stBag.astItemList[i].iID = bag[i, 0];
+            body.stLogin.stBag.astItemList[i].wNum = (ushort)bag[i, 1];
+        }
         Reply(CS_CMD_TYPE.CS_CMD_LOGIN, body);
         EngineLoop.Run(100);
         Assert.Equal("MainScene", Application.loadedLevelName);
@@ -133,6 +146,33 @@ public class TankRoleTests
             owned.fightPowerLab = Child<UILabel>(owned.gameObject, "FightPower");
             owned.fightBtn = Child<UIButton>(owned.gameObject, "FightBtn").gameObject;
             owned.fightStatus = Child<UISprite>(owned.gameObject, "Fighting").gameObject;
+            owned.groupPanel = Child<UIWidget>(owned.gameObject, "Group").gameObject;
+            TankRoleStrengthenPanel strong = Child<TankRoleStrengthenPanel>(owned.groupPanel, "Strengthen");
+            strong.rankProgBar = Child<UISlider>(strong.gameObject, "RankProgress").transform;
+            Child<UILabel>(strong.rankProgBar.gameObject, "Label");
+            strong.starProgBar = Child<UISlider>(strong.gameObject, "StarProgress").transform;
+            Child<UILabel>(strong.starProgBar.gameObject, "Label");
+            strong.rankNeedItem = Child<UIWidget>(strong.gameObject, "RankItem").gameObject;
+            strong.starNeedItem = Child<UIWidget>(strong.gameObject, "StarItem").gameObject;
+            strong.rankBtn = Child<UISprite>(strong.gameObject, "RankBtn").gameObject;
+            strong.starBtn = Child<UISprite>(strong.gameObject, "StarBtn").gameObject;
+            strong.rankFull = Child<UISprite>(strong.gameObject, "RankFull").gameObject;
+            strong.starFull = Child<UISprite>(strong.gameObject, "StarFull").gameObject;
+            owned.strongPanel = strong;
+            TankRoleUpgradePanel upgrade = Child<TankRoleUpgradePanel>(owned.gameObject, "Upgrade");
+            upgrade.LbEmpty = Child<UILabel>(upgrade.gameObject, "Empty");
+            upgrade.LbProgress = Child<UILabel>(upgrade.gameObject, "Progress");
+            upgrade.LbLvProgress = Child<UILabel>(upgrade.gameObject, "LvProgress");
+            upgrade.Progress = Child<UISlider>(upgrade.gameObject, "Bar");
+            upgrade.BtnUpgrade = Child<UIButton>(upgrade.gameObject, "Upgrade");
+            upgrade.BtnAuto = Child<UIButton>(upgrade.gameObject, "Auto");
+            upgrade.StuffList = Child<UIGridEx>(upgrade.gameObject, "Stuff");
+            upgrade.gameObject.SetActive(false);
+            owned.upgradePanel = upgrade;
+            owned.armPart = Child<UIWidget>(owned.gameObject, "Arms").transform;
+            UIArmItemSlot arm1 = Child<UIArmItemSlot>(owned.armPart.gameObject, "Arm1");
+            arm1.ClickEvent = true;
+            arm1.LevelLab = Child<UILabel>(arm1.gameObject, "Level");
             main.activedPanel = owned;
             TankRoleUnActivePanel locked = Child<TankRoleUnActivePanel>(go, "UnActive");
             locked.nameLab = Child<UILabel>(locked.gameObject, "Name");
@@ -145,8 +185,8 @@ public class TankRoleTests
     }
 
     // The tank institute in the city opens the tank panel on the fighting tank; the next tank is
-    // locked and its card count is enough, so its unlock button sends the unlock request, and the
-    // server's reply adds it to the roster and shows its page. Making it the fighting tank moves
+    // locked and its card count is enough, so its unlock button sends the unlock request; a
+    // refusal leaves it locked, and the server's success adds it to the roster and shows its page. Making it the fighting tank moves
     // the fighting mark to it.
     [Fact]
     public void TankInstituteUnlocksTheNextTankAndSetsItFighting()
@@ -174,6 +214,15 @@ public class TankRoleTests
         Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE, req.stBody.stTankRole.chOp);
         Assert.Equal(1002, req.stBody.stTankRole.stTankRoleOpData.iTankID);
 
+        CSSvrPkgBody refused = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
+        refused.stTankRole.wEno = 1;
+        refused.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE;
+        refused.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE);
+        refused.stTankRole.stItemOpData.stActive.stActivedTankRole = Tank(1002, 1);
+        Reply(CS_CMD_TYPE.CS_CMD_TANKROLE_OP, refused);
+        Assert.Null(CTankRoleSystem.instance.GetTankRoleInfoByID(1002));
+        Assert.True(ui.unActivePanel.gameObject.activeSelf);
+
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE;
         body.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE);
@@ -200,5 +249,508 @@ public class TankRoleTests
         Assert.Equal(1002, CTankRoleSystem.instance.FightTankRoleID);
         Assert.True(ui.activedPanel.fightStatus.activeSelf);
         Assert.False(ui.activedPanel.fightBtn.activeSelf);
+    }
+
+    private static UIAttrListEx AttrList(GameObject parent)
+    {
+        UIAttrListEx list = Child<UIAttrListEx>(parent, "AttrList");
+        UIWidget power = Child<UIWidget>(list.gameObject, "FightPower");
+        Child<UILabel>(power.gameObject, "FromVal");
+        Child<UILabel>(power.gameObject, "ToVal");
+        return list;
+    }
+
+    private static string FightPowerChange(UIAttrListEx list)
+    {
+        Transform power = list.transform.Find("FightPower");
+        return power.Find("FromVal").GetComponent<UILabel>().text + "->" + power.Find("ToVal").GetComponent<UILabel>().text;
+    }
+
+    // The confirm box and the two result panels of rank-up and star-up.
+    private static void RegisterUpgradePrefabs()
+    {
+        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleUpConfirm", go =>
+        {
+            TankRoleUpConfirmUI ui = go.AddComponent<TankRoleUpConfirmUI>();
+            ui.titleLab = Child<UILabel>(go, "Title");
+            ui.msgInfoLab = Child<UILabel>(go, "Info");
+            ui.goldLab = Child<UILabel>(go, "Gold");
+            ui.itemLab = Child<UILabel>(go, "Item");
+        });
+        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleRankUpOk", go => go.AddComponent<TankRoleRankUpOkUI>().AttrList = AttrList(go));
+        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleStarUpOk", go => go.AddComponent<TankRoleStarUpOkUI>().AttrList = AttrList(go));
+    }
+
+    // The strengthen panel of the fighting tank: star-up is refused for want of material; rank-up
+    // goes through the confirm box (its gold and material cost from tank_role_rank_cost_conf) to
+    // the request from rank 1 to 2, and the server's reply raises the tank's rank and shows the
+    // result panel with the fight power before and after.
+    [Fact]
+    public void RankUpGoesThroughTheConfirmBoxAndShowsTheNewFightPower()
+    {
+        Login();
+        RegisterTankRolePrefab();
+        RegisterUpgradePrefabs();
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        EngineLoop.Step(0.02f);
+        TankRoleStrengthenPanel strong = TankRoleMainUI.instance.activedPanel.strongPanel;
+        Assert.Equal("10/10", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
+        Assert.Equal("5/20", strong.starProgBar.GetComponentInChildren<UILabel>().text);
+
+        strong.OnClickTankStarUpBtn();
+        Assert.Equal("材料不足，无法升星", Notice());
+        Assert.Null(TankRoleUpConfirmUI.instance);
+
+        strong.OnClickTankRankUpBtn();
+        TankRoleUpConfirmUI confirm = TankRoleUpConfirmUI.instance;
+        Assert.Equal("品质进化", confirm.titleLab.text);
+        Assert.Equal("进化猎豹", confirm.msgInfoLab.text);
+        Assert.Equal("2000", confirm.goldLab.text);
+        Assert.EndsWith("*10", confirm.itemLab.text);
+        confirm.OnClickConfirmBtn();
+        Assert.False(confirm.gameObject.activeSelf);
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
+        Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP, req.stBody.stTankRole.chOp);
+        CSPowerUpC rankUp = req.stBody.stTankRole.stTankRoleOpData.stRankUp;
+        Assert.Equal(new[] { 1001, 1, 2 }, new[] { rankUp.iTankRoleID, rankUp.nBeforeValue, rankUp.nTargetValue });
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
+        body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP;
+        body.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP);
+        body.stTankRole.stItemOpData.stRankUp.iTankRoleID = 1001;
+        body.stTankRole.stItemOpData.stRankUp.nBeforeValue = 1;
+        body.stTankRole.stItemOpData.stRankUp.nTargetValue = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_TANKROLE_OP, body);
+
+        Assert.Equal(2, CTankRoleSystem.instance.GetTankRoleInfoByID(1001).chRank);
+        // level 3: 300 hp and 30 attack; rank 2 adds 50 hp (fight power: hp + attack / 8)
+        Assert.Equal("303->353", FightPowerChange(TankRoleRankUpOkUI.instance.AttrList));
+        Assert.Equal("10/15", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
+    }
+
+    private static UIArmItemSlot ArmSlot(GameObject parent, string name)
+    {
+        UIArmItemSlot slot = Child<UIArmItemSlot>(parent, name);
+        slot.LevelLab = Child<UILabel>(slot.gameObject, "Level");
+        slot.RankLab = Child<UILabel>(slot.gameObject, "Rank");
+        return slot;
+    }
+
+    // The arm upgrade screen with its level-up and rank-up tabs, and the rank-up result panel.
+    private static void RegisterArmPrefabs()
+    {
+        Prefab("Prefabs/GUI/TankArm/Panel - ArmUpgrade", go =>
+        {
+            TankArmUpgradeUI ui = go.AddComponent<TankArmUpgradeUI>();
+            ui.SelectArm = ArmSlot(go, "SelectArm");
+            ui.TankArms = new UIArmItemSlot[6];
+            for (int i = 0; i < 6; i++) ui.TankArms[i] = ArmSlot(go, "Arm" + (i + 1));
+            ui.LevelUpTab = Child<UIToggle>(go, "LevelUpTab");
+            ui.RankUpTab = Child<UIToggle>(go, "RankUpTab");
+            ui.RankUpTab.groupStop = 1;
+            ui.LevelUpPanel = Child<ArmLevelUpPanel>(go, "LevelUp");
+            ui.LevelUpPanel.ItemNumLab = Child<UILabel>(ui.LevelUpPanel.gameObject, "ItemNum");
+            ui.LevelUpPanel.CostMoney = Child<UILabel>(ui.LevelUpPanel.gameObject, "Cost");
+            ui.RankUpPanel = Child<ArmRankUpPanel>(go, "RankUp");
+            ui.RankUpPanel.StuffItem = new GameObject[0];
+            ui.RankUpPanel.CostMoney = Child<UILabel>(ui.RankUpPanel.gameObject, "Cost");
+        });
+        Prefab("Prefabs/GUI/TankArm/Panel - ArmUpOk", go =>
+        {
+            TankArmUpOkUI ok = go.AddComponent<TankArmUpOkUI>();
+            ok.NewItem = ArmSlot(go, "New").gameObject;
+            ok.AttrPart = AttrList(go).transform;
+        });
+    }
+
+    private static void ArmReply(int op, short level, short rank)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKARM_OP);
+        body.stTankArm.chOp = (sbyte)op;
+        body.stTankArm.stItemOpData.construct(op);
+        if (op == (int)CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP)
+        {
+            TankArmLevelUpS up = body.stTankArm.stItemOpData.stLevelUp;
+            up.nTankID = 1001; up.nArmID = 10011; up.nAfterLevel = level;
+        }
+        else
+        {
+            TankArmAdvanceS up = body.stTankArm.stItemOpData.stAdvance;
+            up.nTankID = 1001; up.nArmID = 10011; up.nAfterLevel = level; up.nAfterRank = rank;
+        }
+        Reply(CS_CMD_TYPE.CS_CMD_TANKARM_OP, body);
+    }
+
+    // A click on the tank's first arm opens the arm upgrade screen on its level-up tab (cost from
+    // tank_arm_level_conf: 3 of 30020 and 150 gold at level 2); level-up asks for level 3 and the
+    // reply shows it. At the rank's top level the screen turns to the rank-up tab, whose request
+    // asks for rank 2; the reply shows the result panel and the arm's new rank.
+    [Fact]
+    public void ArmUpgradeScreenLevelsUpThenRanksUpTheTanksArm()
+    {
+        Login();
+        RegisterTankRolePrefab();
+        RegisterArmPrefabs();
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        EngineLoop.Step(0.02f);
+        Transform arm1 = TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1");
+        Assert.Equal("Lv.2", arm1.GetComponent<UIArmItemSlot>().LevelLab.text);
+
+        arm1.gameObject.SendMessage("OnClick");
+        TankArmUpgradeUI ui = TankArmUpgradeUI.instance;
+        Assert.True(ui.gameObject.activeInHierarchy);
+        Assert.True(ui.LevelUpTab.value);
+        Assert.Equal("5/3", ui.LevelUpPanel.ItemNumLab.text);
+        Assert.Equal("150", ui.LevelUpPanel.CostMoney.text);
+
+        ui.LevelUpPanel.OnClickLevelUpBtn();
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKARM_OP);
+        Assert.Equal((sbyte)CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP, req.stBody.stTankArm.chOp);
+        TankArmLevelUpC levelUp = req.stBody.stTankArm.stTankArmOpData.stLevelUp;
+        Assert.Equal(new[] { 1001, 10011, 2, 3 }, new int[] { levelUp.nTankID, levelUp.nArmID, levelUp.nBeforeLevel, levelUp.nAfterLevel });
+
+        ArmReply((int)CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP, 3, 1);
+        Assert.Equal(3, CTankArmSystem.instance.GetTankArmDB(10011).chLevel);
+        Assert.Equal("Lv.3", ui.SelectArm.LevelLab.text);
+        Assert.Equal("5/4", ui.LevelUpPanel.ItemNumLab.text);
+
+        ArmReply((int)CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP, 10, 1);
+        Assert.True(ui.RankUpTab.value);
+        Assert.Equal("3000", ui.RankUpPanel.CostMoney.text);
+
+        ui.RankUpPanel.OnClickRankUpBtn();
+        req = Sent(CS_CMD_TYPE.CS_CMD_TANKARM_OP);
+        Assert.Equal((sbyte)CS_TANKARM_OP_TYPE.CS_TANKARM_ADVANCE, req.stBody.stTankArm.chOp);
+        TankArmAdvanceC advance = req.stBody.stTankArm.stTankArmOpData.stAdvance;
+        Assert.Equal(new[] { 1, 2 }, new int[] { advance.nBeforeRank, advance.nAfterRank });
+
+        ArmReply((int)CS_TANKARM_OP_TYPE.CS_TANKARM_ADVANCE, 10, 2);
+        Assert.True(TankArmUpOkUI.instance.gameObject.activeSelf);
+        Assert.Equal("(2阶)", TankArmUpOkUI.instance.NewItem.GetComponent<UIArmItemSlot>().RankLab.text);
+        Assert.Equal("(2阶)", ui.SelectArm.RankLab.text);
+        Assert.True(ui.LevelUpTab.value);
+    }
+
+    // The server's bag push of a soldier's card (a new soldier, level, rank and star 1).
+    private static void PushSoldierCard(int id, uint instId)
+    {
+        CSSvrPkgBody bag = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
+        bag.stItemChg.iType = (int)CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD;
+        bag.stItemChg.iNum = 1;
+        ItemDB item = bag.stItemChg.astItems[0];
+        item.iID = id;
+        item.wNum = 1;
+        item.dwInstID = instId;
+        item.chItemType = (sbyte)ITEM_CTEGORY.ITEM_RAIDER;
+        item.stItemSpecAttr.construct((long)item.chItemType);
+        RaiderDB raider = item.stItemSpecAttr.stRaiderAttr;
+        raider.iID = id;
+        raider.nLevel = 1;
+        raider.chRank = 1;
+        raider.chStar = 1;
+        Reply(CS_CMD_TYPE.CS_CMD_ITEM_CHG, bag);
+    }
+
+    private static CSSvrPkgBody RaiderReply(ushort eno)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
+        body.stRaider.wEno = eno;
+        body.stRaider.chOp = (sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE;
+        body.stRaider.stRaiderOpData.construct((long)CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE);
+        return body;
+    }
+
+    // A locked soldier (from the raider table) as its cell's activate button asks for it (the
+    // button shows once the item table holds the soldier's card): the request to compose soldier
+    // 40001 goes out, and a second press waits for the answer. The server's
+    // refusal is shown in the message box and frees the button; after a new press, the server
+    // puts the soldier into the bag and answers with its instance, and the soldier is owned (a
+    // press for an owned soldier sends nothing).
+    [Fact]
+    public void SoldierActivateWaitsForTheReplyShowsRefusalsAndOwnsTheComposedSoldier()
+    {
+        Login();
+        CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
+        SoldierData locked = soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive).Find(d => d.id == 40001);
+        Assert.Equal(20, locked.activeItemNum);
+
+        Assert.True(soldiers.SendActivateMessage(locked.id));
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
+        Assert.Equal((sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE, req.stBody.stRaider.chOp);
+        Assert.Equal(40001, req.stBody.stRaider.stRaiderOpData.stCompose.iID);
+        Assert.False(soldiers.SendActivateMessage(locked.id));
+        Assert.Empty(ApolloLoopback.Sent);
+
+        Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, RaiderReply((ushort)SERVER_NOTIFY_ERR_NO.EC_RAIDER_PIECE_NOT_ENOUGH));
+        Assert.Equal("没有足够的碎片来激活", MessageBox.Instance.GetComponent<MessageBoxUI>().contentLabel.text);
+
+        Assert.True(soldiers.SendActivateMessage(locked.id));
+        Assert.Equal(40001, Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stCompose.iID);
+
+        PushSoldierCard(40001, 7);
+        CSSvrPkgBody done = RaiderReply(0);
+        done.stRaider.stRaiderOpData.stCompose.bSource = 1;
+        done.stRaider.stRaiderOpData.stCompose.stItem.iResID = 40001;
+        done.stRaider.stRaiderOpData.stCompose.stItem.iInstID = 7;
+        SoldierData actived = null;
+        Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_ACTIVED, d => actived = d);
+        Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, done);
+
+        Assert.Equal(40001, actived.id);
+        Assert.NotNull(soldiers.GetActiveDataByID(40001));
+        Assert.DoesNotContain(soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive), d => d.id == 40001);
+        Assert.False(soldiers.SendActivateMessage(locked.id));
+        Assert.Empty(ApolloLoopback.Sent);
+    }
+
+    // The level-up button of the strengthen panel turns the tank page to its upgrade panel (xp
+    // 5 of the 400 level 4 needs, from tank_role_level_cost_conf); upgrading with no material
+    // chosen is refused. The server's level-up answer sets the tank's level and xp, and the panel
+    // congratulates and shows the new level.
+    [Fact]
+    public void TankUpgradePanelRefusesWithoutMaterialAndShowsTheServersLevelUp()
+    {
+        Login();
+        RegisterTankRolePrefab();
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        EngineLoop.Step(0.02f);
+        TankRoleActivedPanel page = TankRoleMainUI.instance.activedPanel;
+
+        page.strongPanel.OnClickTankLevelUpBtn();
+        Assert.False(page.groupPanel.activeSelf);
+        TankRoleUpgradePanel upgrade = page.upgradePanel;
+        Assert.True(upgrade.gameObject.activeSelf);
+        Assert.Equal("5/400", upgrade.LbProgress.text);
+        Assert.Equal("Lv.3", upgrade.LbLvProgress.text);
+
+        upgrade.OnClickUpgrade();
+        Assert.Equal("材料不足不能升级，请先选择材料", Notice());
+        Assert.DoesNotContain(ApolloLoopback.Sent, d => IsCmd(d, CS_CMD_TYPE.CS_CMD_TANKROLE_OP));
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
+        body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP;
+        body.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP);
+        body.stTankRole.stItemOpData.stLevelUp.iTankRoleID = 1001;
+        body.stTankRole.stItemOpData.stLevelUp.nAfterLevel = 4;
+        body.stTankRole.stItemOpData.stLevelUp.nXP = 50;
+        Reply(CS_CMD_TYPE.CS_CMD_TANKROLE_OP, body);
+
+        TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(1001);
+        Assert.Equal(new[] { 4, 50 }, new[] { tank.nLevel, tank.iXp });
+        Assert.Equal("恭喜，坦克升级成功！", Notice());
+        Assert.Equal("50/500", upgrade.LbProgress.text);
+        Assert.Equal("Lv.4", upgrade.LbLvProgress.text);
+        Assert.Equal("Lv 4", page.lvLab.text);
+    }
+
+    private static bool IsCmd(byte[] data, CS_CMD_TYPE cmd)
+    {
+        CSCltPkg pkg = new CSCltPkg();
+        TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
+        pkg.unpack(ref rb, CSCltPkg.CURRVERSION);
+        return (CS_CMD_TYPE)pkg.stHead.nCmd == cmd;
+    }
+
+    // The card panel that shows a new or converted tank, arm or soldier card.
+    private static void RegisterWholeCardPrefab()
+    {
+        Prefab("Prefabs/GUI/Loot/Panel - WholeCard", go =>
+        {
+            WholeCardLoot loot = go.AddComponent<WholeCardLoot>();
+            loot.title = Child<UISprite>(go, "Title");
+            loot.decomposeGo = Child<UIWidget>(go, "Decompose").gameObject;
+            loot.decomposeText = Child<UILabel>(loot.decomposeGo, "Text");
+            loot.tankCard = Child<TankCardLoot>(go, "TankCard");
+            loot.tankCard.lbName = Child<UILabel>(loot.tankCard.gameObject, "Name");
+            loot.armCard = Child<ArmCardLoot>(go, "ArmCard");
+            loot.soldierCard = Child<SoldierCardLoot>(go, "SoldierCard");
+        });
+    }
+
+    // The server's push for a tank card the player already owns (a loot, not an unlock): the card
+    // panel shows the tank's card and what it was converted into (5 of item 1003, 合金装甲).
+    [Fact]
+    public void OwnedTankCardPushShowsTheCardAndWhatItBecame()
+    {
+        Login();
+        RegisterWholeCardPrefab();
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_DECOMPOSE_TANK_ITEM);
+        CSDecomposeTankItemS push = body.stDecomposeTankItem;
+        push.chOp = (sbyte)CS_DECOMPOSETANKITEM_OP_TYPE.CS_DECOMPOSETANKITEM_OP_TYPE_DECOMPOSE_TANKROLE;
+        push.stDecomposeTankItemData.stTankItem.iID = 1001;
+        push.stDecomposeTankItemData.stTankItem.bRank = 1;
+        push.stDecomposeTankItemData.stTankItem.bStar = 2;
+        push.stDecomposeTankItemData.bNum = 1;
+        push.stDecomposeTankItemData.astItemList[0].iResID = 1003;
+        push.stDecomposeTankItemData.astItemList[0].wNum = 5;
+        Reply(CS_CMD_TYPE.CS_CMD_DECOMPOSE_TANK_ITEM, body);
+
+        WholeCardLoot loot = GameObject.Find("UI Root/Camera/GetWholeCard").GetComponent<WholeCardLoot>();
+        Assert.True(loot.tankCard.gameObject.activeSelf);
+        Assert.False(loot.armCard.gameObject.activeSelf);
+        Assert.Equal("猎豹", loot.tankCard.lbName.text);
+        Assert.Equal("已拥有此坦克, 2星1阶坦克自动转换为合金装甲5个。", loot.decomposeText.text);
+    }
+
+    // The end of a won battle carries the fighting tank's new level and xp.
+    [Fact]
+    public void BattleEndSetsTheFightingTanksLevelAndXp()
+    {
+        Login();
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        body.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END;
+        body.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END);
+        body.stBattle.stBattleData.stBattleEnd.chResult = 1;
+        body.stBattle.stBattleData.stBattleEnd.stTankRole = Tank(1001, 5);
+        body.stBattle.stBattleData.stBattleEnd.stTankRole.iXp = 70;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, body);
+
+        TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(1001);
+        Assert.Equal(new[] { 5, 70 }, new[] { tank.nLevel, tank.iXp });
+    }
+
+    private static void RaiderUpReply(CS_RAIDER_OP_TYPE op, short from, short to)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
+        body.stRaider.chOp = (sbyte)op;
+        body.stRaider.stRaiderOpData.construct((long)op);
+        CSRaiderUpS up = op == CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP ? body.stRaider.stRaiderOpData.stStarUp : body.stRaider.stRaiderOpData.stRankUp;
+        up.iID = 40002;
+        up.nBeforeValue = from;
+        up.nTargetValue = to;
+        Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
+    }
+
+    // A soldier seated in a tank, raised a star and then a quality grade as the upgrade panel's
+    // confirm boxes ask: each request goes from the soldier's current value to the next, and each
+    // answer raises the soldier and its seat in the tank.
+    [Fact]
+    public void SeatedSoldiersStarAndQualityRiseWithTheServersAnswers()
+    {
+        Login();
+        CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
+        SoldierData data = soldiers.GetActiveDataByID(40002);
+        Assert.Equal(1001, data.tank);
+        RaiderDB seat = CTankRoleSystem.instance.GetTankRoleInfoByID(1001).astRaiderList[0];
+
+        Assert.True(soldiers.SendUpgradeStarMessage(40002));
+        CSRaiderUpC star = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stStarUp;
+        Assert.Equal(new[] { 40002, 1, 2 }, new[] { star.iID, star.nBeforeValue, star.nTargetValue });
+        SoldierData starred = null;
+        Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_STARUP, d => starred = d);
+        RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP, 1, 2);
+        Assert.Same(data, starred);
+        Assert.Equal(new[] { 2, 2 }, new int[] { data.star, seat.chStar });
+
+        Assert.True(soldiers.SendUpgradeQualityMessage(40002));
+        CSRaiderUpC rank = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stRankUp;
+        Assert.Equal(new[] { 1, 2 }, new int[] { rank.nBeforeValue, rank.nTargetValue });
+        RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP, 1, 2);
+        Assert.Equal(new[] { 2, 2 }, new int[] { data.quality, seat.chRank });
+    }
+
+    // The soldier panel with its grid, and the cell it loads for each soldier.
+    private static void RegisterSoldierPrefabs()
+    {
+        Prefab("Prefabs/GUI/Soldier/Panel - SoldierCreate", go =>
+        {
+            go.AddComponent<SoldiersPanel>();
+            Child<UIGrid>(go, "Grid");
+        });
+        Prefab("Prefabs/GUI/Soldier/SoldierCell", go =>
+        {
+            SoldierCellSmall cell = go.AddComponent<SoldierCellSmall>();
+            cell.Background = Child<UISprite>(go, "Background");
+            cell.Photo = Child<UISprite>(go, "Photo");
+            cell.QualityFrame = Child<UISprite>(go, "QualityFrame");
+            cell.PhotoFrame = Child<UISprite>(go, "PhotoFrame");
+            cell.InActiveGroup = Child<UIWidget>(go, "InActive").gameObject;
+            cell.ActiveGroup = Child<UIWidget>(go, "Active").gameObject;
+            cell.ActiveButton = Child<UIButton>(cell.InActiveGroup, "ActiveBtn");
+            cell.Piece = Child<UISprite>(cell.InActiveGroup, "Piece");
+            cell.Progress = Child<UISlider>(cell.InActiveGroup, "Progress");
+            cell.LbProgressNumber = Child<UILabel>(cell.Progress.gameObject, "Number");
+            cell.LbName = Child<UILabel>(go, "Name");
+            cell.lbLv = Child<UILabel>(cell.ActiveGroup, "Level");
+            cell.lbFight = Child<UILabel>(cell.ActiveGroup, "Fight");
+            cell.lbRank = Child<UILabel>(Child<UIWidget>(cell.ActiveGroup, "RankBg").gameObject, "Rank");
+            cell.Stars = Child<StarGroup>(cell.ActiveGroup, "Stars");
+            cell.lbEquip = Child<UILabel>(cell.ActiveGroup, "Equip");
+            cell.lbTankName = Child<UILabel>(cell.ActiveGroup, "TankName");
+        });
+    }
+
+    private static SoldierCellSmall[] ShownCells(SoldiersPanel panel)
+    {
+        return System.Array.FindAll(panel.GetComponentsInChildren<SoldierCellSmall>(), c => c.gameObject.activeSelf);
+    }
+
+    // The soldier camp in the city lists the owned soldiers (the one seated as gunner in tank
+    // 1001); the locked tab lists the other soldier of the raider table with its piece progress.
+    [Fact]
+    public void SoldierCampListsOwnedThenLockedSoldiers()
+    {
+        Login();
+        RegisterSoldierPrefabs();
+
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        EngineLoop.Step(0.02f);
+        SoldiersPanel panel = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
+        SoldierCellSmall owned = Assert.Single(ShownCells(panel));
+        Assert.Equal(40002, owned.Data.id);
+        Assert.Equal("Lv.1", owned.lbLv.text);
+        Assert.Equal("炮手", owned.lbRank.text);
+        Assert.StartsWith("猎豹", owned.lbTankName.text);
+
+        UIToggle lockedTab = Child<UIToggle>(panel.gameObject, "LockedTab");
+        lockedTab.groupStop = 1;
+        lockedTab.onChange.Add(new EventDelegate(panel.OnTabActive));
+        lockedTab.value = true;
+
+        SoldierCellSmall locked = Assert.Single(ShownCells(panel));
+        Assert.Equal(40001, locked.Data.id);
+        Assert.Equal("0/20", locked.LbProgressNumber.text);
+    }
+
+    // Swapping a soldier from the bag into tank 1001's gunner seat (as the equip panel does after
+    // the soldier is picked): the request names both sides, and the server's answer seats the new
+    // soldier in the tank and sends the old one to the bag.
+    [Fact]
+    public void EquipAnswerSwapsTheBagSoldierIntoTheTanksSeat()
+    {
+        Login();
+        PushSoldierCard(40001, 7);
+        CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
+        Assert.Equal(0, soldiers.GetActiveDataByID(40001).tank);
+
+        Assert.True(soldiers.SendEquipMessage(40001, 0, 0, 40002, 1001, 1));
+        CSRaiderMoveC move = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stMove;
+        Assert.Equal(new[] { 40002, 1001, 1 }, new[] { move.stItemA.iRaiderID, move.stItemA.iTankRoleID, move.stItemA.bRaiderRole });
+        Assert.Equal(new[] { 40001, 0, 0 }, new[] { move.stItemB.iRaiderID, move.stItemB.iTankRoleID, move.stItemB.bRaiderRole });
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
+        body.stRaider.chOp = (sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_MOVE;
+        body.stRaider.stRaiderOpData.construct((long)CS_RAIDER_OP_TYPE.CS_RAIDER_MOVE);
+        CSRaiderMoveS moved = body.stRaider.stRaiderOpData.stMove;
+        moved.stItemA.iTankRoleID = 1001;
+        moved.stItemA.stRaider.iID = 40001;
+        moved.stItemA.stRaider.chRaiderRole = 1;
+        moved.stItemA.stRaider.nLevel = 1;
+        moved.stItemB.iTankRoleID = 0;
+        moved.stItemB.stRaider.iID = 40002;
+        moved.stItemB.stRaider.chRaiderRole = 0;
+        moved.stItemB.stRaider.nLevel = 1;
+        bool equipped = false;
+        Messenger.AddListener(CSoldierSystem.NOTIFY_SOLDIER_EQUIPED, () => equipped = true);
+        Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
+
+        Assert.True(equipped);
+        Assert.Equal(new[] { 1001, 1 }, new int[] { soldiers.GetActiveDataByID(40001).tank, soldiers.GetActiveDataByID(40001).role });
+        Assert.Equal(0, soldiers.GetActiveDataByID(40002).tank);
+        TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(1001);
+        Assert.Equal(1, tank.bRaiderNum);
+        Assert.Equal(40001, tank.astRaiderList[0].iID);
     }
 }

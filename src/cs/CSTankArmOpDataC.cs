@@ -4,12 +4,12 @@ using tsf4g_tdr_csharp;
 namespace cs
 {
 	/// <summary>
-	/// The arm request, selected by the operation (1 level-up, 2 rank-up).
+	/// The arm request, selected by the operation (CS_TANKARM_OP_TYPE: 5 level-up, 6 rank-up).
 	/// </summary>
 	public class CSTankArmOpDataC
 	{
-		public TankArmLevelUpC stLevelUp;  /* 1 */
-		public TankArmAdvanceC stAdvance;  /* 2 */
+		public TankArmLevelUpC stLevelUp;  /* 5 */
+		public TankArmAdvanceC stAdvance;  /* 6 */
 
 		public static readonly uint BASEVERSION = 1;
 		/// <summary>The protocol version (metalib "cs" 79); cutVer is passed on unchanged to the members, which clamp it to their own.</summary>
@@ -20,10 +20,10 @@ namespace cs
 		{
 			switch (selector)
 			{
-				case 1:
+				case 5:
 					if (stLevelUp == null) stLevelUp = new TankArmLevelUpC();
 					return stLevelUp;
-				case 2:
+				case 6:
 					if (stAdvance == null) stAdvance = new TankArmAdvanceC();
 					return stAdvance;
 				default:

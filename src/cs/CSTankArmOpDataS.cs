@@ -4,12 +4,12 @@ using tsf4g_tdr_csharp;
 namespace cs
 {
 	/// <summary>
-	/// The arm reply, selected by the operation (1 level-up, 2 rank-up).
+	/// The arm reply, selected by the operation (CS_TANKARM_OP_TYPE: 5 level-up, 6 rank-up).
 	/// </summary>
 	public class CSTankArmOpDataS
 	{
-		public TankArmLevelUpS stLevelUp;  /* 1 */
-		public TankArmAdvanceS stAdvance;  /* 2 */
+		public TankArmLevelUpS stLevelUp;  /* 5 */
+		public TankArmAdvanceS stAdvance;  /* 6 */
 
 		public static readonly uint BASEVERSION = 1;
 		/// <summary>The protocol version (metalib "cs" 79); cutVer is passed on unchanged to the members, which clamp it to their own.</summary>
@@ -20,10 +20,10 @@ namespace cs
 		{
 			switch (selector)
 			{
-				case 1:
+				case 5:
 					if (stLevelUp == null) stLevelUp = new TankArmLevelUpS();
 					return stLevelUp;
-				case 2:
+				case 6:
 					if (stAdvance == null) stAdvance = new TankArmAdvanceS();
 					return stAdvance;
 				default:

@@ -38,7 +38,10 @@ namespace UnityEngine
         public int layer { get; set; }
         public bool isStatic { get; set; }
 
-        public bool CompareTag(string tag) => this.tag == tag;
+        public bool CompareTag(string tag) => this.tag == NativeString(tag);
+
+        // The engine's native side reads a string up to its first NUL (e.g. a tag from a fixed-size table field).
+        static string NativeString(string s) => s == null || s.IndexOf('\0') < 0 ? s : s.Substring(0, s.IndexOf('\0'));
 
         // ---- activation ----
 
@@ -209,6 +212,7 @@ namespace UnityEngine
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
+            tag = NativeString(tag);
             var list = new List<GameObject>();
             foreach (GameObject go in EngineLoop.SceneObjects())
                 if (go.tag == tag && go.activeInHierarchy) list.Add(go);

@@ -232,8 +232,8 @@ namespace UnityEngine
             return clone;
         }
 
-        // A script's serialized arrays, lists and strings are never null in a scene or prefab: the
-        // serializer stores them empty. A new script gets the same.
+        // A script's serialized arrays, lists, strings and [Serializable] class fields are never null
+        // in a scene or prefab: the serializer stores them empty. A new script gets the same.
         internal static void FillSerializedDefaults(Component c)
         {
             if (IsStandInAssembly(c.GetType().Assembly)) return;
@@ -244,6 +244,7 @@ namespace UnityEngine
                 if (t == typeof(string)) f.SetValue(c, "");
                 else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+                else if (t.IsClass && !typeof(Object).IsAssignableFrom(t)) f.SetValue(c, NewInstance(t));
             }
         }
 

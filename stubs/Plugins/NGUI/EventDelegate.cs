@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
+// Serializable as a widget's event list is: a copied prefab's entries call the copy's components.
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();

@@ -1,0 +1,358 @@
+using System.Collections.Generic;
+using System.Linq;
+using Apollo;
+using conf;
+using cs;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests
+{
+    private const int LastStage = 2010103;     // pass_desc: no next pass, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
+
+    // The server's part: a reply packed with the game's classes, queued where NetworkSystem reads it.
+    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
+    {
+        CSSvrPkg pkg = new CSSvrPkg();
+        pkg.stHead.nCmd = (short)cmd;
+        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
+        pkg.stBody = body;
+        byte[] buf = new byte[80000];
+        int len = 0;
+        Assert.Equal(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
+        ApolloLoopback.ToClient.Enqueue(buf[..len]);
+    }
+
+    private static CSSvrPkgBody Battle(CS_BATTLE_OP_TYPE op)
+    {
+        CSSvrPkgBody body = new CSSvrPkgBody();
+        body.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
+        body.stBattle.chOp = (sbyte)op;
+        body.stBattle.stBattleData.construct((long)op);
+        return body;
+    }
+
+    // The battle packets the client sent since the last call, unpacked.
+    private static List<CSBattleC> SentBattle()
+    {
+        var list = new List<CSBattleC>();
+        while (ApolloLoopback.Sent.Count > 0)
+        {
+            byte[] data = ApolloLoopback.Sent.Dequeue();
+            var pkg = new CSCltPkg();
+            int used = 0;
+            Assert.Equal(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref data, data.Length, ref used, 0));
+            if (pkg.stHead.nCmd == (short)CS_CMD_TYPE.CS_CMD_BATTLE)
+            {
+                list.Add(pkg.stBody.stBattle);
+            }
+        }
+        return list;
+    }
+
+    // From the login scene's persistent objects into a stage: the BEGIN request, the server's
+    // reply, the stage's map scene with its battle logic; then the waves' first 6 s.
+    private static EnemyTankCreate EnterStage(int stage)
+    {
+        Connect();
+        PointsSystem.instance.SendEnterStageMsgByStageID(stage);
+        CSSvrPkgBody begin = Battle(CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
+        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
+        begin.stBattle.stBattleData.stBattleBegin.nFactorValue = 77;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
+        EngineLoop.Run(180);
+        SentBattle();
+        return EnemyTankCreate.instance;
+    }
+
+    // The login scene's persistent objects, connected, with the task list a signed-in player holds.
+    private static void Connect()
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        Scenes.Register();
+        Application.LoadLevel("login");
+        EngineLoop.Run(2);
+        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
+        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
+        EngineLoop.Run(60);
+        CSSvrPkgBody tasks = new CSSvrPkgBody();
+        tasks.construct((long)CS_CMD_TYPE.CS_CMD_TASK);
+        tasks.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST;
+        tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
+        Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
+    }
+
+    private static void Kill(GameObject tank) => tank.GetComponent<Health>().Hurt(99999);
+
+    // The last stage's four enemies are killed: EnemyTankCreate counts them down to "AllEnemyDie",
+    // WinLose's default condition ends the level as a win, and 3 s later the victory panel is up
+    // and the END report goes out; the server's END answer marks the stage completed.
+    [Fact]
+    public void KillingEveryEnemyWinsAndReportsTheStage()
+    {
+        EnemyTankCreate etc = EnterStage(LastStage);
+        var results = new List<CSBattleEndS>();
+        GameObject[] first = etc.Enemies.Where(t => t != null).ToArray();
+        Assert.Equal(2, first.Length);     // the stage keeps at most 2 alive
+        foreach (GameObject tank in first) Kill(tank);
+        EngineLoop.Run(150);
+        GameObject[] second = etc.Enemies.Where(t => t != null).ToArray();
+        Assert.Equal(2, second.Length);
+        Kill(second[0]);
+        Assert.False(GameManager.instance.IsGameOver);
+
+        Kill(second[1]);
+
+        Assert.True(GameManager.instance.IsGameOver);
+        Assert.True(GameManager.instance.isVictory());
+        Assert.Equal(4, GameManager.instance.GetKilledTankNumOfType(0));
+        EngineLoop.Run(95);
+
+        Assert.NotNull(GameObject.Find("BattleWin"));
+        CSBattleEndC end = Assert.Single(SentBattle()).stBattleData.stBattleEnd;
+        Assert.Equal((uint)LastStage, end.dwPassID);
+        Assert.Equal(1, end.chResult);
+        Assert.Equal(77, end.nFactorValue);
+
+        Messenger.AddListener<CSBattleEndS>("OnGetFightReslutData", results.Add);
+        CSSvrPkgBody reply = Battle(CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END);
+        reply.stBattle.stBattleData.stBattleEnd.dwPassID = LastStage;
+        reply.stBattle.stBattleData.stBattleEnd.chResult = (sbyte)CS_BATTLE_RESULT_TYPE.CS_BATTLE_RESULT_TYPE_WIN;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(3);
+
+        Assert.Single(results);
+        Assert.True(PointsSystem.instance.IsStageCompleted(LastStage));
+    }
+
+    // The player's tank dies: WinLose ends the level as a loss, the fail panel comes up and the
+    // END report says 2; an error answer to it is shown as a notice and completes nothing.
+    [Fact]
+    public void PlayerDeathLosesTheStage()
+    {
+        EnemyTankCreate etc = EnterStage(LastStage);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 100;     // a signed-in player's tank
+
+        Kill(player);
+        Assert.True(GameManager.instance.IsGameOver);
+        Assert.False(GameManager.instance.isVictory());
+        Kill(etc.Enemies.First(t => t != null));     // a later death changes nothing
+        Assert.False(GameManager.instance.isVictory());
+        EngineLoop.Run(95);
+
+        Assert.NotNull(GameObject.Find("BattleFail"));
+        CSBattleEndC end = Assert.Single(SentBattle()).stBattleData.stBattleEnd;
+        Assert.Equal(2, end.chResult);
+
+        CSSvrPkgBody reply = Battle(CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END);
+        reply.stBattle.nEno = 1;
+        reply.stBattle.stBattleData.stBattleEnd.dwPassID = LastStage;
+        reply.stBattle.stBattleData.stBattleEnd.chResult = (sbyte)CS_BATTLE_RESULT_TYPE.CS_BATTLE_RESULT_TYPE_WIN;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(3);
+        Assert.False(PointsSystem.instance.IsStageCompleted(LastStage));
+    }
+    // An enemy given target lock 3001 (tank_target_lock: "Player" within 8 units, 100 %), as
+    // BaseEnemyCreate does for a tank whose row names it: it locks the player in sight and its
+    // PathFindAI searches a path to the player's cell; out of sight it lets go; a hit from out of
+    // sight (passive lock) takes the attacker again.
+    [Fact]
+    public void TargetLockChasesPlayerInSightAndLetsGoOutOfSight()
+    {
+        EngineLoop.Reset();
+        LevelRoot.Clear();
+        Messenger.Cleanup();
+        new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
+        new GameObject("GameManager").AddComponent<PointsSystem>();
+        new GameObject("GameLogic Object").AddComponent<PlayerTankCreate>();
+        MapData map = new GameObject("MapData").AddComponent<MapData>();
+        COMMON.GRIDPOS size = map.MapDimension;
+        Vector3 Cell(int row, int col) => COMMON.MapHelper.Grid2World(row, col, size.Row, size.Col) + new Vector3(0.5f, 0, -0.5f);
+        GameObject player = new GameObject("SelfTank");
+        player.tag = "Player";
+        player.transform.position = Cell(10, 14);
+        GameObject enemy = new GameObject("EnemyTank");
+        enemy.tag = "Enemy";
+        enemy.transform.position = Cell(10, 10);
+        EngineLoop.Run(1);
+
+        TargetLock targetLock = enemy.AddComponent<TargetLock>();
+        targetLock.Init(ResCtrlSystem.instance.resTankTargetLock.GetRecord(3001));
+        EngineLoop.Run(70);     // the path is searched every 2 s (chPathfindTime)
+
+        PathFindAI ai = enemy.GetComponent<PathFindAI>();
+        Assert.True(ai.enabled);
+        Assert.Equal(new COMMON.GRIDPOS(10, 14), ai.pathfind.path.Last());
+
+        player.transform.position = Cell(10, 24);
+        EngineLoop.Run(1);
+        Assert.False(ai.enabled);
+
+        targetLock.CheckPassiveTrigger(player);
+        Assert.True(ai.enabled);
+        EngineLoop.Run(1);
+        Assert.True(ai.enabled);     // a passive lock holds out of sight
+    }
+    // Boss tree 9002 (boss_ai_conf / boss_ai): the higher group waits for the boss's own death
+    // ("ObjDie") to show its wreck, the lower one shows its rage while its HP is within 0-500 per
+    // mille; neither acts at full HP.
+    [Fact]
+    public void BossTreeActsOnHpScopeAndOnItsDeath()
+    {
+        EngineLoop.Reset();
+        LevelRoot.Clear();
+        Messenger.Cleanup();
+        new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
+        new GameObject("GameManager").AddComponent<PointsSystem>();
+        GameObject boss = new GameObject("Boss");
+        TankBase tank = boss.AddComponent<TankBase>();
+        tank.InitTankAttrFromTable(ResCtrlSystem.instance.resTank.GetRecord(2001));
+        GameObject rage = new GameObject("Rage");
+        GameObject wreck = new GameObject("Wreck");
+        foreach (GameObject part in new[] { rage, wreck })
+        {
+            part.transform.parent = boss.transform;
+            part.SetActive(false);
+        }
+        boss.AddComponent<BehaviourTree.BTComponent>().objId = 9002;
+
+        EngineLoop.Run(5);
+        Assert.False(rage.activeSelf);
+
+        tank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = tank.iMaxLife / 2 - 1;
+        EngineLoop.Run(2);
+        Assert.True(rage.activeSelf);
+        Assert.False(wreck.activeSelf);
+
+        Messenger.Broadcast<GameObject>("OnTankDie", boss);
+        EngineLoop.Run(2);
+        Assert.True(wreck.activeSelf);
+    }
+    // Endless screen 0 (screen_refresh_solution row 1) holds tank point 2000001 (refresh_point:
+    // 10 ahead, wakes within 8) whose team 3001 (enemy_team: 2 x tank 2001 side by side) is born
+    // once the player comes near: ScreenRefresh -> EnemyTeam -> TeamEnemyCreate, keyed from the
+    // screen and point.
+    [Fact]
+    public void EndlessTankPointBringsItsTeamWhenPlayerComesNear()
+    {
+        EngineLoop.Reset();
+        LevelRoot.Clear();
+        Messenger.Cleanup();
+        new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
+        new GameObject("GameManager").AddComponent<PointsSystem>();
+        PathologicalGames.PoolManager.Pools.Create("EffectCache");
+        Camera cam = new GameObject("Main Camera").AddComponent<Camera>();
+        cam.tag = "MainCamera";
+        cam.orthographicSize = 10;
+        GameObject body = new GameObject("EnemyTankEndless");
+        body.SetActive(false);
+        body.tag = "Enemy";
+        foreach (System.Type t in new[] { typeof(TankBase), typeof(TankMotor), typeof(TankAction), typeof(Health) }) body.AddComponent(t);
+        new GameObject("model").transform.parent = body.transform;
+        Resources.Register("Prefabs/TankPrefabs/EnemyTankEndless", body);
+        GameObject logic = new GameObject("GameLogic Object");
+        logic.AddComponent<EnemyTankCreate>().Init(0);
+        GameObject player = new GameObject("SelfTank");
+        player.tag = "Player";
+        logic.AddComponent<PlayerTankCreate>().SelfTank = player;
+        GameObject screen = new GameObject("Screen 0");
+        GameObject refresh = new GameObject("ScreenRefresh");
+        refresh.transform.parent = screen.transform;
+        refresh.AddComponent<ScreenRefresh>().screenIdx = 0;
+        var born = new List<GameObject>();
+        Messenger.AddListener<GameObject>("CreateEnemyTank", born.Add);
+
+        EngineLoop.Run(5);
+        Assert.Empty(born);
+        Assert.Equal(1, refresh.GetComponent<ScreenRefresh>().refreshSolutionID);
+
+        player.transform.position = new Vector3(0, 0, 3);
+        EngineLoop.Run(2);
+
+        Transform team = refresh.transform.FindChild("TeamBorn_10000");
+        Assert.NotNull(team);
+        Assert.Equal(new[] { "EnemyTank_10000", "EnemyTank_10001" }, born.Select(t => t.name).ToArray());
+        Assert.Equal(new Vector3(2, 0, 10), born[1].transform.position);
+        Assert.Same(born[0], EnemyTankCreate.instance.GetTankGO(10000));
+        EngineLoop.Run(2);
+        Assert.Equal(2, born.Count);     // the point is used once
+    }
+    private static CompleteWinCondition Group(params (WinConditionType type, float p1, float p2)[] conds) => new CompleteWinCondition
+    {
+        conditions = conds.Select(c => new WinCondition { type = c.type, parameters = new[] { new WinConditionParam { param1 = c.p1, param2 = c.p2 } } }).ToArray()
+    };
+
+    // A stage's own win conditions (set on its WinLose as a designer does): the conditions of a
+    // group must all hold, any group ends the level. Surviving 30 s (TimerTick) is not enough
+    // while the group also asks for 2 kills of tank type 2; the second kill wins, before the
+    // 100 s time limit of the other group.
+    [Fact]
+    public void WinConditionsOfAGroupMustAllHold()
+    {
+        EnemyTankCreate etc = EnterStage(LastStage);
+        LevelRoot.GetSystem<WinLose>().winConditions = new[]
+        {
+            Group((WinConditionType.SurviveTime, 30, 0), (WinConditionType.TypeCountEnemyDie, (int)TankType.TANK_TYPE_NORMAL, 2)),
+            Group((WinConditionType.TimeLimit, 100, 0)),
+        };
+        GameObject[] enemies = etc.Enemies.Where(t => t != null).ToArray();
+        Kill(enemies[0]);
+        EngineLoop.Run(31 * 30);
+        Assert.False(GameManager.instance.IsGameOver);
+
+        Kill(enemies[1]);
+        Assert.True(GameManager.instance.IsGameOver);
+        Assert.True(GameManager.instance.isVictory());
+    }
+    // A player who is not the room master in a 2-player stage: the waves are the master's and
+    // come through the server's key frames (cmd 333): a create frame (200, enemy) builds the
+    // enemy under the master's key and binds it to the server's object id; a move frame (210)
+    // puts it where the master's tank moves from.
+    [Fact]
+    public void PvpKeyFramesCreateAndMoveTheMastersEnemy()
+    {
+        Connect();
+        GameObject body = (GameObject)Resources.Load("Prefabs/TankPrefabs/EnemyTank");
+        body.AddComponent<PlayMakerFSM>().FsmName = "EnemyAI";     // the enemy prefab's AI
+        PointsSystem.instance.GotoPoint4PvP(LastStage);     // as GameRoomSystem does when the room starts
+        EngineLoop.Run(90);
+        EnemyTankCreate etc = EnemyTankCreate.instance;
+        Assert.Null(etc.Enemies);
+        const int key = 10101000;
+
+        CSSvrPkgBody frames = new CSSvrPkgBody();
+        frames.construct((long)CS_CMD_TYPE.CS_CMD_TANK_KEYFRAME);
+        frames.stKeyFrame.iPkgCount = 2;
+        CSKeyFramePkg create = frames.stKeyFrame.astFramePkgs[0];
+        create.iCmd = 200;
+        create.stFramePkg.construct(200);
+        CSObjCreate obj = create.stFramePkg.stCSObjCreatePkg;
+        obj.iObjID = 5;
+        obj.iObjType = 2;
+        obj.iResID = 2001;
+        obj.iReserveValue1 = key;
+        obj.ullPlayerGID = 999;
+        obj.stPos.fPosX = 0;
+        obj.stPos.fPosZ = 9;
+        CSKeyFramePkg move = frames.stKeyFrame.astFramePkgs[1];
+        move.iCmd = 210;
+        move.stFramePkg.construct(210);
+        move.stFramePkg.stCSMovePkg.iObjID = 5;
+        move.stFramePkg.stCSMovePkg.fSpeed = 3;
+        move.stFramePkg.stCSMovePkg.stFromPos.fPosX = 4;
+        move.stFramePkg.stCSMovePkg.stFromPos.fPosZ = 7;
+        move.stFramePkg.stCSMovePkg.stToPos.fPosZ = -1;
+        Reply(CS_CMD_TYPE.CS_CMD_TANK_KEYFRAME, frames);
+        EngineLoop.Run(3);
+
+        GameObject tank = etc.GetTankGO(key);
+        Assert.NotNull(tank);
+        Assert.Equal(5, tank.GetComponent<TankAction>().objID);
+        Assert.False(tank.GetComponent<TankAction>().isLocalTank);
+        Assert.Equal(4, tank.transform.position.x);
+    }
+}

@@ -1,0 +1,692 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Apollo;
+using cs;
+using tsf4g_tdr_csharp;
+using UnityEngine;
+using Xunit;
+
+// The jobs around the main city that are not battles: the co-op room, tasks, mail, friends, the
+// leaderboards, the daily check-in, the lottery and the guide.
+public class SocialTests
+{
+    // The persistent root (GUIManager and CGameRoot, which builds every game system), a GUI camera
+    // for the notices and message boxes, and the connection the login request went out on.
+    private static Transform StartGame()
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Messenger.Cleanup();
+        // Guide steps number themselves from a static counter, right for the first GuideSystem a
+        // process builds; each test builds another.
+        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        GameObject root = new GameObject("GameManager");
+        root.AddComponent<GUIManager>();
+        root.AddComponent<CGameRoot>();
+        GameObject cam = new GameObject("Camera");
+        cam.layer = 8;
+        cam.AddComponent<Camera>();
+        Prefab("Prefabs/GUI/ObjectPrefabs/SysNotice", go => go.AddComponent<SysNotice>().ContentLab = Child<UILabel>(go, "Content"));
+        EngineLoop.Step(0.02f);
+
+        TalkerInitPara para = new TalkerInitPara();
+        para.enc = ApolloEncryptMethod.None;
+        para.keyMaking = ApolloKeyMaking.None;
+        para.url = "tcp://127.0.0.1:6641";
+        INetworkSystem net = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
+        Assert.True(net.StartConnection(para));
+        EngineLoop.Run(60);
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
+        ApolloLoopback.Sent.Clear();
+        return cam.transform;
+    }
+
+    private static CSCltPkg Sent()
+    {
+        byte[] data = ApolloLoopback.Sent.Dequeue();
+        CSCltPkg pkg = new CSCltPkg();
+        TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
+        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref rb, CSCltPkg.CURRVERSION));
+        return pkg;
+    }
+
+    // The last request the client sent of the given command (heartbeats and the like skipped).
+    private static CSCltPkg Sent(CS_CMD_TYPE cmd)
+    {
+        CSCltPkg found = null;
+        while (ApolloLoopback.Sent.Count > 0)
+        {
+            CSCltPkg pkg = Sent();
+            if ((CS_CMD_TYPE)pkg.stHead.nCmd == cmd) found = pkg;
+        }
+        Assert.NotNull(found);
+        return found;
+    }
+
+    private static CSSvrPkgBody Body(CS_CMD_TYPE cmd)
+    {
+        CSSvrPkgBody body = new CSSvrPkgBody();
+        body.construct((long)cmd);
+        return body;
+    }
+
+    // The server's part: the reply packed with the game's classes, queued on the connector, and
+    // read and dispatched in the next frame.
+    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
+    {
+        CSSvrPkg pkg = new CSSvrPkg();
+        pkg.stHead.nCmd = (short)cmd;
+        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
+        pkg.stBody = body;
+        byte[] buf = new byte[200000];
+        int len = 0;
+        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
+        ApolloLoopback.ToClient.Enqueue(buf[..len]);
+        EngineLoop.Step(0.02f);
+    }
+
+    private static T Child<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.layer = 8;
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    private static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    private static GameObject Prefab(string path, Action<GameObject> fill)
+    {
+        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+        go.SetActive(false);
+        fill(go);
+        Resources.Register(path, go);
+        return go;
+    }
+
+    // A scene object whose fields are set before it wakes, as a scene's are.
+    private static T Scene<T>(Action<T> fill, Transform parent = null) where T : Component
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.layer = 8;
+        if (parent != null) go.transform.parent = parent;
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        fill(c);
+        go.SetActive(true);
+        return c;
+    }
+
+    private static string Notice()
+    {
+        SysNotice notice = SysNotice.instance;
+        return notice.gameObject.activeSelf ? notice.ContentLab.text : null;
+    }
+
+    private static byte[] Utf8(string s, int size)
+    {
+        byte[] b = new byte[size];
+        byte[] s8 = Encoding.UTF8.GetBytes(s);
+        Array.Copy(s8, b, s8.Length);
+        return b;
+    }
+
+    // ---------------------------------------------------------------- O. Daily check-in
+
+    private static CheckIn OpenCheckIn(Transform cam)
+    {
+        Prefab("Prefabs/GUI/CheckIn/AwardItem", go =>
+        {
+            AwardItem day = go.AddComponent<AwardItem>();
+            day.m_HasGetAward = Child(go, "Got");
+            day.m_Vip = Child(go, "Vip");
+            day.m_VipLevel = Child<UISprite>(go, "VipLevel");
+            ItemCell cell = Child<ItemCell>(go, "Item");
+            cell.Number = Child<UILabel>(cell.gameObject, "Num");
+        });
+        Prefab("Prefabs/GUI/CheckIn/GrandTotalItem", go => go.AddComponent<GrandTotalCheckIn>());
+        return Scene<CheckIn>(c =>
+        {
+            c.m_scrollView = Child<UIScrollView>(c.gameObject, "Days");
+            c.m_listGrid = Child<UIGrid>(c.m_scrollView.gameObject, "Grid").gameObject;
+            c.m_listGrid.GetComponent<UIGrid>().maxPerLine = 7;
+            c.m_ScrollBar = Child<UIScrollBar>(c.gameObject, "Bar");
+            c.m_scrollViewAward = Child<UIScrollView>(c.gameObject, "Milestones");
+            c.m_listGridAward = Child<UIGrid>(c.m_scrollViewAward.gameObject, "Grid").gameObject;
+            c.m_SigeTime = Child<UILabel>(c.gameObject, "Signed");
+            c.m_LeftTime = Child<UILabel>(c.gameObject, "ResignLeft");
+            c.m_Title = Child<UILabel>(c.gameObject, "Title");
+        }, cam);
+    }
+
+    private static void SignInReply(CSSignInOp op, int accDays, bool todayDone, int resignLeft = 2, short eno = 0)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_SIGN_IN);
+        body.stSignIn.chOperation = (sbyte)op;
+        body.stSignIn.nEno = eno;
+        body.stSignIn.stData.construct((long)op);
+        CSSignInInfoS info = (CSSignInInfoS)body.stSignIn.stData.select((long)op);
+        info.chAccDays = (sbyte)accDays;
+        info.chResignLeft = (sbyte)resignLeft;
+        info.chIsDailyAward = (sbyte)(todayDone ? IsSignInDailyAward.SIGN_IN_DAILY_AWARD_YES : IsSignInDailyAward.SIGN_IN_DAILY_AWARD_NO);
+        Reply(CS_CMD_TYPE.CS_CMD_SIGN_IN, body);
+    }
+
+    // Opening the check-in asks the server for the month's state and lays out one cell a day of
+    // the month, each with the signin row's award, the days signed marked; signing in sends the
+    // award request and the reply marks today too.
+    [Fact]
+    public void CheckInShowsTheMonthAndSigningInMarksToday()
+    {
+        Transform cam = StartGame();
+        CheckIn checkIn = OpenCheckIn(cam);
+        EngineLoop.Step(0.02f);
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_SIGN_IN);
+        Assert.Equal((sbyte)CSSignInOp.CS_SIGN_IN_OP_INFO, req.stBody.stSignIn.chOperation);
+
+        int signed = DateTime.Now.Day - 1;
+        SignInReply(CSSignInOp.CS_SIGN_IN_OP_INFO, signed, false);
+
+        int days = DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month);
+        Transform grid = checkIn.m_listGrid.transform;
+        Assert.Equal(days, grid.childCount);
+        Assert.Equal(signed.ToString(), checkIn.m_SigeTime.text);
+        Assert.Equal(DateTime.Now.Month + "月签到", checkIn.m_Title.text);
+        for (int i = 0; i < days; i++)
+        {
+            AwardItem day = grid.GetChild(i).GetComponent<AwardItem>();
+            Assert.Equal(i < signed, day.m_HasGetAward.activeSelf);
+            ItemDB award = day.transform.Find("Item").GetComponent<ItemCell>().Data;
+            Assert.Equal((1, i + 1), (award.iID, (int)award.wNum));
+        }
+
+        checkIn.OnClickCheckIn();
+        req = Sent(CS_CMD_TYPE.CS_CMD_SIGN_IN);
+        Assert.Equal((sbyte)CSSignInOp.CS_SIGN_IN_OP_AWARD, req.stBody.stSignIn.chOperation);
+        Assert.Equal(0, req.stBody.stSignIn.stData.stSignInAward.chIsSignInByResign);
+
+        SignInReply(CSSignInOp.CS_SIGN_IN_OP_AWARD, signed + 1, true);
+        Assert.Equal((signed + 1).ToString(), checkIn.m_SigeTime.text);
+        Assert.True(grid.GetChild(signed).GetComponent<AwardItem>().m_HasGetAward.activeSelf);
+    }
+
+    // The client refuses what the server would: a second sign-in today, a make-up before today's
+    // sign-in or with none left; an error reply only shows its notice and keeps the state.
+    [Fact]
+    public void CheckInRefusesASecondSignInAndMakeUpsWithoutLeftOrBeforeToday()
+    {
+        Transform cam = StartGame();
+        CheckIn checkIn = OpenCheckIn(cam);
+        EngineLoop.Step(0.02f);
+        ApolloLoopback.Sent.Clear();
+        int signed = DateTime.Now.Day - 1;
+
+        SignInReply(CSSignInOp.CS_SIGN_IN_OP_INFO, signed - 1, false, 1);
+        checkIn.OnClickRetroactive();
+        Assert.Equal("请先完成今日签到", Notice());
+
+        SignInReply(CSSignInOp.CS_SIGN_IN_OP_AWARD, signed, true, 0);
+        checkIn.OnClickCheckIn();
+        Assert.Equal("今日已签到", Notice());
+        checkIn.OnClickRetroactive();
+        Assert.Equal("补签次数已用完", Notice());
+        Assert.Empty(ApolloLoopback.Sent.Where(p => p.Length > 0 && IsSignIn(p)));
+
+        SignInReply(CSSignInOp.CS_SIGN_IN_OP_AWARD, signed + 1, true, 5, 1112);
+        Assert.Equal("本月已全部签到", Notice());
+        Assert.Equal(signed.ToString(), checkIn.m_SigeTime.text);
+    }
+
+    private static bool IsSignIn(byte[] data)
+    {
+        CSCltPkg pkg = new CSCltPkg();
+        TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
+        pkg.unpack(ref rb, CSCltPkg.CURRVERSION);
+        return (CS_CMD_TYPE)pkg.stHead.nCmd == CS_CMD_TYPE.CS_CMD_SIGN_IN;
+    }
+    // ---------------------------------------------------------------- L. Mail
+
+    private static CSMail Mail(short index, ulong created, string title, int itemId = 0)
+    {
+        CSMail mail = new CSMail();
+        mail.nMailIndex = index;
+        mail.stMailData.nType = 1;
+        mail.stMailData.tCreateTime = created;
+        mail.stMailData.stData.construct(1);
+        OffMsgMail m = mail.stMailData.stData.stMail;
+        m.szTitle = Utf8(title, 64);
+        m.szContent = Utf8(title + "!", 512);
+        if (itemId != 0)
+        {
+            m.stAccData.chNum = 1;
+            m.stAccData.astData[0].chType = 5;
+            m.stAccData.astData[0].stData.construct(5);
+            m.stAccData.astData[0].stData.stItem.iID = itemId;
+            m.stAccData.astData[0].stData.stItem.iNum = 3;
+        }
+        return mail;
+    }
+
+    private static void MailReply(MAIL_CMD_GROUP op, Action<CSMailDataS> fill, short eno = 0)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_MAIL);
+        body.stMail.nEno = eno;
+        body.stMail.chOperation = (sbyte)op;
+        body.stMail.stData.construct((long)op);
+        fill(body.stMail.stData);
+        Reply(CS_CMD_TYPE.CS_CMD_MAIL, body);
+    }
+
+    // The mail screen as its prefab holds it: the list with its counters, and the read pane.
+    private static MailUI OpenMail(Transform cam)
+    {
+        Prefab("Prefabs/GUI/MailItem", go =>
+        {
+            MailCell cell = go.AddComponent<MailCell>();
+            cell.UIStatusImg = Child<UISprite>(go, "Status");
+            cell.mailTitle = Child<UILabel>(go, "Title");
+            cell.senderName = Child<UILabel>(go, "Sender");
+            cell.mailTime = Child<UILabel>(go, "Time");
+            cell.validTime = Child<UILabel>(go, "Valid");
+        });
+        Prefab("Prefabs/GUI/Items/PackItem", go => go.AddComponent<ItemCell>());
+        return Scene<MailUI>(ui =>
+        {
+            ui.Test = false;
+            ui.mailScrollView = Child<UIScrollView>(ui.gameObject, "List");
+            ui.mailGrid = Child<UIGrid>(ui.mailScrollView.gameObject, "Grid");
+            ui.mailListGo = ui.mailScrollView.gameObject;
+            ui.emptyMailListGo = Child(ui.gameObject, "NoMail");
+            ui.unReadCount = Child<UILabel>(ui.gameObject, "Unread");
+            ui.mailCount = Child<UILabel>(ui.gameObject, "Count");
+            ui.emptyContentGo = Child(ui.gameObject, "NoContent");
+            MailReadPanel read = Child<MailReadPanel>(ui.gameObject, "Read");
+            foreach (string f in new[] { "btnGet", "btnDel", "divideLine", "accMisc", "accPhysics", "accGold", "accDiamond", "accXP", "accPVPScore", "accFortScore" })
+                typeof(MailReadPanel).GetField(f).SetValue(read, Child(read.gameObject, f));
+            read.textGoWithNoAcc = Child<UILabel>(read.gameObject, "Text0").gameObject;
+            read.textGoWith1Acc = Child<UILabel>(read.gameObject, "Text1").gameObject;
+            read.textGoWith2Acc = Child<UILabel>(read.gameObject, "Text2").gameObject;
+            read.accItemGrid = Child<UIGrid>(read.gameObject, "Items");
+            read.scrollbar = Child<UIScrollBar>(read.gameObject, "Bar");
+            read.scrollbar.foregroundWidget = Child<UIWidget>(read.scrollbar.gameObject, "Fg");
+            ui.mailReadPanel = read;
+        }, cam);
+    }
+
+    private static MailCell Cell(MailUI ui, int index) => ui.mailGrid.transform.Find("Mail" + index).GetComponent<MailCell>();
+
+    // The server's list (pushed at login) fills the mail screen, unread first, newest first;
+    // reading a mail without attachments sends the read request and the reply counts it read;
+    // deleting it sends the delete request and the reply takes its cell away.
+    [Fact]
+    public void MailListReadAndDelete()
+    {
+        Transform cam = StartGame();
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        MailReply(MAIL_CMD_GROUP.MAIL_CMD_LIST_SYSTEM, d =>
+        {
+            d.stSystemMailList.nNum = 2;
+            d.stSystemMailList.astList[0] = Mail(3, (ulong)now - 7200, "Welcome");
+            d.stSystemMailList.astList[1] = Mail(5, (ulong)now - 60, "Gift", 1);
+        });
+        Assert.Equal(2, CPlayerSystem.instance.SysMailDic.Count);
+        Assert.True(CPlayerSystem.instance.HasUnreadMail());
+
+        MailUI ui = OpenMail(cam);
+        EngineLoop.Step(0.02f);
+        Assert.Equal("2/99", ui.mailCount.text);
+        Assert.Equal("未读: 2", ui.unReadCount.text);
+        Assert.Equal(new[] { "Mail5", "Mail3" }, Enumerable.Range(0, 2).Select(i => ui.mailGrid.transform.GetChild(i).name).OrderBy(n => ui.mailGrid.transform.Find(n).localPosition.y * -1).ToArray());
+        Assert.Equal("Mail_Tex3", Cell(ui, 5).UIStatusImg.spriteName);
+        Assert.Equal("有效期: 7天", Cell(ui, 3).validTime.text);
+
+        Cell(ui, 3).gameObject.SendMessage("OnClick");
+        Assert.Contains("Welcome!", ui.mailReadPanel.textGoWithNoAcc.GetComponent<UILabel>().text);
+        Assert.True(ui.mailReadPanel.btnDel.activeSelf);
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_MAIL);
+        Assert.Equal(3, req.stBody.stMail.chOperation);
+        Assert.Equal(3, req.stBody.stMail.stData.nReadMailIndex);
+
+        MailReply(MAIL_CMD_GROUP.MAIL_CMD_READ, d => { d.stMailRead.nMailIndex = 3; d.stMailRead.dwReadTime = (uint)now; });
+        Assert.Equal("未读: 1", ui.unReadCount.text);
+        Assert.Equal("Mail_Tex1", Cell(ui, 3).UIStatusImg.spriteName);
+
+        ui.mailReadPanel.DelMail();
+        req = Sent(CS_CMD_TYPE.CS_CMD_MAIL);
+        Assert.Equal(5, req.stBody.stMail.chOperation);
+        Assert.Equal(3, req.stBody.stMail.stData.nDelMailIndex);
+
+        MailReply(MAIL_CMD_GROUP.MAIL_CMD_DEL, d => d.nDelMailIndex = 3);
+        Assert.Null(ui.mailGrid.transform.Find("Mail3"));
+        Assert.Equal("1/99", ui.mailCount.text);
+        Assert.Equal("邮件已删除", Notice());
+        Assert.False(CPlayerSystem.instance.SysMailDic.ContainsKey(3));
+    }
+
+    // A mail with attachments is not marked read on opening; collecting sends the fetch request,
+    // and the server's delete reply for it removes the cell and opens the loot screen.
+    [Fact]
+    public void MailAttachmentIsCollectedThroughTheFetchRequest()
+    {
+        Transform cam = StartGame();
+        GUIControl control = Scene<GUIControl>(c => { c.AutoLoad = false; Child(c.gameObject, "Camera"); });
+        Prefab("Prefabs/GUI/Panel - AwardLoot", go => { });
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        MailReply(MAIL_CMD_GROUP.MAIL_CMD_NEW_COME, d => d.stNewMail = Mail(5, (ulong)now, "Gift", 1));
+        MailUI ui = OpenMail(cam);
+        EngineLoop.Step(0.02f);
+        Assert.Equal("未读: 1", ui.unReadCount.text);
+
+        Cell(ui, 5).gameObject.SendMessage("OnClick");
+        Assert.True(ui.mailReadPanel.btnGet.activeSelf);
+        Assert.Equal("ItemCell0", ui.mailReadPanel.accItemGrid.transform.GetChild(0).name);
+        Assert.Empty(ApolloLoopback.Sent);
+
+        ui.mailReadPanel.FetchMailAcc();
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_MAIL);
+        Assert.Equal(4, req.stBody.stMail.chOperation);
+        Assert.Equal(5, req.stBody.stMail.stData.nFetchMailIndex);
+        Assert.False(ui.mailReadPanel.gameObject.activeSelf);
+
+        MailReply(MAIL_CMD_GROUP.MAIL_CMD_DEL, d => d.nDelMailIndex = 5);
+        Assert.Equal("未读: 0", ui.unReadCount.text);
+        Assert.True(ui.emptyMailListGo.activeSelf);
+        Assert.NotNull(control.transform.Find("Camera/Loot"));
+    }
+    // ---------------------------------------------------------------- K. Tasks
+
+    private static void TaskReply(TASK_CMD_GROUP op, Action<CSTaskDataS> fill, short eno = 0)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TASK);
+        body.stTask.nEno = eno;
+        body.stTask.chOperation = (sbyte)op;
+        body.stTask.stData.construct((long)op);
+        fill(body.stTask.stData);
+        Reply(CS_CMD_TYPE.CS_CMD_TASK, body);
+    }
+
+    // The task list (daily task 1001 done, guide task 5000 finished long ago) counts one reward
+    // to claim; clicking the task row sends the award request, and the server's award reply marks
+    // it claimed and tells the task screens, after which a click sends nothing.
+    [Fact]
+    public void TaskListThenClaimingADailyTasksReward()
+    {
+        StartGame();
+        CTaskSystem tasks = CGameRoot.GetGameSystem<CTaskSystem>();
+        var awarded = new List<int>();
+        Messenger.AddListener<int>("OnTaskRecvAward", awarded.Add);
+        tasks.SendGetTaskListMsg();
+        Assert.Equal((sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST, Sent(CS_CMD_TYPE.CS_CMD_TASK).stBody.stTask.chOperation);
+
+        TaskReply(TASK_CMD_GROUP.TASK_CMD_GET_LIST, d =>
+        {
+            TaskPermanence done = d.stList.stTaskPermanence;
+            done.wUsedByteNum = 800;
+            done.szCommonTaskFinishRecord[5000 / 8] |= unchecked((sbyte)(0x80 >> (5000 % 8)));
+            d.stList.stTaskStatusRecord.wTaskNum = 1;
+            d.stList.stTaskStatusRecord.astTaskStatus[0].iTaskID = 1001;
+            d.stList.stTaskStatusRecord.astTaskStatus[0].iStatus = -1;
+        });
+        Assert.Equal(1, tasks.GetCanAwardTaskNum(1));
+        Assert.True(tasks.GetTaskDataByID(5000).IsGetAward());
+
+        TaskItem row = Scene<TaskItem>(t => t.m_TaskID = 1001);
+        row.OnClickTaskItem();
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TASK);
+        Assert.Equal((sbyte)TASK_CMD_GROUP.TASK_CMD_AWARD, req.stBody.stTask.chOperation);
+        Assert.Equal(1001, req.stBody.stTask.stData.iTaskID);
+
+        TaskReply(TASK_CMD_GROUP.TASK_CMD_AWARD, d => d.iTaskID = 1001);
+        Assert.Equal(new[] { 1001 }, awarded);
+        Assert.Equal(0, tasks.GetCanAwardTaskNum(1));
+        row.OnClickTaskItem();
+        Assert.Empty(ApolloLoopback.Sent);
+    }
+
+    // ---------------------------------------------------------------- P. Lottery
+
+    // A first single bronze draw is free: it is sent and locks further draws until an answer; an
+    // error answer shows its notice and unlocks, a good one stores the lottery state and tells
+    // the main city.
+    [Fact]
+    public void FreeBronzeDrawIsSentOnceUntilTheServerAnswers()
+    {
+        StartGame();
+        CActivitySystem activity = CGameRoot.GetGameSystem<CActivitySystem>();
+        int changes = 0;
+        Messenger.AddListener("LotteryChange", () => changes++);
+        LotteryUI ui = Scene<LotteryUI>(l => { });
+
+        ui.OnClickSingleSmallBox();
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_LOTTERY);
+        Assert.Equal((byte)LOTTERY_CMD_TYPE.SEND_LOTTERY, req.stBody.stLottery.chOperation);
+        Assert.Equal((sbyte)LotteryType.LOTTERY_TYPE_BRONZE, req.stBody.stLottery.stData.stLottery.chType);
+        Assert.Equal(1, req.stBody.stLottery.stData.stLottery.chNum);
+        ui.OnClickSingleSmallBox();
+        Assert.Empty(ApolloLoopback.Sent);
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
+        body.stLottery.nEno = 1102;
+        Reply(CS_CMD_TYPE.CS_CMD_LOTTERY, body);
+        Assert.Equal("补签次数已用完", Notice());
+        Assert.False(activity.m_LotteryLock);
+        Assert.Equal(0, changes);
+
+        ui.OnClickSingleSmallBox();
+        Sent(CS_CMD_TYPE.CS_CMD_LOTTERY);
+        body = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
+        body.stLottery.stData.chUsedFreeTime = 1;
+        body.stLottery.stData.iBronzeLastFreeTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        Reply(CS_CMD_TYPE.CS_CMD_LOTTERY, body);
+        Assert.Equal(1, changes);
+        Assert.Equal(1, activity.lotteryRes.chUsedFreeTime);
+        Assert.False(activity.IsLotteryBronzeFree());
+    }
+
+    // ---------------------------------------------------------------- M. Friends
+
+    private static RelaInfo Friend(ulong gid, string nick)
+    {
+        RelaInfo f = new RelaInfo();
+        f.ullGID = gid;
+        f.szNickName = Utf8(nick, 64);
+        return f;
+    }
+
+    // The friend list the server pushes fills the friends board (a friend already given a heart
+    // today has the heart button off); giving a heart sends the request, and the server's answer
+    // turns the button off and offers to tell the friend, which sends the share message.
+    [Fact]
+    public void FriendListAndGivingAHeart()
+    {
+        StartGame();
+        Prefab("Prefabs/GUI/RelaCell", go =>
+        {
+            RelaCell cell = go.AddComponent<RelaCell>();
+            cell.rankText = Child<UILabel>(go, "Rank");
+            cell.nickText = Child<UILabel>(go, "Nick");
+            cell.UIRankImg = Child<UISprite>(go, "RankImg");
+            cell.UIHeartUmg = Child<UISprite>(go, "Heart");
+            cell.UIHeartUmg.gameObject.AddComponent<UIButton>();
+            cell.UIHeadImg = Child<UITexture>(go, "Head");
+            cell.btnInvitePlayer = Child<UIImageButton>(go, "Invite");
+        });
+        Prefab("Prefabs/GUI/MessageBox", go =>
+        {
+            go.tag = "MessageBox";
+            MessageBoxUI box = go.AddComponent<MessageBoxUI>();
+            box.titleLabel = Child<UILabel>(go, "Title");
+            box.contentLabel = Child<UILabel>(go, "Content");
+            box.ConfirmButtom = Child<UIEventListener>(go, "Confirm").gameObject;
+            box.confirmLabel = Child<UILabel>(box.ConfirmButtom, "Label");
+            box.CancelButtom = Child<UIEventListener>(go, "Cancel").gameObject;
+            box.cancelLabel = Child<UILabel>(box.CancelButtom, "Label");
+        });
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RELA);
+        body.stRela.iNum = 2;
+        body.stRela.astRelaInfo[0] = Friend(11, "Anna");
+        body.stRela.astRelaInfo[1] = Friend(22, "Boris");
+        Reply(CS_CMD_TYPE.CS_CMD_RELA, body);
+        body = Body(CS_CMD_TYPE.CS_CMD_FRIEND);
+        body.stFriend.chOperation = (sbyte)CSFriendOp.CS_FRIEND_OP_HEART_STATE;
+        body.stFriend.stData.construct((long)CSFriendOp.CS_FRIEND_OP_HEART_STATE);
+        body.stFriend.stData.stHeartState.nSendHeartNum = 1;
+        body.stFriend.stData.stHeartState.astSendHeartData[0].ullGID = 22;
+        Reply(CS_CMD_TYPE.CS_CMD_FRIEND, body);
+
+        GameObject uiRoot = new GameObject("UI Root");
+        GameObject panel = Child(Child(Child(uiRoot, "Camera"), "Anchor - Center"), "Panel - Rela");
+        RelaBoard board = Scene<RelaBoard>(b => b.relaGrid = Child<UIGrid>(b.gameObject, "Grid").gameObject, panel.transform);
+        board.gameObject.name = "RelaList";
+        RelaCell anna = board.RelaObjList[11].GetComponent<RelaCell>();
+        RelaCell boris = board.RelaObjList[22].GetComponent<RelaCell>();
+        // The board shows the nickname's bytes whole, the string's NUL padding included.
+        Assert.Equal(("1", "Anna"), (anna.rankText.text, anna.nickText.text.TrimEnd('\0')));
+        Assert.Equal(("2", "Boris"), (boris.rankText.text, boris.nickText.text.TrimEnd('\0')));
+        Assert.False(boris.UIHeartUmg.GetComponent<UIButton>().isEnabled);
+        Assert.True(anna.UIHeartUmg.GetComponent<UIButton>().isEnabled);
+
+        anna.UIHeartUmg.gameObject.SendMessage("OnClick");
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_FRIEND);
+        Assert.Equal((sbyte)CSFriendOp.CS_FRIEND_OP_SEND_HEART, req.stBody.stFriend.chOperation);
+        Assert.Equal(11ul, req.stBody.stFriend.ullGID);
+
+        body = Body(CS_CMD_TYPE.CS_CMD_FRIEND);
+        body.stFriend.chOperation = (sbyte)CSFriendOp.CS_FRIEND_OP_SEND_HEART;
+        body.stFriend.ullGID = 11;
+        Reply(CS_CMD_TYPE.CS_CMD_FRIEND, body);
+        Assert.False(anna.UIHeartUmg.GetComponent<UIButton>().isEnabled);
+        Assert.True(CPlayerSystem.instance.IsHeartSent(11));
+        MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
+        Assert.Equal("送心成功", box.titleLabel.text);
+
+        EngineLoop.Step(0.02f);
+        box.ConfirmButtom.SendMessage("OnClick");
+        req = Sent(CS_CMD_TYPE.CS_CMD_FRIEND);
+        Assert.Equal((sbyte)CSFriendOp.CS_FRIEND_OP_SEND_HEART_MSG, req.stBody.stFriend.chOperation);
+        Assert.Equal(11ul, req.stBody.stFriend.ullGID);
+    }
+    // ---------------------------------------------------------------- N. Leaderboards
+
+    // Clicking a row of the leaderboard opens the player's detail card through GUIControl and
+    // fills it from the row's data: level, name, id, army rank icon (rank_desc), rating, endless
+    // score and the furthest stage as chapter and stage.
+    [Fact]
+    public void RankRowClickOpensThePlayersDetails()
+    {
+        StartGame();
+        GameObject.Find("GameManager").AddComponent<PointsSystem>();
+        GUIControl control = Scene<GUIControl>(c => { c.AutoLoad = false; Child(c.gameObject, "Camera"); });
+        Prefab("Prefabs/GUI/TopRank/Panel - UserDetail", go =>
+        {
+            UserDetailPanel d = go.AddComponent<UserDetailPanel>();
+            d.LevelLab = Child<UILabel>(go, "Level");
+            d.NameLab = Child<UILabel>(go, "Name");
+            d.IDLab = Child<UILabel>(go, "ID");
+            d.FightLab = Child<UILabel>(go, "Fight");
+            d.ScoreLab = Child<UILabel>(go, "Score");
+            d.PassLab = Child<UILabel>(go, "Pass");
+            d.ArmyRank = Child<UISprite>(go, "Rank");
+            d.SoliderIcons = new SimpleSoliderIconItem[0];
+        });
+        CSUserRankInfo info = new CSUserRankInfo();
+        info.iRank = 4;
+        info.stUserInfo.ullGID = 0x123456789AUL;
+        info.stUserInfo.szNickName = Utf8("Dora", 64);
+        info.stUserInfo.bLevel = 21;
+        info.stUserInfo.bRank = 1;
+        info.stUserInfo.dwBp = 3456;
+        info.stUserInfo.dwEndlessScore = 789;
+        info.stUserInfo.dwPassID = 2010305;
+        TopRankItem row = Scene<TopRankItem>(r => { });
+        row.UpdateItem(info);
+
+        row.gameObject.SendMessage("OnClick");
+
+        UserDetailPanel card = control.transform.Find("Camera/UserDetail").GetComponent<UserDetailPanel>();
+        Assert.True(card.gameObject.activeSelf);
+        Assert.Equal("Lv21", card.LevelLab.text);
+        Assert.Equal("Dora", card.NameLab.text);
+        Assert.Equal("ID:0048xQLIA", card.IDLab.text);
+        Assert.Equal("rank_1", card.ArmyRank.spriteName);
+        Assert.Equal(("3456", "789"), (card.FightLab.text, card.ScoreLab.text));
+        Assert.Equal("第3章 第5关", card.PassLab.text);
+    }
+
+    // ---------------------------------------------------------------- Q. Guide
+
+    // A new player's first fight starts the guide at task 5000; stepping through the fight's
+    // steps rests on its save point, and finishing the fight reports task 5000 to the server,
+    // marks it done locally and moves on to the next chain.
+    [Fact]
+    public void GuideReportsItsFirstFightWhenTheFightIsFinished()
+    {
+        StartGame();
+        GuideSystem guide = CGameRoot.GetGameSystem<GuideSystem>();
+        CTaskSystem tasks = CGameRoot.GetGameSystem<CTaskSystem>();
+        TaskReply(TASK_CMD_GROUP.TASK_CMD_GET_LIST, d => { });
+        Assert.True(guide.CheckLoadFightScene());
+        Assert.Equal(0, guide.Step);
+
+        for (int i = 0; i < 7; i++) guide.NextSubStep();
+        guide.FinishFight(2010101);
+
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_GUIDE);
+        Assert.Equal(5000, req.stBody.stGuide.iTaskID);
+        Assert.True(tasks.GetTaskDataByID(5000).IsComplete());
+        Assert.Equal(8, guide.Step);
+    }
+    // ---------------------------------------------------------------- D. Co-op PvP room
+
+    // The room panel asks the game server for the co-op server, connects there and, once logged
+    // in on it (the player is signed in already), creates a room for the chosen stage; the owner's
+    // start button then asks the room to start.
+    [Fact]
+    public void RoomPanelConnectsToTheCoopServerCreatesARoomAndStartsIt()
+    {
+        StartGame();
+        typeof(CPlayerSystem).GetField("_loginMsgReceived", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(CPlayerSystem.instance, true);
+        PvpManagerSystem.iPointID = 3010101;
+        PvPGameRoomUIManager room = Scene<PvPGameRoomUIManager>(r =>
+        {
+            r.startGameButton = Child<UIImageButton>(r.gameObject, "Start");
+            r.refreshPlayerListButton = Child<UIImageButton>(r.gameObject, "Refresh");
+            r.clearPlayerListButton = Child<UIImageButton>(r.gameObject, "Clear");
+            r.backToMenuButton = Child<UIImageButton>(r.gameObject, "Back");
+            r.teammateLabel = Child<UILabel>(r.gameObject, "Teammate");
+            r.playerGidLabel = Child<UILabel>(r.gameObject, "Gid");
+            r.playerGrid = Child<UIGrid>(r.gameObject, "Grid");
+        });
+        EngineLoop.Step(0.02f);
+        Sent(CS_CMD_TYPE.CS_CMD_ENTER_DOUBLESERVER);
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_ENTER_DOUBLESERVER);
+        body.stEnterDoubleServer.ulIP = 0x0100007F;   // 127.0.0.1 in network order
+        body.stEnterDoubleServer.wPort = 7100;
+        Reply(CS_CMD_TYPE.CS_CMD_ENTER_DOUBLESERVER, body);
+        EngineLoop.Run(60);
+        Assert.Equal("tcp://127.0.0.1:7100", ApolloLoopback.LastUrl);
+        Sent(CS_CMD_TYPE.CS_CMD_LOGIN);
+
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, Body(CS_CMD_TYPE.CS_CMD_LOGIN));
+        Assert.Equal(3010101, Sent(CS_CMD_TYPE.CS_CMD_CREATE_ROOM).stBody.stCreateRoom.iPointID);
+
+        body = Body(CS_CMD_TYPE.CS_CMD_CREATE_ROOM);
+        body.stCreateRoom.iRoomID = 77;
+        Reply(CS_CMD_TYPE.CS_CMD_CREATE_ROOM, body);
+        GameRoomSystem rooms = CGameRoot.GetGameSystem<GameRoomSystem>();
+        Assert.Equal((77, 1), (rooms.curRoomId, rooms.playerInRoomNo));
+
+        room.startGameButton.gameObject.SendMessage("OnClick");
+        Assert.Equal(77, Sent(CS_CMD_TYPE.CS_CMD_ROOM_START).stBody.stRoomStart.iRoomID);
+    }
+}

@@ -1,0 +1,367 @@
+using System.Collections.Generic;
+using cs;
+using PathologicalGames;
+using UnityEngine;
+using Xunit;
+
+public class WeaponTests
+{
+    // What a battle scene holds for these jobs: the game root (systems and tables from
+    // Resources/Bin), "GameManager" with PointsSystem and GameManager, the pools, the cameras,
+    // the HUD, the battlefield, and the "GameLogic Object" with PlayerTankCreate and BuffManager.
+    private static void StartBattle()
+    {
+        EngineLoop.Reset();
+        LevelRoot.Clear();
+        Messenger.Cleanup();
+        Input.Reset();
+        PointsSystem.IsPvpPoint = false;
+        new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
+        CGameSafe.instance.InitGameSafe();
+        GameObject manager = new GameObject("GameManager");
+        manager.AddComponent<PointsSystem>();
+        manager.AddComponent<GameManager>();
+        AudioManager audio = manager.AddComponent<AudioManager>();
+        audio.backgroundClip = new AudioClip[0];
+        audio.dodgeBKClip = new ClipType[0];
+        audio.dodgeParams = new Vector3[0];
+        audio.playerShootClip = new[] { new AudioClip() };
+        SpawnPool effects = PoolManager.Pools.Create("EffectCache");
+        foreach (string name in new[] { "shouji", "Shell Hole" })
+        {
+            GameObject fx = new GameObject(name);
+            fx.SetActive(false);
+            effects.CreatePrefabPool(new PrefabPool(fx.transform));
+        }
+        PoolManager.Pools.Create("AmmoObjCache");
+        PoolManager.Pools.Create("UIResCache");
+        Camera cam = new GameObject("Main Camera").AddComponent<Camera>();
+        cam.tag = "MainCamera";
+        cam.orthographicSize = 10;
+        GameObject uiCamera = new GameObject("Camera");
+        uiCamera.layer = 8;
+        uiCamera.AddComponent<Camera>();
+        uiCamera.AddComponent<UICamera>();
+        // The battle HUD, for the player's HP bar; its Start (which injects the battle logic) is
+        // not these jobs'.
+        new GameObject("Panel - Battle").AddComponent<BattleGUIControl>().enabled = false;
+        new GameObject("BattleFieldControl").AddComponent<BattleFieldControl>();
+        GameObject logic = new GameObject("GameLogic Object");
+        logic.AddComponent<PlayerTankCreate>();
+        logic.AddComponent<BuffManager>();
+    }
+
+    // A shell prefab as "Prefabs/Ammos/<name>" (ammo_model_path of the weapon table).
+    private static void Shell(string name)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        go.tag = "Ammo";
+        go.AddComponent<Rigidbody>();
+        go.AddComponent<SphereCollider>();
+        go.AddComponent<Hit>();
+        Resources.Register("Prefabs/Ammos/" + name, go);
+    }
+
+    private static AttrData Attrs(int atk, int def, int hp)
+    {
+        AttrData a = new AttrData();
+        a[BASE_ATTR_TYPE.ATTR_TANK_ATK] = atk;
+        a[BASE_ATTR_TYPE.ATTR_TANK_DEFEND] = def;
+        a[BASE_ATTR_TYPE.ATTR_TANK_HIT_RATE] = 10000;
+        a[BASE_ATTR_TYPE.ATTR_TANK_MIN_DAMAGE_RATIO] = 1000;
+        a[BASE_ATTR_TYPE.ATTR_TANK_MAX_DAMAGE_RATIO] = 1000;
+        a[BASE_ATTR_TYPE.ATTR_TANK_MAXHP] = hp;
+        a[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = hp;
+        return a;
+    }
+
+    // A tank as the tank prefabs are built: body, scripts, its model and the fire point under "FirePoints".
+    private static GameObject Tank(string tag, Vector3 pos, AttrData attrs)
+    {
+        GameObject go = Body(tag);
+        go.transform.position = pos;
+        TankBase tank = go.GetComponent<TankBase>();
+        tank.InitTankAttrFromTable(ResCtrlSystem.instance.resTank.GetRecord(2001));
+        tank.iTankType = tag == "Player" ? 0 : (int)conf.TankType.TANK_TYPE_NORMAL;
+        tank.AttrList = attrs;
+        tank.iDefense = attrs[BASE_ATTR_TYPE.ATTR_TANK_DEFEND];
+        go.SetActive(true);
+        if (tag == "Player")
+        {
+            PlayerTankCreate.instance.SelfTank = go;
+        }
+        return go;
+    }
+
+    // Built inactive, so that it wakes whole, as a prefab's copy does.
+    private static GameObject Body(string tag)
+    {
+        GameObject go = new GameObject(tag == "Player" ? "Player" : "EnemyTank");
+        go.SetActive(false);
+        go.tag = tag;
+        go.AddComponent<Rigidbody>();
+        go.AddComponent<BoxCollider>();
+        go.AddComponent<TankBase>();
+        go.AddComponent<TankMotor>();
+        go.AddComponent<TankAction>();
+        go.AddComponent<Health>();
+        GameObject model = new GameObject("model");
+        model.transform.parent = go.transform;
+        GameObject art = new GameObject("tank2001");    // the table's model, with its animator
+        art.transform.parent = model.transform;
+        art.AddComponent<Animator>();
+        GameObject points = new GameObject("FirePoints");
+        points.transform.parent = go.transform;
+        points.transform.localPosition = Vector3.zero;
+        GameObject point = new GameObject("firepoint0");
+        point.transform.parent = points.transform;
+        point.transform.localPosition = Vector3.zero;
+        point.AddComponent<FirePoint>();
+        return go;
+    }
+
+    // A skill button as the battle HUD holds it, set up for one skill as SkillUIControl does.
+    private static SkillBtn SkillButton(int skill)
+    {
+        GameObject go = new GameObject("Skill");
+        go.SetActive(false);
+        go.AddComponent<UIImageButton>();
+        SkillBtn btn = go.AddComponent<SkillBtn>();
+        btn.m_Progress = new GameObject("Progress").AddComponent<UISprite>();
+        btn.m_Background = new GameObject("Background").AddComponent<UISprite>();
+        btn.m_Time = new GameObject("Time").AddComponent<UILabel>();
+        go.SetActive(true);
+        btn.OnInit(skill);
+        return btn;
+    }
+
+    private static int Hp(GameObject tank) => tank.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP];
+
+    // The fire button (ShootControl.OnShoot) makes the player's tank fire weapon 1001: one shell
+    // under "_FireRoot" flying along the barrel at the table's speed, carrying the tank's and the
+    // weapon's attributes; a second press inside the 500 ms cooldown fires nothing, one after it fires.
+    [Fact]
+    public void FireButtonShootsAShellAlongTheBarrelAndWaitsOutTheCooldown()
+    {
+        StartBattle();
+        Shell("Ammo_1001");
+        GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
+        ShootControl fire = new GameObject("Fire UI").AddComponent<ShootControl>();
+        EngineLoop.Run(1);
+
+        fire.OnShoot();
+        fire.OnReleaseMouse();
+        EngineLoop.Run(1);
+
+        Transform shells = BattleFieldControl.FIRE_ROOT;
+        Assert.Equal(1, shells.childCount);
+        Transform shell = shells.GetChild(0);
+        Assert.Equal(new Vector3(0, 0, 12), shell.GetComponent<Rigidbody>().velocity);
+        Hit hit = shell.GetComponent<Hit>();
+        Assert.False(hit.isEnemy);
+        Assert.Same(player, hit.owner);
+        Assert.Equal(1001, hit.ammoAttrRef[BASE_ATTR_TYPE.ATTR_AMMO_ID]);
+        Assert.Equal(100, hit.tankAttrRef[BASE_ATTR_TYPE.ATTR_TANK_ATK]);
+
+        EngineLoop.Run(3);      // 0.1 s later: still cooling down
+        fire.OnShoot();
+        fire.OnReleaseMouse();
+        EngineLoop.Run(1);
+        Assert.Equal(1, shells.childCount);
+
+        EngineLoop.Run(15);     // past 0.5 s
+        fire.OnShoot();
+        fire.OnReleaseMouse();
+        EngineLoop.Run(1);
+        Assert.Equal(2, shells.childCount);
+    }
+
+    // KeyControl: holding D turns the player's tank to the right and drives it at its motor's
+    // speed; letting go stops it.
+    [Fact]
+    public void KeyboardTurnsAndDrivesTheTankThenStopsIt()
+    {
+        StartBattle();
+        GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
+        player.AddComponent<KeyControl>();
+        EngineLoop.Run(1);
+
+        Input.SetKey(KeyCode.D, true);
+        EngineLoop.Run(3);
+
+        Assert.True(player.transform.forward == Vector3.right);
+        Assert.Equal(new Vector3(5, 0, 0), player.GetComponent<Rigidbody>().velocity);
+
+        Input.SetKey(KeyCode.D, false);
+        EngineLoop.Run(3);
+        Assert.Equal(Vector3.zero, player.GetComponent<Rigidbody>().velocity);
+        Input.Reset();
+    }
+
+    // A player shell (weapon type 1) meets an enemy shell (type 2): weaponwipe says type 1 is not
+    // wiped by type 2, and nothing spares type 2, so only the enemy's shell is removed.
+    [Fact]
+    public void ShellsThatMeetAreWipedAsTheWipeTableSays()
+    {
+        StartBattle();
+        Hit mine = new GameObject("Ammo").AddComponent<Hit>();
+        mine.ammoAttrRef = new WeaponMode(1001).ammoAttr;
+        GameObject theirs = new GameObject("Ammo");
+        theirs.tag = "Ammo";
+        SphereCollider theirBody = theirs.AddComponent<SphereCollider>();
+        theirBody.isTrigger = true;
+        Hit their = theirs.AddComponent<Hit>();
+        their.isEnemy = true;
+        their.ammoAttrRef = new WeaponMode(2001).ammoAttr;
+        EngineLoop.Run(1);
+
+        mine.SendMessage("OnTriggerEnter", theirBody);
+        EngineLoop.Run(1);
+
+        Assert.True(theirs == null);
+        Assert.True(mine != null);
+        Assert.NotNull(mine.ammoAttrRef);
+    }
+
+    // Weapon 1101 carries explosion 1 (a blast of range 2 at half damage). Its shell hits one
+    // enemy for the full 100 - 20 and a second enemy inside the blast range for half of that.
+    [Fact]
+    public void ExplodingShellHurtsTheTargetAndHalfAsMuchAroundIt()
+    {
+        StartBattle();
+        Shell("Ammo_1101");
+        GameObject range = new GameObject("ExplosionRange");
+        range.SetActive(false);
+        range.AddComponent<BoxCollider>().isTrigger = true;
+        range.AddComponent<BoxCollider>().isTrigger = true;
+        range.AddComponent<HitExplosionRange>();
+        Resources.Register("Prefabs/Ammos/ExplosionRange", range);
+        GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
+        GameObject target = Tank("Enemy", new Vector3(0, 0, 4), Attrs(0, 20, 200));
+        GameObject near = Tank("Enemy", new Vector3(1, 0, 4), Attrs(0, 20, 200));
+        EngineLoop.Run(1);
+
+        player.GetComponent<TankAction>().weaponModeID = 1101;
+        player.GetComponent<TankAction>().TryShoot();
+        EngineLoop.Run(1);
+        Transform shell = BattleFieldControl.FIRE_ROOT.GetChild(0);
+        Transform blast = shell.Find("ExplosionRange");
+        Assert.Equal(new Vector3(4, 1, 1), blast.GetComponents<BoxCollider>()[0].size);
+        blast.SendMessage("OnTriggerEnter", near.GetComponent<Collider>());
+        shell.SendMessage("OnTriggerEnter", target.GetComponent<Collider>());
+
+        Assert.Equal(120, Hp(target));
+        Assert.Equal(160, Hp(near));
+    }
+
+    // An enemy whose drop solution (buff_loot 1: always buff 503) was rolled at its creation dies:
+    // the buff's pick-up falls at the player's tank.
+    [Fact]
+    public void KilledEnemyDropsItsBuffAtThePlayersTank()
+    {
+        StartBattle();
+        GameObject player = Tank("Player", new Vector3(3, 0, -2), Attrs(100, 0, 200));
+        GameObject enemy = Tank("Enemy", new Vector3(0, 0, 4), Attrs(0, 0, 10));
+        enemy.AddComponent<DropAfterTankDied>().InitializeDrops(1);
+        EngineLoop.Run(1);
+
+        enemy.GetComponent<Health>().Hurt((Harm)50);
+        EngineLoop.Run(1);
+
+        Assert.Equal(1, BattleFieldControl.DROP_ROOT.childCount);
+        Transform drop = BattleFieldControl.DROP_ROOT.GetChild(0);
+        Assert.Equal("Buff_503", drop.name);
+        Assert.Equal(player.transform.position, drop.position);
+    }
+
+    // Health.Hurt: a shield (the buff max-HP value) takes the blow first and only the excess
+    // reaches the HP; once spent, blows go to the HP.
+    [Fact]
+    public void ShieldAbsorbsDamageBeforeHp()
+    {
+        StartBattle();
+        GameObject enemy = Tank("Enemy", Vector3.zero, Attrs(0, 0, 200));
+        TankBase tank = enemy.GetComponent<TankBase>();
+        tank.m_buffAttrList[BASE_ATTR_TYPE.ATTR_TANK_MAXHP] = 30;
+        EngineLoop.Run(1);
+
+        enemy.GetComponent<Health>().Hurt((Harm)50);
+        Assert.Equal(180, Hp(enemy));
+        Assert.Equal(0, tank.m_buffAttrList[BASE_ATTR_TYPE.ATTR_TANK_MAXHP]);
+
+        enemy.GetComponent<Health>().Hurt((Harm)20);
+        Assert.Equal(160, Hp(enemy));
+    }
+
+    // Clicking the button of skill 2 drops a bomb: 1 s later the enemies in the 6 x 6 area round
+    // the player's tank take 100 less their defence 20, one outside it nothing. The button shows
+    // its 10 s cooldown and ignores clicks meanwhile.
+    [Fact]
+    public void SkillButtonBombsTheEnemiesInItsAreaThenCoolsDown()
+    {
+        StartBattle();
+        Tank("Player", Vector3.zero, Attrs(100, 0, 100));
+        GameObject near = Tank("Enemy", new Vector3(2, 0, 2), Attrs(0, 20, 200));
+        GameObject far = Tank("Enemy", new Vector3(8, 0, 0), Attrs(0, 20, 200));
+        SkillBtn button = SkillButton(2);
+        EngineLoop.Run(1);
+
+        button.SendMessage("OnClick");
+        EngineLoop.Run(15);     // 0.5 s
+        Assert.Equal(200, Hp(near));
+        EngineLoop.Run(18);     // 1.1 s
+        Assert.Equal(120, Hp(near));
+        Assert.Equal(200, Hp(far));
+        Assert.Equal("9", button.m_Time.text);
+
+        button.SendMessage("OnClick");
+        EngineLoop.Run(33);
+        Assert.Equal(120, Hp(near));
+    }
+
+    // Skill 3 is meant for the player's own side: 1 s after the click every tank of the player
+    // (PlayerTankCreate's list, filled as the tank is spawned) carries buff 503 (invincible).
+    [Fact]
+    public void OwnSideSkillBuffsThePlayersTanks()
+    {
+        StartBattle();
+        GameObject player = Tank("Player", Vector3.zero, Attrs(0, 0, 200));
+        // What CreatePlayerTank does as it builds the tank (BattleTests spawns one for real).
+        var players = (List<GameObject>)typeof(PlayerTankCreate)
+            .GetField("_playerData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .GetValue(PlayerTankCreate.instance);
+        players.Add(player);
+        SkillBtn button = SkillButton(3);
+        EngineLoop.Run(1);
+
+        button.SendMessage("OnClick");
+        EngineLoop.Run(33);
+
+        Assert.True(player.GetComponent<BuffOnTank>().CheckBuffType(conf.BuffType.BUFF_TYPE_GOD));
+    }
+
+    // A self-destruct tank (self_explosion 1, locked on "Player" by tank_target_lock 3001) comes
+    // within 2 of the player's tank and blows up: the player's tank and an enemy beside it, both
+    // within 3, take 150 less their defence 20; an enemy farther off nothing; the bomber dies.
+    [Fact]
+    public void SelfDestructTankBlowsUpNearThePlayer()
+    {
+        StartBattle();
+        GameObject player = Tank("Player", Vector3.zero, Attrs(0, 20, 200));
+        GameObject bomber = Tank("Enemy", new Vector3(0, 0, 2.5f), Attrs(0, 0, 100));
+        GameObject near = Tank("Enemy", new Vector3(1, 0, 3), Attrs(0, 20, 200));
+        GameObject far = Tank("Enemy", new Vector3(8, 0, 2.5f), Attrs(0, 20, 200));
+        var dead = new List<GameObject>();
+        Messenger.AddListener<GameObject>("OnTankDie", dead.Add);
+        ResCtrlSystem res = ResCtrlSystem.instance;
+        bomber.AddComponent<SelfExplosion>().InitLockTarget(res.resSelfExplosion.GetRecord(1), res.resTankTargetLock.GetRecord(3001));
+
+        EngineLoop.Run(6);
+
+        Assert.Equal(70, Hp(player));
+        Assert.Equal(70, Hp(near));
+        Assert.Equal(200, Hp(far));
+        Assert.Equal(new[] { bomber }, dead);
+    }
+}
