@@ -11,6 +11,8 @@ public static partial class Scenes
             Application.RegisterScene(map, BuildBattle);
         Prefab("Prefabs/TankPrefabs/SelfTank", go => Tank(go, "Player").AddComponent<KeyControl>());
         Prefab("Prefabs/TankPrefabs/EnemyTank", go => Tank(go, "Enemy"));
+        // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
+        Prefab("Prefabs/ObjectPrefabs/TransferPoint", go => go.AddComponent<TransferPointCtrl>());
     }
 
     // A tank body: the scripts that drive it, its body for physics, the empty "model" child the

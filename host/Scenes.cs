@@ -47,6 +47,8 @@ public static partial class Scenes
         return go;
     }
 
+    static AudioClip Clip(string name) => Resources.Load<AudioClip>("Sound/" + name);
+
     static void RegisterPrefabs()
     {
         // Root.m_GoStaticObj: the object every later scene finds as "GameManager".
@@ -56,7 +58,10 @@ public static partial class Scenes
             go.AddComponent<GameManager>();
             go.AddComponent<PointsSystem>();
             go.AddComponent<GUIManager>();
-            go.AddComponent<AudioManager>();
+            var audio = go.AddComponent<AudioManager>();
+            // The scene's clips are art: blank ones stand in (the menus', the city's and a battle's tracks; one shot).
+            audio.backgroundClip = new[] { Clip("BGM0"), Clip("BGM1"), Clip("BGM2") };
+            audio.playerShootClip = new[] { Clip("PlayerShoot") };
             go.AddComponent<TimerTick>();
         });
         Prefab("Prefabs/GUI/Panel - Waiting", go =>

@@ -118,8 +118,8 @@ public class BuyPowerUI : MonoBehaviour
             if (0 == misc.nEno)
             {
                 int buyTimes = 0;
-                // Each op carries its count in a different field; any other op code with no error
-                // resets the count to 0 and still updates the UI.
+                // Each op carries its count in a different field; the replies of other ops (gold)
+                // are left to their own listeners.
                 if ((byte)misc.chOp == (byte)ECS_MISC_OP.CS_MISC_BUYCOIN1)
                 {
                     buyTimes = misc.stMiscData.chBuyTiliNewTimes;
@@ -127,6 +127,10 @@ public class BuyPowerUI : MonoBehaviour
                 else if ((byte)misc.chOp == (byte)ECS_MISC_OP.CS_MISC_BUYCOIN2)
                 {
                     buyTimes = misc.stMiscData.chBuyTiliTimes;
+                }
+                else
+                {
+                    return HandleEventReturns.EVENT_CONTINUE;
                 }
 
                 m_TodayBuyTimes = buyTimes;
@@ -143,7 +147,7 @@ public class BuyPowerUI : MonoBehaviour
             {
                 SysNotice.instance.AddNotice((int)misc.nEno);
             }
-            // Any server reply ends event handling here, so later listeners never see it.
+            // A stamina reply or an error ends event handling here, so later listeners never see it.
             return HandleEventReturns.EVENT_END;
         }
 

@@ -142,6 +142,7 @@ public class TowerBoard : MonoBehaviour
 				return;
 			pkg.construct((int)EEventType.GET_FRIEND_SCORE_BY_GID);
 
+			pkg.stGetFriendScoreByGID.iNum = (int)m_FriendList.Count;
 			for (int i=0; i< m_FriendList.Count; i++) {
 				pkg.stGetFriendScoreByGID.GID[i] = m_FriendList[i].ullGID;
 			}

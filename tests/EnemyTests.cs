@@ -116,6 +116,7 @@ public class EnemyTests
         Assert.Equal((uint)LastStage, end.dwPassID);
         Assert.Equal(1, end.chResult);
         Assert.Equal(77, end.nFactorValue);
+        Assert.Equal(7, end.chCurTrade);     // pass_star: the three default stars come with the win
 
         Messenger.AddListener<CSBattleEndS>("OnGetFightReslutData", results.Add);
         CSSvrPkgBody reply = Battle(CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END);
@@ -129,7 +130,8 @@ public class EnemyTests
     }
 
     // The player's tank dies: WinLose ends the level as a loss, the fail panel comes up and the
-    // END report says 2; an error answer to it is shown as a notice and completes nothing.
+    // END report says 2; an error answer to it completes nothing; back to the stage map on the
+    // same stage.
     [Fact]
     public void PlayerDeathLosesTheStage()
     {
@@ -147,6 +149,7 @@ public class EnemyTests
         Assert.NotNull(GameObject.Find("BattleFail"));
         CSBattleEndC end = Assert.Single(SentBattle()).stBattleData.stBattleEnd;
         Assert.Equal(2, end.chResult);
+        Assert.Equal(0, end.chCurTrade);
 
         CSSvrPkgBody reply = Battle(CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END);
         reply.stBattle.nEno = 1;
@@ -155,7 +158,13 @@ public class EnemyTests
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
         EngineLoop.Run(3);
         Assert.False(PointsSystem.instance.IsStageCompleted(LastStage));
+
+        PointsSystem.instance.OpenMainSceneStageDlg(false);     // the fail panel's return button
+        EngineLoop.Run(5);
+        Assert.Equal("StageSelect", Application.loadedLevelName);
+        Assert.False(PointsSystem.instance.IsInFight());
     }
+
     // An enemy given target lock 3001 (tank_target_lock: "Player" within 8 units, 100 %), as
     // BaseEnemyCreate does for a tank whose row names it: it locks the player in sight and its
     // PathFindAI searches a path to the player's cell; out of sight it lets go; a hit from out of
@@ -197,6 +206,7 @@ public class EnemyTests
         EngineLoop.Run(1);
         Assert.True(ai.enabled);     // a passive lock holds out of sight
     }
+
     // Boss tree 9002 (boss_ai_conf / boss_ai): the higher group waits for the boss's own death
     // ("ObjDie") to show its wreck, the lower one shows its rage while its HP is within 0-500 per
     // mille; neither acts at full HP.
@@ -232,6 +242,7 @@ public class EnemyTests
         EngineLoop.Run(2);
         Assert.True(wreck.activeSelf);
     }
+
     // Endless screen 0 (screen_refresh_solution row 1) holds tank point 2000001 (refresh_point:
     // 10 ahead, wakes within 8) whose team 3001 (enemy_team: 2 x tank 2001 side by side) is born
     // once the player comes near: ScreenRefresh -> EnemyTeam -> TeamEnemyCreate, keyed from the
@@ -281,6 +292,7 @@ public class EnemyTests
         EngineLoop.Run(2);
         Assert.Equal(2, born.Count);     // the point is used once
     }
+
     private static CompleteWinCondition Group(params (WinConditionType type, float p1, float p2)[] conds) => new CompleteWinCondition
     {
         conditions = conds.Select(c => new WinCondition { type = c.type, parameters = new[] { new WinConditionParam { param1 = c.p1, param2 = c.p2 } } }).ToArray()
@@ -308,6 +320,7 @@ public class EnemyTests
         Assert.True(GameManager.instance.IsGameOver);
         Assert.True(GameManager.instance.isVictory());
     }
+
     // A player who is not the room master in a 2-player stage: the waves are the master's and
     // come through the server's key frames (cmd 333): a create frame (200, enemy) builds the
     // enemy under the master's key and binds it to the server's object id; a move frame (210)
@@ -354,5 +367,34 @@ public class EnemyTests
         Assert.Equal(5, tank.GetComponent<TankAction>().objID);
         Assert.False(tank.GetComponent<TankAction>().isLocalTank);
         Assert.Equal(4, tank.transform.position.x);
+    }
+
+    // A camp, set up as CampEnemyCreate does for camp_birth row 1001 (tank 2001 every 2 s, at
+    // most 2 out): its first tank comes at once, the second 2 s later, no third while 2 are
+    // out; 2 s after one of them dies the camp sends another.
+    [Fact]
+    public void CampSendsTanksEveryIntervalUpToItsLimit()
+    {
+        EnemyTankCreate etc = EnterStage(LastStage);
+        int campKey = etc.GenerateTankKey(2, 1, 1);
+        GameObject campObject = new GameObject("Camp_" + campKey);
+        etc.AddCampTankCountItem(campKey);
+        Camp camp = campObject.AddComponent<Camp>();
+        camp.InitCampData(1001);
+        camp.campkey = campKey;
+        camp.camppos = new Vector3(0, 0, 5);
+        camp.animmodel = campObject;
+
+        EngineLoop.Run(1);
+        Assert.Equal(new Vector3(0, 0, 5), etc.GetTankGO(campKey + 1).transform.position);
+        Assert.Null(etc.GetTankGO(campKey + 2));
+        EngineLoop.Run(70);
+        Assert.NotNull(etc.GetTankGO(campKey + 2));
+        EngineLoop.Run(90);
+        Assert.Null(etc.GetTankGO(campKey + 3));
+
+        Kill(etc.GetTankGO(campKey + 1));
+        EngineLoop.Run(70);
+        Assert.NotNull(etc.GetTankGO(campKey + 3));
     }
 }

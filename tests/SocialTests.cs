@@ -139,6 +139,22 @@ public class SocialTests
         return b;
     }
 
+    // What MessageBox instantiates under the GUI camera when no box is in the scene.
+    private static void RegisterMessageBox()
+    {
+        Prefab("Prefabs/GUI/MessageBox", go =>
+        {
+            go.tag = "MessageBox";
+            MessageBoxUI box = go.AddComponent<MessageBoxUI>();
+            box.titleLabel = Child<UILabel>(go, "Title");
+            box.contentLabel = Child<UILabel>(go, "Content");
+            box.ConfirmButtom = Child<UIEventListener>(go, "Confirm").gameObject;
+            box.confirmLabel = Child<UILabel>(box.ConfirmButtom, "Label");
+            box.CancelButtom = Child<UIEventListener>(go, "Cancel").gameObject;
+            box.cancelLabel = Child<UILabel>(box.CancelButtom, "Label");
+        });
+    }
+
     // ---------------------------------------------------------------- O. Daily check-in
 
     private static CheckIn OpenCheckIn(Transform cam)
@@ -519,17 +535,7 @@ public class SocialTests
             cell.UIHeadImg = Child<UITexture>(go, "Head");
             cell.btnInvitePlayer = Child<UIImageButton>(go, "Invite");
         });
-        Prefab("Prefabs/GUI/MessageBox", go =>
-        {
-            go.tag = "MessageBox";
-            MessageBoxUI box = go.AddComponent<MessageBoxUI>();
-            box.titleLabel = Child<UILabel>(go, "Title");
-            box.contentLabel = Child<UILabel>(go, "Content");
-            box.ConfirmButtom = Child<UIEventListener>(go, "Confirm").gameObject;
-            box.confirmLabel = Child<UILabel>(box.ConfirmButtom, "Label");
-            box.CancelButtom = Child<UIEventListener>(go, "Cancel").gameObject;
-            box.cancelLabel = Child<UILabel>(box.CancelButtom, "Label");
-        });
+        RegisterMessageBox();
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RELA);
         body.stRela.iNum = 2;
@@ -688,5 +694,91 @@ public class SocialTests
 
         room.startGameButton.gameObject.SendMessage("OnClick");
         Assert.Equal(77, Sent(CS_CMD_TYPE.CS_CMD_ROOM_START).stBody.stRoomStart.iRoomID);
+    }
+    // A friend's invitation (pushed by the server) asks in a message box; accepting answers the
+    // inviter, connects to the inviter's co-op server and, logged in there, joins the room, taking
+    // the slot the join reply gives.
+    [Fact]
+    public void AcceptedInvitationJoinsTheInvitersRoom()
+    {
+        StartGame();
+        typeof(CPlayerSystem).GetField("_loginMsgReceived", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(CPlayerSystem.instance, true);
+        RegisterMessageBox();
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_INVITEFRIENDDOUBLE);
+        CSInviteFriendEnterDoubleS invite = body.stInviteFriendEnterDouble;
+        invite.ullInviterGID = 42;
+        invite.ulIP = 0x0100007F;
+        invite.wPort = 7200;
+        invite.iRoomID = 55;
+        invite.iPointID = 3010102;
+        Reply(CS_CMD_TYPE.CS_CMD_INVITEFRIENDDOUBLE, body);
+        EngineLoop.Step(0.02f);
+        MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
+        Assert.Equal("朋友双打邀请", box.titleLabel.text);
+
+        box.ConfirmButtom.SendMessage("OnClick");
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_REPLYFRIENDDOUBLE);
+        Assert.Equal((1, 42ul), ((int)req.stBody.stReplyEnterDouble.chIfAgree, req.stBody.stReplyEnterDouble.ullInviterGID));
+        EngineLoop.Run(60);
+        Assert.Equal("tcp://127.0.0.1:7200", ApolloLoopback.LastUrl);
+        Sent(CS_CMD_TYPE.CS_CMD_LOGIN);
+
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, Body(CS_CMD_TYPE.CS_CMD_LOGIN));
+        Assert.Equal(55, Sent(CS_CMD_TYPE.CS_CMD_JOIN_ROOM).stBody.stJoinRoom.iRoomID);
+
+        body = Body(CS_CMD_TYPE.CS_CMD_JOIN_ROOM);
+        body.stJoinRoom.iPlayerInRoomNo = 2;
+        body.stJoinRoom.ullJoinRoomPlayerGID = CPlayerSystem.instance.playerGid;
+        body.stJoinRoom.stRoomInfo.iRoomId = 55;
+        Reply(CS_CMD_TYPE.CS_CMD_JOIN_ROOM, body);
+        GameRoomSystem rooms = CGameRoot.GetGameSystem<GameRoomSystem>();
+        Assert.Equal((55, 2, 3010102), (rooms.curRoomId, rooms.playerInRoomNo, PvpManagerSystem.iPointID));
+    }
+    // The friends' score board asks for the friends' scores by open id the first time it shows
+    // and by game id after; the reply lists the friends best week score first.
+    [Fact]
+    public void FriendScoreBoardAsksForTheFriendsScoresAndSortsThem()
+    {
+        StartGame();
+        Prefab("Prefabs/GUI/BoardCell", go =>
+        {
+            EndlessRankCell cell = go.AddComponent<EndlessRankCell>();
+            cell.nameLab = Child<UILabel>(go, "Name");
+            cell.rankLab = Child<UILabel>(go, "Rank");
+            cell.scoreLab = Child<UILabel>(go, "Score");
+            cell.rankTitleSpr = Child<UISprite>(go, "Title");
+            cell.driverSpr = Child<UISprite>(go, "Driver");
+            cell.tankSpr = Child<UISprite>(go, "Tank");
+            cell.showOffObj = Child(go, "ShowOff");
+        });
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RELA);
+        body.stRela.iNum = 2;
+        body.stRela.astRelaInfo[0] = Friend(11, "Anna");
+        body.stRela.astRelaInfo[0].szOpenID = Utf8("OPENANNA", 64);
+        body.stRela.astRelaInfo[1] = Friend(22, "Boris");
+        body.stRela.astRelaInfo[1].szOpenID = Utf8("OPENBORIS", 64);
+        Reply(CS_CMD_TYPE.CS_CMD_RELA, body);
+
+        TowerBoard board = Scene<TowerBoard>(b => b.FriendGrid = Child<UIGrid>(b.gameObject, "Grid").gameObject);
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE);
+        Assert.Equal(2, req.stBody.stGetFriendScore.stFriends.iNum);
+        Assert.Equal("OPENBORIS", Encoding.UTF8.GetString(req.stBody.stGetFriendScore.stFriends.aszOpenIds[1]).TrimEnd('\0'));
+
+        body = Body(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE);
+        body.stGetFriendScore.iNum = 2;
+        body.stGetFriendScore.astScoreInfo[0].ullGID = 11;
+        body.stGetFriendScore.astScoreInfo[0].iWeekBestScore = 300;
+        body.stGetFriendScore.astScoreInfo[1].ullGID = 22;
+        body.stGetFriendScore.astScoreInfo[1].iWeekBestScore = 500;
+        Reply(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE, body);
+        EndlessRankCell first = board.FriendGrid.transform.Find("Friend0").GetComponent<EndlessRankCell>();
+        EndlessRankCell second = board.FriendGrid.transform.Find("Friend1").GetComponent<EndlessRankCell>();
+        Assert.Equal(("1", "Boris", "500"), (first.rankLab.text, first.nameLab.text, first.scoreLab.text));
+        Assert.Equal(("2", "Anna", "300"), (second.rankLab.text, second.nameLab.text, second.scoreLab.text));
+
+        board.gameObject.SetActive(false);
+        board.gameObject.SetActive(true);
+        req = Sent(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE_BY_GID);
+        Assert.Equal(new[] { 11ul, 22ul }, req.stBody.stGetFriendScoreByGID.GID.Take(2));
     }
 }

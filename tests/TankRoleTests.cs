@@ -68,10 +68,6 @@ public class TankRoleTests
         return go;
     }
 
-    // Tank 1001 (level 3, rank 1, star 1) is owned and fighting, with its first arm 10011 at
-    // level 2, and soldier 40002 (level, rank and star 1) in its first seat; the bag holds 10 of item 30002, the card that unlocks tank 1002, 10 of the rank-up
-    // material 30010 (10 needed at rank 1), 5 of the star-up material 30001 (20 needed), 5 of the
-    // arm level-up material 30020 and 3 of the arm rank-up material 30021.
     private static TankRoleDB Tank(int id, short level)
     {
         TankRoleDB tank = new TankRoleDB();
@@ -84,7 +80,11 @@ public class TankRoleTests
     }
 
     // The start as the host plays it, then the server's login reply for a player past the guide
-    // who owns tank 1001; the main city is loaded.
+    // (level 20, 5000 gold); the main city is loaded. Tank 1001 (level 3, rank 1, star 1, xp 5) is
+    // owned and fighting, with its first arm 10011 at level 2 and soldier 7002 (level, rank and
+    // star 1) in its gunner seat. The bag holds 10 of item 30002, the card that unlocks tank 1002,
+    // 10 of the rank-up material 30010 (10 needed at rank 1), 5 of the star-up material 30001 (20
+    // needed), 5 of the arm level-up material 30020 and 3 of the arm rank-up material 30021.
     private static void Login()
     {
         EngineLoop.Reset();
@@ -113,7 +113,7 @@ public class TankRoleTests
         tanks.astTankList[0].astArm[0].chRank = 1;
         tanks.astTankList[0].bRaiderNum = 1;
         RaiderDB soldier = tanks.astTankList[0].astRaiderList[0];
-        soldier.iID = 40002;
+        soldier.iID = 7002;
         soldier.chRaiderRole = 1;
         soldier.nLevel = 1;
         soldier.chRank = 1;
@@ -460,24 +460,23 @@ public class TankRoleTests
         return body;
     }
 
-    // A locked soldier (from the raider table) as its cell's activate button asks for it (the
-    // button shows once the item table holds the soldier's card): the request to compose soldier
-    // 40001 goes out, and a second press waits for the answer. The server's
-    // refusal is shown in the message box and frees the button; after a new press, the server
-    // puts the soldier into the bag and answers with its instance, and the soldier is owned (a
-    // press for an owned soldier sends nothing).
+    // A locked soldier of the raider table, asked for as its cell's activate button does: the
+    // request to compose soldier 7001 goes out, and a second press waits for the answer. The
+    // server's refusal is shown in the message box and frees the button; after a new press, the
+    // server puts the soldier into the bag and answers with its instance, and the soldier is owned
+    // (a press for an owned soldier sends nothing).
     [Fact]
     public void SoldierActivateWaitsForTheReplyShowsRefusalsAndOwnsTheComposedSoldier()
     {
         Login();
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
-        SoldierData locked = soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive).Find(d => d.id == 40001);
+        SoldierData locked = soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive).Find(d => d.id == 7001);
         Assert.Equal(20, locked.activeItemNum);
 
         Assert.True(soldiers.SendActivateMessage(locked.id));
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
         Assert.Equal((sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE, req.stBody.stRaider.chOp);
-        Assert.Equal(40001, req.stBody.stRaider.stRaiderOpData.stCompose.iID);
+        Assert.Equal(7001, req.stBody.stRaider.stRaiderOpData.stCompose.iID);
         Assert.False(soldiers.SendActivateMessage(locked.id));
         Assert.Empty(ApolloLoopback.Sent);
 
@@ -485,20 +484,20 @@ public class TankRoleTests
         Assert.Equal("没有足够的碎片来激活", MessageBox.Instance.GetComponent<MessageBoxUI>().contentLabel.text);
 
         Assert.True(soldiers.SendActivateMessage(locked.id));
-        Assert.Equal(40001, Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stCompose.iID);
+        Assert.Equal(7001, Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stCompose.iID);
 
-        PushSoldierCard(40001, 7);
+        PushSoldierCard(7001, 7);
         CSSvrPkgBody done = RaiderReply(0);
         done.stRaider.stRaiderOpData.stCompose.bSource = 1;
-        done.stRaider.stRaiderOpData.stCompose.stItem.iResID = 40001;
+        done.stRaider.stRaiderOpData.stCompose.stItem.iResID = 7001;
         done.stRaider.stRaiderOpData.stCompose.stItem.iInstID = 7;
         SoldierData actived = null;
         Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_ACTIVED, d => actived = d);
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, done);
 
-        Assert.Equal(40001, actived.id);
-        Assert.NotNull(soldiers.GetActiveDataByID(40001));
-        Assert.DoesNotContain(soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive), d => d.id == 40001);
+        Assert.Equal(7001, actived.id);
+        Assert.NotNull(soldiers.GetActiveDataByID(7001));
+        Assert.DoesNotContain(soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive), d => d.id == 7001);
         Assert.False(soldiers.SendActivateMessage(locked.id));
         Assert.Empty(ApolloLoopback.Sent);
     }
@@ -617,7 +616,7 @@ public class TankRoleTests
         body.stRaider.chOp = (sbyte)op;
         body.stRaider.stRaiderOpData.construct((long)op);
         CSRaiderUpS up = op == CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP ? body.stRaider.stRaiderOpData.stStarUp : body.stRaider.stRaiderOpData.stRankUp;
-        up.iID = 40002;
+        up.iID = 7002;
         up.nBeforeValue = from;
         up.nTargetValue = to;
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
@@ -631,20 +630,20 @@ public class TankRoleTests
     {
         Login();
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
-        SoldierData data = soldiers.GetActiveDataByID(40002);
+        SoldierData data = soldiers.GetActiveDataByID(7002);
         Assert.Equal(1001, data.tank);
         RaiderDB seat = CTankRoleSystem.instance.GetTankRoleInfoByID(1001).astRaiderList[0];
 
-        Assert.True(soldiers.SendUpgradeStarMessage(40002));
+        Assert.True(soldiers.SendUpgradeStarMessage(7002));
         CSRaiderUpC star = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stStarUp;
-        Assert.Equal(new[] { 40002, 1, 2 }, new[] { star.iID, star.nBeforeValue, star.nTargetValue });
+        Assert.Equal(new[] { 7002, 1, 2 }, new[] { star.iID, star.nBeforeValue, star.nTargetValue });
         SoldierData starred = null;
         Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_STARUP, d => starred = d);
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP, 1, 2);
         Assert.Same(data, starred);
         Assert.Equal(new[] { 2, 2 }, new int[] { data.star, seat.chStar });
 
-        Assert.True(soldiers.SendUpgradeQualityMessage(40002));
+        Assert.True(soldiers.SendUpgradeQualityMessage(7002));
         CSRaiderUpC rank = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stRankUp;
         Assert.Equal(new[] { 1, 2 }, new int[] { rank.nBeforeValue, rank.nTargetValue });
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP, 1, 2);
@@ -699,7 +698,7 @@ public class TankRoleTests
         EngineLoop.Step(0.02f);
         SoldiersPanel panel = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
         SoldierCellSmall owned = Assert.Single(ShownCells(panel));
-        Assert.Equal(40002, owned.Data.id);
+        Assert.Equal(7002, owned.Data.id);
         Assert.Equal("Lv.1", owned.lbLv.text);
         Assert.Equal("炮手", owned.lbRank.text);
         Assert.StartsWith("猎豹", owned.lbTankName.text);
@@ -710,7 +709,7 @@ public class TankRoleTests
         lockedTab.value = true;
 
         SoldierCellSmall locked = Assert.Single(ShownCells(panel));
-        Assert.Equal(40001, locked.Data.id);
+        Assert.Equal(7001, locked.Data.id);
         Assert.Equal("0/20", locked.LbProgressNumber.text);
     }
 
@@ -721,25 +720,25 @@ public class TankRoleTests
     public void EquipAnswerSwapsTheBagSoldierIntoTheTanksSeat()
     {
         Login();
-        PushSoldierCard(40001, 7);
+        PushSoldierCard(7001, 7);
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
-        Assert.Equal(0, soldiers.GetActiveDataByID(40001).tank);
+        Assert.Equal(0, soldiers.GetActiveDataByID(7001).tank);
 
-        Assert.True(soldiers.SendEquipMessage(40001, 0, 0, 40002, 1001, 1));
+        Assert.True(soldiers.SendEquipMessage(7001, 0, 0, 7002, 1001, 1));
         CSRaiderMoveC move = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stMove;
-        Assert.Equal(new[] { 40002, 1001, 1 }, new[] { move.stItemA.iRaiderID, move.stItemA.iTankRoleID, move.stItemA.bRaiderRole });
-        Assert.Equal(new[] { 40001, 0, 0 }, new[] { move.stItemB.iRaiderID, move.stItemB.iTankRoleID, move.stItemB.bRaiderRole });
+        Assert.Equal(new[] { 7002, 1001, 1 }, new[] { move.stItemA.iRaiderID, move.stItemA.iTankRoleID, move.stItemA.bRaiderRole });
+        Assert.Equal(new[] { 7001, 0, 0 }, new[] { move.stItemB.iRaiderID, move.stItemB.iTankRoleID, move.stItemB.bRaiderRole });
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
         body.stRaider.chOp = (sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_MOVE;
         body.stRaider.stRaiderOpData.construct((long)CS_RAIDER_OP_TYPE.CS_RAIDER_MOVE);
         CSRaiderMoveS moved = body.stRaider.stRaiderOpData.stMove;
         moved.stItemA.iTankRoleID = 1001;
-        moved.stItemA.stRaider.iID = 40001;
+        moved.stItemA.stRaider.iID = 7001;
         moved.stItemA.stRaider.chRaiderRole = 1;
         moved.stItemA.stRaider.nLevel = 1;
         moved.stItemB.iTankRoleID = 0;
-        moved.stItemB.stRaider.iID = 40002;
+        moved.stItemB.stRaider.iID = 7002;
         moved.stItemB.stRaider.chRaiderRole = 0;
         moved.stItemB.stRaider.nLevel = 1;
         bool equipped = false;
@@ -747,10 +746,10 @@ public class TankRoleTests
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
 
         Assert.True(equipped);
-        Assert.Equal(new[] { 1001, 1 }, new int[] { soldiers.GetActiveDataByID(40001).tank, soldiers.GetActiveDataByID(40001).role });
-        Assert.Equal(0, soldiers.GetActiveDataByID(40002).tank);
+        Assert.Equal(new[] { 1001, 1 }, new int[] { soldiers.GetActiveDataByID(7001).tank, soldiers.GetActiveDataByID(7001).role });
+        Assert.Equal(0, soldiers.GetActiveDataByID(7002).tank);
         TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(1001);
         Assert.Equal(1, tank.bRaiderNum);
-        Assert.Equal(40001, tank.astRaiderList[0].iID);
+        Assert.Equal(7001, tank.astRaiderList[0].iID);
     }
 }

@@ -177,6 +177,27 @@ public class WeaponTests
         Assert.Equal(2, shells.childCount);
     }
 
+    // Buff 504 (attack speed +50%) halves weapon 1001's 500 ms cooldown: a second shot 0.3 s
+    // after the first now goes out.
+    [Fact]
+    public void AttackSpeedBuffShortensTheCooldown()
+    {
+        StartBattle();
+        Shell("Ammo_1001");
+        GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
+        player.AddComponent<BuffOnTank>();
+        EngineLoop.Run(1);
+        player.GetComponent<BuffOnTank>().PickUpBuff(504, 1);
+        TankAction action = player.GetComponent<TankAction>();
+
+        action.TryShoot();
+        EngineLoop.Run(9);      // 0.3 s
+        action.TryShoot();
+        EngineLoop.Run(1);
+
+        Assert.Equal(2, BattleFieldControl.FIRE_ROOT.childCount);
+    }
+
     // KeyControl: holding D turns the player's tank to the right and drives it at its motor's
     // speed; letting go stops it.
     [Fact]
@@ -197,6 +218,68 @@ public class WeaponTests
         EngineLoop.Run(3);
         Assert.Equal(Vector3.zero, player.GetComponent<Rigidbody>().velocity);
         Input.Reset();
+    }
+
+    // The virtual joystick (JoyStickMove, its stick round (150, 150)): a finger dragged to the right
+    // of it turns the player's tank right and drives it; lifting the finger stops it.
+    [Fact]
+    public void JoystickDragTurnsAndDrivesTheTankThenStopsIt()
+    {
+        StartBattle();
+        GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
+        GameObject hud = new GameObject("JoyStickMove");
+        hud.SetActive(false);
+        JoyStickMove stick = hud.AddComponent<JoyStickMove>();
+        stick.m_StickBK = new GameObject("StickBK");
+        stick.m_StickPole = new GameObject("StickPole");
+        stick.m_BtnUp = new GameObject("Up");
+        stick.m_BtnDown = new GameObject("Down");
+        stick.m_BtnLeft = new GameObject("Left");
+        stick.m_BtnRight = new GameObject("Right");
+        stick.FixStickPos = new Vector3(150, 150, 0);
+        stick.FStickClickRd = 200;
+        hud.SetActive(true);
+        EngineLoop.Run(1);
+
+        Input.SetTouches(new Touch { position = new Vector2(260, 160) });
+        EngineLoop.Run(3);
+
+        Assert.True(player.transform.forward == Vector3.right);
+        Assert.Equal(new Vector3(5, 0, 0), player.GetComponent<Rigidbody>().velocity);
+
+        Input.SetTouches();
+        EngineLoop.Run(3);
+        Assert.Equal(Vector3.zero, player.GetComponent<Rigidbody>().velocity);
+        Input.Reset();
+    }
+
+    // An enemy shell kills the player's tank: PlayerTankCreate lets it go (no SelfTank). A revive
+    // (ReviveTank(1), as the revive dialog asks) builds a new tank where the old one died, 2 s
+    // later, carrying the revive buff 15 (invincible).
+    [Fact]
+    public void KilledPlayerTankIsRevivedWhereItDiedWithTheReviveBuff()
+    {
+        StartBattle();
+        Resources.Register("Prefabs/TankPrefabs/SelfTank", Body("Player"));
+        PlayerTankCreate.instance.InitPos(2010101);
+        GameObject player = Tank("Player", new Vector3(2, 0, -3), Attrs(0, 0, 50));
+        EngineLoop.Run(1);
+
+        Hit shell = new GameObject("Ammo").AddComponent<Hit>();
+        shell.isEnemy = true;
+        shell.tankAttrRef = Attrs(1000, 0, 1);
+        shell.ammoAttrRef = new WeaponMode(2001).ammoAttr;
+        shell.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        Assert.Null(PlayerTankCreate.instance.SelfTank);
+
+        PlayerTankCreate.instance.ReviveTank(1);
+        EngineLoop.Run(66);     // 2.2 s
+
+        GameObject revived = PlayerTankCreate.instance.SelfTank;
+        Assert.NotNull(revived);
+        Assert.True(revived.activeSelf);
+        Assert.Equal(new Vector3(2, 0, -3), revived.transform.position);
+        Assert.True(revived.GetComponent<BuffOnTank>().CheckBuffType(conf.BuffType.BUFF_TYPE_GOD));
     }
 
     // A player shell (weapon type 1) meets an enemy shell (type 2): weaponwipe says type 1 is not
@@ -363,5 +446,72 @@ public class WeaponTests
         Assert.Equal(70, Hp(near));
         Assert.Equal(200, Hp(far));
         Assert.Equal(new[] { bomber }, dead);
+    }
+
+    // A boss's weapon unit (weapon 2001, bursts of 2 shots 0.5 s apart every 1 s), switched on
+    // with the player's tank as its target as the boss tasks do: enemy shells fly at the player
+    // at the weapon's speed, one after the other.
+    [Fact]
+    public void BossWeaponUnitFiresBurstsAtItsTarget()
+    {
+        StartBattle();
+        Shell("Ammo_2001");
+        GameObject player = Tank("Player", Vector3.zero, Attrs(0, 0, 100));
+        GameObject boss = Body("Enemy");
+        boss.transform.position = new Vector3(0, 0, 6);
+        BaseWeaponUnit unit = boss.AddComponent<BaseWeaponUnit>();
+        unit.weaponData = new WeaponData { weaponId = 2001, attackInteval = 1, fireRepeat = 2, fireRepeatInterval = 0.5f };
+        unit.firePosObject = boss;
+        boss.SetActive(true);
+        EngineLoop.Run(1);
+
+        unit.target = player;
+        unit.enabled = true;
+        EngineLoop.Run(39);     // 1.3 s
+        Assert.Equal(0, BattleFieldControl.FIRE_ROOT.childCount);
+
+        EngineLoop.Run(15);     // 1.8 s
+        Assert.Equal(1, BattleFieldControl.FIRE_ROOT.childCount);
+        Transform shell = BattleFieldControl.FIRE_ROOT.GetChild(0);
+        Assert.Equal(new Vector3(0, 0, -8), shell.GetComponent<Rigidbody>().velocity);
+        Assert.True(shell.GetComponent<Hit>().isEnemy);
+
+        EngineLoop.Run(15);     // 2.3 s
+        Assert.Equal(2, BattleFieldControl.FIRE_ROOT.childCount);
+    }
+
+    // A map turret (AutoShootGun facing down: range 10, a 25 degree cone) keeps quiet while the
+    // player's tank is beside it; with the tank below it, it warns, then fires weapon 2001's
+    // shells down.
+    [Fact]
+    public void TurretFiresOnceThePlayerIsInItsCone()
+    {
+        StartBattle();
+        Shell("Ammo_2001");
+        GameObject player = Tank("Player", new Vector3(6, 0, 0), Attrs(0, 0, 100));
+        GameObject turret = new GameObject("Turret");
+        turret.SetActive(false);
+        turret.transform.position = new Vector3(0, 0, 6);
+        turret.AddComponent<TankBase>();
+        AutoShootGun gun = turret.AddComponent<AutoShootGun>();
+        gun.m_WeaponID = 2001;
+        gun.m_AnimatorController = turret.AddComponent<Animator>();
+        GameObject points = new GameObject("FirePoints");
+        points.transform.parent = turret.transform;
+        points.transform.localPosition = Vector3.zero;
+        GameObject point = new GameObject("firepoint0");
+        point.transform.parent = points.transform;
+        point.transform.localPosition = Vector3.zero;
+        point.transform.rotation = Quaternion.LookRotation(Vector3.back);
+        point.AddComponent<FirePoint>();
+        turret.SetActive(true);
+
+        EngineLoop.Run(60);
+        Assert.Equal(0, BattleFieldControl.FIRE_ROOT.childCount);
+
+        player.transform.position = Vector3.zero;
+        EngineLoop.Run(150);    // warnings and firing spells, shots 1.5 s apart (the weapon's cooldown)
+        Assert.NotEqual(0, BattleFieldControl.FIRE_ROOT.childCount);
+        Assert.True(BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Rigidbody>().velocity == new Vector3(0, 0, -8));
     }
 }

@@ -1,0 +1,858 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Apollo;
+using cs;
+using tsf4g_tdr_csharp;
+using UnityEngine;
+using Xunit;
+
+// Shop and trade, recharge and VIP, items and bag: each job from its button in the main city,
+// with the server's replies queued on the connector.
+public class ShopTests
+{
+    const int GuiLayer = 8;
+
+    // ---- the start: the host's login, then the server's login reply for this player ----
+
+    private static void LoginAs(Action<CSLoginS> fill)
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        RegisterPrefabs();
+        Program.Play(line => { });
+        Next(CS_CMD_TYPE.CS_CMD_LOGIN);
+
+        CSSvrPkgBody body = new CSSvrPkgBody();
+        body.construct((long)CS_CMD_TYPE.CS_CMD_LOGIN);
+        RoleData role = body.stLogin.stRoleData;
+        role.iLevel = 12;
+        role.iGold = 34567;
+        role.iDiamond = 89;
+        role.wTili = 40;
+        role.iRank = 1;
+        TaskPermanence finished = body.stLogin.stTask.stTaskPermanence;   // past the guide's battles
+        finished.wUsedByteNum = 800;
+        for (int id = 5000; id < 5500; id++)
+            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
+        fill(body.stLogin);
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, body);
+        EngineLoop.Run(100);
+        Assert.Equal("MainScene", Application.loadedLevelName);
+        ApolloLoopback.Sent.Clear();
+    }
+
+    private static ItemDB Item(uint inst, int id, int num, int updated = 0)
+    {
+        ItemDB item = new ItemDB();
+        item.dwInstID = inst;
+        item.iID = id;
+        item.wNum = (ushort)num;
+        item.iUpdateTime = updated;
+        return item;
+    }
+
+    private static void Bag(CSLoginS login, params ItemDB[] items)
+    {
+        login.stBag.wItemNum = (ushort)items.Length;
+        for (int i = 0; i < items.Length; i++) login.stBag.astItemList[i] = items[i];
+    }
+
+    // ---- the connector: what the client sent, the server's replies ----
+
+    /// <summary>The next package the client sent with this command (others before it are passed over).</summary>
+    private static CSCltPkg Next(CS_CMD_TYPE cmd)
+    {
+        while (ApolloLoopback.Sent.Count > 0)
+        {
+            byte[] data = ApolloLoopback.Sent.Dequeue();
+            CSCltPkg pkg = new CSCltPkg();
+            TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
+            Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref rb, CSCltPkg.CURRVERSION));
+            if (pkg.stHead.nCmd == (short)cmd) return pkg;
+        }
+        throw new Xunit.Sdk.XunitException("no " + cmd + " package was sent");
+    }
+
+    private static void NoneSent(CS_CMD_TYPE cmd)
+    {
+        foreach (byte[] sent in ApolloLoopback.Sent)
+        {
+            byte[] data = sent;
+            CSCltPkg pkg = new CSCltPkg();
+            TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
+            pkg.unpack(ref rb, CSCltPkg.CURRVERSION);
+            Assert.NotEqual((short)cmd, pkg.stHead.nCmd);
+        }
+    }
+
+    private static CSSvrPkgBody Body(CS_CMD_TYPE cmd)
+    {
+        CSSvrPkgBody body = new CSSvrPkgBody();
+        body.construct((long)cmd);
+        return body;
+    }
+
+    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
+    {
+        CSSvrPkg pkg = new CSSvrPkg();
+        pkg.stHead.nCmd = (short)cmd;
+        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
+        pkg.stBody = body;
+        byte[] buf = new byte[80000];
+        int len = 0;
+        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
+        ApolloLoopback.ToClient.Enqueue(buf[..len]);
+    }
+
+    private static void Serve(CS_CMD_TYPE cmd, CSSvrPkgBody body)
+    {
+        Reply(cmd, body);
+        EngineLoop.Run(2);
+    }
+
+    private static string Notice()
+    {
+        SysNotice notice = SysNotice.instance;
+        return notice.gameObject.activeSelf ? notice.ContentLab.text : null;
+    }
+
+    // ---- the prefabs the panels load by path (the art itself is not part of the code) ----
+
+    private static GameObject Make(string name, Transform parent)
+    {
+        GameObject go = new GameObject(name);
+        go.layer = GuiLayer;
+        if (parent != null) go.transform.parent = parent;
+        return go;
+    }
+
+    private static T W<T>(string name, Transform parent) where T : Component => Make(name, parent).AddComponent<T>();
+
+    private static void Prefab(string path, Action<GameObject> fill)
+    {
+        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+        go.layer = GuiLayer;
+        go.SetActive(false);
+        fill(go);
+        Resources.Register(path, go);
+    }
+
+    private static void RegisterPrefabs()
+    {
+        Prefab("Prefabs/GUI/ObjectPrefabs/SysNotice", go =>
+            go.AddComponent<SysNotice>().ContentLab = W<UILabel>("Content", go.transform));
+
+        Prefab("Prefabs/GUI/ShopItem", go => FillShopItem(go.AddComponent<ShopItem>()));
+        Prefab("Prefabs/GUI/Panel - Shop", go =>
+        {
+            ShopMainUI shop = go.AddComponent<ShopMainUI>();
+            shop.title = W<UILabel>("Title", go.transform);
+            shop.tabGroup = new GameObject[2];
+            int[] tabs = { 4, 2 };
+            for (int m = 0; m < 2; m++)
+            {
+                shop.tabGroup[m] = Make("Tabs" + (m + 1), go.transform);
+                for (int t = 0; t < tabs[m]; t++)
+                {
+                    UIToggle tab = W<UIToggle>("Tab" + t, shop.tabGroup[m].transform);
+                    tab.group = 10 + m;
+                    tab.groupStop = t;
+                    tab.onChange.Add(new EventDelegate(shop, "OnTabActive"));
+                }
+            }
+            shop.grid = W<UIGrid>("Grid", go.transform);
+            shop.refresh = Make("Refresh", go.transform);
+            shop.refreshTimeLabel = W<UILabel>("Time", shop.refresh.transform);
+            shop.refreshMoneyIcon = W<UISprite>("Money", shop.refresh.transform);
+            shop.buyWindow = FillShopItem(W<ShopItem>("BuyWindow", go.transform));
+            RefreshShop refresh = W<RefreshShop>("RefreshWindow", go.transform);
+            shop.refreshWindow = refresh.gameObject;
+            refresh.refreshPart = Make("RefreshPart", refresh.transform);
+            refresh.refreshInUse = Make("InUse", refresh.refreshPart.transform);
+            refresh.refreshUseOut = Make("UseOut", refresh.refreshPart.transform);
+            refresh.reachMaxPart = Make("ReachMax", refresh.transform);
+            refresh.refreshCostLabel = W<UILabel>("Cost", refresh.refreshInUse.transform);
+            refresh.refreshCountLabel = W<UILabel>("Count", refresh.refreshInUse.transform);
+            refresh.useOutNextVIP = W<UILabel>("NextVIP", refresh.refreshUseOut.transform);
+            refresh.m_ScoreIcon = W<UISprite>("Icon", refresh.transform);
+            refresh.gameObject.SetActive(false);
+            shop.gameScore = Make("GameScore", go.transform);
+            shop.gameScoreIcon = W<UISprite>("Icon", shop.gameScore.transform);
+            shop.gameScoreCount = W<UILabel>("Count", shop.gameScore.transform);
+        });
+
+        Prefab("Prefabs/GUI/Panel - BuyGold", go =>
+        {
+            BuyGold ui = go.AddComponent<BuyGold>();
+            ui.bLog = false;
+            ui.diamond = W<UILabel>("Diamond", go.transform);
+            ui.gold = W<UILabel>("Gold", go.transform);
+            ui.LeftTime = W<UILabel>("LeftTime", go.transform);
+            ui.Normal = Make("Normal", go.transform);
+            ui.InUse = Make("InUse", ui.Normal.transform);
+            ui.UseOut = Make("UseOut", ui.Normal.transform);
+            ui.nextVIPLevel = W<UILabel>("NextVIP", ui.UseOut.transform);
+            ui.ReachMax = Make("ReachMax", go.transform);
+        });
+
+        Prefab("Prefabs/GUI/Panel - BuyPower", go =>
+        {
+            BuyPowerUI ui = go.AddComponent<BuyPowerUI>();
+            ui.m_BuyPanel.m_BuyPanel = Make("Buy", go.transform);
+            ui.m_BuyPanel.m_LabDesc = W<UILabel>("Desc", ui.m_BuyPanel.m_BuyPanel.transform);
+            ui.m_BuyPanel.m_LabDiamond = W<UILabel>("Diamond", ui.m_BuyPanel.m_BuyPanel.transform);
+            ui.m_VipPanel.m_VipPanel = Make("Vip", go.transform);
+            ui.m_VipPanel.m_LabVipLevel = W<UILabel>("Level", ui.m_VipPanel.m_VipPanel.transform);
+            ui.m_LabTimes = W<UILabel>("Times", go.transform);
+        });
+
+        Prefab("Prefabs/GUI/RechargeItem", go =>
+        {
+            go.AddComponent<UIButton>();
+            RechargeItem item = go.AddComponent<RechargeItem>();
+            item.NonMonthCharge = Make("Diamonds", go.transform);
+            item.Icon = W<UISprite>("Icon", item.NonMonthCharge.transform);
+            item.Count = W<UILabel>("Count", item.NonMonthCharge.transform);
+            item.TipGo = Make("Tip", item.NonMonthCharge.transform);
+            item.TipInfo = W<UILabel>("Info", item.TipGo.transform);
+            item.Price = W<UILabel>("Price", item.NonMonthCharge.transform);
+            item.MonthCharge = Make("MonthCard", go.transform);
+            item.MonthPaidCharge = Make("Paid", item.MonthCharge.transform);
+            item.MonthFreeCharge = Make("Free", item.MonthCharge.transform);
+            item.SoldOut = Make("SoldOut", item.MonthCharge.transform);
+        });
+        Prefab("Prefabs/GUI/Panel - VIPRecharge", go =>
+        {
+            VIPRecharge ui = go.AddComponent<VIPRecharge>();
+            ui.RechargeGo = Make("Recharge", go.transform);
+            ui.RechargeGrid = W<UIGrid>("Grid", ui.RechargeGo.transform);
+            ui.PrivilegeGo = Make("Privilege", go.transform);
+            VIPPrivilege priv = W<VIPPrivilege>("VIP", go.transform);
+            ui.vipPriv = priv;
+            priv.curVIPLevel = W<UILabel>("Cur", priv.transform);
+            priv.nextLevelGo = Make("Next", priv.transform);
+            priv.nextVIPLevel = W<UILabel>("Level", priv.nextLevelGo.transform);
+            priv.nextLevelCloseGo = Make("Max", priv.transform);
+            priv.progLabel = W<UILabel>("Progress", priv.transform);
+            priv.rechargeSlider = W<UISlider>("Slider", priv.transform);
+            priv.VIPLevel = W<UILabel>("PageLevel", ui.PrivilegeGo.transform);
+            priv.privilegeInfo = W<UILabel>("PageInfo", ui.PrivilegeGo.transform);
+            priv.leftArrow = Make("Left", ui.PrivilegeGo.transform);
+            priv.rightArrow = Make("Right", ui.PrivilegeGo.transform);
+            priv.VIPLevelUpGo = Make("LevelUp", go.transform);
+            priv.VIPUpLevelNum = W<UILabel>("Num", priv.VIPLevelUpGo.transform);
+            priv.VIPUpLevelDesc = W<UILabel>("Desc", priv.VIPLevelUpGo.transform);
+        });
+
+        Prefab("Prefabs/GUI/Items/PackItem", go =>
+        {
+            go.AddComponent<UIButton>();
+            ItemCell cell = go.AddComponent<ItemCell>();
+            cell.Icon = W<UISprite>("Icon", go.transform);
+            cell.NumberGo = Make("Num", go.transform);
+            cell.Number = W<UILabel>("Label", cell.NumberGo.transform);
+            cell.Name = W<UILabel>("Name", go.transform);
+            cell.QualityFrame = W<UISprite>("Frame", go.transform);
+            cell.Fragment = W<UISprite>("Fragment", go.transform);
+            cell.newArrive = Make("New", go.transform);
+        });
+        Prefab("Prefabs/GUI/Panel - Items", go =>
+        {
+            ItemsPanel panel = go.AddComponent<ItemsPanel>();
+            panel.scrollView = W<UIScrollView>("Scroll", go.transform);
+            panel.Grid = W<UIGrid>("Grid", panel.scrollView.transform);
+            panel.EmptyBK = Make("Empty", go.transform);
+            for (int t = 0; t < 5; t++)
+            {
+                UIToggle tab = W<UIToggle>("Tab" + t, go.transform);
+                tab.group = 20;
+                tab.groupStop = t;
+                tab.onChange.Add(new EventDelegate(panel, "OnTabActive"));
+                if (t == 0) panel.WholeToggle = tab;
+            }
+            UIItem ui = go.AddComponent<UIItem>();
+            ui.CharacterTip = Make("Tank", go.transform);
+            ui.descWindow = Make("Desc", go.transform);
+            ui.detailButtonInDescWindow = W<UIButton>("Detail", ui.descWindow.transform);
+            ui.sellButtonInDescWindow = W<UIButton>("Sell", ui.descWindow.transform);
+            ui.funcBKInDescWindow = W<UISprite>("FuncBK", Make("Func", ui.descWindow.transform).transform);
+            ui.nameLabelInDescWindow = W<UILabel>("Name", ui.descWindow.transform);
+            ui.funcLabelInDescWindow = W<UILabel>("FuncDesc", ui.descWindow.transform);
+            ui.descLabelInDescWindow = W<UILabel>("Desc", ui.descWindow.transform);
+            ui.unitPriceLabelInDescWindow = W<UILabel>("Price", ui.descWindow.transform);
+            ui.detailWindow = Make("Detail", go.transform);
+            ui.hideButtonInDetailWindow = W<UIButton>("Hide", ui.detailWindow.transform);
+            ui.infoInDetailWindow = W<ItemDetailInfo>("Info", ui.detailWindow.transform);
+            ui.sellWindow = Make("SellWindow", go.transform);
+            ui.hideButtonInSellWindow = W<UIButton>("Hide", ui.sellWindow.transform);
+            ui.addButtonInSellWindow = W<UIButton>("Add", ui.sellWindow.transform);
+            ui.reduceButtonInSellWindow = W<UIButton>("Reduce", ui.sellWindow.transform);
+            ui.sellButtonInSellWindow = W<UIButton>("Sell", ui.sellWindow.transform);
+            ui.unitPriceLabelInSellWindow = W<UILabel>("Unit", ui.sellWindow.transform);
+            ui.totalPriceLabelInSellWindow = W<UILabel>("Total", ui.sellWindow.transform);
+            ui.sellCountLabelInSellWindow = W<UILabel>("Count", ui.sellWindow.transform);
+        });
+    }
+
+    // ---- E. shop and trade ----
+
+    private static CSShopItemInfo Goods(int id, int num, GOODS_MONEY_TYPE money, int price)
+    {
+        CSShopItemInfo goods = new CSShopItemInfo();
+        goods.iItemID = id;
+        goods.dwResID = (uint)id;
+        goods.iItemNum = num;
+        goods.chMoneyType = (sbyte)money;
+        goods.iMoneyPrice = price;
+        goods.bDiscount = 100;
+        return goods;
+    }
+
+    private static CSSvrPkgBody ShopReply(CSShopOp op, int mall, int tab, int refreshed, params CSShopItemInfo[] goods)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_SHOP);
+        body.stShop.chOperation = (sbyte)op;
+        CSShopData data = (CSShopData)body.stShop.stData.select((long)op);
+        data.bMallID = (byte)mall;
+        data.bMallTabID = (byte)tab;
+        data.iSelfRefreshCount = refreshed;
+        data.stShopData.bItemNum = (byte)goods.Length;
+        for (int i = 0; i < goods.Length; i++) data.stShopData.astItemInfo[i] = goods[i];
+        return body;
+    }
+
+    private static List<string> ShownGoods(ShopMainUI shop) =>
+        shop.grid.GetComponentsInChildren<ShopItem>().Select(c => c.itemNameLabel.text + " " + c.priceLabel.text + "/" + c.moneyIcon.spriteName).ToList();
+
+    // The city's shop opens the arms mall, which asks the server for the goods of the opened tab
+    // and draws one cell per goods; a cell's click opens the buy window, whose button buys that
+    // goods when the player can pay for it (the reply marks it sold out) and otherwise offers the
+    // recharge screen and sends nothing. Another tab asks for its own goods; a tab already fetched
+    // is drawn again without asking.
+    [Fact]
+    public void MallShowsTheTabsGoodsAndBuysTheClickedOneWhenAffordable()
+    {
+        LoginAs(login => { });
+
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickShop();
+
+        CSCltPkg view = Next(CS_CMD_TYPE.CS_CMD_SHOP);
+        Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_VIEW, view.stBody.stShop.chOperation);
+        Assert.Equal(1, view.stBody.stShop.stData.stShopView.bMallID);
+        Assert.Equal(0, view.stBody.stShop.stData.stShopView.bMallTabID);
+        Serve(CS_CMD_TYPE.CS_CMD_SHOP, ShopReply(CSShopOp.CS_SHOP_OP_VIEW, 1, 0, 0,
+            Goods(1001, 5, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND, 80),
+            Goods(1003, 1, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND, 120)));
+
+        ShopMainUI shop = ShopMainUI.instance;
+        Assert.Equal("军火商店", shop.title.text);
+        Assert.Equal(new[] { "穿甲弹 80/2", "合金装甲 120/2" }, ShownGoods(shop));
+
+        shop.grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
+        Assert.True(shop.buyWindow.gameObject.activeSelf);
+        Assert.Equal("穿甲弹", shop.buyWindow.itemNameLabel.text);
+        shop.OnClickBuyBtn();
+        CSCltPkg buy = Next(CS_CMD_TYPE.CS_CMD_SHOP);
+        Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_BUY_EX, buy.stBody.stShop.chOperation);
+        CSShopBuyC bought = buy.stBody.stShop.stData.stShopBuyEx;
+        Assert.Equal(new[] { 0, 1001, 5, 1, 0 }, new[] { bought.bItemIndex, bought.iItemID, bought.iNum, bought.bMallID, bought.bMallTabID });
+        CSShopItemInfo soldOut = Goods(1001, 5, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND, 80);
+        soldOut.chIsSoldOut = 1;
+        Serve(CS_CMD_TYPE.CS_CMD_SHOP, ShopReply(CSShopOp.CS_SHOP_OP_BUY_EX, 1, 0, 0, soldOut,
+            Goods(1003, 1, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_DIAMOND, 120)));
+        Assert.False(shop.buyWindow.gameObject.activeSelf);
+        Assert.True(shop.grid.transform.GetChild(0).GetComponent<ShopItem>().soldOutIcon.gameObject.activeSelf);
+        shop.grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
+        Assert.False(shop.buyWindow.gameObject.activeSelf);
+
+        shop.grid.transform.GetChild(1).gameObject.SendMessage("OnClick");
+        shop.OnClickBuyBtn();   // 120 diamonds, the player holds 89
+        NoneSent(CS_CMD_TYPE.CS_CMD_SHOP);
+        MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
+        Assert.True(box.gameObject.activeSelf);
+        Assert.Equal("钻石不足，是否充值?", box.contentLabel.text);
+        EngineLoop.Run(1);
+        box.ConfirmButtom.SendMessage("OnClick");
+        Assert.True(VIPRecharge.instance.gameObject.activeSelf);
+        Assert.False(shop.gameObject.activeSelf);
+        GUIControl.instance.OpenShop(1, 0);
+        Next(CS_CMD_TYPE.CS_CMD_SHOP);
+
+        shop.tabGroup[0].transform.GetChild(2).GetComponent<UIToggle>().value = true;
+        view = Next(CS_CMD_TYPE.CS_CMD_SHOP);
+        Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_VIEW, view.stBody.stShop.chOperation);
+        Assert.Equal(1, view.stBody.stShop.stData.stShopView.bMallID);
+        Assert.Equal(2, view.stBody.stShop.stData.stShopView.bMallTabID);
+        shop.tabGroup[0].transform.GetChild(0).GetComponent<UIToggle>().value = true;
+        NoneSent(CS_CMD_TYPE.CS_CMD_SHOP);   // drawn from the goods already fetched
+        Assert.Equal(2, ShownGoods(shop).Count);
+    }
+
+    // The mall's own refresh shows the next refresh's number while the VIP level's refreshes last,
+    // asks the server to refresh, and once they are used up at the top VIP level shows the limit.
+    [Fact]
+    public void MallRefreshIsOfferedUntilTheVipLevelsRefreshesAreUsed()
+    {
+        LoginAs(login => login.iVipLevel = 2);   // two refreshes a day, the top level
+        GUIControl.instance.OpenShop(1, 0);
+        Serve(CS_CMD_TYPE.CS_CMD_SHOP, ShopReply(CSShopOp.CS_SHOP_OP_VIEW, 1, 0, 1, Goods(1001, 5, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_GOLD, 500)));
+        ShopMainUI shop = ShopMainUI.instance;
+        RefreshShop refresh = shop.refreshWindow.GetComponent<RefreshShop>();
+
+        shop.OnOpenRefreshWindow();
+        Assert.True(refresh.refreshInUse.activeInHierarchy);
+        Assert.Equal("2", refresh.refreshCountLabel.text);
+        ApolloLoopback.Sent.Clear();
+        shop.OnClickRefreshConfirm();
+        CSCltPkg req = Next(CS_CMD_TYPE.CS_CMD_SHOP);
+        Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_REFRESH, req.stBody.stShop.chOperation);
+        Assert.Equal(1, req.stBody.stShop.stData.stShopRefresh.bMallID);
+
+        Serve(CS_CMD_TYPE.CS_CMD_SHOP, ShopReply(CSShopOp.CS_SHOP_OP_REFRESH, 1, 0, 2, Goods(1003, 1, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_GOLD, 900)));
+        Assert.False(refresh.gameObject.activeSelf);
+        Assert.Equal(new[] { "合金装甲 900/1" }, ShownGoods(shop));
+
+        shop.OnOpenRefreshWindow();
+        Assert.False(refresh.refreshPart.activeSelf);
+        Assert.True(refresh.reachMaxPart.activeSelf);
+    }
+
+    // The exchange mall shows the player's score of the open tab's currency (wilderness coins,
+    // then medals) and buys nothing the score cannot pay for.
+    [Fact]
+    public void ExchangeMallShowsTheTabsScoreAndRefusesWhatItCannotPay()
+    {
+        LoginAs(login =>
+        {
+            login.stGameScore.wTotal = 2;
+            login.stGameScore.astScores[0].wID = (ushort)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_PVP;
+            login.stGameScore.astScores[0].iValue = 120;
+            login.stGameScore.astScores[1].wID = (ushort)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_FORT;
+            login.stGameScore.astScores[1].iValue = 30;
+        });
+
+        GUIControl.instance.OpenShop(2, 0);
+        Assert.Equal(2, Next(CS_CMD_TYPE.CS_CMD_SHOP).stBody.stShop.stData.stShopView.bMallID);
+        Serve(CS_CMD_TYPE.CS_CMD_SHOP, ShopReply(CSShopOp.CS_SHOP_OP_VIEW, 2, 0, 0, Goods(1003, 1, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_PVP, 200)));
+        ShopMainUI shop = ShopMainUI.instance;
+        Assert.Equal("兑换商店", shop.title.text);
+        Assert.Equal(new[] { "120", "pvpicon", "pvpicon" }, new[] { shop.gameScoreCount.text, shop.gameScoreIcon.spriteName, shop.refreshMoneyIcon.spriteName });
+        Assert.Equal(new[] { "合金装甲 200/pvpicon" }, ShownGoods(shop));
+
+        shop.grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
+        shop.OnClickBuyBtn();
+        NoneSent(CS_CMD_TYPE.CS_CMD_SHOP);
+
+        shop.tabGroup[1].transform.GetChild(1).GetComponent<UIToggle>().value = true;
+        Assert.Equal(1, Next(CS_CMD_TYPE.CS_CMD_SHOP).stBody.stShop.stData.stShopView.bMallTabID);
+        Serve(CS_CMD_TYPE.CS_CMD_SHOP, ShopReply(CSShopOp.CS_SHOP_OP_VIEW, 2, 1, 0, Goods(1001, 2, GOODS_MONEY_TYPE.GOODS_MONEY_TYPE_FORT, 20)));
+        Assert.Equal(new[] { "30", "fortcoin" }, new[] { shop.gameScoreCount.text, shop.gameScoreIcon.spriteName });
+        Assert.Equal(new[] { "穿甲弹 20/fortcoin" }, ShownGoods(shop));
+    }
+
+    private static CSSvrPkgBody MiscReply(ECS_MISC_OP op, Action<CSMiscDataS> fill)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_MISC);
+        body.stMisc.chOp = (sbyte)op;
+        body.stMisc.stMiscData.construct((long)op);
+        fill(body.stMisc.stMiscData);
+        return body;
+    }
+
+    // The gold panel asks how often gold was bought today and shows the purchases left for the VIP
+    // level, the next purchase's diamond cost and gold; a purchase reports the gold got and its
+    // critical multiple, and the last one left points at the next VIP level. The stamina dialog,
+    // opened before, keeps its own count and leaves the gold replies to the gold panel.
+    [Fact]
+    public void BuyGoldShowsPurchasesLeftAndReportsTheGoldBought()
+    {
+        LoginAs(login => login.iVipLevel = 1);   // two purchases a day
+        MainUILogic.instance.OnClickBuyPower();
+        Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN2, d => d.chBuyTiliTimes = 1));
+        BuyPowerUI stamina = BuyPower.Instance.GetComponent<BuyPowerUI>();
+        stamina.OnClickCancel();
+        ApolloLoopback.Sent.Clear();
+
+        MainUILogic.instance.OnClickGold();
+        Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_GOLDTIMES, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
+        Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_GOLDTIMES, d => d.chBuyGoldTimes = 1));
+
+        BuyGold ui = UnityEngine.Object.FindObjectOfType(typeof(BuyGold)) as BuyGold;
+        Assert.Equal("1 / 2", ui.LeftTime.text);
+        Assert.Equal("20", ui.diamond.text);
+        Assert.Equal("1100", ui.gold.text);
+        Assert.True(ui.InUse.activeSelf);
+
+        ui.BuyOnce();
+        Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_BUYGOLD, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
+        Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYGOLD, d =>
+        {
+            d.stBuyGold.chBuyGoldTimes = 2;
+            d.stBuyGold.iNum = 1;
+            d.stBuyGold.astBuyGoldData[0].iGold = 1100;
+            d.stBuyGold.astBuyGoldData[0].chMulti = 2;
+        }));
+        Assert.Equal("获得金币1100。暴击 x 2!", Notice());
+        Assert.Equal("0 / 2", ui.LeftTime.text);
+        Assert.True(ui.UseOut.activeSelf);
+        Assert.Equal("2", ui.nextVIPLevel.text);
+        Assert.Equal("今日购买次数 1/2", stamina.m_LabTimes.text);
+    }
+
+    // The stamina dialog asks for today's purchases and offers the next one at its diamond cost;
+    // no purchase is sent while stamina is at its cap. A purchase is sent and closes the dialog,
+    // and once the VIP level's purchases are used the dialog points at the next VIP level and a
+    // click buys nothing.
+    [Fact]
+    public void BuyStaminaUntilTheVipLevelsPurchasesAreUsed()
+    {
+        LoginAs(login => { login.iVipLevel = 1; login.stRoleData.wTili = 200; });   // two purchases a day; the cap
+
+        MainUILogic.instance.OnClickBuyPower();
+        Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_BUYCOIN2, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
+        Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN2, d => d.chBuyTiliTimes = 1));
+        BuyPowerUI ui = BuyPower.Instance.GetComponent<BuyPowerUI>();
+        Assert.True(ui.m_BuyPanel.m_BuyPanel.activeSelf);
+        Assert.Equal("100", ui.m_BuyPanel.m_LabDiamond.text);
+        Assert.Equal("今日购买次数 1/2", ui.m_LabTimes.text);
+        ui.OnClickBuy();
+        NoneSent(CS_CMD_TYPE.CS_CMD_MISC);
+
+        CSSvrPkgBody spent = Body(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE);
+        spent.stRoleAttr.nTotal = 1;
+        spent.stRoleAttr.astAttr[0].nAttr = (short)USER_ATTR.USER_ATTR_TILI;
+        spent.stRoleAttr.astAttr[0].iValue = 150;
+        Serve(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE, spent);
+        ui.OnClickBuy();
+        Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_BUYCOIN1, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
+        Assert.False(ui.gameObject.activeSelf);
+        Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN1, d => d.chBuyTiliNewTimes = 2));
+
+        MainUILogic.instance.OnClickBuyPower();
+        Assert.True(ui.m_VipPanel.m_VipPanel.activeSelf);
+        Assert.Equal("2", ui.m_VipPanel.m_LabVipLevel.text);
+        ApolloLoopback.Sent.Clear();
+        ui.OnClickBuy();
+        NoneSent(CS_CMD_TYPE.CS_CMD_MISC);
+    }
+
+    // ---- F. recharge and VIP ----
+
+    private static CSSvrPkgBody PayReply(PAY_CMD op, int eno)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_PAY);
+        body.stPay.wEno = (ushort)eno;
+        body.stPay.chOp = (sbyte)op;
+        body.stPay.stPayOpData.construct((long)op);
+        return body;
+    }
+
+    // The recharge screen lists the pay table's offers (the free month card only in its activity)
+    // and the player's VIP progress. A click asks the server whether the last recharge finished;
+    // then the pay service is asked, and only a paid answer sends the recharge for the server to
+    // check; an unfinished last recharge is reported and nothing is paid.
+    [Fact]
+    public void RechargeSendsTheRechargeOnlyWhenThePayServiceAnswersPaid()
+    {
+        LoginAs(login => { login.iVipLevel = 1; login.stRoleData.iAccuDiamond = 100; });
+
+        MainUILogic.instance.OnClickPay();
+        EngineLoop.Run(2);
+        VIPRecharge ui = VIPRecharge.instance;
+        RechargeItem[] offers = ui.RechargeGrid.GetComponentsInChildren<RechargeItem>();
+        Assert.Equal(new[] { 1, 5, 6 }, offers.Select(o => o.ID));
+        Assert.True(offers[0].MonthCharge.activeSelf);
+        Assert.False(offers[0].SoldOut.activeSelf);
+        Assert.Equal(new[] { "x330", "已赠送10%", "￥30" }, new[] { offers[2].Count.text, offers[2].TipInfo.text, offers[2].Price.text });
+        Assert.Equal("1", ui.vipPriv.curVIPLevel.text);
+        Assert.Equal("100/300", ui.vipPriv.progLabel.text);
+
+        RechargeItem sixty = offers[1];
+        sixty.SendMessage("OnClick");
+        CSCltPkg finish = Next(CS_CMD_TYPE.CS_CMD_PAY);
+        Assert.Equal((sbyte)PAY_CMD.PAY_REQ_FINISH, finish.stBody.stPay.chOp);
+        Serve(CS_CMD_TYPE.CS_CMD_PAY, PayReply(PAY_CMD.PAY_REQ_FINISH, 0));
+        NoneSent(CS_CMD_TYPE.CS_CMD_PAY);   // the pay service answered unpaid
+
+        sixty.SendMessage("OnClick");
+        Next(CS_CMD_TYPE.CS_CMD_PAY);
+        Serve(CS_CMD_TYPE.CS_CMD_PAY, PayReply(PAY_CMD.PAY_REQ_FINISH, 1));
+        Assert.Equal("前一次充值还在处理中，请稍后再试", Notice());
+        NoneSent(CS_CMD_TYPE.CS_CMD_PAY);
+        Assert.Equal(0, CPlayerSystem.instance.payInfo.iPayFlag);
+        Assert.Equal(89, CPlayerSystem.instance.roleData.iDiamond);
+
+        ApolloPayService.Answer = APO_PAY_STATUS.APO_PAYSTATE_PAYSUCC;
+        try
+        {
+            sixty.SendMessage("OnClick");
+            Next(CS_CMD_TYPE.CS_CMD_PAY);
+            Serve(CS_CMD_TYPE.CS_CMD_PAY, PayReply(PAY_CMD.PAY_REQ_FINISH, 0));
+        }
+        finally
+        {
+            ApolloPayService.Answer = APO_PAY_STATUS.APO_PAYSTATE_PAYFAIL;
+        }
+        CSCltPkg recharge = Next(CS_CMD_TYPE.CS_CMD_PAY);
+        Assert.Equal((sbyte)CS_PAY_OP_TYPE.CS_PAY_RECHARGE, recharge.stBody.stPay.chOp);
+        Assert.Equal(5, recharge.stBody.stPay.stPayOpData.stRechargeData.iPayID);
+        NoneSent(CS_CMD_TYPE.CS_CMD_PAY);
+
+        CSSvrPkgBody done = PayReply(PAY_CMD.PAY_RECHARGE, 0);
+        done.stPay.stPayOpData.stRechargeData.iPayID = 5;
+        done.stPay.stPayOpData.stRechargeData.iPayFlag = 1;
+        Serve(CS_CMD_TYPE.CS_CMD_PAY, done);
+        Assert.Equal(1, CPlayerSystem.instance.payInfo.iPayFlag);
+    }
+
+    // A month card with more than three days left is marked sold out and its click asks for
+    // nothing. The privilege pages run from VIP 1 to the table's top level; a page asked for
+    // beyond it shows the top level, and the arrows stop at both ends.
+    [Fact]
+    public void VipScreenMarksAHeldMonthCardSoldOutAndPagesThroughTheTablesLevels()
+    {
+        LoginAs(login =>
+        {
+            login.iVipLevel = 1;
+            login.iMonthCardExpire = Common.ConvertDateTimeInt(DateTime.Now.AddDays(10));
+        });
+        MainUILogic.instance.OnClickPay();
+        EngineLoop.Run(2);
+        VIPRecharge ui = VIPRecharge.instance;
+        RechargeItem card = ui.RechargeGrid.GetComponentsInChildren<RechargeItem>()[0];
+        Assert.Equal(1, card.ID);
+        Assert.True(card.SoldOut.activeSelf);
+        card.SendMessage("OnClick");
+        NoneSent(CS_CMD_TYPE.CS_CMD_PAY);
+
+        VIPPrivilege priv = ui.vipPriv;
+
+        ui.ShowVIPLevelPrivilege(9);
+        Assert.True(ui.PrivilegeGo.activeSelf);
+        Assert.Equal("2", priv.VIPLevel.text);
+        Assert.Equal("每日可购买体力3次，点金3次，商店刷新2次", priv.privilegeInfo.text);
+        Assert.False(priv.rightArrow.activeSelf);
+
+        priv.ShowPreLevelInfo();
+        Assert.Equal("1", priv.VIPLevel.text);
+        Assert.False(priv.leftArrow.activeSelf);
+        priv.ShowPreLevelInfo();
+        Assert.Equal("1", priv.VIPLevel.text);
+    }
+
+    // ---- G. items and bag ----
+
+    private static int[] Cells(ItemsPanel panel) =>
+        panel.Grid.GetComponentsInChildren<ItemCell>().Select(c => c.Data.iID).ToArray();
+
+    private static CSSvrPkgBody ItemChange(CS_ITEM_CHG_TYPE type, params ItemDB[] items)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
+        body.stItemChg.iType = (int)type;
+        body.stItemChg.iNum = items.Length;
+        for (int i = 0; i < items.Length; i++) body.stItemChg.astItems[i] = items[i];
+        return body;
+    }
+
+    // The bag shows the items of the chosen tab, newest first and without those kept out of the
+    // bag; a clicked item's window sells all of it, and the server's reply and its removal push
+    // take the item out of the bag, close the window and report the gold.
+    [Fact]
+    public void BagShowsTheTabsItemsAndSellsTheChosenOne()
+    {
+        LoginAs(login => Bag(login, Item(11, 1001, 5, 100), Item(12, 1003, 1, 200), Item(13, 1004, 1, 300)));
+
+        MainUILogic.instance.OnClickStorage();
+        EngineLoop.Run(2);
+        ItemsPanel panel = ItemsPanel.instance;
+        Assert.Equal(new[] { 1003, 1001 }, Cells(panel));
+        panel.transform.Find("Tab2").GetComponent<UIToggle>().value = true;
+        Assert.Equal(new[] { 1003 }, Cells(panel));
+        panel.transform.Find("Tab1").GetComponent<UIToggle>().value = true;
+        Assert.Equal(new[] { 1001 }, Cells(panel));
+        EngineLoop.Run(2);
+
+        UIItem ui = panel.GetComponent<UIItem>();
+        panel.Grid.GetComponentInChildren<ItemCell>().SendMessage("OnClick");
+        Assert.True(ui.descWindow.activeSelf);
+        Assert.Equal("穿甲弹", ui.nameLabelInDescWindow.text);
+        ui.sellButtonInDescWindow.SendMessage("OnClick");
+        Assert.Equal(new[] { "5", "250" }, new[] { ui.sellCountLabelInSellWindow.text, ui.totalPriceLabelInSellWindow.text });
+        ui.sellButtonInSellWindow.SendMessage("OnClick");
+        CSCltPkg sell = Next(CS_CMD_TYPE.CS_CMD_ITEM_OP);
+        Assert.Equal((sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_SELL, sell.stBody.stItemOp.chType);
+        Assert.Equal(1001, sell.stBody.stItemOp.stItemOpData.stItemSell.iResID);
+        Assert.Equal(5, sell.stBody.stItemOp.stItemOpData.stItemSell.wNum);
+
+        CSSvrPkgBody sold = Body(CS_CMD_TYPE.CS_CMD_ITEM_OP);
+        sold.stItemOp.chType = (sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_SELL;
+        sold.stItemOp.stItemOpData.construct((long)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_SELL);
+        sold.stItemOp.stItemOpData.stItemSell.iResID = 1001;
+        sold.stItemOp.stItemOpData.stItemSell.iGoldGet = 250;
+        Reply(CS_CMD_TYPE.CS_CMD_ITEM_CHG, ItemChange(CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_DEL, Item(11, 1001, 0)));
+        Serve(CS_CMD_TYPE.CS_CMD_ITEM_OP, sold);
+        Assert.Equal("出售成功获得250金币", Notice());
+        Assert.False(ui.sellWindow.activeSelf);
+        Assert.Equal(0, CItemSystem.instance.GetItemCount(1001));
+        Assert.Empty(Cells(panel));
+        Assert.True(panel.EmptyBK.activeSelf);
+    }
+
+    // An item's details list the stages it drops from; choosing one that cannot be played is
+    // refused with the reason (an open one opens stage selection there).
+    [Fact]
+    public void ItemDetailsListTheStagesItDropsFrom()
+    {
+        LoginAs(login => Bag(login, Item(14, 1002, 4)));
+        Prefab("Prefabs/GUI/Items/ItemDetailList", go =>
+        {
+            ItemDetailList list = go.AddComponent<ItemDetailList>();
+            list.title = W<UILabel>("Title", go.transform);
+            list.BackGround = W<UISprite>("BK", go.transform);
+            list.Grid = W<UIGrid>("Grid", go.transform);
+        });
+        Prefab("Prefabs/GUI/Items/ItemDetailCell", go =>
+        {
+            ItemDetailCell cell = go.AddComponent<ItemDetailCell>();
+            cell.nameLab = W<UILabel>("Name", go.transform);
+            cell.icon = W<UISprite>("Icon", go.transform);
+        });
+
+        MainUILogic.instance.OnClickStorage();
+        EngineLoop.Run(2);
+        UIItem ui = ItemsPanel.instance.GetComponent<UIItem>();
+        ItemsPanel.instance.Grid.GetComponentInChildren<ItemCell>().SendMessage("OnClick");
+        ui.detailButtonInDescWindow.SendMessage("OnClick");
+        Assert.True(ui.detailWindow.activeSelf);
+
+        ItemDetailList source = ui.infoInDetailWindow.transform.Find("SrcList").GetComponent<ItemDetailList>();
+        Assert.Equal("获取途径", source.title.text);
+        ItemDetailCell stage = source.Grid.GetComponentInChildren<ItemDetailCell>();
+        conf.ResPassDesc pass = ResCtrlSystem.instance.resPassDesc.GetRecord(2010101);
+        Assert.Equal("第" + pass.iChapterID + "章-" + Common.UTF8ByteToString(pass.szName), stage.nameLab.text);
+
+        stage.SendMessage("OnClick");   // the pass table marks the stage closed (chIfOpen 1)
+        EngineLoop.Run(20);
+        Assert.Equal("此关卡已被关闭", Notice());
+        Assert.Equal("MainScene", Application.loadedLevelName);
+    }
+
+    // Fragments are composed only when enough are held: too few are reported and nothing is sent;
+    // the server's push of more fragments is announced and marked new, and then the compose request
+    // goes out and its reply plays the compose animation.
+    [Fact]
+    public void ComposeNeedsEnoughFragmentsAndAnnouncesTheOnesReceived()
+    {
+        LoginAs(login => Bag(login, Item(14, 1002, 4)));
+        Transform cam = GameObject.Find("UI Root/Camera").transform;
+        GameObject go = Make("Compose", cam);
+        go.SetActive(false);
+        ItemComposePanel compose = go.AddComponent<ItemComposePanel>();
+        compose.ComposeItem = COMMON.MapHelper.LoadResource("Prefabs/GUI/Items/PackItem", go.transform);
+        compose.FragmentItem = COMMON.MapHelper.LoadResource("Prefabs/GUI/Items/PackItem", go.transform);
+        W<Animator>("Anim", go.transform);
+        go.SetActive(true);
+        EngineLoop.Run(1);
+
+        compose.UpdateUI(1003);
+        Assert.Equal("4/10", compose.FragmentItem.GetComponent<ItemCell>().Number.text);
+        compose.OnClickComposeBtn();
+        Assert.Equal("碎片不足，无法合成", Notice());
+        NoneSent(CS_CMD_TYPE.CS_CMD_ITEM_OP);
+
+        Serve(CS_CMD_TYPE.CS_CMD_ITEM_CHG, ItemChange(CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD, Item(14, 1002, 10)));
+        Assert.Equal("获得 装甲碎片 x 6", Notice());
+        Assert.True(CItemSystem.instance.IsItemNewArrive(1002));
+        compose.UpdateUI(1003);
+        compose.OnClickComposeBtn();
+        CSCltPkg req = Next(CS_CMD_TYPE.CS_CMD_ITEM_OP);
+        Assert.Equal((sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE, req.stBody.stItemOp.chType);
+        Assert.Equal(1003, req.stBody.stItemOp.stItemOpData.stItemCompose.iComposeItemID);
+
+        CSSvrPkgBody done = Body(CS_CMD_TYPE.CS_CMD_ITEM_OP);
+        done.stItemOp.chType = (sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE;
+        done.stItemOp.stItemOpData.construct((long)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE);
+        Serve(CS_CMD_TYPE.CS_CMD_ITEM_OP, done);
+        Assert.True(go.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Play"));
+    }
+
+    // A cell that shows tips opens the item tip with the item's name and function while pressed.
+    [Fact]
+    public void PressingAnItemShowsItsTipUntilReleased()
+    {
+        LoginAs(login => { });
+        GameObject go = Make("AwardItem", GameObject.Find("UI Root/Camera").transform);
+        go.SetActive(false);
+        ItemCell cell = go.AddComponent<ItemCell>();
+        cell.Icon = W<UISprite>("Icon", go.transform);
+        cell.ShowItemTip = true;
+        go.SetActive(true);   // wakes reset, as a list's cell does
+        cell.SetItemData(Item(0, 1001, 3));
+        go.SetActive(true);
+
+        go.SendMessage("OnPress", true);
+        ItemTipPanel tip = GUIControl.instance.ItemTip;
+        Assert.True(tip.gameObject.activeSelf);
+        Assert.Equal(new[] { "穿甲弹", "战斗中穿甲+10" }, new[] { tip.LbName.text, tip.LbDesc.text });
+        go.SendMessage("OnPress", false);
+        Assert.False(tip.gameObject.activeSelf);
+    }
+
+    // An opened box's loot is pushed by the server: the box panel lists each item and each score
+    // with its amount.
+    [Fact]
+    public void BoxLootListsTheItemsAndScoresOfTheBox()
+    {
+        LoginAs(login => { });
+        Prefab("Prefabs/GUI/Loot/BoxLootSingle", go =>
+        {
+            BoxLootSingle box = go.AddComponent<BoxLootSingle>();
+            box.Grid = W<UIGrid>("Grid", go.transform);
+            box.Index = W<UILabel>("Index", go.transform);
+        });
+        Prefab("Prefabs/GUI/Loot/Panel - BoxLoot", go =>
+        {
+            BoxLoot loot = go.AddComponent<BoxLoot>();
+            loot.ItemListGO = Make("Items", go.transform);
+            loot.MultiGroupGO = Make("Multi", go.transform);
+            loot.ScrollView = W<UIScrollView>("Scroll", loot.MultiGroupGO.transform);
+            loot.QuitBtn = Make("Quit", go.transform);
+            loot.SplashMask = Make("Mask", go.transform);
+        });
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY);
+        body.stLootNotify.bReason = (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_ITEM;
+        body.stLootNotify.bLootCount = 1;
+        CSLootInfoS info = body.stLootNotify.astLootInfos[0];
+        info.bLootNum = 1;
+        info.astLootItems[0].iResID = 1001;
+        info.astLootItems[0].wNum = 2;
+        info.bScoreNum = 1;
+        info.astGameScore[0].bType = (byte)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_PVP;
+        info.astGameScore[0].iValue = 50;
+        Serve(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, body);
+
+        Assert.True(BoxLoot.instance.gameObject.activeSelf);
+        ItemCell[] cells = BoxLoot.instance.ItemListGO.GetComponentsInChildren<ItemCell>();
+        Assert.Equal(new[] { "2 Shell", "50 pvpicon" }, cells.Select(c => c.Number.text + " " + c.Icon.spriteName));
+    }
+
+    private static ShopItem FillShopItem(ShopItem item)
+    {
+        Transform t = item.transform;
+        item.moneyIcon = W<UISprite>("Money", t);
+        item.priceLabel = W<UILabel>("Price", t);
+        item.itemNameLabel = W<UILabel>("Name", t);
+        item.itemNumLabel = W<UILabel>("Num", t);
+        item.itemDescLabel = W<UILabel>("Desc", t);
+        item.itemIcon = W<UISprite>("Icon", t);
+        item.qualityFrame = W<UISprite>("Quality", t);
+        item.soldOutIcon = W<UISprite>("SoldOut", t);
+        return item;
+    }
+}
