@@ -8,6 +8,7 @@ using cs;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
+using static Server;
 
 public class BattleTests
 {
@@ -54,19 +55,6 @@ public class BattleTests
         new GameObject("model").transform.parent = go.transform;
         Resources.Register(path, go);
         return go;
-    }
-
-    // The server's part: a reply packed with the game's classes, queued where NetworkSystem reads it.
-    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
-    {
-        CSSvrPkg pkg = new CSSvrPkg();
-        pkg.stHead.nCmd = (short)cmd;
-        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
-        pkg.stBody = body;
-        byte[] buf = new byte[80000];
-        int len = 0;
-        Assert.Equal(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
-        ApolloLoopback.ToClient.Enqueue(buf[..len]);
     }
 
     private static AttrData Attrs(int atk, int def, int hp)

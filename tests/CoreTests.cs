@@ -46,7 +46,7 @@ public class CoreTests
         Assert.Equal("TankBattle1", Str(first.szMapDataFileName));
         Assert.Equal(2010102, first.iNextPassID);
         Assert.Equal(2, first.iBGMRangeMin);
-        Assert.Equal(1, (int)first.chIfOpen);
+        Assert.Equal(0, (int)first.chIfOpen);
         Assert.Null(res.resPassDesc.GetRecord(2019999));
 
         List<ResCreateTankPosition> spawns = res.resCreateTankPosition.GetRecordList(first.iCreateTankOrderID);

@@ -5,23 +5,11 @@ using conf;
 using cs;
 using UnityEngine;
 using Xunit;
+using static Server;
 
 public class EnemyTests
 {
     private const int LastStage = 2010103;     // pass_desc: no next pass, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
-
-    // The server's part: a reply packed with the game's classes, queued where NetworkSystem reads it.
-    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
-    {
-        CSSvrPkg pkg = new CSSvrPkg();
-        pkg.stHead.nCmd = (short)cmd;
-        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
-        pkg.stBody = body;
-        byte[] buf = new byte[80000];
-        int len = 0;
-        Assert.Equal(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
-        ApolloLoopback.ToClient.Enqueue(buf[..len]);
-    }
 
     private static CSSvrPkgBody Battle(CS_BATTLE_OP_TYPE op)
     {

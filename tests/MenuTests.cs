@@ -6,6 +6,7 @@ using cs;
 using tsf4g_tdr_csharp;
 using UnityEngine;
 using Xunit;
+using static Server;
 
 // The menus' own classes (MessageBoxType, UIGridEx, GUIState, the rank enums) and the event ids
 // that server replies are dispatched under.
@@ -35,29 +36,6 @@ public class MenuTests
         Assert.True(net.StartConnection(para));
         EngineLoop.Run(60);
         Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
-    }
-
-    private static CSCltPkg Sent()
-    {
-        byte[] data = ApolloLoopback.Sent.Dequeue();
-        CSCltPkg pkg = new CSCltPkg();
-        TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
-        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref rb, CSCltPkg.CURRVERSION));
-        return pkg;
-    }
-
-    // The server's part: the reply packed with the game's classes and queued on the connector,
-    // where NetworkSystem reads it on its next update.
-    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
-    {
-        CSSvrPkg pkg = new CSSvrPkg();
-        pkg.stHead.nCmd = (short)cmd;
-        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
-        pkg.stBody = body;
-        byte[] buf = new byte[80000];
-        int len = 0;
-        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
-        ApolloLoopback.ToClient.Enqueue(buf[..len]);
     }
 
     private static T Child<T>(GameObject parent, string name) where T : Component

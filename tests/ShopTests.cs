@@ -7,6 +7,7 @@ using cs;
 using tsf4g_tdr_csharp;
 using UnityEngine;
 using Xunit;
+using static Server;
 
 // Shop and trade, recharge and VIP, items and bag: each job from its button in the main city,
 // with the server's replies queued on the connector.
@@ -88,25 +89,6 @@ public class ShopTests
             pkg.unpack(ref rb, CSCltPkg.CURRVERSION);
             Assert.NotEqual((short)cmd, pkg.stHead.nCmd);
         }
-    }
-
-    private static CSSvrPkgBody Body(CS_CMD_TYPE cmd)
-    {
-        CSSvrPkgBody body = new CSSvrPkgBody();
-        body.construct((long)cmd);
-        return body;
-    }
-
-    private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
-    {
-        CSSvrPkg pkg = new CSSvrPkg();
-        pkg.stHead.nCmd = (short)cmd;
-        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
-        pkg.stBody = body;
-        byte[] buf = new byte[80000];
-        int len = 0;
-        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
-        ApolloLoopback.ToClient.Enqueue(buf[..len]);
     }
 
     private static void Serve(CS_CMD_TYPE cmd, CSSvrPkgBody body)
@@ -321,6 +303,7 @@ public class ShopTests
         data.bMallID = (byte)mall;
         data.bMallTabID = (byte)tab;
         data.iSelfRefreshCount = refreshed;
+        data.iNextSystemRefreshTime = Common.ConvertDateTimeInt(DateTime.Today.AddDays(1).AddHours(9));
         data.stShopData.bItemNum = (byte)goods.Length;
         for (int i = 0; i < goods.Length; i++) data.stShopData.astItemInfo[i] = goods[i];
         return body;
@@ -351,6 +334,7 @@ public class ShopTests
 
         ShopMainUI shop = ShopMainUI.instance;
         Assert.Equal("军火商店", shop.title.text);
+        Assert.Equal("09:00", shop.refreshTimeLabel.text);   // the goods' next refresh
         Assert.Equal(new[] { "穿甲弹 80/2", "合金装甲 120/2" }, ShownGoods(shop));
 
         shop.grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
@@ -555,7 +539,8 @@ public class ShopTests
     // The recharge screen lists the pay table's offers (the free month card only in its activity)
     // and the player's VIP progress. A click asks the server whether the last recharge finished;
     // then the pay service is asked, and only a paid answer sends the recharge for the server to
-    // check; an unfinished last recharge is reported and nothing is paid.
+    // check; an unfinished last recharge is reported and nothing is paid. The server's grant raises
+    // the VIP level shown, with its level-up notice.
     [Fact]
     public void RechargeSendsTheRechargeOnlyWhenThePayServiceAnswersPaid()
     {
@@ -608,6 +593,20 @@ public class ShopTests
         done.stPay.stPayOpData.stRechargeData.iPayFlag = 1;
         Serve(CS_CMD_TYPE.CS_CMD_PAY, done);
         Assert.Equal(1, CPlayerSystem.instance.payInfo.iPayFlag);
+
+        CSSvrPkgBody vip = Body(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE);   // the server grants: the VIP level, then the diamonds
+        vip.stRoleAttr.nTotal = 1;
+        vip.stRoleAttr.astAttr[0].nAttr = (short)USER_ATTR.USER_ATTR_VIP;
+        vip.stRoleAttr.astAttr[0].iValue = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE, vip);
+        CSSvrPkgBody property = Body(CS_CMD_TYPE.CS_CMD_PROPERTY);
+        property.stProperty.iGold = 34567;
+        property.stProperty.iDiamond = 149;
+        property.stProperty.iAccuRecharge = 360;
+        Serve(CS_CMD_TYPE.CS_CMD_PROPERTY, property);
+        Assert.Equal(149, CPlayerSystem.instance.roleData.iDiamond);
+        Assert.True(ui.vipPriv.VIPLevelUpGo.activeSelf);
+        Assert.Equal(new[] { "2", "2", "360/300" }, new[] { ui.vipPriv.VIPUpLevelNum.text, ui.vipPriv.curVIPLevel.text, ui.vipPriv.progLabel.text });
     }
 
     // A month card with more than three days left is marked sold out and its click asks for
@@ -660,8 +659,9 @@ public class ShopTests
     }
 
     // The bag shows the items of the chosen tab, newest first and without those kept out of the
-    // bag; a clicked item's window sells all of it, and the server's reply and its removal push
-    // take the item out of the bag, close the window and report the gold.
+    // bag; a clicked item's window sells as many as chosen (pressing - and +, up to all held), and
+    // the server's removal push and reply take the item out of the bag, close the window and report
+    // the gold; a failed removal is reported as a server error.
     [Fact]
     public void BagShowsTheTabsItemsAndSellsTheChosenOne()
     {
@@ -683,6 +683,15 @@ public class ShopTests
         Assert.Equal("穿甲弹", ui.nameLabelInDescWindow.text);
         ui.sellButtonInDescWindow.SendMessage("OnClick");
         Assert.Equal(new[] { "5", "250" }, new[] { ui.sellCountLabelInSellWindow.text, ui.totalPriceLabelInSellWindow.text });
+        ui.reduceButtonInSellWindow.SendMessage("OnPress", true);
+        EngineLoop.Run(1);
+        ui.reduceButtonInSellWindow.SendMessage("OnPress", false);
+        Assert.Equal(new[] { "4", "200" }, new[] { ui.sellCountLabelInSellWindow.text, ui.totalPriceLabelInSellWindow.text });
+        ui.addButtonInSellWindow.SendMessage("OnPress", true);
+        EngineLoop.Run(20);
+        ui.addButtonInSellWindow.SendMessage("OnPress", false);
+        Assert.Equal("5", ui.sellCountLabelInSellWindow.text);
+        Assert.False(ui.addButtonInSellWindow.isEnabled);
         ui.sellButtonInSellWindow.SendMessage("OnClick");
         CSCltPkg sell = Next(CS_CMD_TYPE.CS_CMD_ITEM_OP);
         Assert.Equal((sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_SELL, sell.stBody.stItemOp.chType);
@@ -701,10 +710,16 @@ public class ShopTests
         Assert.Equal(0, CItemSystem.instance.GetItemCount(1001));
         Assert.Empty(Cells(panel));
         Assert.True(panel.EmptyBK.activeSelf);
+
+        CSSvrPkgBody failed = ItemChange(CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_DEL);
+        failed.stItemChg.nEno = 1;
+        Serve(CS_CMD_TYPE.CS_CMD_ITEM_CHG, failed);
+        MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
+        Assert.Equal("道具卖出操作失败，请稍后再试", box.contentLabel.text);
     }
 
-    // An item's details list the stages it drops from; choosing one that cannot be played is
-    // refused with the reason (an open one opens stage selection there).
+    // An item's details list the stages it drops from; choosing one that can be played opens stage
+    // selection on that stage's chapter with the stage chosen (a closed one is refused with the reason).
     [Fact]
     public void ItemDetailsListTheStagesItDropsFrom()
     {
@@ -736,10 +751,12 @@ public class ShopTests
         conf.ResPassDesc pass = ResCtrlSystem.instance.resPassDesc.GetRecord(2010101);
         Assert.Equal("第" + pass.iChapterID + "章-" + Common.UTF8ByteToString(pass.szName), stage.nameLab.text);
 
-        stage.SendMessage("OnClick");   // the pass table marks the stage closed (chIfOpen 1)
+        stage.SendMessage("OnClick");   // an open stage: its chapter's map, the stage chosen
         EngineLoop.Run(20);
-        Assert.Equal("此关卡已被关闭", Notice());
-        Assert.Equal("MainScene", Application.loadedLevelName);
+        Assert.Equal("StageSelect", Application.loadedLevelName);
+        StageListItem first = GameObject.Find("StageSelect").GetComponentsInChildren<StageListItem>().Single(s => s.m_StageID == 2010101);
+        Assert.True(first.SelectedImage.activeSelf);
+        Assert.Equal("1", first.NameLab.text);   // shown open ("g1" when locked)
     }
 
     // Fragments are composed only when enough are held: too few are reported and nothing is sent;

@@ -8,6 +8,7 @@ using cs;
 using tsf4g_tdr_csharp;
 using UnityEngine;
 using Xunit;
+using static Server;
 
 // The jobs around the main city that are not battles: the co-op room, tasks, mail, friends, the
 // leaderboards, the daily check-in, the lottery and the guide.
@@ -39,18 +40,9 @@ public class SocialTests
         INetworkSystem net = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
         Assert.True(net.StartConnection(para));
         EngineLoop.Run(60);
-        Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Server.Sent().stHead.nCmd);
         ApolloLoopback.Sent.Clear();
         return cam.transform;
-    }
-
-    private static CSCltPkg Sent()
-    {
-        byte[] data = ApolloLoopback.Sent.Dequeue();
-        CSCltPkg pkg = new CSCltPkg();
-        TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
-        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref rb, CSCltPkg.CURRVERSION));
-        return pkg;
     }
 
     // The last request the client sent of the given command (heartbeats and the like skipped).
@@ -59,32 +51,16 @@ public class SocialTests
         CSCltPkg found = null;
         while (ApolloLoopback.Sent.Count > 0)
         {
-            CSCltPkg pkg = Sent();
+            CSCltPkg pkg = Server.Sent();
             if ((CS_CMD_TYPE)pkg.stHead.nCmd == cmd) found = pkg;
         }
         Assert.NotNull(found);
         return found;
     }
 
-    private static CSSvrPkgBody Body(CS_CMD_TYPE cmd)
-    {
-        CSSvrPkgBody body = new CSSvrPkgBody();
-        body.construct((long)cmd);
-        return body;
-    }
-
-    // The server's part: the reply packed with the game's classes, queued on the connector, and
-    // read and dispatched in the next frame.
     private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
     {
-        CSSvrPkg pkg = new CSSvrPkg();
-        pkg.stHead.nCmd = (short)cmd;
-        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
-        pkg.stBody = body;
-        byte[] buf = new byte[200000];
-        int len = 0;
-        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
-        ApolloLoopback.ToClient.Enqueue(buf[..len]);
+        Server.Reply(cmd, body);
         EngineLoop.Step(0.02f);
     }
 

@@ -5,26 +5,19 @@ using cs;
 using tsf4g_tdr_csharp;
 using UnityEngine;
 using Xunit;
+using static Server;
 
 // Tank roles, their arms and soldiers (raiders): the main city's panels, the requests they send
 // and what the server's replies change.
 public class TankRoleTests
 {
-    private static CSCltPkg Sent()
-    {
-        byte[] data = ApolloLoopback.Sent.Dequeue();
-        CSCltPkg pkg = new CSCltPkg();
-        TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
-        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref rb, CSCltPkg.CURRVERSION));
-        return pkg;
-    }
 
     // The next request of the given command (heartbeats and the like are passed over).
     private static CSCltPkg Sent(CS_CMD_TYPE cmd)
     {
         while (ApolloLoopback.Sent.Count > 0)
         {
-            CSCltPkg pkg = Sent();
+            CSCltPkg pkg = Server.Sent();
             if ((CS_CMD_TYPE)pkg.stHead.nCmd == cmd) return pkg;
         }
         throw new Xunit.Sdk.XunitException("no " + cmd + " request was sent");
@@ -32,22 +25,8 @@ public class TankRoleTests
 
     private static void Reply(CS_CMD_TYPE cmd, CSSvrPkgBody body)
     {
-        CSSvrPkg pkg = new CSSvrPkg();
-        pkg.stHead.nCmd = (short)cmd;
-        pkg.stHead.dwVersion = CSSvrPkg.CURRVERSION;
-        pkg.stBody = body;
-        byte[] buf = new byte[200000];
-        int len = 0;
-        Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.pack(ref buf, buf.Length, ref len, CSSvrPkg.CURRVERSION));
-        ApolloLoopback.ToClient.Enqueue(buf[..len]);
+        Server.Reply(cmd, body);
         EngineLoop.Step(0.02f);
-    }
-
-    private static CSSvrPkgBody Body(CS_CMD_TYPE cmd)
-    {
-        CSSvrPkgBody body = new CSSvrPkgBody();
-        body.construct((long)cmd);
-        return body;
     }
 
     private static T Child<T>(GameObject parent, string name) where T : Component
@@ -93,7 +72,7 @@ public class TankRoleTests
         Messenger._inited = false;
         typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         Program.Play(line => { });
-        Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Server.Sent().stHead.nCmd);
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
         RoleData role = body.stLogin.stRoleData;
