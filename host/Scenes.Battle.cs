@@ -12,6 +12,13 @@ public static partial class Scenes
         Application.RegisterScene("EndlessTower1", BuildEndless);
         Prefab("Prefabs/TankPrefabs/SelfTank", go => Tank(go, "Player").AddComponent<KeyControl>());
         Prefab("Prefabs/TankPrefabs/EnemyTank", go => Tank(go, "Enemy"));
+        // The boss's model (tank 9001's model name): it carries the boss's behaviour tree
+        // (boss_ai_conf 9001) and the shield that tree switches on.
+        Prefab("boss9001", go =>
+        {
+            Make("Shield", go.transform).SetActive(false);
+            go.AddComponent<BehaviourTree.BTComponent>().objId = 9001;
+        });
         // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
         Prefab("Prefabs/ObjectPrefabs/TransferPoint", go => go.AddComponent<TransferPointCtrl>());
     }

@@ -48,6 +48,9 @@ public class CoreTests
         Assert.Equal(2, first.iBGMRangeMin);
         Assert.Equal(0, (int)first.chIfOpen);
         Assert.Null(res.resPassDesc.GetRecord(2019999));
+        ResPassDesc endless = res.resPassDesc.GetRecord(7010101);
+        Assert.Equal(new[] { (int)ResPlayMode.ENDLESS_TOWER_MODE, 1, 60 }, new[] { endless.iPlayMode, endless.iPassMapCfgID, endless.wTimeLimit });
+        Assert.Equal("EndlessTower1", Str(endless.szMapDataFileName));
 
         List<ResCreateTankPosition> spawns = res.resCreateTankPosition.GetRecordList(first.iCreateTankOrderID);
         Assert.Equal(4, spawns.Count);
