@@ -1,6 +1,7 @@
-// The start: does what Unity and the login scene would do, then runs frames and plays the player's
-// two clicks (the QQ sign-in button, then the chosen server's start button). The game's server is not
-// rebuilt: what the client sends stays on the loopback connector, and is printed here.
+// The start: does what Unity would do, loading the first scene, the logo, which goes on to the version
+// check and the login scene; then runs frames and plays the player's two clicks (the QQ sign-in button,
+// then the chosen server's start button). The game's server is not rebuilt: what the client sends stays
+// on the loopback connector, and is printed here.
 using System;
 using System.Collections;
 using System.Reflection;
@@ -19,6 +20,12 @@ public static class Program
     public static void Play(Action<string> print)
     {
         Scenes.Start();
+        string scene = null;
+        for (int frame = 0; frame < 600 && scene != "login"; frame++)   // the logo plays for about 4 s
+        {
+            EngineLoop.Step(1f / 30f);
+            if (Application.loadedLevelName != scene) print("scene " + (scene = Application.loadedLevelName));
+        }
         EngineLoop.Run(10);
 
         var systems = (IList)typeof(CGameRoot).GetField("m_GameSystems", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -30,6 +37,7 @@ public static class Program
             if (table != null && count != null) print("table " + f.Name + ": " + count.Invoke(table, null) + " rows");
         }
 
+        print("version label: " + GameObject.Find("UI Root/Camera/Panel - Login/Version").GetComponent<UILabel>().text);
         Click("UI Root/Camera/Panel - Login/Platform/QQPlay", print);
         EngineLoop.Run(10);
         print("signed in: " + (LoginScript.m_LoginInfo != null ? LoginScript.m_LoginInfo.OpenId : "no"));

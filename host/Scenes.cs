@@ -8,18 +8,21 @@ public static partial class Scenes
 {
     public const int GuiLayer = 8;   // the layer NGUITools.FindCameraForLayer(8) looks for
 
-    /// <summary>Registers every scene and prefab, then loads the login scene as the player does at start.</summary>
+    /// <summary>Registers every scene and prefab, then loads the first scene, the logo, as the game does at start.</summary>
     public static void Start()
     {
         Register();
-        Application.LoadLevel("login");
+        Application.LoadLevel("Logo");
     }
 
+    // In the order of the build: the logo, the version check, then the login scene (which the game
+    // also loads as "Login": scenes are found whatever the case).
     public static void Register()
     {
         RegisterPrefabs();
+        Application.RegisterScene("Logo", BuildLogo);
+        Application.RegisterScene("VerUpdate", BuildVerUpdate);
         Application.RegisterScene("login", BuildLogin);
-        Application.RegisterScene("Login", BuildLogin);
         RegisterLater();
     }
 
@@ -79,6 +82,40 @@ public static partial class Scenes
         return cam;
     }
 
+    /// <summary>The logo scene: the logo's root under the GUI camera, with its sound and the five sprites
+    /// EvnoVanLogo plays frame by frame ("Lightning1".."Lightning93", ...) from its atlas.</summary>
+    public static void BuildLogo()
+    {
+        var uiRoot = Make("UI Root", null, GuiLayer);
+        uiRoot.AddComponent<UIRoot>();
+        var logo = Make("Logo", GuiCamera(uiRoot.transform).transform, GuiLayer);
+        logo.AddComponent<AudioSource>();
+        // The frames are art: blank ones stand in, under the names the script asks for.
+        var atlas = logo.AddComponent<UIAtlas>();
+        foreach (string name in new[] { "Lightning", "Bottom", "SmallBall", "English", "Chinese" })
+        {
+            Widget<UISprite>(name, logo.transform).atlas = atlas;
+            for (int frame = 1; frame <= 93; frame++) atlas.spriteList.Add(new UISpriteData { name = name + frame });
+        }
+        logo.AddComponent<EvnoVanLogo>();
+    }
+
+    /// <summary>The version check ("VerUpdate"): VersionPanel with its stage label and the download panel's
+    /// progress bar (a slider and its percent label), under the GUI camera the message box opens on.</summary>
+    public static void BuildVerUpdate()
+    {
+        var uiRoot = Make("UI Root", null, GuiLayer);
+        uiRoot.AddComponent<UIRoot>();
+        var panel = Make("Panel - Version", GuiCamera(uiRoot.transform).transform, GuiLayer);
+        panel.AddComponent<UIPanel>();
+        var version = panel.AddComponent<VersionPanel>();
+        version.StageLable = Widget<UILabel>("Stage", panel.transform);
+        version.DownloadPanel = Make("Download", panel.transform, GuiLayer);
+        version.DownloadProgress = Widget<UISlider>("Progress", version.DownloadPanel.transform).gameObject;
+        Widget<UILabel>("Label", version.DownloadProgress.transform);
+        version.DownloadPanel.SetActive(false);
+    }
+
     /// <summary>The login scene: Root, the systems' root and the login panel under "UI Root/Camera/Panel - Login".</summary>
     public static void BuildLogin()
     {
@@ -88,8 +125,9 @@ public static partial class Scenes
         root.AddComponent<Root>().m_GoStaticObj = (GameObject)Resources.Load("Prefabs/GameManager");
         root.SetActive(true);
 
+        // MessengerHelper keeps its object across loads, or destroys it when one is kept already.
+        Make("MessengerHelper").AddComponent<MessengerHelper>();
         var helpers = Make("Helpers");
-        helpers.AddComponent<MessengerHelper>();
         helpers.AddComponent<TDirBase>();
         helpers.AddComponent<CServerMgr>();
 
@@ -113,11 +151,14 @@ public static partial class Scenes
         start.onClick.Add(new EventDelegate(selected.OnClickStartBtn));
         curServer.SetActive(false);
 
-        var login = Make("LoginScript").AddComponent<LoginScript>();
+        var loginObj = Make("LoginScript");
+        loginObj.SetActive(false);
+        var login = loginObj.AddComponent<LoginScript>();
         login.m_objLoginPanel = Make("LoginPanel", panel.transform, GuiLayer);
         login.m_LoginPart = loginPart;
         login.m_CurServerPart = curServer;
         login.popuplist = Widget<UIPopupList>("ServerUrl", panel.transform);
         login.m_VersionLab = Widget<UILabel>("Version", panel.transform);
+        loginObj.SetActive(true);
     }
 }

@@ -774,8 +774,13 @@ public class NetworkSystem : CGameSystem, INetworkSystem
 			_notSentCmdTypeID = CmdTypeID;
 			return -1;
 		}
-		_notSentMsg = null;
-		_notSentCmdTypeID = CS_CMD_TYPE.CS_CMD_TEST;
+		// Only a send of the cached command clears the cache: the reconnect's login leaves it for
+		// SendCachedMessage.
+		if (CmdTypeID == _notSentCmdTypeID)
+		{
+			_notSentMsg = null;
+			_notSentCmdTypeID = CS_CMD_TYPE.CS_CMD_TEST;
+		}
 
         if (important)
 		{

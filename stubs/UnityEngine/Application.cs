@@ -8,7 +8,8 @@ namespace UnityEngine
     public static class Application
     {
         static readonly List<string> s_SceneNames = new List<string>();
-        static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
+        // A scene is found by its name whatever the case, as in Unity.
+        static readonly Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
         static string s_PendingLevel;
         static AsyncOperation s_PendingOperation;
 
@@ -35,7 +36,7 @@ namespace UnityEngine
                 Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
                 return;
             }
-            s_PendingLevel = name;
+            s_PendingLevel = s_SceneNames.Find(n => s_Scenes.Comparer.Equals(n, name));   // the scene's own name
         }
 
         public static void LoadLevel(int index)
@@ -52,7 +53,7 @@ namespace UnityEngine
         {
             var op = new AsyncOperation();
             LoadLevel(name);
-            if (s_PendingLevel == name) s_PendingOperation = op;
+            if (s_PendingLevel != null && s_Scenes.Comparer.Equals(s_PendingLevel, name)) s_PendingOperation = op;
             else op.Complete();
             return op;
         }

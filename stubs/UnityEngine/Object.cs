@@ -201,7 +201,7 @@ namespace UnityEngine
         }
 
         // References to objects inside the copied tree are pointed at the copies; collections and
-        // serializable classes are copied as the serializer would; everything else is shared.
+        // serializable classes and structs are copied as the serializer would; everything else is shared.
         static object CopyValue(object value, Dictionary<Object, Object> map, int depth)
         {
             if (value == null) return null;
@@ -225,8 +225,8 @@ namespace UnityEngine
             }
             if (t.IsGenericType && (t.GetGenericTypeDefinition() == typeof(Dictionary<,>) || t.GetGenericTypeDefinition() == typeof(HashSet<>)))
                 return Activator.CreateInstance(t, value);
-            if (t.IsValueType || !IsMarkedSerializable(t)) return value;
-            object clone = NewInstance(t);
+            if (t.IsValueType ? !IsSerializableType(t) : !IsMarkedSerializable(t)) return value;
+            object clone = NewInstance(t);   // a struct is boxed: its fields are set in the box
             foreach (FieldInfo f in CopiedFields(t))
                 f.SetValue(clone, CopyValue(f.GetValue(value), map, depth + 1));
             return clone;

@@ -55,10 +55,22 @@ namespace Apollo
         /// <summary>The url of the last connector made.</summary>
         public static string LastUrl;
 
+        internal static ApolloLoopbackConnector Last;
+
         public static void Clear()
         {
             Sent.Clear();
             ToClient.Clear();
+        }
+
+        /// <summary>The connection drops: the last connector made, if connected, stops being so and
+        /// reports NetworkException on its ErrorEvent.</summary>
+        public static void Drop()
+        {
+            if (Last != null && Last.Connected)
+            {
+                Last.Lose();
+            }
         }
     }
 
@@ -68,6 +80,7 @@ namespace Apollo
         public ApolloLoopbackConnector(string url)
         {
             ApolloLoopback.LastUrl = url;
+            ApolloLoopback.Last = this;
         }
 
         public event ConnectEventHandler ConnectEvent;
@@ -96,6 +109,12 @@ namespace Apollo
             Connected = false;
             DisconnectEvent?.Invoke(ApolloResult.Success);
             return ApolloResult.Success;
+        }
+
+        internal void Lose()
+        {
+            Connected = false;
+            ErrorEvent?.Invoke(ApolloResult.NetworkException);
         }
 
         public ApolloResult WriteData(byte[] data, int len)

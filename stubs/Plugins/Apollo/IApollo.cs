@@ -139,11 +139,22 @@ namespace Apollo
 
     public delegate void NetworkStateChangedNotify(NetworkState state);
 
-    /// <summary>The network is always reachable here, so NetworkChangedEvent is never raised.</summary>
+    /// <summary>
+    /// As on a device, each new subscriber of NetworkChangedEvent is told the current state: not
+    /// reachable when Application.internetReachability says so, reachable otherwise.
+    /// </summary>
     public sealed class ApolloNetworkService
     {
         public static ApolloNetworkService Intance { get; } = new ApolloNetworkService();
 
-        public event NetworkStateChangedNotify NetworkChangedEvent;
+        public event NetworkStateChangedNotify NetworkChangedEvent
+        {
+            add
+            {
+                value?.Invoke(UnityEngine.Application.internetReachability == UnityEngine.NetworkReachability.NotReachable
+                    ? NetworkState.NotReachable : NetworkState.ReachableViaWiFi);
+            }
+            remove { }
+        }
     }
 }
