@@ -208,6 +208,7 @@ public class EnemyTankCreate : MonoBehaviour
 		Messenger.AddListener<GameObject>("OnTankExit", OnTankExit);
 		Messenger.AddListener<int>("TankCreateEvent", OnTankCreateEvent);
 		Messenger.AddListener<cs.CSObjCreate>("CreatePvpEnemyTank", OnCreatePvpEnemyTank);
+		Messenger.AddListener<cs.CSObjDestroy>("PvpTankDie", OnPvpTankDie);
 		Messenger.AddListener<float>("OnTimerTick", OnTimerTick);
 		Messenger.AddListener<Vector3>("CameraMove",OnCameraMove);
 	}
@@ -218,6 +219,7 @@ public class EnemyTankCreate : MonoBehaviour
 		Messenger.RemoveListener<GameObject>("OnTankExit", OnTankExit);
 		Messenger.RemoveListener<int>("TankCreateEvent", OnTankCreateEvent);
 		Messenger.RemoveListener<cs.CSObjCreate>("CreatePvpEnemyTank", OnCreatePvpEnemyTank);
+		Messenger.RemoveListener<cs.CSObjDestroy>("PvpTankDie", OnPvpTankDie);
 		Messenger.RemoveListener<float>("OnTimerTick", OnTimerTick);
 		Messenger.RemoveListener<Vector3>("CameraMove",OnCameraMove);
 	}

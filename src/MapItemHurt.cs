@@ -40,6 +40,7 @@ public class MapItemHurt
             return HandleEventReturns.EVENT_CONTINUE;
         }
         timHealth.Hurt((Harm)hurtPkg.fHpLost);
+        PointsSystem.instance.m_HurtRecord.OnItemHurted(posX, posZ, timHealth.CurLife);
         return HandleEventReturns.EVENT_END;
     }
 }

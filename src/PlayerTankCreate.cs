@@ -125,6 +125,7 @@ public class PlayerTankCreate : MonoBehaviour
         Messenger.AddListener<GameObject>("OnTankDie", OnTankDie);
 
         Messenger.AddListener<CSObjCreate>("CreatePvpPlayerTank", OnCreatePvpPlayerTank);
+        Messenger.AddListener<CSObjDestroy>("PvpTankDie", OnPvpTankDie);
 
 		Messenger.AddListener<Vector3>("OnSelfTankByCrash",OnSelfTankByCrash);
     }
@@ -134,6 +135,7 @@ public class PlayerTankCreate : MonoBehaviour
         Messenger.RemoveListener<GameObject>("OnTankDie", OnTankDie);
 
         Messenger.RemoveListener<CSObjCreate>("CreatePvpPlayerTank", OnCreatePvpPlayerTank);
+        Messenger.RemoveListener<CSObjDestroy>("PvpTankDie", OnPvpTankDie);
 
         Messenger.RemoveListener<Vector3>("OnSelfTankByCrash",OnSelfTankByCrash);
     }

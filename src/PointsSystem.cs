@@ -194,6 +194,7 @@ public class PointsSystem : MonoBehaviour
 		// The flag is set after GotoPoints because GotoPoints clears it first. Reversing the order
 		// would always leave the flag false.
 		IsPvpPoint = true;
+		CGameSafe.instance.InitGameSafe();
 	}
 
 	public GameObject LoadPosInfo()

@@ -63,8 +63,9 @@ public class PvpSceneRecorderSystem : CGameSystem
         // The received list replaces the local record rather than merging with it, so entries
         // recorded locally before the sync are lost.
         m_HurtItemInfos.Clear();
-        foreach (var item in list)
+        for (int i = 0; i < package.stGameDataSync.stMapItem.iItemCount; ++i)
         {
+            var item = list[i];
             var pos = item.stPos;
             MapItemHurtInfo iteminfo = new MapItemHurtInfo(pos.fPosX, pos.fPosZ, (int)item.fCurHp);
             m_HurtItemInfos.Add(iteminfo);

@@ -1,0 +1,219 @@
+using System.Linq;
+using System.Reflection;
+using Apollo;
+using COMMON;
+using cs;
+using PathologicalGames;
+using UnityEngine;
+using Xunit;
+using static Server;
+
+public class PvpTests
+{
+    private const int Stage = 2010103;     // pass_desc: the room's stage
+    private const ulong MateGid = 999;      // the other player in the room, the room's master
+
+    // From the login scene's persistent objects, connected, a new player's first battle: the room
+    // server's start reply (GameRoomSystem.OnStartGame) takes both players into the room's stage.
+    private static void EnterPvpStage()
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        foreach (FieldInfo f in typeof(CGameSafe).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+        {
+            f.SetValue(null, f.FieldType == typeof(bool) ? (object)false : null);     // no battle statistics yet
+        }
+        Scenes.Register();
+        Application.LoadLevel("login");
+        EngineLoop.Run(2);
+        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
+        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
+        EngineLoop.Run(60);
+        CSSvrPkgBody tasks = Body(CS_CMD_TYPE.CS_CMD_TASK);
+        tasks.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST;
+        tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
+        Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
+
+        PvpManagerSystem.iPointID = Stage;
+        CSSvrPkgBody start = Body(CS_CMD_TYPE.CS_CMD_ROOM_START);
+        start.stRoomStart.ullPlayerAIGID = MateGid;
+        Reply(CS_CMD_TYPE.CS_CMD_ROOM_START, start);
+        EngineLoop.Run(90);
+        Assert.True(PointsSystem.IsPvpPoint);
+        ApolloLoopback.Sent.Clear();
+        GameObject bar = new GameObject("HP Bar");     // the map scene's floating hp bar
+        bar.SetActive(false);
+        new GameObject("Slider").AddComponent<UISlider>().transform.parent = bar.transform;
+        PoolManager.Pools["UIResCache"].CreatePrefabPool(new PrefabPool(bar.transform));
+    }
+
+    // A key frame packet (cmd 333) holding the given frames.
+    private static void Frames(params CSKeyFramePkg[] frames)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANK_KEYFRAME);
+        body.stKeyFrame.iPkgCount = frames.Length;
+        frames.CopyTo(body.stKeyFrame.astFramePkgs, 0);
+        Reply(CS_CMD_TYPE.CS_CMD_TANK_KEYFRAME, body);
+        EngineLoop.Run(2);
+    }
+
+    private static CSKeyFramePkg Frame(int cmd)
+    {
+        CSKeyFramePkg frame = new CSKeyFramePkg();
+        frame.iCmd = cmd;
+        frame.stFramePkg.construct(cmd);
+        return frame;
+    }
+
+    // Frame 200: the server creates an object (1 player tank, 2 enemy tank) at (x, z).
+    private static CSKeyFramePkg Create(int objId, int type, ulong gid, float x, float z, int key = 0)
+    {
+        CSKeyFramePkg frame = Frame(200);
+        CSObjCreate obj = frame.stFramePkg.stCSObjCreatePkg;
+        obj.iObjID = objId;
+        obj.iObjType = type;
+        obj.iResID = 2001;
+        obj.iReserveValue1 = key;
+        obj.ullPlayerGID = gid;
+        obj.stPos.fPosX = x;
+        obj.stPos.fPosZ = z;
+        return frame;
+    }
+
+    // Frame 203: an object loses hp; map items are found by position, tanks by object id.
+    private static CSKeyFramePkg Hurt(GAMEOBJ_TYPE type, float lost, int objId = 0, float x = 0, float z = 0)
+    {
+        CSKeyFramePkg frame = Frame(203);
+        ObjHurtInfo hurt = frame.stFramePkg.stCSObjGetHurtPkg;
+        hurt.iObjType = (int)type;
+        hurt.stSearchKey.construct((long)type);
+        hurt.fHpLost = lost;
+        if (type == GAMEOBJ_TYPE.OBJTYPE_PLAYERTANK) hurt.stSearchKey.stPlayerTankSearchKey.iObjID = objId;
+        if (type == GAMEOBJ_TYPE.OBJTYPE_MAPITEM)
+        {
+            hurt.stSearchKey.stMapItemSearchKey.stPos.fPosX = x;
+            hurt.stSearchKey.stMapItemSearchKey.stPos.fPosZ = z;
+        }
+        return frame;
+    }
+
+    // Both players' tanks, created by the server's frames: ours (object 1) and the mate's (object 2).
+    private static (GameObject self, GameObject mate) CreatePlayers()
+    {
+        Frames(Create(1, 1, CPlayerSystem.instance.playerGid, -4, -9), Create(2, 1, MateGid, 4, -9));
+        EngineLoop.Run(75);     // 2.5 s: both tanks are built
+        GameObject self = PlayerTankCreate.instance.SelfTank;
+        return (self, PlayerTankCreate.instance.Players.Single(t => t != self));
+    }
+
+    // Frame 201: the server destroys an object.
+    private static CSKeyFramePkg Destroy(int objId, int type)
+    {
+        CSKeyFramePkg frame = Frame(201);
+        frame.stFramePkg.stCSObjDestroyPkg.iObjID = objId;
+        frame.stFramePkg.stCSObjDestroyPkg.iObjType = type;
+        return frame;
+    }
+
+    // A brick wall of 10 hp on the map's grid at (x, z).
+    private static MapTileHealth Wall(float x, float z)
+    {
+        GameObject go = new GameObject("Wall");
+        go.SetActive(false);
+        go.tag = "Wall";
+        go.transform.position = new Vector3(x, 0, z);
+        MapTileHealth health = go.AddComponent<MapTileHealth>();
+        health.Life = 10;
+        go.SetActive(true);
+        GRIDPOS grid = MapData.Instance.GetGridWithPos(x, z);
+        MapData.Instance.SetGameObject2Grid(grid.Row, grid.Col, go);
+        return health;
+    }
+
+    // The server asks for the recorded items (250); the one record the client answers with.
+    private static (float x, float z, float hp) SyncRecords()
+    {
+        CSSvrPkgBody req = Body(CS_CMD_TYPE.CS_CMD_REQ_GAME_DATA_SYNC);
+        req.stReqGameDataSync.ullFromPlayerGID = MateGid;
+        Reply(CS_CMD_TYPE.CS_CMD_REQ_GAME_DATA_SYNC, req);
+        EngineLoop.Run(2);
+        CSGameDataSync sent = Sent().stBody.stGameDataSync;
+        Assert.Equal(MateGid, sent.ullToPlayerGID);
+        Assert.Equal(1, sent.stMapItem.iItemCount);
+        MapItem item = sent.stMapItem.astItemList[0];
+        return (item.stPos.fPosX, item.stPos.fPosZ, item.fCurHp);
+    }
+
+    // In the room's stage the server creates both tanks; the mate's moves by its frame and ours is
+    // hurt by one: the battle statistics are there for them (the player's hp is recorded).
+    [Fact]
+    public void PvpStageTanksMoveAndAreHurt()
+    {
+        EnterPvpStage();
+        var (self, mate) = CreatePlayers();
+        TankBase selfBase = self.GetComponent<TankBase>();
+        selfBase.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 100;     // a signed-in player's tank
+
+        CSKeyFramePkg move = Frame(210);
+        move.stFramePkg.stCSMovePkg.iObjID = 2;
+        move.stFramePkg.stCSMovePkg.fSpeed = 3;
+        move.stFramePkg.stCSMovePkg.stFromPos.fPosX = 4;
+        move.stFramePkg.stCSMovePkg.stFromPos.fPosZ = -7;
+        move.stFramePkg.stCSMovePkg.stToPos.fPosZ = 1;
+        Frames(move, Hurt(GAMEOBJ_TYPE.OBJTYPE_PLAYERTANK, 10, 1));
+
+        Assert.Equal(new Vector3(4, 0, -7), mate.transform.position);
+        Assert.Equal(90, selfBase.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP]);
+        Assert.Equal(selfBase.iMaxLife, CGameSafe.instance.GetTank().iUserTankHP);
+    }
+
+    // A destroy frame (201) for the mate's tank and for an enemy: both leave their lists.
+    [Fact]
+    public void DestroyFrameRemovesTheTank()
+    {
+        EnterPvpStage();
+        GameObject body = (GameObject)Resources.Load("Prefabs/TankPrefabs/EnemyTank");
+        body.AddComponent<PlayMakerFSM>().FsmName = "EnemyAI";     // the enemy prefab's AI
+        var (self, _) = CreatePlayers();
+        EnemyTankCreate etc = EnemyTankCreate.instance;
+        const int key = 10101000;
+        Frames(Create(5, 2, MateGid, 0, 9, key));
+        Assert.NotNull(etc.GetTankGO(key));
+
+        Frames(Destroy(2, 1), Destroy(5, 2));
+
+        Assert.Equal(new[] { self }, PlayerTankCreate.instance.Players);
+        Assert.Null(etc.GetTankGO(key));
+    }
+
+    // A wall's hurt frame lands on the wall and is recorded: the server's sync request (250)
+    // for a late joiner gets it. The master's sync (251) of one item sets that wall's hp and
+    // gives one record; the wall at the map's centre stays.
+    [Fact]
+    public void HurtWallIsRecordedAndASyncOfOneItemGivesOneRecord()
+    {
+        EnterPvpStage();
+        MapTileHealth wall = Wall(3, 5);
+        MapTileHealth centre = Wall(0, 0);
+
+        Frames(Hurt(GAMEOBJ_TYPE.OBJTYPE_MAPITEM, 4, x: 3, z: 5));
+
+        Assert.Equal(6, wall.CurLife);
+        Assert.Equal((3f, 5f, 6f), SyncRecords());
+
+        CSSvrPkgBody sync = Body(CS_CMD_TYPE.CS_CMD_GAME_DATA_SYNC);
+        sync.stGameDataSync.stMapItem.iItemCount = 1;
+        MapItem item = sync.stGameDataSync.stMapItem.astItemList[0];
+        item.stPos.fPosX = 3;
+        item.stPos.fPosZ = 5;
+        item.fCurHp = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_GAME_DATA_SYNC, sync);
+        EngineLoop.Run(2);
+
+        Assert.Equal(2, wall.CurLife);
+        Assert.True(centre != null);
+        Assert.Equal((3f, 5f, 2f), SyncRecords());
+    }
+}
