@@ -292,7 +292,7 @@ public class MainMenuBarUI : MonoBehaviour
                 int times = 0;
                 if (Misc.chOp == (byte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES)
                 {
-                    times = Misc.stMiscData.chBuyTiliNewTimes;
+                    times = Misc.stMiscData.chBuyTiliTimes;
                 }
                 m_buyPowerTimes = times;
                 return HandleEventReturns.EVENT_CONTINUE;

@@ -377,6 +377,17 @@ public class PlayerTankCreate : MonoBehaviour
                 result(goTank);
             }
         }
+        else
+        {
+            // The tank a transfer point carried over (TransferPointCtrl) is this stage's own; later
+            // revives spawn as usual.
+            GameObject goTank = GameObject.Find("Player");
+            GameManager.instance.m_bAutoMakeSelf = true;
+            _playerData.Add(goTank);
+            _P1 = Create1PFlag(goTank.transform);
+            Messenger.Broadcast<GameObject>("CreatePlayerTank", goTank);
+            result(goTank);
+        }
     }
 
     private void CreateWalkGuideGrid()

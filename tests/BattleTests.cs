@@ -108,6 +108,25 @@ public class BattleTests
     [Fact]
     public void EnteringStageLoadsItsMapSpawnsPlayerAndFirstWave()
     {
+        EnterFromLogin();
+
+        Assert.Equal("TankBattle1", Application.loadedLevelName);
+        Assert.True(PointsSystem.instance.IsInFight());
+        EngineLoop.Run(75);     // 2.5 s: the player's tank is built, the first batch held back
+
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        Assert.NotNull(player);
+        Assert.True(player.activeSelf);
+        Assert.Equal(new Vector3(-4, 0, -9), player.transform.position);
+        EnemyTankCreate etc = EnemyTankCreate.instance;
+        Assert.NotNull(etc.GetTankGO(etc.GenerateTankKey(1, 1, 1)));
+        Assert.Equal("4", BattleGUIControl.instance.tankNumLab.text);     // the stage's enemies in all
+    }
+
+    // The login scene's persistent objects, connected; the BEGIN request for the stage and the
+    // server's reply, which loads the stage's map.
+    private static void EnterFromLogin()
+    {
         EngineLoop.Reset();
         ApolloLoopback.Clear();
         Root.m_hasByLoaded = false;
@@ -132,18 +151,32 @@ public class BattleTests
         begin.stBattle.stBattleData.stBattleBegin.iPassID = Stage;
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
         EngineLoop.Run(3);
+    }
 
-        Assert.Equal("TankBattle1", Application.loadedLevelName);
-        Assert.True(PointsSystem.instance.IsInFight());
-        EngineLoop.Run(75);     // 2.5 s: the player's tank is built, the first batch held back
-
+    // The stage won, the player's tank drives into the transfer point the win opened: the next
+    // stage's map (2010102) loads with the tank carried over, which becomes that stage's player
+    // tank: the HUD shows and the fire button fires it.
+    [Fact]
+    public void TransferPointCarriesThePlayersTankIntoTheNextStage()
+    {
+        EnterFromLogin();
+        Prefab("Prefabs/Ammos/Ammo_1001", "Ammo", typeof(Rigidbody), typeof(SphereCollider), typeof(Hit));
+        EngineLoop.Run(180);     // 6 s: past the transfer points' 5 s hold
         GameObject player = PlayerTankCreate.instance.SelfTank;
-        Assert.NotNull(player);
-        Assert.True(player.activeSelf);
-        Assert.Equal(new Vector3(-4, 0, -9), player.transform.position);
-        EnemyTankCreate etc = EnemyTankCreate.instance;
-        Assert.NotNull(etc.GetTankGO(etc.GenerateTankKey(1, 1, 1)));
-        Assert.Equal("4", BattleGUIControl.instance.tankNumLab.text);     // the stage's enemies in all
+        GameManager.instance.GameOverWin();
+        TransferPointCtrl gate = Object.FindObjectOfType(typeof(TransferPointCtrl)) as TransferPointCtrl;
+
+        gate.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        EngineLoop.Run(75);
+
+        Assert.Equal("TankBattle2", Application.loadedLevelName);
+        Assert.Same(player, PlayerTankCreate.instance.SelfTank);
+        Assert.True(BattleGUIControl.instance.BattleGUI.activeSelf);
+        ShootControl fire = new GameObject("Fire").AddComponent<ShootControl>();
+        fire.OnShoot();
+        fire.OnReleaseMouse();
+        EngineLoop.Run(1);
+        Assert.Same(player, BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Hit>().owner);
     }
 
     // A player shell's Hit meets an enemy's body: (100 attack - 20 defence) = 80 damage; a second,

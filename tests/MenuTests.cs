@@ -244,6 +244,29 @@ public class MenuTests
         Assert.Equal("40/111", bar.vigorLabel.text);   // stamina limit: base 100 + level 12 - 1
     }
 
+    // The main city's resource bar asks how many stamina purchases the day has seen; the server's
+    // answer is the count its stamina tip shows.
+    [Fact]
+    public void StaminaTipShowsThePurchasesTheQueryReplyCounts()
+    {
+        LoginAs(5500);
+        MainMenuBarUI bar = GameObject.Find("UI Root/Camera/Main").GetComponentInChildren<MainMenuBarUI>();
+        CSCltPkg req;
+        do req = Sent(); while ((CS_CMD_TYPE)req.stHead.nCmd != CS_CMD_TYPE.CS_CMD_MISC);
+        Assert.Equal((sbyte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES, req.stBody.stMisc.chOp);
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_MISC);
+        body.stMisc.chOp = (sbyte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES;
+        body.stMisc.stMiscData.construct((long)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES);
+        body.stMisc.stMiscData.chBuyTiliTimes = 1;
+        Reply(CS_CMD_TYPE.CS_CMD_MISC, body);
+        EngineLoop.Run(2);
+        bar.OnShowTip();
+        EngineLoop.Run(40);     // the tip's text is rebuilt once a second
+
+        Assert.Contains("已买体力次数：1/1", bar.m_PowerTips.text);     // VIP 0: one purchase a day
+    }
+
     // A new player (no guide task finished) is sent by the guide into its first stage instead: the
     // client asks the server to begin stage 2010101 and waits on the login scene for the reply.
     [Fact]

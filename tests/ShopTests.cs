@@ -525,6 +525,29 @@ public class ShopTests
         NoneSent(CS_CMD_TYPE.CS_CMD_MISC);
     }
 
+    // Once the day's free bronze draws are used, a bronze draw is paid in gold: ten (45000) are
+    // more than the player's 34567 and open the gold panel instead, one (5000) is sent.
+    [Fact]
+    public void PaidBronzeDrawIsSentWhenTheGoldPaysForIt()
+    {
+        LoginAs(login => { });
+        CSSvrPkgBody state = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
+        state.stLottery.stData.chUsedFreeTime = 5;
+        Serve(CS_CMD_TYPE.CS_CMD_LOTTERY, state);
+        LotteryUI ui = Make("Lottery", null).AddComponent<LotteryUI>();
+        ApolloLoopback.Sent.Clear();
+
+        ui.OnClickBatchSmallBox();
+        NoneSent(CS_CMD_TYPE.CS_CMD_LOTTERY);
+        Assert.True((UnityEngine.Object.FindObjectOfType(typeof(BuyGold)) as BuyGold).gameObject.activeSelf);
+
+        ui.OnClickSingleSmallBox();
+        CSLotteryC draw = Next(CS_CMD_TYPE.CS_CMD_LOTTERY).stBody.stLottery;
+        Assert.Equal((byte)LOTTERY_CMD_TYPE.SEND_LOTTERY, draw.chOperation);
+        Assert.Equal((sbyte)LotteryType.LOTTERY_TYPE_BRONZE, draw.stData.stLottery.chType);
+        Assert.Equal(1, draw.stData.stLottery.chNum);
+    }
+
     // ---- F. recharge and VIP ----
 
     private static CSSvrPkgBody PayReply(PAY_CMD op, int eno)
