@@ -7,8 +7,9 @@ public static partial class Scenes
 {
     static void RegisterBattle()
     {
-        foreach (string map in new[] { "TankBattle1", "TankBattle2", "TankBattle3" })
+        foreach (string map in new[] { "TankBattle1", "TankBattle2", "TankBattle3", "SteelArena1", "Fort1" })
             Application.RegisterScene(map, BuildBattle);
+        Application.RegisterScene("EndlessTower1", BuildEndless);
         Prefab("Prefabs/TankPrefabs/SelfTank", go => Tank(go, "Player").AddComponent<KeyControl>());
         Prefab("Prefabs/TankPrefabs/EnemyTank", go => Tank(go, "Enemy"));
         // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
@@ -89,6 +90,22 @@ public static partial class Scenes
         home.AddComponent<BoxCollider>();
         home.AddComponent<MapTileHealth>();
         home.AddComponent<HomeBase>();
+    }
+
+    /// <summary>The endless tower's map: a stage's map whose camera rolls on by itself (and starts the
+    /// battle logic), with the tower's score, revive and extra-time panels on the battle HUD.</summary>
+    public static void BuildEndless()
+    {
+        BuildBattle();
+        var cam = GameObject.Find("Main Camera");
+        cam.GetComponent<CameraControl>().enabled = false;
+        cam.AddComponent<AutoRollerCamera>();
+        Transform hud = GameObject.Find("UI Root/Camera/Panel - Battle").transform.Find("BattleGUI");
+        var endless = Make("EndlessFight", hud, GuiLayer).AddComponent<EndlessFight>();
+        endless.scoreUI = Make("Score", hud, GuiLayer);
+        Widget<UILabel>("Label", endless.scoreUI.transform);
+        endless.reviveUI = Make("Revive", hud, GuiLayer);
+        endless.extendTimeUI = Make("ExtendTime", hud, GuiLayer);
     }
 
     static GameObject Side(string name, Transform border)
