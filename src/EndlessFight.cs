@@ -136,6 +136,22 @@ public class EndlessFight : MonoBehaviour {
         InitEndlessUI();
     }
 
+    // The time left counts down in level time from the stage's limit, or from the end of the
+    // last extension; at 0 the battle pauses on the extension choice.
+    void Update()
+    {
+        if (GameManager.instance.IsGameOver || GameManager.instance.m_bPaused)
+        {
+            return;
+        }
+        m_iLeftTime = Mathf.CeilToInt((m_bExtended ? m_fExtendTimeEnd : m_CurStageInfo.wTimeLimit) - Time.timeSinceLevelLoad);
+        if (m_iLeftTime <= 0)
+        {
+            extendTimeUI.SetActive(true);
+            GameManager.instance.PauseGame(true);
+        }
+    }
+
     #endregion
   
     public void AddMapObject(GameObject mapObject)

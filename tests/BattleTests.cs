@@ -14,6 +14,7 @@ public class BattleTests
 {
     private const int Stage = 2010101;     // pass_desc row: create order 2010101, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
     private const int EnemyTankID = 2001;
+    private const int EndlessStage = 7010101;     // pass_desc row: the endless tower, a 60 s time limit
 
     // What the first scene and a battle scene hold for these jobs: the game root (systems and
     // tables from Resources/Bin), the "GameManager" object with PointsSystem, and the battle's
@@ -108,7 +109,7 @@ public class BattleTests
     [Fact]
     public void EnteringStageLoadsItsMapSpawnsPlayerAndFirstWave()
     {
-        EnterFromLogin();
+        EnterFromLogin(Stage);
 
         Assert.Equal("TankBattle1", Application.loadedLevelName);
         Assert.True(PointsSystem.instance.IsInFight());
@@ -125,7 +126,7 @@ public class BattleTests
 
     // The login scene's persistent objects, connected; the BEGIN request for the stage and the
     // server's reply, which loads the stage's map.
-    private static void EnterFromLogin()
+    private static void EnterFromLogin(int stage)
     {
         EngineLoop.Reset();
         ApolloLoopback.Clear();
@@ -143,12 +144,12 @@ public class BattleTests
         tasks.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST;
         tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
         Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
-        PointsSystem.instance.SendEnterStageMsgByStageID(Stage);
+        PointsSystem.instance.SendEnterStageMsgByStageID(stage);
         CSSvrPkgBody begin = new CSSvrPkgBody();
         begin.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
         begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
         begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
-        begin.stBattle.stBattleData.stBattleBegin.iPassID = Stage;
+        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
         EngineLoop.Run(3);
     }
@@ -159,7 +160,7 @@ public class BattleTests
     [Fact]
     public void TransferPointCarriesThePlayersTankIntoTheNextStage()
     {
-        EnterFromLogin();
+        EnterFromLogin(Stage);
         Prefab("Prefabs/Ammos/Ammo_1001", "Ammo", typeof(Rigidbody), typeof(SphereCollider), typeof(Hit));
         EngineLoop.Run(180);     // 6 s: past the transfer points' 5 s hold
         GameObject player = PlayerTankCreate.instance.SelfTank;
@@ -177,6 +178,42 @@ public class BattleTests
         fire.OnReleaseMouse();
         EngineLoop.Run(1);
         Assert.Same(player, BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Hit>().owner);
+    }
+
+    // In the endless tower the stage's 60 s run down: at 0 the battle pauses on the extension
+    // choice; the normal extension is asked of the server, whose reply gives 10 s back.
+    [Fact]
+    public void EndlessTimeLimitRunningOutOffersTheExtensionAndTheReplyGivesTimeBack()
+    {
+        EnterFromLogin(EndlessStage);
+        Assert.Equal("EndlessTower1", Application.loadedLevelName);
+        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        EndlessFight endless = EndlessFight.instance;
+        ExtendTimeUI extend = endless.extendTimeUI.AddComponent<ExtendTimeUI>();     // the panel's script
+        EngineLoop.Run(565, 0.1f);      // 59 s
+        Assert.False(extend.gameObject.activeSelf);
+
+        EngineLoop.Run(10, 0.1f);
+        Assert.True(extend.gameObject.activeSelf);
+        Assert.True(GameManager.instance.m_bPaused);
+        ApolloLoopback.Sent.Clear();
+        extend.OnNormalExtend();
+        CSBattleC req = Sent().stBody.stBattle;
+        Assert.Equal((sbyte)BATTLE_RESULT_TYPE.BATTLE_RESULT_TIMEEXTEND, req.chOp);
+        Assert.Equal((byte)ReviveType.REVIVE_NORMAL_TIMEOUT, req.stBattleData.stTimeExtend.bType);
+        EngineLoop.Run(30, 0.1f);
+        Assert.False(extend.gameObject.activeSelf);     // still paused, waiting for the answer
+
+        CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        reply.stBattle.chOp = (sbyte)BATTLE_RESULT_TYPE.BATTLE_RESULT_TIMEEXTEND;
+        reply.stBattle.stBattleData.construct((long)BATTLE_RESULT_TYPE.BATTLE_RESULT_TIMEEXTEND);
+        reply.stBattle.stBattleData.stTimeExtend.bType = (byte)ReviveType.REVIVE_NORMAL_TIMEOUT;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(95, 0.1f);       // 9.5 s of the 10 given back
+        Assert.False(GameManager.instance.m_bPaused);
+        Assert.False(extend.gameObject.activeSelf);
+        EngineLoop.Run(10, 0.1f);
+        Assert.True(extend.gameObject.activeSelf);
     }
 
     // A player shell's Hit meets an enemy's body: (100 attack - 20 defence) = 80 damage; a second,
