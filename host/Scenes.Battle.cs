@@ -113,6 +113,7 @@ public static partial class Scenes
         Widget<UILabel>("Label", endless.scoreUI.transform);
         endless.reviveUI = Make("Revive", hud, GuiLayer);
         endless.extendTimeUI = Make("ExtendTime", hud, GuiLayer);
+        endless.extendTimeUI.AddComponent<ExtendTimeUI>().TickLab = Widget<UILabel>("Tick", endless.extendTimeUI.transform);
     }
 
     static GameObject Side(string name, Transform border)

@@ -189,7 +189,7 @@ public class BattleTests
         Assert.Equal("EndlessTower1", Application.loadedLevelName);
         EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
         EndlessFight endless = EndlessFight.instance;
-        ExtendTimeUI extend = endless.extendTimeUI.AddComponent<ExtendTimeUI>();     // the panel's script
+        ExtendTimeUI extend = endless.extendTimeUI.GetComponent<ExtendTimeUI>();
         EngineLoop.Run(565, 0.1f);      // 59 s
         Assert.False(extend.gameObject.activeSelf);
 
