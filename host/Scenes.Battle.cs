@@ -45,14 +45,18 @@ public static partial class Scenes
     public static void BuildBattle()
     {
         var effects = PoolManager.Pools.Create("EffectCache");
-        foreach (string name in new[] { "EnemyBorn", "EnemyBornSplash" })
+        foreach (string name in new[] { "EnemyBorn", "EnemyBornSplash", "Shell Hole" })
         {
             var fx = Make(name);
             fx.SetActive(false);
             effects.CreatePrefabPool(new PrefabPool(fx.transform));
         }
         PoolManager.Pools.Create("AmmoObjCache");
-        PoolManager.Pools.Create("UIResCache");
+        // The floating hp bar a hurt tank shows (UIResPool.GetHpBar).
+        var bar = Make("HP Bar", null, GuiLayer);
+        bar.SetActive(false);
+        Widget<UISlider>("Slider", bar.transform);
+        PoolManager.Pools.Create("UIResCache").CreatePrefabPool(new PrefabPool(bar.transform));
 
         var cam = Make("Main Camera").AddComponent<Camera>();
         cam.tag = "MainCamera";

@@ -3,7 +3,6 @@ using System.Reflection;
 using Apollo;
 using COMMON;
 using cs;
-using PathologicalGames;
 using UnityEngine;
 using Xunit;
 using static Server;
@@ -43,10 +42,6 @@ public class PvpTests
         EngineLoop.Run(90);
         Assert.True(PointsSystem.IsPvpPoint);
         ApolloLoopback.Sent.Clear();
-        GameObject bar = new GameObject("HP Bar");     // the map scene's floating hp bar
-        bar.SetActive(false);
-        new GameObject("Slider").AddComponent<UISlider>().transform.parent = bar.transform;
-        PoolManager.Pools["UIResCache"].CreatePrefabPool(new PrefabPool(bar.transform));
     }
 
     // A key frame packet (cmd 333) holding the given frames.
