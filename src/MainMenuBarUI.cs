@@ -285,16 +285,16 @@ public class MainMenuBarUI : MonoBehaviour
         if (svrpkgBody != null)
         {
             CSMiscS Misc = svrpkgBody.stMisc;
-            // Any successful misc response sets the buy count; ops other than RET_QUERY_BUY set it
-            // to 0.
+            // A successful reply to the buy-count query sets the buy count; other misc replies
+            // leave it as it is.
             if (Misc.nEno == 0)
             {
                 int times = 0;
                 if (Misc.chOp == (byte)CS_MISC_CMD_TYPE.CS_MISC_CMD_TYPE_QUERY_BUY_TILI_TIMES)
                 {
                     times = Misc.stMiscData.chBuyTiliTimes;
+                    m_buyPowerTimes = times;
                 }
-                m_buyPowerTimes = times;
                 return HandleEventReturns.EVENT_CONTINUE;
             }
         }

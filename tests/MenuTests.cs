@@ -245,7 +245,7 @@ public class MenuTests
     }
 
     // The main city's resource bar asks how many stamina purchases the day has seen; the server's
-    // answer is the count its stamina tip shows.
+    // answer is the count its stamina tip shows, and keeps through other misc replies.
     [Fact]
     public void StaminaTipShowsThePurchasesTheQueryReplyCounts()
     {
@@ -265,6 +265,14 @@ public class MenuTests
         EngineLoop.Run(40);     // the tip's text is rebuilt once a second
 
         Assert.Contains("已买体力次数：1/1", bar.m_PowerTips.text);     // VIP 0: one purchase a day
+
+        // Another misc reply, a gold purchase's, leaves the query's count as it was.
+        body = Body(CS_CMD_TYPE.CS_CMD_MISC);
+        body.stMisc.chOp = (sbyte)ECS_MISC_OP.CS_MISC_BUYGOLD;
+        body.stMisc.stMiscData.construct((long)ECS_MISC_OP.CS_MISC_BUYGOLD);
+        Reply(CS_CMD_TYPE.CS_CMD_MISC, body);
+        EngineLoop.Run(40);
+        Assert.Contains("已买体力次数：1/1", bar.m_PowerTips.text);
     }
 
     // A new player (no guide task finished) is sent by the guide into its first stage instead: the
