@@ -10,8 +10,31 @@ public static partial class Scenes
         foreach (string map in new[] { "TankBattle1", "TankBattle2", "TankBattle3", "SteelArena1", "Fort1" })
             Application.RegisterScene(map, BuildBattle);
         Application.RegisterScene("EndlessTower1", BuildEndless);
-        Prefab("Prefabs/TankPrefabs/SelfTank", go => Tank(go, "Player").AddComponent<KeyControl>());
+        // The player's tank brings its escort soldiers into the endless tower (EscortCommander
+        // switches itself off elsewhere).
+        Prefab("Prefabs/TankPrefabs/SelfTank", go =>
+        {
+            Tank(go, "Player").AddComponent<KeyControl>();
+            go.AddComponent<EscortCommander>();
+        });
         Prefab("Prefabs/TankPrefabs/EnemyTank", go => Tank(go, "Enemy"));
+        // The endless tower's team tanks (TeamEnemyCreate) and an escort soldier (EscortCommander):
+        // TankEscortWithAI drives its body and fires from its fire point, TankBase takes the
+        // soldier's attack, EscrotSkill its skills.
+        Prefab("Prefabs/TankPrefabs/EnemyTankEndless", go => Tank(go, "Enemy"));
+        Prefab("Prefabs/TankPrefabs/SelfEscort", go =>
+        {
+            go.layer = 0;
+            go.AddComponent<Rigidbody>();
+            go.AddComponent<BoxCollider>();
+            go.AddComponent<TankBase>();
+            go.AddComponent<TankEscortWithAI>();
+            go.AddComponent<EscrotSkill>();
+            Make("firepoint0", Make("FirePoints", go.transform).transform).AddComponent<FirePoint>();
+        });
+        // The soldiers' models (raider 7001, 7002): the escort plays their Animator.
+        foreach (string model in new[] { "raider7001", "raider7002" })
+            Prefab(model, go => go.AddComponent<Animator>());
         // The boss's model (tank 9001's model name): it carries the boss's behaviour tree
         // (boss_ai_conf 9001) and the shield that tree switches on.
         Prefab("boss9001", go =>
@@ -104,7 +127,8 @@ public static partial class Scenes
     }
 
     /// <summary>The endless tower's map: a stage's map whose camera rolls on by itself (and starts the
-    /// battle logic), with the tower's score, revive and extra-time panels on the battle HUD.</summary>
+    /// battle logic), with the tower's score, revive and extra-time panels on the battle HUD and the
+    /// rolling screens that bring the enemy teams.</summary>
     public static void BuildEndless()
     {
         BuildBattle();
@@ -113,11 +137,26 @@ public static partial class Scenes
         cam.AddComponent<AutoRollerCamera>();
         Transform hud = GameObject.Find("UI Root/Camera/Panel - Battle").transform.Find("BattleGUI");
         var endless = Make("EndlessFight", hud, GuiLayer).AddComponent<EndlessFight>();
-        endless.scoreUI = Make("Score", hud, GuiLayer);
-        Widget<UILabel>("Label", endless.scoreUI.transform);
+        endless.scoreUI = Make("Score", Make("Anchor - Top Right", hud, GuiLayer).transform, GuiLayer);
+        Widget<UILabel>("labScore", endless.scoreUI.transform);
         endless.reviveUI = Make("Revive", hud, GuiLayer);
+        var revive = endless.reviveUI.AddComponent<ReviveUI>();
+        revive.RevCountLab = Widget<UILabel>("RevCount", endless.reviveUI.transform);
+        revive.NormalNeedDiamondNum = Widget<UILabel>("NormalNeedDiamond", endless.reviveUI.transform);
+        revive.RevTickLab = Widget<UILabel>("RevTick", endless.reviveUI.transform);
+        revive.RevTickLab.gameObject.AddComponent<Animation>();
         endless.extendTimeUI = Make("ExtendTime", hud, GuiLayer);
         endless.extendTimeUI.AddComponent<ExtendTimeUI>().TickLab = Widget<UILabel>("Tick", endless.extendTimeUI.transform);
+
+        // The rolling screens, one view (20 units) each, from the camera's first view up: each
+        // screen's ScreenRefresh lays out its screen_refresh row, background and tank points.
+        var roller = Make("Background Tiles Roller").AddComponent<BackgroundRoller>();
+        for (int i = 0; i < 3; i++)
+        {
+            var screen = Make("Screen " + i, roller.transform);
+            Make("ScreenRefresh", screen.transform).AddComponent<ScreenRefresh>().screenIdx = i;
+            screen.transform.position = new Vector3(0, 0, 20 * i);
+        }
     }
 
     static GameObject Side(string name, Transform border)

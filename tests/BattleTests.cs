@@ -124,9 +124,10 @@ public class BattleTests
         Assert.Equal("4", BattleGUIControl.instance.tankNumLab.text);     // the stage's enemies in all
     }
 
-    // The login scene's persistent objects, connected; the BEGIN request for the stage and the
-    // server's reply, which loads the stage's map.
-    private static void EnterFromLogin(int stage)
+    // The login scene's persistent objects, connected; given escorts (none or some), the server's
+    // login reply with the fighting tank (Login); the BEGIN request for the stage and the server's
+    // reply, which loads the stage's map.
+    private static void EnterFromLogin(int stage, int[] escorts = null)
     {
         EngineLoop.Reset();
         ApolloLoopback.Clear();
@@ -138,6 +139,10 @@ public class BattleTests
         var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
         Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
         EngineLoop.Run(60);
+        if (escorts != null)
+        {
+            Login(escorts);
+        }
 
         CSSvrPkgBody tasks = new CSSvrPkgBody();     // the task list a signed-in player holds
         tasks.construct((long)CS_CMD_TYPE.CS_CMD_TASK);
@@ -152,6 +157,38 @@ public class BattleTests
         begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
         EngineLoop.Run(3);
+    }
+
+    // The server's login reply for a player past the guide's battles, fighting with tank 1001
+    // (level 1), whose escort seats (soldier roles 4 and 5) hold these soldiers (level 1).
+    private static void Login(int[] escorts)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
+        body.stLogin.stRoleData.iLevel = 20;
+        TaskPermanence finished = body.stLogin.stTask.stTaskPermanence;
+        finished.wUsedByteNum = 800;
+        for (int id = 5000; id < 5500; id++)
+            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
+        TankRoleListDataDB tanks = body.stLogin.stTankRoleList;
+        tanks.iSelFightTankRoleID = 1001;
+        tanks.wTankNum = 1;
+        TankRoleDB tank = tanks.astTankList[0];
+        tank.iID = 1001;
+        tank.nLevel = 1;
+        tank.chRank = 1;
+        tank.chStar = 1;
+        tank.bRaiderNum = (byte)escorts.Length;
+        for (int i = 0; i < escorts.Length; i++)
+        {
+            RaiderDB soldier = tank.astRaiderList[i];
+            soldier.iID = escorts[i];
+            soldier.chRaiderRole = (sbyte)(4 + i);
+            soldier.nLevel = 1;
+            soldier.chRank = 1;
+            soldier.chStar = 1;
+        }
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, body);
+        EngineLoop.Run(100);
     }
 
     // The stage won, the player's tank drives into the transfer point the win opened: the next
@@ -214,6 +251,89 @@ public class BattleTests
         Assert.False(extend.gameObject.activeSelf);
         EngineLoop.Run(10, 0.1f);
         Assert.True(extend.gameObject.activeSelf);
+    }
+
+    // In the endless tower the enemy teams come from the rolling screens: screen 0's tank point
+    // (screen_refresh row 1, point 2000001 at z 10, active within 8) sends enemy team 3001, two
+    // tanks 2001, as the player drives up to it. A kill scores the tank's 10 points; driving on,
+    // screen 1's point sends the next team.
+    [Fact]
+    public void EndlessKillScoresAndTheNextScreensTeamComes()
+    {
+        EnterFromLogin(EndlessStage);
+        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        EnemyTankCreate etc = EnemyTankCreate.instance;
+        Assert.Null(etc.GetTankGO(10000));
+
+        player.transform.position = new Vector3(0, 0, 2);
+        EngineLoop.Run(2, 0.1f);
+        GameObject first = etc.GetTankGO(10000);
+        Assert.Equal("tank2001", first.transform.FindChild("model").GetChild(0).name);
+        Assert.NotNull(etc.GetTankGO(10001));
+
+        first.GetComponent<Health>().Hurt(99999);
+        EngineLoop.Run(30, 0.1f);
+        Assert.Equal("10", EndlessFight.instance.scoreUI.GetComponentInChildren<UILabel>().text);
+        Assert.Null(etc.GetTankGO(20000));
+
+        player.transform.position = new Vector3(0, 0, 22);
+        EngineLoop.Run(2, 0.1f);
+        Assert.NotNull(etc.GetTankGO(20000));
+    }
+
+    // In the endless tower a death with revives left (3, none from soldier skills) pauses the
+    // battle 2 s later on the revive panel: the revives left, the first normal revive's price
+    // (20 diamonds) and its 5 s countdown; the normal revive is asked of the server.
+    [Fact]
+    public void EndlessDeathWithRevivesLeftShowsTheRevivePanelAndSendsTheRevive()
+    {
+        EnterFromLogin(EndlessStage, new int[0]);
+        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        ReviveUI revive = EndlessFight.instance.reviveUI.GetComponent<ReviveUI>();
+
+        PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(99999);
+        EngineLoop.Run(15, 0.1f);
+        Assert.False(revive.gameObject.activeSelf);
+        EngineLoop.Run(10, 0.1f);
+        Assert.True(revive.gameObject.activeSelf);
+        Assert.True(GameManager.instance.m_bPaused);
+        Assert.Equal("3", revive.RevCountLab.text);
+        Assert.Equal("20", revive.NormalNeedDiamondNum.text);
+        Assert.Equal("5", revive.RevTickLab.text);
+
+        ApolloLoopback.Sent.Clear();
+        revive.OnNormalRevive();
+        CSBattleC req = Sent().stBody.stBattle;
+        Assert.Equal((sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE, req.chOp);
+        Assert.Equal((byte)ReviveTankType.TANK_NORMAL_TYPE, req.stBattleData.stRevive.bType);
+        Assert.False(revive.gameObject.activeSelf);
+    }
+
+    // The soldiers in the fighting tank's escort seats (7001 left, 7002 right) come into the
+    // endless tower 3 units either side of the player's tank, with their models, and follow it:
+    // when the tank drives ahead, each drives for the spot 3 to its side and 3 ahead of the tank.
+    [Fact]
+    public void EndlessEscortSoldiersFollowThePlayersTank()
+    {
+        EnterFromLogin(EndlessStage, new[] { 7001, 7002 });
+        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        GameObject[] escorts = player.GetComponent<EscortCommander>().GetEscortList();
+        TankEscortWithAI left = escorts[0].GetComponent<TankEscortWithAI>();
+        TankEscortWithAI right = escorts[1].GetComponent<TankEscortWithAI>();
+        Assert.Same(player.transform, left.Target);
+        Assert.Same(player.transform, right.Target);
+        Assert.Equal(new Vector3(-7, 0, -9), left.transform.position);
+        Assert.Equal(new Vector3(-1, 0, -9), right.transform.position);
+        Assert.Equal(7001, escorts[0].GetComponent<EscrotSkill>().GetEscortID());
+
+        player.transform.position = new Vector3(-4, 0, 1);
+        EngineLoop.Run(15, 0.1f);
+        Assert.Equal(TankEscortWithAI.StateMode.FollowPlayer, left.CurrentState);
+        Assert.Equal(TankEscortWithAI.StateMode.FollowPlayer, right.CurrentState);
+        Assert.Equal(Vector3.forward, left.rigidbody.velocity.normalized);     // to (-7, 4) and (-1, 4)
+        Assert.Equal(Vector3.forward, right.rigidbody.velocity.normalized);
     }
 
     // A player shell's Hit meets an enemy's body: (100 attack - 20 defence) = 80 damage; a second,
