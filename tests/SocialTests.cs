@@ -405,9 +405,10 @@ public class SocialTests
         Reply(CS_CMD_TYPE.CS_CMD_TASK, body);
     }
 
-    // The task list (daily task 1001 done, guide task 5000 finished long ago) counts one reward
-    // to claim; clicking the task row sends the award request, and the server's award reply marks
-    // it claimed and tells the task screens, after which a click sends nothing.
+    // The task list (daily task 1001 at 2 of its 3 battles, guide task 5000 finished long ago):
+    // the task row shows the count; once an update marks 1001 done there is one reward to claim;
+    // clicking the task row sends the award request, and the server's award reply marks it
+    // claimed and tells the task screens, after which a click sends nothing.
     [Fact]
     public void TaskListThenClaimingADailyTasksReward()
     {
@@ -425,12 +426,22 @@ public class SocialTests
             done.szCommonTaskFinishRecord[5000 / 8] |= unchecked((sbyte)(0x80 >> (5000 % 8)));
             d.stList.stTaskStatusRecord.wTaskNum = 1;
             d.stList.stTaskStatusRecord.astTaskStatus[0].iTaskID = 1001;
-            d.stList.stTaskStatusRecord.astTaskStatus[0].iStatus = -1;
+            d.stList.stTaskStatusRecord.astTaskStatus[0].iStatus = 2;
         });
-        Assert.Equal(1, tasks.GetCanAwardTaskNum(1));
         Assert.True(tasks.GetTaskDataByID(5000).IsGetAward());
 
         TaskItem row = Scene<TaskItem>(t => t.m_TaskID = 1001);
+        UILabel status = Child<UILabel>(row.gameObject, "Status");
+        row.UpdateTaskItem();
+        Assert.Equal("2/3", status.text);
+
+        TaskReply(TASK_CMD_GROUP.TASK_CMD_UPDATE, d =>
+        {
+            d.stUpdate.wTaskNum = 1;
+            d.stUpdate.astTaskStatus[0].iTaskID = 1001;
+            d.stUpdate.astTaskStatus[0].iStatus = -1;
+        });
+        Assert.Equal(1, tasks.GetCanAwardTaskNum(1));
         row.OnClickTaskItem();
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TASK);
         Assert.Equal((sbyte)TASK_CMD_GROUP.TASK_CMD_AWARD, req.stBody.stTask.chOperation);

@@ -603,7 +603,8 @@ public class TankRoleTests
 
     // A soldier seated in a tank, raised a star and then a quality grade as the upgrade panel's
     // confirm boxes ask: each request goes from the soldier's current value to the next, and each
-    // answer raises the soldier and its seat in the tank.
+    // answer raises the soldier and its seat in the tank. The base tab shows its special
+    // attribute from the raider tables (暴击伤害 for 7002), which grows with the star.
     [Fact]
     public void SeatedSoldiersStarAndQualityRiseWithTheServersAnswers()
     {
@@ -611,6 +612,10 @@ public class TankRoleTests
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
         SoldierData data = soldiers.GetActiveDataByID(7002);
         Assert.Equal(1001, data.tank);
+        GameObject tab = new GameObject("GroupBase");
+        SoldierSpecialAttrs specials = new SoldierSpecialAttrs { PropertyName = Child<UILabel>(tab, "Name"), PropertyValue = Child<UILabel>(tab, "Value") };
+        specials.FormatSpecialProperties(data);
+        Assert.Equal(new[] { "暴击伤害：", "+12" }, new[] { specials.PropertyName.text, specials.PropertyValue.text });
         RaiderDB seat = CTankRoleSystem.instance.GetTankRoleInfoByID(1001).astRaiderList[0];
 
         Assert.True(soldiers.SendUpgradeStarMessage(7002));
@@ -621,6 +626,8 @@ public class TankRoleTests
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP, 1, 2);
         Assert.Same(data, starred);
         Assert.Equal(new[] { 2, 2 }, new int[] { data.star, seat.chStar });
+        specials.FormatSpecialProperties(data);
+        Assert.Equal("+13", specials.PropertyValue.text);
 
         Assert.True(soldiers.SendUpgradeQualityMessage(7002));
         CSRaiderUpC rank = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stRankUp;
