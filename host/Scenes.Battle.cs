@@ -17,6 +17,8 @@ public static partial class Scenes
             Tank(go, "Player").AddComponent<KeyControl>();
             go.AddComponent<EscortCommander>();
         });
+        // The player's tank model (tank role 1001's, also the fallback): its Animator lets the tank turn.
+        Prefab("Prefabs/TankPrefabs/tank1001", go => go.AddComponent<Animator>());
         Prefab("Prefabs/TankPrefabs/EnemyTank", go => Tank(go, "Enemy"));
         // The endless tower's team tanks (TeamEnemyCreate) and an escort soldier (EscortCommander):
         // TankEscortWithAI drives its body and fires from its fire point, TankBase takes the
@@ -105,9 +107,7 @@ public static partial class Scenes
         gui.SelfHPSlider.foregroundWidget = Widget<UISprite>("Foreground", gui.SelfHPSlider.transform);
         gui.hpBlink = Make("HpBlink", hud, GuiLayer);
         gui.hurtEffect = Make("HurtEffect", hud, GuiLayer);
-        gui.pauseBtn = Widget<UIButton>("Pause", hud).gameObject;
-        gui.StickBtnMove = Make("StickBtnMove", hud, GuiLayer);
-        gui.JoyStickMove = Make("JoyStickMove", hud, GuiLayer);
+        BuildHudControls(gui, hud);
         gui.BattleGUI.SetActive(false);
 
         Make("BattleFieldControl").AddComponent<BattleFieldControl>();

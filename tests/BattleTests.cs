@@ -477,4 +477,112 @@ public class BattleTests
         for (int i = 0; i < 2; i++) { w.Write((byte)0); w.Write(0); }
         for (int i = 0; i < 3; i++) w.Write(0);
     });
+
+    // The stage's map up and running, then the HUD's pause button clicked: UIEvent pauses the game
+    // and shows the stage's pause panel (its buttons are run by name).
+    private static BattleGUIControl PauseBattle(int stage)
+    {
+        EnterFromLogin(stage);
+        EngineLoop.Run(75);     // 2.5 s: the player's tank is built and the HUD shown
+        BattleGUIControl gui = BattleGUIControl.instance;
+        gui.pauseBtn.SendMessage("OnClick");
+        return gui;
+    }
+
+    private static void Click(GameObject panel, string button) => panel.transform.Find(button).SendMessage("OnClick");
+
+    // Pause stops the game on the stage's pause panel; "PlayBtn" hides it and shows the count-down,
+    // and the game runs again 3 s later.
+    [Fact]
+    public void PauseShowsThePausePanelAndPlayResumesAfterTheCountDown()
+    {
+        BattleGUIControl gui = PauseBattle(Stage);
+        Assert.True(GameManager.instance.m_bPaused);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(gui.pauseBtn.activeSelf);
+        Assert.True(gui.stagePausePanel.activeSelf);
+
+        Click(gui.stagePausePanel, "PlayBtn");
+        Assert.False(gui.stagePausePanel.activeSelf);
+        Assert.True(gui.countDown.activeSelf);
+        EngineLoop.Run(85);
+        Assert.True(GameManager.instance.m_bPaused);
+        EngineLoop.Run(10);
+        Assert.False(GameManager.instance.m_bPaused);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(gui.countDown.activeSelf);
+    }
+
+    // "BackStageBtn" on the pause panel reports the stage lost (result 2) and goes back to the
+    // stage selection.
+    [Fact]
+    public void BackStageSendsTheLossAndReturnsToTheMenus()
+    {
+        BattleGUIControl gui = PauseBattle(Stage);
+        ApolloLoopback.Sent.Clear();
+        Click(gui.stagePausePanel, "BackStageBtn");
+
+        CSBattleC req = Sent().stBody.stBattle;
+        Assert.Equal((sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END, req.chOp);
+        Assert.Equal((uint)Stage, req.stBattleData.stBattleEnd.dwPassID);
+        Assert.Equal((sbyte)2, req.stBattleData.stBattleEnd.chResult);
+        EngineLoop.Run(5);
+        Assert.Equal("StageSelect", Application.loadedLevelName);
+    }
+
+    // "ReplayBtn" on the pause panel unpauses and asks the server to begin the same stage again.
+    [Fact]
+    public void ReplaySendsTheBeginRequestForTheSameStage()
+    {
+        BattleGUIControl gui = PauseBattle(Stage);
+        ApolloLoopback.Sent.Clear();
+        Click(gui.stagePausePanel, "ReplayBtn");
+
+        Assert.False(GameManager.instance.m_bPaused);
+        CSBattleC req = Sent().stBody.stBattle;
+        Assert.Equal((sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN, req.chOp);
+        Assert.Equal((uint)Stage, req.stBattleData.stBattleBegin.dwPassID);
+    }
+
+    // A press on the HUD's fire button fires the player's tank; a touch right of the stick's
+    // centre (150, 150) drives the tank right, and letting go stops it.
+    [Fact]
+    public void FireButtonFiresAndTheStickMovesThePlayersTank()
+    {
+        EnterFromLogin(Stage);
+        Prefab("Prefabs/Ammos/Ammo_1001", "Ammo", typeof(Rigidbody), typeof(SphereCollider), typeof(Hit));
+        EngineLoop.Run(75);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        GameObject fire = BattleGUIControl.instance.FireUI;
+        fire.SendMessage("OnPress", true);
+        fire.SendMessage("OnPress", false);
+        EngineLoop.Run(1);
+        Assert.Same(player, BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Hit>().owner);
+
+        Input.SetTouches(new Touch { position = new Vector2(300, 150) });
+        EngineLoop.Run(2);
+        Assert.Equal(Vector3.right, player.GetComponent<TankMotor>().faceDirection);
+        Assert.True(player.rigidbody.velocity.x > 0);
+        Input.SetTouches();
+        EngineLoop.Run(2);
+        Assert.Equal(Vector3.zero, player.rigidbody.velocity);
+    }
+
+    // In the endless tower the pause shows the endless pause panel; its "EndlessExitBtn" reports
+    // the run and goes back to the main city.
+    [Fact]
+    public void EndlessPauseExitSendsTheEndAndReturnsToTheMainCity()
+    {
+        BattleGUIControl gui = PauseBattle(EndlessStage);
+        Assert.True(gui.endlessPausePanel.activeSelf);
+        Assert.False(gui.stagePausePanel.activeSelf);
+        ApolloLoopback.Sent.Clear();
+        Click(gui.endlessPausePanel, "EndlessExitBtn");
+
+        CSBattleC req = Sent().stBody.stBattle;
+        Assert.Equal((sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END, req.chOp);
+        Assert.Equal((uint)EndlessStage, req.stBattleData.stBattleEnd.dwPassID);
+        EngineLoop.Run(2);
+        Assert.Equal("MainScene", Application.loadedLevelName);
+    }
 }
