@@ -44,9 +44,11 @@ public static partial class Scenes
         stick.FStickClickRd = 80;
         gui.JoyStickMove = stick.gameObject;
 
-        // The fire button: a press fires, the release ends the hold.
-        var fire = Make("Fire UI", hud, GuiLayer).AddComponent<ShootControl>();
-        UIEventListener.Get(fire.gameObject).onPress = (go, pressed) =>
+        // The fire button in its corner (where the guide finds it, beside the skill buttons): a press
+        // on "Fire1Btn" fires, the release ends the hold.
+        var fire = Make("Fire UI", Make("Anchor - Bottom Right", hud, GuiLayer).transform, GuiLayer).AddComponent<ShootControl>();
+        fire.m_FireBtn = Make("Fire1Btn", fire.transform, GuiLayer);
+        UIEventListener.Get(fire.m_FireBtn).onPress = (go, pressed) =>
         {
             if (pressed) fire.OnShoot();
             else fire.OnReleaseMouse();

@@ -553,7 +553,7 @@ public class BattleTests
         Prefab("Prefabs/Ammos/Ammo_1001", "Ammo", typeof(Rigidbody), typeof(SphereCollider), typeof(Hit));
         EngineLoop.Run(75);
         GameObject player = PlayerTankCreate.instance.SelfTank;
-        GameObject fire = BattleGUIControl.instance.FireUI;
+        GameObject fire = BattleGUIControl.instance.FireUI.transform.Find("Fire1Btn").gameObject;
         fire.SendMessage("OnPress", true);
         fire.SendMessage("OnPress", false);
         EngineLoop.Run(1);
