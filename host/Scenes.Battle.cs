@@ -9,6 +9,7 @@ public static partial class Scenes
     {
         foreach (string map in new[] { "TankBattle1", "TankBattle2", "TankBattle3", "SteelArena1", "Fort1" })
             Application.RegisterScene(map, BuildBattle);
+        RegisterFortRelay();
         Application.RegisterScene("EndlessTower1", BuildEndless);
         // The player's tank brings its escort soldiers into the endless tower (EscortCommander
         // switches itself off elsewhere).
@@ -79,7 +80,24 @@ public static partial class Scenes
         var bar = Make("HP Bar", null, GuiLayer);
         bar.SetActive(false);
         Widget<UISlider>("Slider", bar.transform);
-        PoolManager.Pools.Create("UIResCache").CreatePrefabPool(new PrefabPool(bar.transform));
+        var uiRes = PoolManager.Pools.Create("UIResCache");
+        uiRes.CreatePrefabPool(new PrefabPool(bar.transform));
+        // An opponent's name plate (UIResPool.GetPlayerNameLab: TankBase writes the name in its
+        // label) and the damage numbers a hit shows (UIResPool.GetArtText: UIArtText's sign,
+        // digit, critical and miss sprites).
+        var plate = Make("PlayerTankName", null, GuiLayer);
+        plate.SetActive(false);
+        plate.AddComponent<UILabel>();
+        uiRes.CreatePrefabPool(new PrefabPool(plate.transform));
+        var numbers = Make("DamageNumbers", null, GuiLayer);
+        numbers.SetActive(false);
+        var art = numbers.AddComponent<UIArtText>();
+        art._decors = new[] { Widget<UISprite>("Sign", numbers.transform), Widget<UISprite>("Critical", numbers.transform) };
+        art._numbers = new UISprite[6];
+        for (int i = 0; i < art._numbers.Length; i++)
+            art._numbers[i] = Widget<UISprite>("Digit" + i, numbers.transform);
+        art._miss = Widget<UISprite>("Miss", numbers.transform);
+        uiRes.CreatePrefabPool(new PrefabPool(numbers.transform));
 
         var cam = Make("Main Camera").AddComponent<Camera>();
         cam.tag = "MainCamera";
@@ -108,6 +126,7 @@ public static partial class Scenes
         gui.pauseBtn = Widget<UIButton>("Pause", hud).gameObject;
         gui.StickBtnMove = Make("StickBtnMove", hud, GuiLayer);
         gui.JoyStickMove = Make("JoyStickMove", hud, GuiLayer);
+        gui.endlessResultPanel = SteelResult(panel.transform);
         gui.BattleGUI.SetActive(false);
 
         Make("BattleFieldControl").AddComponent<BattleFieldControl>();

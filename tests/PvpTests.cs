@@ -211,4 +211,236 @@ public class PvpTests
         Assert.True(centre != null);
         Assert.Equal((3f, 5f, 2f), SyncRecords());
     }
+    // The steel arena (pass 8010101, map SteelArena1) and the fort (pass 9010101, map Fort1),
+    // entered from the login scene by a player signed in with tanks 1001 and 1002.
+    private const int ArenaStage = 8010101;
+    private const int FortStage = 9010101;
+
+    // The login scene's persistent objects, connected; the server's login reply (level 20, past
+    // the guide's battles, stamina 100, tanks 1001 and 1002) and the task list.
+    private static void SignIn()
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        Scenes.Register();
+        Application.LoadLevel("login");
+        EngineLoop.Run(2);
+        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
+        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
+        EngineLoop.Run(60);
+        CSSvrPkgBody login = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
+        login.stLogin.stRoleData.iLevel = 20;
+        login.stLogin.stRoleData.wTili = 100;
+        TaskPermanence finished = login.stLogin.stTask.stTaskPermanence;
+        finished.wUsedByteNum = 800;
+        for (int id = 5000; id < 5500; id++)
+            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
+        TankRoleListDataDB tanks = login.stLogin.stTankRoleList;
+        tanks.iSelFightTankRoleID = 1001;
+        tanks.wTankNum = 2;
+        for (int i = 0; i < 2; i++)
+        {
+            TankRoleDB tank = tanks.astTankList[i];
+            tank.iID = 1001 + i;
+            tank.nLevel = 1;
+            tank.chRank = 1;
+            tank.chStar = 1;
+        }
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, login);
+        EngineLoop.Run(100);
+        CSSvrPkgBody tasks = Body(CS_CMD_TYPE.CS_CMD_TASK);
+        tasks.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST;
+        tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
+        Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
+        EngineLoop.Run(2);
+    }
+
+    // The server's BEGIN reply for the stage asked for, which loads its map; 2.6 s: the player's
+    // tank and the first batch are built.
+    private static void Begin(int stage)
+    {
+        CSSvrPkgBody begin = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
+        begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
+        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
+        EngineLoop.Run(78);
+    }
+
+    // The arena's opponents screen (SteelVS, over the arena's UI data) asks for the opponents;
+    // the server's reply holds two, "Alpha" with tank 1001 and "Bravo" with tank 1002; Fight.
+    private static void EnterArena()
+    {
+        SignIn();
+        PVEData.SetUiInfo(new OneVsNBaseUIDataS());
+        SteelVS vs = new GameObject("SteelVS").AddComponent<SteelVS>();
+        CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        reply.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.ONEVSN_INFO;
+        reply.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.ONEVSN_INFO);
+        CSBattleOneVsNS oneVsN = reply.stBattle.stBattleData.stOneVsN;
+        oneVsN.bOpType = (byte)CS_ONEVSN_OP_TYPE.GET_FIGHTDATA;
+        oneVsN.stData.construct((long)CS_ONEVSN_OP_TYPE.GET_FIGHTDATA);
+        OneVsNFightDataS fight = oneVsN.stData.stGetFightData;
+        fight.iPassID = ArenaStage;
+        fight.iEnemyCount = 2;
+        string[] names = { "Alpha", "Bravo" };
+        for (int i = 0; i < 2; i++)
+        {
+            TRankUserAttachInfo user = fight.astEnemyDataList[i].stUserInfo;
+            System.Text.Encoding.UTF8.GetBytes(names[i]).CopyTo(user.szNickName, 0);
+            user.stSelFightTank.iID = 1001 + i;
+            user.stSelFightTank.bLevel = 1;
+            user.stSelFightTank.bRank = 1;
+            user.stSelFightTank.bStar = 1;
+        }
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(2);
+        vs.OnClickEnterFight();
+        Begin(ArenaStage);
+        Assert.Equal("SteelArena1", Application.loadedLevelName);
+    }
+
+    // The END report the client sent for the battle just over.
+    private static CSBattleEndC EndReport()
+    {
+        while (true)
+        {
+            CSBattleC battle = Sent().stBody.stBattle;
+            if (battle != null && battle.chOp == (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END)
+                return battle.stBattleData.stBattleEnd;
+        }
+    }
+
+    // The arena's two opponents come with their names on their plates; killing both (with damage
+    // numbers) wins: 3 s later the result panel shows and the END report goes out, the server's reply puts its score
+    // on the panel, and the confirm returns to the arena's menu.
+    [Fact]
+    public void ArenaOpponentsComeWithTheirNamesAndKillingBothWins()
+    {
+        EnterArena();
+        GameObject[] enemies = EnemyTankCreate.instance.Enemies;
+        Assert.Equal(new[] { 1001, 1002 }, enemies.Select(e => e.GetComponent<TankBase>().iTankResID));
+        EngineLoop.Run(1);
+        Transform plates = GameObject.Find("UI Root/Camera/FloatBarPanel").transform;
+        foreach (string name in new[] { "Alpha", "Bravo" })
+            Assert.Equal(name, plates.Find(name).GetComponent<UILabel>().text);
+
+        string first = enemies[0].name;
+        foreach (GameObject enemy in enemies)
+            enemy.GetComponent<Health>().Hurt(99999);
+        Assert.Equal("gd-", plates.Find("HudText-" + first).GetComponent<UIArtText>()._decors[0].spriteName);     // a damage number
+        EngineLoop.Run(100);
+        BattleResult result = BattleGUIControl.instance.endlessResultPanel.GetComponent<BattleResult>();
+        Assert.True(result.gameObject.activeSelf);
+        CSBattleEndC end = EndReport();
+        Assert.Equal((uint)ArenaStage, end.dwPassID);
+        Assert.Equal(1, end.chResult);
+
+        CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        reply.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END;
+        reply.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END);
+        reply.stBattle.stBattleData.stBattleEnd.dwPassID = ArenaStage;
+        reply.stBattle.stBattleData.stBattleEnd.chResult = 1;
+        reply.stBattle.stBattleData.stBattleEnd.iScore = 150;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(2);
+        Assert.Equal("150", result.totalScoreLab.text);
+
+        result.transform.Find("Confirm").gameObject.SendMessage("OnClick");
+        EngineLoop.Run(3);
+        Assert.Equal("MainScene", Application.loadedLevelName);
+        Assert.True(GUIControl.instance.GetUIInstance(GUIState.STEELARENA).activeSelf);
+    }
+
+    // The player's tank dies in the arena: 3 s later the result panel shows and the END report
+    // goes out, a loss.
+    [Fact]
+    public void ArenaPlayersDeathLosesWithAnEndReport()
+    {
+        EnterArena();
+
+        PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(99999);
+        EngineLoop.Run(100);
+
+        Assert.True(BattleGUIControl.instance.endlessResultPanel.activeSelf);
+        CSBattleEndC end = EndReport();
+        Assert.Equal((uint)ArenaStage, end.dwPassID);
+        Assert.Equal(2, end.chResult);
+    }
+
+    // A battle command of the fort (BATTLE_OP_FORT) from the server.
+    private static CSSvrPkgBody FortReply(FORT_OP_TYPE op)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        body.stBattle.chOp = (sbyte)BATTLE_OP_TYPE.BATTLE_OP_FORT;
+        body.stBattle.stBattleData.construct((long)BATTLE_OP_TYPE.BATTLE_OP_FORT);
+        body.stBattle.stBattleData.stFort.bOpType = (byte)op;
+        body.stBattle.stBattleData.stFort.stFortData.construct((long)op);
+        return body;
+    }
+
+    // The fort's menu: the server's stage data (pass 9010101, the team 1001 and 1002, the
+    // commander's tanks 1001 and 1002); the team's challenge asks to start, and the server's
+    // answer to that asks for the stage.
+    private static void EnterFort()
+    {
+        SignIn();
+        CSSvrPkgBody data = FortReply(FORT_OP_TYPE.FORT_GET_DATA);
+        FortFightDataS fort = data.stBattle.stBattleData.stFort.stFortData.stGetFightData;
+        fort.iPassID = FortStage;
+        fort.bSelectTankNum = 2;
+        fort.SelectTanIDList = new[] { 1001, 1002 };
+        fort.stEnemyData.wTankNum = 2;
+        for (int i = 0; i < 2; i++)
+        {
+            fort.stEnemyData.astTankList[i].iID = 1001 + i;
+            fort.stEnemyData.astTankList[i].nLevel = 1;
+        }
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, data);
+        EngineLoop.Run(2);
+        CFortSystem.instance.SendFortTankConfigMsg();
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, FortReply(FORT_OP_TYPE.FORT_OP_START));
+        EngineLoop.Run(2);
+        Begin(FortStage);
+        Assert.Equal("Fort1", Application.loadedLevelName);
+    }
+
+    // In the fort the first tank (1001) dies: the relay opens and its continue sends the next
+    // tank (1002) on; the stage's four enemies, the commander's two among them, killed: the stage
+    // is won, and the END report gives tank 1001 as dead.
+    [Fact]
+    public void FortRelaySendsTheNextTankOnAndKillingAllEnemiesWins()
+    {
+        EnterFort();
+        PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(99999);
+        EngineLoop.Run(2);
+        FortRelayUI relay = FortRelayUI.instance;
+        Assert.True(relay.gameObject.activeSelf);
+        Assert.Equal("1", relay.LeftNumLab.text);
+
+        relay.transform.Find("Continue").gameObject.SendMessage("OnClick");
+        EngineLoop.Run(75);
+        Assert.Equal(1002, CFortSystem.instance.m_iSelFightTankID);
+        Assert.NotNull(PlayerTankCreate.instance.SelfTank);
+
+        var killed = new System.Collections.Generic.List<int>();
+        for (int batch = 0; batch < 2; batch++)
+        {
+            foreach (GameObject enemy in EnemyTankCreate.instance.Enemies)
+            {
+                killed.Add(enemy.GetComponent<TankBase>().iTankResID);
+                enemy.GetComponent<Health>().Hurt(99999);
+            }
+            EngineLoop.Run(120);
+        }
+        killed.Sort();
+        Assert.Equal(new[] { 1001, 1002, 2001, 2001 }, killed);
+        CSBattleEndC end = EndReport();
+        Assert.Equal((uint)FortStage, end.dwPassID);
+        Assert.Equal(1, end.chResult);
+        Assert.Equal(1, end.stEndData.stFortMode.iDieTankNum);
+        Assert.Equal(1001, end.stEndData.stFortMode.DieTankID[0]);
+    }
 }
