@@ -108,6 +108,7 @@ public static partial class Scenes
         gui.pauseBtn = Widget<UIButton>("Pause", hud).gameObject;
         gui.StickBtnMove = Make("StickBtnMove", hud, GuiLayer);
         gui.JoyStickMove = Make("JoyStickMove", hud, GuiLayer);
+        SkillPanel(hud);
         gui.BattleGUI.SetActive(false);
 
         Make("BattleFieldControl").AddComponent<BattleFieldControl>();

@@ -60,7 +60,7 @@ public class CoreTests
         Assert.Equal("tank2001", Str(enemy.szModelName));
         Assert.Equal(2001, enemy.iWeaponID);
         Assert.Equal(1000, enemy.iCollideDamageRatio);
-        Assert.Equal(3, res.resBuff.GetCount());
+        Assert.Equal(5, res.resBuff.GetCount());
     }
 
     // A setting reads as its default until written, then as written.

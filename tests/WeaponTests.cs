@@ -514,4 +514,193 @@ public class WeaponTests
         Assert.NotEqual(0, BattleFieldControl.FIRE_ROOT.childCount);
         Assert.True(BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Rigidbody>().velocity == new Vector3(0, 0, -8));
     }
+
+    // From the login scene into a stage on the host's map: the server's login reply (a player
+    // past the guide's battles with tank 1001, 100 diamonds, these bombs (item 104) in the bag and,
+    // when asked, soldiers 7001 and 7002 on its escort seats, 7002 with its skill 70021 at level 1),
+    // the task list and the stage's BEGIN reply; then 2.5 s: the player's tank is built, the HUD
+    // shown, the first enemies out. Returns the HUD's skill panel.
+    private static SkillUIControl EnterStage(int stage, int bombs, bool escorts = false)
+    {
+        EngineLoop.Reset();
+        Apollo.ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        Scenes.Register();
+        Application.LoadLevel("login");
+        EngineLoop.Run(2);
+        var para = new TalkerInitPara { enc = Apollo.ApolloEncryptMethod.None, keyMaking = Apollo.ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
+        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
+        EngineLoop.Run(60);
+
+        CSSvrPkgBody login = Server.Body(CS_CMD_TYPE.CS_CMD_LOGIN);
+        login.stLogin.stRoleData.iLevel = 20;
+        login.stLogin.stRoleData.iDiamond = 100;
+        TaskPermanence finished = login.stLogin.stTask.stTaskPermanence;
+        finished.wUsedByteNum = 800;
+        for (int id = 5000; id < 5500; id++)
+            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
+        login.stLogin.stBag.wItemNum = 1;
+        login.stLogin.stBag.astItemList[0].iID = 104;
+        login.stLogin.stBag.astItemList[0].wNum = (ushort)bombs;
+        TankRoleListDataDB tanks = login.stLogin.stTankRoleList;
+        tanks.iSelFightTankRoleID = 1001;
+        tanks.wTankNum = 1;
+        TankRoleDB tank = tanks.astTankList[0];
+        tank.iID = 1001;
+        tank.nLevel = 1;
+        tank.chRank = 1;
+        tank.chStar = 1;
+        if (escorts)
+        {
+            tank.bRaiderNum = 2;
+            for (int i = 0; i < 2; i++)
+            {
+                RaiderDB soldier = tank.astRaiderList[i];
+                soldier.iID = 7001 + i;
+                soldier.chRaiderRole = (sbyte)(4 + i);
+                soldier.nLevel = 1;
+                soldier.chRank = 1;
+                soldier.chStar = 1;
+            }
+            tank.astRaiderList[1].bSkillNum = 1;
+            tank.astRaiderList[1].astSkill[0].iID = 70021;
+            tank.astRaiderList[1].astSkill[0].nLevel = 1;
+        }
+        Server.Reply(CS_CMD_TYPE.CS_CMD_LOGIN, login);
+        EngineLoop.Run(100);
+
+        CSSvrPkgBody tasks = Server.Body(CS_CMD_TYPE.CS_CMD_TASK);
+        tasks.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST;
+        tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
+        Server.Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
+        PointsSystem.instance.SendEnterStageMsgByStageID(stage);
+        CSSvrPkgBody begin = Server.Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
+        begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
+        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
+        Server.Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
+        EngineLoop.Run(78);
+        return GameObject.Find("UI Root/Camera/Panel - Battle/BattleGUI/SkillButtons").GetComponent<SkillUIControl>();
+    }
+
+    // The enemies out on the field.
+    private static List<GameObject> Enemies() => new List<GameObject>(System.Linq.Enumerable.Where(EnemyTankCreate.instance.Enemies, t => t != null && t.activeSelf));
+
+    // The bomb button (skill 1, item 104) with 2 bombs in the bag: 1 s after the click the enemy
+    // within its 6 x 6 area round the player's tank is blown up, one farther off is not; one bomb
+    // is spent and the 10 s cool-down runs, and a click meanwhile does nothing.
+    [Fact]
+    public void BombButtonSpendsABombHurtsTheEnemiesInRangeThenCoolsDown()
+    {
+        SkillBtn bomb = EnterStage(2010101, 2).m_SkillBtnsTank[0].GetComponent<SkillBtn>();
+        Assert.True(bomb.gameObject.activeInHierarchy);
+        Assert.Equal("2", bomb.m_SkillItemCount.GetComponentInChildren<UILabel>().text);
+        Vector3 at = PlayerTankCreate.instance.SelfTank.transform.position;
+        List<GameObject> enemies = Enemies();
+        enemies[0].transform.position = at + new Vector3(2, 0, 2);
+        enemies[1].transform.position = at + new Vector3(8, 0, 0);
+        int farHp = Hp(enemies[1]);
+
+        bomb.gameObject.SendMessage("OnClick");
+        EngineLoop.Run(33);     // 1.1 s
+        Assert.True(enemies[0] == null);
+        Assert.Equal(farHp, Hp(enemies[1]));
+        Assert.Equal("1", bomb.m_SkillItemCount.GetComponentInChildren<UILabel>().text);
+        Assert.Equal(1, PointsSystem.instance.GetBattleUseItem(104));
+        Assert.Equal("9", bomb.m_Time.text);
+
+        enemies[1].transform.position = at + new Vector3(2, 0, 2);
+        bomb.gameObject.SendMessage("OnClick");
+        EngineLoop.Run(33);
+        Assert.Equal(farHp, Hp(enemies[1]));
+        Assert.Equal(1, PointsSystem.instance.GetBattleUseItem(104));
+    }
+
+    // With no bomb left, the bomb button pauses the battle on the quick buy: one bomb for 20
+    // diamonds (shop 99, slot 0); "buy one" asks the server for it.
+    [Fact]
+    public void BombButtonWithNoBombOpensTheQuickBuyWhichAsksTheShop()
+    {
+        SkillUIControl skills = EnterStage(2010101, 0);
+        BuySingleItem buy = skills.SkillBuyDlg.GetComponent<BuySingleItem>();
+        Assert.False(buy.gameObject.activeSelf);
+
+        skills.m_SkillBtnsTank[0].SendMessage("OnClick");
+        Assert.True(buy.gameObject.activeInHierarchy);
+        Assert.True(GameManager.instance.m_bPaused);
+        Assert.Equal("购买1个      20", buy.OnePrice.text);
+        Assert.Equal("DiamondIcon", buy.OneMoneyType.spriteName);
+
+        Apollo.ApolloLoopback.Sent.Clear();
+        buy.transform.Find("BuyOne").gameObject.SendMessage("OnClick");
+        CSShopBuyC req = Server.Sent().stBody.stShop.stData.stShopBuy;
+        Assert.Equal(99, req.iShopID);
+        Assert.Equal(0, req.bItemIndex);
+        Assert.Equal(104, req.iItemID);
+        Assert.Equal(1, req.iNum);
+    }
+
+    // In the endless tower soldier 7002's active skill 70021 gets the first escort button, on its
+    // 10 s cool-down from the start; soldier 7001, with no active skill, gets none.
+    [Fact]
+    public void EscortSkillButtonShowsInTheTower()
+    {
+        SkillUIControl skills = EnterStage(7010101, 0, true);
+
+        SkillBtn escort = skills.m_SkillBtnsEscort[0].GetComponent<SkillBtn>();
+        Assert.True(escort.gameObject.activeInHierarchy);
+        Assert.Equal("70021", escort.m_Background.spriteName);
+        Assert.True(escort.m_Time.gameObject.activeSelf);
+        Assert.False(skills.m_SkillBtnsEscort[1].activeSelf);
+    }
+
+    // The kill-all pick-up (buff 2501) at the player's tank: the player drives over it and every
+    // enemy out dies.
+    [Fact]
+    public void KillAllPickUpKillsEveryEnemy()
+    {
+        EnterStage(2010101, 0);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        List<GameObject> enemies = Enemies();
+        Assert.Equal(2, enemies.Count);
+
+        LevelRoot.GetSystem<BuffManager>().DropBuffAfterTankDie(2501, player.transform.position);
+        BattleFieldControl.DROP_ROOT.GetChild(0).SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        EngineLoop.Run(1);
+
+        Assert.All(enemies, e => Assert.True(e == null));
+    }
+
+    // The freeze pick-up (buff 2502, 3 s) stops the enemies, which drive on (their AI's "Move")
+    // when it ends.
+    [Fact]
+    public void FreezePickUpStopsTheEnemiesUntilItEnds()
+    {
+        EnterStage(2010101, 0);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        List<GameObject> enemies = Enemies();
+        foreach (GameObject enemy in enemies)
+        {
+            // The enemy's AI as far as a freeze needs it: it drives down, and stops while frozen;
+            // and its model's Animator, which a tank's turn plays (the host's model is blank).
+            enemy.transform.Find("model").GetChild(0).gameObject.AddComponent<Animator>();
+            PlayMakerFSM ai = enemy.AddComponent<PlayMakerFSM>();
+            ai.FsmName = "EnemyAI";
+            ai.Fsm.AddState("Move", new HutongGames.PlayMaker.Actions.EnemyAIMove { m_FaceDirection = new HutongGames.PlayMaker.FsmInt { Value = (int)FaceDirection.Down } });
+            ai.Fsm.AddState("Stop", new HutongGames.PlayMaker.Actions.EnemyAIStop());
+            ai.Fsm.AddGlobalTransition("Freeze", "Stop");
+            ai.Fsm.AddGlobalTransition("UnFreeze", "Move");
+        }
+        EngineLoop.Run(2);
+        Assert.All(enemies, e => Assert.NotEqual(Vector3.zero, e.rigidbody.velocity));
+
+        LevelRoot.GetSystem<BuffManager>().DropBuffAfterTankDie(2502, player.transform.position);
+        BattleFieldControl.DROP_ROOT.GetChild(0).SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        EngineLoop.Run(75);     // 2.5 s
+        Assert.All(enemies, e => Assert.Equal(Vector3.zero, e.rigidbody.velocity));
+
+        EngineLoop.Run(30);     // past 3 s
+        Assert.All(enemies, e => Assert.NotEqual(Vector3.zero, e.rigidbody.velocity));
+    }
 }
