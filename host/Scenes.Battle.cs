@@ -127,6 +127,7 @@ public static partial class Scenes
         gui.hurtEffect = Make("HurtEffect", hud, GuiLayer);
         BuildHudControls(gui, hud);
         gui.endlessResultPanel = SteelResult(panel.transform);
+        SkillPanel(gui.FireUI.transform.parent);
         gui.BattleGUI.SetActive(false);
 
         Make("BattleFieldControl").AddComponent<BattleFieldControl>();
