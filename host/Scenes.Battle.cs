@@ -95,6 +95,7 @@ public static partial class Scenes
         var panel = Make("Panel - Battle", uiCam.transform, GuiLayer);
         panel.AddComponent<UIPanel>();
         var gui = panel.AddComponent<BattleGUIControl>();
+        LoadingPanel(gui);
         gui.BattleGUI = Make("BattleGUI", panel.transform, GuiLayer);
         Transform hud = gui.BattleGUI.transform;
         gui.tankNumLab = Widget<UILabel>("TankNum", hud);

@@ -15,6 +15,7 @@ public class BattleTests
     private const int Stage = 2010101;     // pass_desc row: create order 2010101, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
     private const int EnemyTankID = 2001;
     private const int EndlessStage = 7010101;     // pass_desc row: the endless tower, a 60 s time limit
+    private const int DialogueStage = 2010102;    // dialogtime rows: lines before the battle, after a win, after a loss
 
     // What the first scene and a battle scene hold for these jobs: the game root (systems and
     // tables from Resources/Bin), the "GameManager" object with PointsSystem, and the battle's
@@ -124,10 +125,82 @@ public class BattleTests
         Assert.Equal("4", BattleGUIControl.instance.tankNumLab.text);     // the stage's enemies in all
     }
 
+    // Stage 2010102's dialogue before the battle (dialogtime 2601): the loading panel's first fade
+    // opens it and the game pauses on its first line; a click completes a line, the next goes on to
+    // the other speaker's; the last click starts the battle and the second fade closes the panel.
+    [Fact]
+    public void StageDialoguePausesOnItsLinesAndTheLastClickStartsTheBattle()
+    {
+        EnterFromLogin(DialogueStage);
+        EngineLoop.Run(33);     // the 1 s fade, then a few letters
+        Talker talker = Object.FindObjectOfType(typeof(Talker)) as Talker;
+        Assert.True(GameManager.instance.m_bPaused);
+        Assert.Equal("侦察兵", talker.m_TopTalkerName.text);
+        Assert.StartsWith(talker.m_TopTalkerMsg.text, "报告！敌军坦克正向基地逼近。");
+        Assert.NotEqual("报告！敌军坦克正向基地逼近。", talker.m_TopTalkerMsg.text);
+        Assert.Null(PlayerTankCreate.instance.SelfTank);     // no battle yet
+
+        talker.SendMessage("OnClick");
+        Assert.Equal("报告！敌军坦克正向基地逼近。", talker.m_TopTalkerMsg.text);
+        talker.SendMessage("OnClick");
+        Assert.False(talker.m_TopPanel.activeSelf);
+        Assert.Equal("指挥官", talker.m_BottomTalkerName.text);
+        talker.SendMessage("OnClick");
+        talker.SendMessage("OnClick");
+        Assert.False(GameManager.instance.m_bPaused);
+        Assert.False(talker.gameObject.activeSelf);
+        EngineLoop.Run(75);
+
+        Assert.NotNull(PlayerTankCreate.instance.SelfTank);
+        Assert.False(BattleGUIControl.instance.loadingInfoPanel.activeSelf);
+    }
+
+    // Stage 2010102 lost: 2 s later its loss lines (dialogtime 2603, trigger END with condition 2)
+    // pause the game, and only their last click brings the fail panel and the END report.
+    [Fact]
+    public void LostStageShowsItsEndDialogueThenTheResult()
+    {
+        EnterFromLogin(DialogueStage);
+        EngineLoop.Run(33);
+        Talker talker = Object.FindObjectOfType(typeof(Talker)) as Talker;
+        for (int i = 0; i < 4; i++) talker.SendMessage("OnClick");
+        EngineLoop.Run(45);
+        ApolloLoopback.Sent.Clear();
+
+        GameManager.instance.GameOver(false);
+        EngineLoop.Run(70);
+        Assert.True(GameManager.instance.m_bPaused);
+        Assert.Equal("侦察兵", talker.m_TopTalkerName.text);
+        for (int i = 0; i < 3; i++) talker.SendMessage("OnClick");
+        Assert.Equal("撤退，重整旗鼓再来！", talker.m_BottomTalkerMsg.text);
+        EngineLoop.Run(60);
+        Assert.Null(GameObject.Find("BattleFail"));
+        Assert.Empty(ApolloLoopback.Sent);
+
+        talker.SendMessage("OnClick");
+        EngineLoop.Run(35);
+        Assert.NotNull(GameObject.Find("BattleFail"));
+        Assert.Equal(2, Sent().stBody.stBattle.stBattleData.stBattleEnd.chResult);
+    }
+
+    // A player who has completed stage 2010102 meets no dialogue: after the loading panel's fades
+    // the battle starts at once.
+    [Fact]
+    public void CompletedStageStartsWithoutDialogue()
+    {
+        EnterFromLogin(DialogueStage, new int[0], DialogueStage);
+        EngineLoop.Run(105);    // the 1 s fade, then the player's tank is built
+
+        Assert.False(GameManager.instance.m_bPaused);
+        Assert.False((Object.FindObjectOfType(typeof(Talker)) as Talker).m_TopPanel.activeSelf);
+        Assert.NotNull(PlayerTankCreate.instance.SelfTank);
+        Assert.False(BattleGUIControl.instance.loadingInfoPanel.activeSelf);
+    }
+
     // The login scene's persistent objects, connected; given escorts (none or some), the server's
-    // login reply with the fighting tank (Login); the BEGIN request for the stage and the server's
-    // reply, which loads the stage's map.
-    private static void EnterFromLogin(int stage, int[] escorts = null)
+    // login reply with the fighting tank and the completed stage (Login); the BEGIN request for
+    // the stage and the server's reply, which loads the stage's map.
+    private static void EnterFromLogin(int stage, int[] escorts = null, int completed = 0)
     {
         EngineLoop.Reset();
         ApolloLoopback.Clear();
@@ -141,7 +214,7 @@ public class BattleTests
         EngineLoop.Run(60);
         if (escorts != null)
         {
-            Login(escorts);
+            Login(escorts, completed);
         }
 
         CSSvrPkgBody tasks = new CSSvrPkgBody();     // the task list a signed-in player holds
@@ -160,10 +233,13 @@ public class BattleTests
     }
 
     // The server's login reply for a player past the guide's battles, fighting with tank 1001
-    // (level 1), whose escort seats (soldier roles 4 and 5) hold these soldiers (level 1).
-    private static void Login(int[] escorts)
+    // (level 1), whose escort seats (soldier roles 4 and 5) hold these soldiers (level 1), and who
+    // has completed the given stage (none for 0).
+    private static void Login(int[] escorts, int completed = 0)
     {
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
+        body.stLogin.stPass.bComPassNum = (byte)(completed == 0 ? 0 : 1);
+        body.stLogin.stPass.astComPassList[0].dwPassID = (uint)completed;
         body.stLogin.stRoleData.iLevel = 20;
         TaskPermanence finished = body.stLogin.stTask.stTaskPermanence;
         finished.wUsedByteNum = 800;
