@@ -11,11 +11,12 @@ public static partial class Scenes
         Application.RegisterScene("StageSelect", BuildStageSelect);
     }
 
-    /// <summary>The main city: the main camera, the UI pool, the city, and the UI root whose GUIControl
+    /// <summary>The main city: the main camera, the UI pool, the city, the Back key, and the UI root whose GUIControl
     /// opens the panels under its first child "Camera" (GuideInMainUI's camera too).</summary>
     public static void BuildMainScene()
     {
         Make("City").AddComponent<MainScrollScene>();
+        Make("CloseApp").AddComponent<CloseApp>();   // the Back key's quit box
         CityUIRoot(null);
     }
 
@@ -103,6 +104,7 @@ public static partial class Scenes
                 stage.ImageSpr = Widget<UISprite>("Image", go.transform);
                 stage.ImageSpr.spriteName = "StageIcon";
                 stage.StarsObj = Widget<StarGroup>("Stars", go.transform).gameObject;
+                for (int star = 1; star <= 3; star++) Widget<UISprite>("Star" + star, stage.StarsObj.transform);
                 stage.SelectedImage = Widget<UISprite>("Selected", go.transform).gameObject;
                 stage.SelectedImage.SetActive(false);
             });

@@ -116,7 +116,8 @@ public static partial class Scenes
         version.DownloadPanel.SetActive(false);
     }
 
-    /// <summary>The login scene: Root, the systems' root and the login panel under "UI Root/Camera/Panel - Login".</summary>
+    /// <summary>The login scene: Root, the systems' root, the anti-cheat relay, the Back key and the login panel
+    /// under "UI Root/Camera/Panel - Login".</summary>
     public static void BuildLogin()
     {
         // Scene fields are set before Awake: the object wakes once they are.
@@ -130,6 +131,9 @@ public static partial class Scenes
         var helpers = Make("Helpers");
         helpers.AddComponent<TDirBase>();
         helpers.AddComponent<CServerMgr>();
+        // The anti-cheat relay (kept across loads) and the Back key's quit box.
+        Make("ZalviniaController").AddComponent<ZalviniaController>();
+        Make("CloseApp").AddComponent<CloseApp>();
 
         var uiRoot = Make("UI Root", null, GuiLayer);
         uiRoot.AddComponent<UIRoot>();

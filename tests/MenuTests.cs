@@ -195,8 +195,8 @@ public class MenuTests
 
     // The start as the host plays it (the login request sent), then the server's login reply for
     // a role of level 12 with 34567 gold and 89 diamonds, whose guide tasks with a finish bit set
-    // are those from 5000 up to guideDoneTo.
-    private static void LoginAs(int guideDoneTo)
+    // are those from 5000 up to guideDoneTo (and what fill adds).
+    private static void LoginAs(int guideDoneTo, System.Action<CSLoginS> fill = null)
     {
         EngineLoop.Reset();
         ApolloLoopback.Clear();
@@ -221,6 +221,7 @@ public class MenuTests
         finished.wUsedByteNum = 800;
         for (int id = 5000; id < guideDoneTo; id++)
             finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
+        if (fill != null) fill(body.stLogin);
         Reply(CS_CMD_TYPE.CS_CMD_LOGIN, body);
         EngineLoop.Run(100);
     }
@@ -288,5 +289,60 @@ public class MenuTests
         Assert.Equal(CS_CMD_TYPE.CS_CMD_BATTLE, (CS_CMD_TYPE)req.stHead.nCmd);
         Assert.Equal((sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN, req.stBody.stBattle.chOp);
         Assert.Equal(2010101u, req.stBody.stBattle.stBattleData.stBattleBegin.dwPassID);
+    }
+
+    // The Back key in the main city asks before quitting; cancelling keeps the game running.
+    [Fact]
+    public void EscapeInTheCityAsksToQuitAndCancelKeepsPlaying()
+    {
+        LoginAs(5500);
+        Input.SetKey(KeyCode.Escape, true);
+        EngineLoop.Run(2);
+        Input.SetKey(KeyCode.Escape, false);
+
+        MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
+        Assert.True(box.gameObject.activeSelf);
+        Assert.Equal("是否退出游戏？", box.contentLabel.text);
+        box.CancelButtom.SendMessage("OnClick");
+        EngineLoop.Run(2);
+        Assert.False(box.gameObject.activeSelf);
+        Assert.False(Application.quitRequested);
+        Assert.Equal("MainScene", Application.loadedLevelName);
+    }
+
+    // The server's anti-cheat push reaches the SDK through the relay the login scene holds.
+    [Fact]
+    public void AntiCheatPushReachesTheSdk()
+    {
+        LoginAs(5500);
+        ZalviniaSdk.Received = null;
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_ZALVINIA);
+        body.stZalvinia.wLen = 3;
+        body.stZalvinia.szData[0] = 7;
+        body.stZalvinia.szData[2] = 9;
+        Reply(CS_CMD_TYPE.CS_CMD_ZALVINIA, body);
+        EngineLoop.Run(2);
+
+        Assert.Equal(new byte[] { 7, 0, 9 }, ZalviniaSdk.Received);
+    }
+
+    // A stage played for two of its stars shows those two on the stage map.
+    [Fact]
+    public void StageMapShowsAPlayedStagesStars()
+    {
+        LoginAs(5500, login =>
+        {
+            login.stPass.bComPassNum = 1;
+            login.stPass.astComPassList[0].dwPassID = 2010101;
+            login.stPass.astComPassList[0].chStarLevel = 3;
+        });
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickStage();
+        EngineLoop.Run(20);
+
+        Assert.Equal("StageSelect", Application.loadedLevelName);
+        StageListItem stage = System.Array.Find(GameObject.Find("StageSelect").GetComponentsInChildren<StageListItem>(), s => s.m_StageID == 2010101);
+        Assert.True(stage.StarsObj.activeSelf);
+        Transform stars = stage.StarsObj.transform;
+        Assert.Equal(new[] { true, true, false }, new[] { stars.Find("Star1").gameObject.activeSelf, stars.Find("Star2").gameObject.activeSelf, stars.Find("Star3").gameObject.activeSelf });
     }
 }

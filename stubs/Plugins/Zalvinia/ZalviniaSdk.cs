@@ -27,7 +27,10 @@ public static class ZalviniaSdk
 
     public static void ZalviniaSdkSetUserInfoEx(EENTRYID entryId, string openId, string appId, uint worldId, string roleId) { }
 
-    public static void ZalviniaSdkRcvAntiData(byte[] data, ushort length) { }
+    /// <summary>The server's anti-cheat data last handed to the SDK (not an SDK name): what a test reads.</summary>
+    public static byte[] Received;
+
+    public static void ZalviniaSdkRcvAntiData(byte[] data, ushort length) => Received = data[..length];
 
     /// <summary>No report: IntPtr.Zero.</summary>
     public static IntPtr zalvinia_get_report_data() => IntPtr.Zero;
