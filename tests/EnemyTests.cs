@@ -104,7 +104,7 @@ public class EnemyTests
         Assert.Equal((uint)LastStage, end.dwPassID);
         Assert.Equal(1, end.chResult);
         Assert.Equal(77, end.nFactorValue);
-        Assert.Equal(7, end.chCurTrade);     // pass_star: the three default stars come with the win
+        Assert.Equal(7, end.chCurTrade);     // pass_star: the win, its 4 kills and no death give the three stars
 
         Messenger.AddListener<CSBattleEndS>("OnGetFightReslutData", results.Add);
         CSSvrPkgBody reply = Battle(CS_BATTLE_OP_TYPE.CS_BATTLE_OP_END);
