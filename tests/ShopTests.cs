@@ -895,4 +895,36 @@ public class ShopTests
         item.soldOutIcon = W<UISprite>("SoldOut", t);
         return item;
     }
+
+    // The arena's ticket dialog refuses a purchase the day's allowance cannot cover: five tickets
+    // with three purchases left show notice 1203 and send nothing.
+    [Fact]
+    public void ArenaTicketBuyBeyondWhatIsLeftShowsItsNotice()
+    {
+        LoginAs(login => { });
+        Prefab("Prefabs/GUI/PVE/Panel - SteelArena", go => go.AddComponent<SteelArena>());
+        Prefab("Prefabs/GUI/PVE/Panel - BuySteel", go =>
+        {
+            BuySteel buy = go.AddComponent<BuySteel>();
+            buy.m_BuyUi.m_BuyPanel = Make("Buy", go.transform);
+            buy.m_VipUi.m_VipPanel = Make("Vip", go.transform);
+        });
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickPVE();
+        EngineLoop.Run(2);
+        Assert.Equal((byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA, Next(CS_CMD_TYPE.CS_CMD_BATTLE).stBody.stBattle.stBattleData.stOneVsN.bOpType);
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        body.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN;
+        body.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN);
+        body.stBattle.stBattleData.stOneVsN.bOpType = (byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA;
+        body.stBattle.stBattleData.stOneVsN.stData.construct((long)CS_ONEVSN_OP_TYPE.GET_UI_DATA);
+        body.stBattle.stBattleData.stOneVsN.stData.stBaseUIData.bVipMaxCanPayCount = 3;
+        Serve(CS_CMD_TYPE.CS_CMD_BATTLE, body);
+        GameObject.Find("UI Root/Camera/SteelArena").GetComponent<SteelArena>().OnClickBuySteel();
+        ApolloLoopback.Sent.Clear();
+
+        BuySteelDialog.Instance.GetComponent<BuySteel>().OnClickBuyFive();
+        Assert.Equal("今日剩余购买次数不足", Notice());
+        NoneSent(CS_CMD_TYPE.CS_CMD_BATTLE);
+    }
 }
