@@ -738,4 +738,39 @@ public class TankRoleTests
         Assert.Equal(1, tank.bRaiderNum);
         Assert.Equal(7001, tank.astRaiderList[0].iID);
     }
+
+    // The arm level-up tab's material cell (30020) opens its "where to get" panel, which lists the
+    // stages the item's sources name.
+    [Fact]
+    public void ArmMaterialsWhereToGetListsItsStages()
+    {
+        Login();
+        RegisterTankRolePrefab();
+        RegisterArmPrefabs();
+        ArmLevelUpPanel levelUp = ((GameObject)Resources.Load("Prefabs/GUI/TankArm/Panel - ArmUpgrade")).GetComponent<TankArmUpgradeUI>().LevelUpPanel;
+        ItemCell material = Child<ItemCell>(levelUp.gameObject, "Item");
+        material.Icon = Child<UISprite>(material.gameObject, "Icon");
+        material.ClickShowGetWay = true;
+        material.ResetAtAwake = false;
+        levelUp.LevelUpItem = material.gameObject;
+        Prefab("Prefabs/GUI/TankArm/Panel - ArmGetWay", go =>
+        {
+            TankArmGetWayUI way = go.AddComponent<TankArmGetWayUI>();
+            for (int i = 0; i < 3; i++)
+            {
+                ArmGetWayItem stage = Child<ArmGetWayItem>(go, "Way" + i);
+                stage.nameLab = Child<UILabel>(stage.gameObject, "Name");
+                way.wayList.Add(stage.gameObject);
+            }
+        });
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        EngineLoop.Step(0.02f);
+        TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1").gameObject.SendMessage("OnClick");
+
+        TankArmUpgradeUI.instance.LevelUpPanel.LevelUpItem.SendMessage("OnClick");
+        var stages = new System.Collections.Generic.List<string>();
+        foreach (GameObject way in TankArmGetWayUI.instance.wayList)
+            if (way.activeSelf) stages.Add(way.GetComponent<ArmGetWayItem>().nameLab.text);
+        Assert.Equal(new[] { "第1章-第2关", "第1章-第3关" }, stages);
+    }
 }
