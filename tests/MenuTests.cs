@@ -345,4 +345,21 @@ public class MenuTests
         Transform stars = stage.StarsObj.transform;
         Assert.Equal(new[] { true, true, false }, new[] { stars.Find("Star1").gameObject.activeSelf, stars.Find("Star2").gameObject.activeSelf, stars.Find("Star3").gameObject.activeSelf });
     }
+
+    // A task whose stage needs one the player has not passed (3801: stage 3, after stage 2)
+    // refuses its go button, naming the stage to pass first, and stays in the city.
+    [Fact]
+    public void TaskGoButtonIsRefusedUntilTheNeededStageIsPassed()
+    {
+        LoginAs(5500);
+        TaskItem row = new GameObject("TaskItem").AddComponent<TaskItem>();
+        row.m_TaskID = 3801;
+
+        row.OnClickGoBtn();
+        EngineLoop.Run(10);
+
+        MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
+        Assert.Equal("需要先通过关卡第2关", box.contentLabel.text);
+        Assert.Equal("MainScene", Application.loadedLevelName);
+    }
 }
