@@ -47,10 +47,7 @@ public class ItemTipPanel : MonoBehaviour
 
     public void SetItemInfo(ItemDB item, GameObject clickGo, float fDistance)
     {
-        // The same item again is ignored, so the tip is not re-placed when the same item is
-        // pressed again.
         if (item == null
-        || _itemDB == item
         || clickGo == null)
             return;
 
@@ -92,7 +89,6 @@ public class ItemTipPanel : MonoBehaviour
     public void SetArmInfo(TankArmDB arm, GameObject clickGo, float fDistance)
     {
         if (arm == null
-        || _armDB == arm
         || clickGo == null)
             return;
 

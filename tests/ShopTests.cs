@@ -927,4 +927,32 @@ public class ShopTests
         Assert.Equal("今日剩余购买次数不足", Notice());
         NoneSent(CS_CMD_TYPE.CS_CMD_BATTLE);
     }
+
+    // The same cell pressed again, after its release put the tip back under the GUI root, shows
+    // the tip beside the cell again, where the first press put it.
+    [Fact]
+    public void PressingTheSameItemTwiceShowsItsTipBesideItBothTimes()
+    {
+        LoginAs(login => { });
+        GameObject go = Make("AwardItem", GameObject.Find("UI Root/Camera").transform);
+        go.SetActive(false);
+        ItemCell cell = go.AddComponent<ItemCell>();
+        cell.Icon = W<UISprite>("Icon", go.transform);
+        cell.ShowItemTip = true;
+        go.SetActive(true);   // wakes reset, as a list's cell does
+        cell.SetItemData(Item(0, 1001, 3));
+        go.SetActive(true);
+        ItemTipPanel tip = GUIControl.instance.ItemTip;
+
+        go.SendMessage("OnPress", true);
+        Assert.Same(go.transform, tip.transform.parent);
+        Vector3 beside = tip.transform.localPosition;
+        go.SendMessage("OnPress", false);
+        Assert.Same(GUIControl.instance.transform, tip.transform.parent);
+
+        go.SendMessage("OnPress", true);
+        Assert.True(tip.gameObject.activeSelf);
+        Assert.Same(go.transform, tip.transform.parent);
+        Assert.Equal(beside, tip.transform.localPosition);
+    }
 }
