@@ -5,8 +5,8 @@
 public enum FaceDirection
 {
     Invalid = -1,
-    Up = 0,
-    Down = 1,
-    Left = 2,
-    Right = 3,
+    Left = 0,
+    Right = 1,
+    Up = 2,
+    Down = 3,
 }

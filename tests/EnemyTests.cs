@@ -385,4 +385,28 @@ public class EnemyTests
         EngineLoop.Run(70);
         Assert.NotNull(etc.GetTankGO(campKey + 3));
     }
+    // A bounty monster (a designer's prefab: body, BountyMonsterAI with its speeds and times)
+    // walks down the screen; when its escape time is up it leaves through the nearer edge, up
+    // when it is above the camera's centre.
+    [Fact]
+    public void BountyMonsterWalksDownAndEscapesThroughTheNearerEdge()
+    {
+        EngineLoop.Reset();
+        Camera cam = new GameObject("Main Camera").AddComponent<Camera>();
+        cam.tag = "MainCamera";
+        GameObject monster = new GameObject("BountyMonster");
+        monster.AddComponent<Rigidbody>();
+        monster.AddComponent<TankBase>();
+        BountyMonsterAI ai = monster.AddComponent<BountyMonsterAI>();
+        ai.m_MoveSpeed = 300;
+        ai.m_RunSpeed = 500;
+        ai.m_EscapeTime = 2;
+        monster.transform.position = new Vector3(0, 0, 4);
+
+        EngineLoop.Run(2);
+        Assert.Equal(new Vector3(0, 0, -3), monster.GetComponent<Rigidbody>().velocity);
+
+        EngineLoop.Run(60);
+        Assert.Equal(new Vector3(0, 0, 5), monster.GetComponent<Rigidbody>().velocity);
+    }
 }
