@@ -122,7 +122,7 @@ public static partial class Scenes
         home.tag = "Home";
         home.transform.position = new Vector3(0, 0, -9);
         home.AddComponent<BoxCollider>();
-        home.AddComponent<MapTileHealth>();
+        home.AddComponent<MapTileHealth>().MapTileID = 2703;     // its life from map_object 2703
         home.AddComponent<HomeBase>();
     }
 

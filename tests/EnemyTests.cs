@@ -409,4 +409,69 @@ public class EnemyTests
         EngineLoop.Run(60);
         Assert.Equal(new Vector3(0, 0, 5), monster.GetComponent<Rigidbody>().velocity);
     }
+    // An enemy tank's shell (weapon 2001) hits the host's home base.
+    private static void ShellHits(GameObject target, GameObject shooter)
+    {
+        Hit shell = new GameObject("Ammo").AddComponent<Hit>();
+        shell.isEnemy = true;
+        shell.tankAttrRef = shooter.GetComponent<TankBase>().AttrList;
+        shell.ammoAttrRef = new WeaponMode(2001).ammoAttr;
+        shell.SendMessage("OnTriggerEnter", target.GetComponent<Collider>());
+        EngineLoop.Run(1);
+    }
+
+    // The host's home base takes its life from map_object 2703 (100): an enemy shell (attack 20)
+    // hurts it without losing the stage; the stage is lost only when its life is gone.
+    [Fact]
+    public void HomeBaseTakesMoreThanOneShell()
+    {
+        EnemyTankCreate etc = EnterStage(LastStage);
+        GameObject home = GameObject.Find("HomeBase");
+        GameObject enemy = etc.Enemies.First(t => t != null);
+        ShellHits(home, enemy);
+        MapTileHealth life = home.GetComponent<MapTileHealth>();
+        Assert.InRange(life.CurLife, 70, 85);
+        Assert.False(GameManager.instance.IsGameOver);
+
+        while (!life.Died) ShellHits(home, enemy);
+        Assert.True(GameManager.instance.IsGameOver);
+        Assert.False(GameManager.instance.isVictory());
+    }
+    // A map turret placed 6 above the player's tank facing down (AutoShootGun with its defaults:
+    // map_object 203026001, attack 30, and weapon 2016): its shell hurts the player's tank.
+    [Fact]
+    public void TurretWithItsRowHurtsThePlayer()
+    {
+        EnterStage(LastStage);
+        GameObject shellPrefab = new GameObject("Ammo_2016");
+        shellPrefab.SetActive(false);
+        shellPrefab.tag = "Ammo";
+        shellPrefab.AddComponent<Rigidbody>();
+        shellPrefab.AddComponent<SphereCollider>();
+        shellPrefab.AddComponent<Hit>();
+        Resources.Register("Prefabs/Ammos/Ammo_2016", shellPrefab);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 100;
+        GameObject turret = new GameObject("Turret");
+        turret.SetActive(false);
+        turret.tag = "Enemy";
+        turret.transform.position = player.transform.position + new Vector3(0, 0, 6);
+        turret.AddComponent<TankBase>();
+        AutoShootGun gun = turret.AddComponent<AutoShootGun>();
+        gun.m_AnimatorController = turret.AddComponent<Animator>();
+        GameObject points = new GameObject("FirePoints");
+        points.transform.parent = turret.transform;
+        GameObject point = new GameObject("firepoint0");
+        point.transform.parent = points.transform;
+        point.transform.position = turret.transform.position;
+        point.transform.rotation = Quaternion.LookRotation(Vector3.back);
+        point.AddComponent<FirePoint>();
+        turret.SetActive(true);
+
+        EngineLoop.Run(90);
+        Transform shell = BattleFieldControl.FIRE_ROOT.Cast<Transform>().First(t => t.name.StartsWith("Ammo_2016"));
+        shell.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+
+        Assert.InRange(player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 90);
+    }
 }
