@@ -44,6 +44,7 @@ public static partial class Scenes
         });
         // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
         Prefab("Prefabs/ObjectPrefabs/TransferPoint", go => go.AddComponent<TransferPointCtrl>());
+        RegisterMapObjects();
     }
 
     // A tank body: the scripts that drive it, its body for physics, the empty "model" child the

@@ -10,6 +10,7 @@ using static Server;
 public class EnemyTests
 {
     private const int LastStage = 2010103;     // pass_desc: no next pass, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
+    private const int SpecialStage = 2010102;  // tank_create_order: waves 3-5 wait on their preconditions
 
     private static CSSvrPkgBody Battle(CS_BATTLE_OP_TYPE op)
     {
@@ -473,5 +474,74 @@ public class EnemyTests
         shell.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
 
         Assert.InRange(player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 90);
+    }
+    // Stage 2010102's wave 5 (a camp and a cage) waits for map event 2701: nothing comes of it
+    // until the player's tank drives into the MapEventTrigger a designer put on the map, then the
+    // wave's camp stands at its place (tank_create_position 4).
+    [Fact]
+    public void EventWaveComesWhenThePlayerEntersItsTrigger()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        MapEventTrigger trigger = new GameObject("EventTrigger").AddComponent<MapEventTrigger>();
+        trigger.eventID = 2701;
+        EngineLoop.Run(300);
+        Assert.Null(etc.GetTankGO(etc.GenerateTankKey(5, 1, 1)));
+
+        trigger.SendMessage("OnTriggerEnter", PlayerTankCreate.instance.SelfTank.GetComponent<Collider>());
+        EngineLoop.Run(1);
+        Assert.Equal(new Vector3(-8, 0, 3), etc.GetTankGO(etc.GenerateTankKey(5, 1, 1)).transform.position);
+    }
+
+    // Wave 5's camp (tank 2702, camp_birth 2702: tank 2001 every 3 s, at most 2 out) sends a tank
+    // at once, a second later, no third while 2 are out, and another after one dies; its cage
+    // (2703: first after 2 s, 1 out) once destroyed sends its 2 tanks (2001) 1 s later.
+    [Fact]
+    public void CampSendsTanksUpToItsLimitAndADestroyedCageSendsItsTanks()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        int camp = etc.GenerateTankKey(5, 1, 1), cage = etc.GenerateTankKey(5, 1, 2);
+        Messenger.Broadcast<int>("TankCreateEvent", 2701);
+        EngineLoop.Run(2);
+        Assert.NotNull(etc.GetTankGO(camp + 1));
+        Assert.Null(etc.GetTankGO(camp + 2));
+        EngineLoop.Run(100);
+        Assert.NotNull(etc.GetTankGO(camp + 2));
+        Assert.NotNull(etc.GetTankGO(cage + 1));
+        EngineLoop.Run(100);
+        Assert.Null(etc.GetTankGO(camp + 3));
+        Kill(etc.GetTankGO(camp + 1));
+        EngineLoop.Run(100);
+        Assert.NotNull(etc.GetTankGO(camp + 3));
+
+        Kill(etc.GetTankGO(cage));
+        Assert.Null(etc.GetTankGO(cage + 2));
+        EngineLoop.Run(70);
+        Assert.Equal(2001, etc.GetTankGO(cage + 2).GetComponent<TankBase>().iTankResID);
+        Assert.NotNull(etc.GetTankGO(cage + 3));
+    }
+    // Stage 2010102's wave 4, 10 s in: a self-destruct tank (tank 2701, type 13: self_explosion
+    // 2701, locked on "Player" by tank_target_lock 2701) searches a path to the player's cell;
+    // once within 2 of the player's tank it blows up, hurting the player and killing itself.
+    [Fact]
+    public void SelfDestructTankRunsAtThePlayerAndItsBlastHurts()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        TankBase playerTank = player.GetComponent<TankBase>();
+        playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 1000;
+        Assert.Null(etc.GetTankGO(etc.GenerateTankKey(4, 1, 1)));
+        EngineLoop.Run(240);
+
+        GameObject bomber = etc.GetTankGO(etc.GenerateTankKey(4, 1, 1));
+        Assert.True(bomber.activeSelf);
+        MapData map = MapData.Instance;
+        PathFindAI ai = bomber.GetComponent<PathFindAI>();
+        Assert.True(ai.enabled);
+        Assert.Equal(COMMON.MapHelper.World2Grid(player.transform.position, map.MapDimension.Row, map.MapDimension.Col), ai.pathfind.path.Last());
+
+        player.transform.position = bomber.transform.position + new Vector3(1.5f, 0, 0);
+        EngineLoop.Run(6);
+        Assert.True(bomber == null);     // it dies in its blast
+        Assert.InRange(playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 999);
     }
 }

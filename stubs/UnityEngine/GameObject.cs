@@ -205,6 +205,7 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
+            tag = NativeString(tag);
             foreach (GameObject go in EngineLoop.SceneObjects())
                 if (go.tag == tag && go.activeInHierarchy) return go;
             return null;

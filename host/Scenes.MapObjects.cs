@@ -1,0 +1,34 @@
+// The map objects and elite tanks a stage's waves or the endless tower's screens load by their table's model path.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void RegisterMapObjects()
+    {
+        // A camp and a cage (tank 2702, 2703): an enemy body the player can destroy, with its birth
+        // script (camp_birth row of the same id).
+        Prefab("Prefabs/MapObjects/Camp", go => CampBody(go).AddComponent<Camp>());
+        Prefab("Prefabs/MapObjects/Cage", go => CampBody(go).AddComponent<Cage>());
+        // The self-destruct tank (tank 2701, an elite whose model path is its whole body): a tank
+        // body that brings its own model.
+        Prefab("Prefabs/TankPrefabs/SelfExplosionTank", go => Make("tank2701", Tank(go, "Enemy").transform.Find("model")));
+        // A brick of the tower's screens (map_object 2702): a wall whose row drops a gold brick.
+        Prefab("Prefabs/MapObjects/Brick", go =>
+        {
+            go.tag = "Wall";
+            go.layer = 0;
+            go.AddComponent<BoxCollider>();
+            go.AddComponent<MapTileHealth>().MapTileID = 2702;
+        });
+    }
+
+    static GameObject CampBody(GameObject go)
+    {
+        go.tag = "Enemy";
+        go.layer = 0;
+        go.AddComponent<BoxCollider>();
+        go.AddComponent<TankBase>();
+        go.AddComponent<Health>();
+        return go;
+    }
+}
