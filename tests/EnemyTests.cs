@@ -11,6 +11,7 @@ public class EnemyTests
 {
     private const int LastStage = 2010103;     // pass_desc: no next pass, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
     private const int SpecialStage = 2010102;  // tank_create_order: waves 3-5 wait on their preconditions
+    private const int EndlessStage = 7010101;  // the endless tower: screen 1 (screen_refresh 2701) holds brick point 1002701
 
     private static CSSvrPkgBody Battle(CS_BATTLE_OP_TYPE op)
     {
@@ -543,5 +544,35 @@ public class EnemyTests
         EngineLoop.Run(6);
         Assert.True(bomber == null);     // it dies in its blast
         Assert.InRange(playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 999);
+    }
+    // In the endless tower, screen 1's brick (map_object 2702, the host's "Brick" prefab) is
+    // destroyed by a player's shell: its drop (item_loot 6001) is a gold brick of 1000 (the
+    // "GoldBrick_1" of the map's EffectCache pool, put there as a designer does), which the
+    // player's tank picks up for 1000 points of the tower's gold score.
+    [Fact]
+    public void TowerBrickDropsAGoldBrickThatAddsScore()
+    {
+        EnterStage(EndlessStage);
+        GameObject gold = new GameObject("GoldBrick_1");
+        gold.SetActive(false);
+        gold.AddComponent<Rigidbody>();
+        gold.AddComponent<PickUpItem>();
+        PathologicalGames.PoolManager.Pools["EffectCache"].CreatePrefabPool(new PathologicalGames.PrefabPool(gold.transform));
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        MapTileHealth brick = Object.FindObjectsOfType(typeof(MapTileHealth)).Cast<MapTileHealth>().First(t => t.MapTileID == 2702);
+        Hit shell = new GameObject("Ammo").AddComponent<Hit>();
+        shell.tankAttrRef = new AttrData();     // a player's tank of attack 100
+        shell.tankAttrRef[BASE_ATTR_TYPE.ATTR_TANK_ATK] = 100;
+        shell.tankAttrRef[BASE_ATTR_TYPE.ATTR_TANK_MIN_DAMAGE_RATIO] = 1000;
+        shell.tankAttrRef[BASE_ATTR_TYPE.ATTR_TANK_MAX_DAMAGE_RATIO] = 1000;
+        shell.ammoAttrRef = new WeaponMode(1001).ammoAttr;
+        shell.SendMessage("OnTriggerEnter", brick.GetComponent<Collider>());
+        EngineLoop.Run(1);
+        GoldBrick golds = CGameSafe.instance.GetGoldBrick();
+        int before = golds.iGoldScoreTotal;
+
+        Transform drop = BattleFieldControl.DROP_ROOT.Find("Gold 0");
+        drop.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        Assert.Equal(before + 1000, golds.iGoldScoreTotal);     // the tower's gold score
     }
 }
