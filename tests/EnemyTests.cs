@@ -387,6 +387,7 @@ public class EnemyTests
         EngineLoop.Run(70);
         Assert.NotNull(etc.GetTankGO(campKey + 3));
     }
+
     // A bounty monster (a designer's prefab: body, BountyMonsterAI with its speeds and times)
     // walks down the screen; when its escape time is up it leaves through the nearer edge, up
     // when it is above the camera's centre.
@@ -411,7 +412,8 @@ public class EnemyTests
         EngineLoop.Run(60);
         Assert.Equal(new Vector3(0, 0, 5), monster.GetComponent<Rigidbody>().velocity);
     }
-    // An enemy tank's shell (weapon 2001) hits the host's home base.
+
+    // An enemy tank's shell (weapon 2001) hits the target.
     private static void ShellHits(GameObject target, GameObject shooter)
     {
         Hit shell = new GameObject("Ammo").AddComponent<Hit>();
@@ -439,6 +441,7 @@ public class EnemyTests
         Assert.True(GameManager.instance.IsGameOver);
         Assert.False(GameManager.instance.isVictory());
     }
+
     // A map turret placed 6 above the player's tank facing down (AutoShootGun with its defaults:
     // map_object 203026001, attack 30, and weapon 2016): its shell hurts the player's tank.
     [Fact]
@@ -476,6 +479,7 @@ public class EnemyTests
 
         Assert.InRange(player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 90);
     }
+
     // Stage 2010102's wave 5 (a camp and a cage) waits for map event 2701: nothing comes of it
     // until the player's tank drives into the MapEventTrigger a designer put on the map, then the
     // wave's camp stands at its place (tank_create_position 4).
@@ -494,7 +498,7 @@ public class EnemyTests
     }
 
     // Wave 5's camp (tank 2702, camp_birth 2702: tank 2001 every 3 s, at most 2 out) sends a tank
-    // at once, a second later, no third while 2 are out, and another after one dies; its cage
+    // at once, a second 3 s later, no third while 2 are out, and another after one dies; its cage
     // (2703: first after 2 s, 1 out) once destroyed sends its 2 tanks (2001) 1 s later.
     [Fact]
     public void CampSendsTanksUpToItsLimitAndADestroyedCageSendsItsTanks()
@@ -520,6 +524,7 @@ public class EnemyTests
         Assert.Equal(2001, etc.GetTankGO(cage + 2).GetComponent<TankBase>().iTankResID);
         Assert.NotNull(etc.GetTankGO(cage + 3));
     }
+
     // Stage 2010102's wave 4, 10 s in: a self-destruct tank (tank 2701, type 13: self_explosion
     // 2701, locked on "Player" by tank_target_lock 2701) searches a path to the player's cell;
     // once within 2 of the player's tank it blows up, hurting the player and killing itself.
@@ -545,6 +550,7 @@ public class EnemyTests
         Assert.True(bomber == null);     // it dies in its blast
         Assert.InRange(playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 999);
     }
+
     // In the endless tower, screen 1's brick (map_object 2702, the host's "Brick" prefab) is
     // destroyed by a player's shell: its drop (item_loot 6001) is a gold brick of 1000 (the
     // "GoldBrick_1" of the map's EffectCache pool, put there as a designer does), which the
