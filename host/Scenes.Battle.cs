@@ -47,6 +47,7 @@ public static partial class Scenes
         });
         // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
         Prefab("Prefabs/ObjectPrefabs/TransferPoint", go => go.AddComponent<TransferPointCtrl>());
+        RegisterMapObjects();
     }
 
     // A tank body: the scripts that drive it, its body for physics, the empty "model" child the
@@ -143,7 +144,7 @@ public static partial class Scenes
         home.tag = "Home";
         home.transform.position = new Vector3(0, 0, -9);
         home.AddComponent<BoxCollider>();
-        home.AddComponent<MapTileHealth>();
+        home.AddComponent<MapTileHealth>().MapTileID = 2703;     // its life from map_object 2703
         home.AddComponent<HomeBase>();
     }
 

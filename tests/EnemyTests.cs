@@ -10,6 +10,8 @@ using static Server;
 public class EnemyTests
 {
     private const int LastStage = 2010103;     // pass_desc: no next pass, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
+    private const int SpecialStage = 2010102;  // tank_create_order: waves 3-5 wait on their preconditions
+    private const int EndlessStage = 7010101;  // the endless tower: screen 1 (screen_refresh 2701) holds brick point 1002701
 
     private static CSSvrPkgBody Battle(CS_BATTLE_OP_TYPE op)
     {
@@ -48,6 +50,13 @@ public class EnemyTests
         begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
         begin.stBattle.stBattleData.stBattleBegin.nFactorValue = 77;
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
+        if (ScreenTalk.NeedTalk())
+        {
+            // The stage's lines before the battle wait for the player: the 1 s fade, then two clicks a line.
+            EngineLoop.Run(36);
+            Talker talker = Object.FindObjectOfType(typeof(Talker)) as Talker;
+            for (int i = 0; i < 4; i++) talker.SendMessage("OnClick");
+        }
         EngineLoop.Run(180);
         SentBattle();
         return EnemyTankCreate.instance;
@@ -384,5 +393,199 @@ public class EnemyTests
         Kill(etc.GetTankGO(campKey + 1));
         EngineLoop.Run(70);
         Assert.NotNull(etc.GetTankGO(campKey + 3));
+    }
+
+    // A bounty monster (a designer's prefab: body, BountyMonsterAI with its speeds and times)
+    // walks down the screen; when its escape time is up it leaves through the nearer edge, up
+    // when it is above the camera's centre.
+    [Fact]
+    public void BountyMonsterWalksDownAndEscapesThroughTheNearerEdge()
+    {
+        EngineLoop.Reset();
+        Camera cam = new GameObject("Main Camera").AddComponent<Camera>();
+        cam.tag = "MainCamera";
+        GameObject monster = new GameObject("BountyMonster");
+        monster.AddComponent<Rigidbody>();
+        monster.AddComponent<TankBase>();
+        BountyMonsterAI ai = monster.AddComponent<BountyMonsterAI>();
+        ai.m_MoveSpeed = 300;
+        ai.m_RunSpeed = 500;
+        ai.m_EscapeTime = 2;
+        monster.transform.position = new Vector3(0, 0, 4);
+
+        EngineLoop.Run(2);
+        Assert.Equal(new Vector3(0, 0, -3), monster.GetComponent<Rigidbody>().velocity);
+
+        EngineLoop.Run(60);
+        Assert.Equal(new Vector3(0, 0, 5), monster.GetComponent<Rigidbody>().velocity);
+    }
+
+    // An enemy tank's shell (weapon 2001) hits the target.
+    private static void ShellHits(GameObject target, GameObject shooter)
+    {
+        Hit shell = new GameObject("Ammo").AddComponent<Hit>();
+        shell.isEnemy = true;
+        shell.tankAttrRef = shooter.GetComponent<TankBase>().AttrList;
+        shell.ammoAttrRef = new WeaponMode(2001).ammoAttr;
+        shell.SendMessage("OnTriggerEnter", target.GetComponent<Collider>());
+        EngineLoop.Run(1);
+    }
+
+    // The host's home base takes its life from map_object 2703 (100): an enemy shell (attack 20)
+    // hurts it without losing the stage; the stage is lost only when its life is gone.
+    [Fact]
+    public void HomeBaseTakesMoreThanOneShell()
+    {
+        EnemyTankCreate etc = EnterStage(LastStage);
+        GameObject home = GameObject.Find("HomeBase");
+        GameObject enemy = etc.Enemies.First(t => t != null);
+        ShellHits(home, enemy);
+        MapTileHealth life = home.GetComponent<MapTileHealth>();
+        Assert.InRange(life.CurLife, 70, 85);
+        Assert.False(GameManager.instance.IsGameOver);
+
+        while (!life.Died) ShellHits(home, enemy);
+        Assert.True(GameManager.instance.IsGameOver);
+        Assert.False(GameManager.instance.isVictory());
+    }
+
+    // A map turret placed 6 above the player's tank facing down (AutoShootGun with its defaults:
+    // map_object 203026001, attack 30, and weapon 2016): its shell hurts the player's tank.
+    [Fact]
+    public void TurretWithItsRowHurtsThePlayer()
+    {
+        EnterStage(LastStage);
+        GameObject shellPrefab = new GameObject("Ammo_2016");
+        shellPrefab.SetActive(false);
+        shellPrefab.tag = "Ammo";
+        shellPrefab.AddComponent<Rigidbody>();
+        shellPrefab.AddComponent<SphereCollider>();
+        shellPrefab.AddComponent<Hit>();
+        Resources.Register("Prefabs/Ammos/Ammo_2016", shellPrefab);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 100;
+        GameObject turret = new GameObject("Turret");
+        turret.SetActive(false);
+        turret.tag = "Enemy";
+        turret.transform.position = player.transform.position + new Vector3(0, 0, 6);
+        turret.AddComponent<TankBase>();
+        AutoShootGun gun = turret.AddComponent<AutoShootGun>();
+        gun.m_AnimatorController = turret.AddComponent<Animator>();
+        GameObject points = new GameObject("FirePoints");
+        points.transform.parent = turret.transform;
+        GameObject point = new GameObject("firepoint0");
+        point.transform.parent = points.transform;
+        point.transform.position = turret.transform.position;
+        point.transform.rotation = Quaternion.LookRotation(Vector3.back);
+        point.AddComponent<FirePoint>();
+        turret.SetActive(true);
+
+        EngineLoop.Run(90);
+        Transform shell = BattleFieldControl.FIRE_ROOT.Cast<Transform>().First(t => t.name.StartsWith("Ammo_2016"));
+        shell.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+
+        Assert.InRange(player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 90);
+    }
+
+    // Stage 2010102's wave 5 (a camp and a cage) waits for map event 2701: nothing comes of it
+    // until the player's tank drives into the MapEventTrigger a designer put on the map, then the
+    // wave's camp stands at its place (tank_create_position 4).
+    [Fact]
+    public void EventWaveComesWhenThePlayerEntersItsTrigger()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        MapEventTrigger trigger = new GameObject("EventTrigger").AddComponent<MapEventTrigger>();
+        trigger.eventID = 2701;
+        EngineLoop.Run(300);
+        Assert.Null(etc.GetTankGO(etc.GenerateTankKey(5, 1, 1)));
+
+        trigger.SendMessage("OnTriggerEnter", PlayerTankCreate.instance.SelfTank.GetComponent<Collider>());
+        EngineLoop.Run(1);
+        Assert.Equal(new Vector3(-8, 0, 3), etc.GetTankGO(etc.GenerateTankKey(5, 1, 1)).transform.position);
+    }
+
+    // Wave 5's camp (tank 2702, camp_birth 2702: tank 2001 every 3 s, at most 2 out) sends a tank
+    // at once, a second 3 s later, no third while 2 are out, and another after one dies; its cage
+    // (2703: first after 2 s, 1 out) once destroyed sends its 2 tanks (2001) 1 s later.
+    [Fact]
+    public void CampSendsTanksUpToItsLimitAndADestroyedCageSendsItsTanks()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        int camp = etc.GenerateTankKey(5, 1, 1), cage = etc.GenerateTankKey(5, 1, 2);
+        Messenger.Broadcast<int>("TankCreateEvent", 2701);
+        EngineLoop.Run(2);
+        Assert.NotNull(etc.GetTankGO(camp + 1));
+        Assert.Null(etc.GetTankGO(camp + 2));
+        EngineLoop.Run(100);
+        Assert.NotNull(etc.GetTankGO(camp + 2));
+        Assert.NotNull(etc.GetTankGO(cage + 1));
+        EngineLoop.Run(100);
+        Assert.Null(etc.GetTankGO(camp + 3));
+        Kill(etc.GetTankGO(camp + 1));
+        EngineLoop.Run(100);
+        Assert.NotNull(etc.GetTankGO(camp + 3));
+
+        Kill(etc.GetTankGO(cage));
+        Assert.Null(etc.GetTankGO(cage + 2));
+        EngineLoop.Run(70);
+        Assert.Equal(2001, etc.GetTankGO(cage + 2).GetComponent<TankBase>().iTankResID);
+        Assert.NotNull(etc.GetTankGO(cage + 3));
+    }
+
+    // Stage 2010102's wave 4, 10 s in: a self-destruct tank (tank 2701, type 13: self_explosion
+    // 2701, locked on "Player" by tank_target_lock 2701) searches a path to the player's cell;
+    // once within 2 of the player's tank it blows up, hurting the player and killing itself.
+    [Fact]
+    public void SelfDestructTankRunsAtThePlayerAndItsBlastHurts()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        TankBase playerTank = player.GetComponent<TankBase>();
+        playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 1000;
+        Assert.Null(etc.GetTankGO(etc.GenerateTankKey(4, 1, 1)));
+        EngineLoop.Run(240);
+
+        GameObject bomber = etc.GetTankGO(etc.GenerateTankKey(4, 1, 1));
+        Assert.True(bomber.activeSelf);
+        MapData map = MapData.Instance;
+        PathFindAI ai = bomber.GetComponent<PathFindAI>();
+        Assert.True(ai.enabled);
+        Assert.Equal(COMMON.MapHelper.World2Grid(player.transform.position, map.MapDimension.Row, map.MapDimension.Col), ai.pathfind.path.Last());
+
+        player.transform.position = bomber.transform.position + new Vector3(1.5f, 0, 0);
+        EngineLoop.Run(6);
+        Assert.True(bomber == null);     // it dies in its blast
+        Assert.InRange(playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 999);
+    }
+
+    // In the endless tower, screen 1's brick (map_object 2702, the host's "Brick" prefab) is
+    // destroyed by a player's shell: its drop (item_loot 6001) is a gold brick of 1000 (the
+    // "GoldBrick_1" of the map's EffectCache pool, put there as a designer does), which the
+    // player's tank picks up for 1000 points of the tower's gold score.
+    [Fact]
+    public void TowerBrickDropsAGoldBrickThatAddsScore()
+    {
+        EnterStage(EndlessStage);
+        GameObject gold = new GameObject("GoldBrick_1");
+        gold.SetActive(false);
+        gold.AddComponent<Rigidbody>();
+        gold.AddComponent<PickUpItem>();
+        PathologicalGames.PoolManager.Pools["EffectCache"].CreatePrefabPool(new PathologicalGames.PrefabPool(gold.transform));
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        MapTileHealth brick = Object.FindObjectsOfType(typeof(MapTileHealth)).Cast<MapTileHealth>().First(t => t.MapTileID == 2702);
+        Hit shell = new GameObject("Ammo").AddComponent<Hit>();
+        shell.tankAttrRef = new AttrData();     // a player's tank of attack 100
+        shell.tankAttrRef[BASE_ATTR_TYPE.ATTR_TANK_ATK] = 100;
+        shell.tankAttrRef[BASE_ATTR_TYPE.ATTR_TANK_MIN_DAMAGE_RATIO] = 1000;
+        shell.tankAttrRef[BASE_ATTR_TYPE.ATTR_TANK_MAX_DAMAGE_RATIO] = 1000;
+        shell.ammoAttrRef = new WeaponMode(1001).ammoAttr;
+        shell.SendMessage("OnTriggerEnter", brick.GetComponent<Collider>());
+        EngineLoop.Run(1);
+        GoldBrick golds = CGameSafe.instance.GetGoldBrick();
+        int before = golds.iGoldScoreTotal;
+
+        Transform drop = BattleFieldControl.DROP_ROOT.Find("Gold 0");
+        drop.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        Assert.Equal(before + 1000, golds.iGoldScoreTotal);     // the tower's gold score
     }
 }
