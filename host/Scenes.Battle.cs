@@ -7,8 +7,16 @@ public static partial class Scenes
 {
     static void RegisterBattle()
     {
-        foreach (string map in new[] { "TankBattle1", "TankBattle2", "TankBattle3", "SteelArena1", "Fort1" })
+        foreach (string map in new[] { "TankBattle1", "TankBattle3", "SteelArena1", "Fort1" })
             Application.RegisterScene(map, BuildBattle);
+        // Stage 2010102's map holds the trigger whose entry brings its wave 5 (map event 2701).
+        Application.RegisterScene("TankBattle2", () =>
+        {
+            BuildBattle();
+            var trigger = Make("EventTrigger");
+            trigger.AddComponent<BoxCollider>().isTrigger = true;
+            trigger.AddComponent<MapEventTrigger>().eventID = 2701;
+        });
         RegisterFortRelay();
         Application.RegisterScene("EndlessTower1", BuildEndless);
         // The player's tank brings its escort soldiers into the endless tower (EscortCommander

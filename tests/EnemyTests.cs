@@ -488,14 +488,13 @@ public class EnemyTests
     }
 
     // Stage 2010102's wave 5 (a camp and a cage) waits for map event 2701: nothing comes of it
-    // until the player's tank drives into the MapEventTrigger a designer put on the map, then the
-    // wave's camp stands at its place (tank_create_position 4).
+    // until the player's tank drives into the map's MapEventTrigger, then the wave's camp stands
+    // at its place (tank_create_position 4).
     [Fact]
     public void EventWaveComesWhenThePlayerEntersItsTrigger()
     {
         EnemyTankCreate etc = EnterStage(SpecialStage);
-        MapEventTrigger trigger = new GameObject("EventTrigger").AddComponent<MapEventTrigger>();
-        trigger.eventID = 2701;
+        GameObject trigger = GameObject.Find("EventTrigger");
         EngineLoop.Run(300);
         Assert.Null(etc.GetTankGO(etc.GenerateTankKey(5, 1, 1)));
 
