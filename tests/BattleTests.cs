@@ -202,16 +202,7 @@ public class BattleTests
     // the stage and the server's reply, which loads the stage's map.
     private static void EnterFromLogin(int stage, int[] escorts = null, int completed = 0)
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        Scenes.Register();
-        Application.LoadLevel("login");
-        EngineLoop.Run(2);
-        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
-        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
-        EngineLoop.Run(60);
+        Connect();
         if (escorts != null)
         {
             Login(escorts, completed);
@@ -237,14 +228,9 @@ public class BattleTests
     // has completed the given stage (none for 0).
     private static void Login(int[] escorts, int completed = 0)
     {
-        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
+        CSSvrPkgBody body = LoginPastGuide();
         body.stLogin.stPass.bComPassNum = (byte)(completed == 0 ? 0 : 1);
         body.stLogin.stPass.astComPassList[0].dwPassID = (uint)completed;
-        body.stLogin.stRoleData.iLevel = 20;
-        TaskPermanence finished = body.stLogin.stTask.stTaskPermanence;
-        finished.wUsedByteNum = 800;
-        for (int id = 5000; id < 5500; id++)
-            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
         TankRoleListDataDB tanks = body.stLogin.stTankRoleList;
         tanks.iSelFightTankRoleID = 1001;
         tanks.wTankNum = 1;

@@ -65,16 +65,7 @@ public class EnemyTests
     // The login scene's persistent objects, connected, with the task list a signed-in player holds.
     private static void Connect()
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        Scenes.Register();
-        Application.LoadLevel("login");
-        EngineLoop.Run(2);
-        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
-        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
-        EngineLoop.Run(60);
+        Server.Connect();
         CSSvrPkgBody tasks = new CSSvrPkgBody();
         tasks.construct((long)CS_CMD_TYPE.CS_CMD_TASK);
         tasks.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST;

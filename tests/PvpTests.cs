@@ -220,23 +220,9 @@ public class PvpTests
     // the guide's battles, stamina 100, tanks 1001 and 1002) and the task list.
     private static void SignIn()
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        Scenes.Register();
-        Application.LoadLevel("login");
-        EngineLoop.Run(2);
-        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
-        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
-        EngineLoop.Run(60);
-        CSSvrPkgBody login = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
-        login.stLogin.stRoleData.iLevel = 20;
+        Connect();
+        CSSvrPkgBody login = LoginPastGuide();
         login.stLogin.stRoleData.wTili = 100;
-        TaskPermanence finished = login.stLogin.stTask.stTaskPermanence;
-        finished.wUsedByteNum = 800;
-        for (int id = 5000; id < 5500; id++)
-            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
         TankRoleListDataDB tanks = login.stLogin.stTankRoleList;
         tanks.iSelFightTankRoleID = 1001;
         tanks.wTankNum = 2;

@@ -1,6 +1,7 @@
 using Apollo;
 using cs;
 using tsf4g_tdr_csharp;
+using UnityEngine;
 using Xunit;
 
 // The game's server is not rebuilt: tests play its part on the loopback connector, with packets
@@ -36,5 +37,32 @@ internal static class Server
         TdrReadBuf rb = new TdrReadBuf(ref data, data.Length);
         Assert.Equal(TdrError.ErrorType.TDR_NO_ERROR, pkg.unpack(ref rb, CSCltPkg.CURRVERSION));
         return pkg;
+    }
+
+    // The host's login scene with its persistent objects, connected to the loopback server.
+    public static void Connect()
+    {
+        EngineLoop.Reset();
+        ApolloLoopback.Clear();
+        Root.m_hasByLoaded = false;
+        Messenger._inited = false;
+        Scenes.Register();
+        Application.LoadLevel("login");
+        EngineLoop.Run(2);
+        var para = new TalkerInitPara { enc = ApolloEncryptMethod.None, keyMaking = ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
+        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
+        EngineLoop.Run(60);
+    }
+
+    // The server's login reply for a level 20 player past the guide's battles (tasks 5000-5499 done).
+    public static CSSvrPkgBody LoginPastGuide()
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
+        body.stLogin.stRoleData.iLevel = 20;
+        TaskPermanence finished = body.stLogin.stTask.stTaskPermanence;
+        finished.wUsedByteNum = 800;
+        for (int id = 5000; id < 5500; id++)
+            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
+        return body;
     }
 }

@@ -522,24 +522,10 @@ public class WeaponTests
     // shown, the first enemies out. Returns the HUD's skill panel.
     private static SkillUIControl EnterStage(int stage, int bombs, bool escorts = false)
     {
-        EngineLoop.Reset();
-        Apollo.ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        Scenes.Register();
-        Application.LoadLevel("login");
-        EngineLoop.Run(2);
-        var para = new TalkerInitPara { enc = Apollo.ApolloEncryptMethod.None, keyMaking = Apollo.ApolloKeyMaking.None, url = "tcp://127.0.0.1:6641" };
-        Assert.True((CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem).StartConnection(para));
-        EngineLoop.Run(60);
+        Server.Connect();
 
-        CSSvrPkgBody login = Server.Body(CS_CMD_TYPE.CS_CMD_LOGIN);
-        login.stLogin.stRoleData.iLevel = 20;
+        CSSvrPkgBody login = Server.LoginPastGuide();
         login.stLogin.stRoleData.iDiamond = 100;
-        TaskPermanence finished = login.stLogin.stTask.stTaskPermanence;
-        finished.wUsedByteNum = 800;
-        for (int id = 5000; id < 5500; id++)
-            finished.szCommonTaskFinishRecord[id / 8] |= unchecked((sbyte)(0x80 >> (id % 8)));
         login.stLogin.stBag.wItemNum = 1;
         login.stLogin.stBag.astItemList[0].iID = 104;
         login.stLogin.stBag.astItemList[0].wNum = (ushort)bombs;
