@@ -825,6 +825,19 @@ public class ShopTests
     [Fact]
     public void PressingAnItemShowsItsTipUntilReleased()
     {
+        GameObject go = TipCell();
+
+        go.SendMessage("OnPress", true);
+        ItemTipPanel tip = GUIControl.instance.ItemTip;
+        Assert.True(tip.gameObject.activeSelf);
+        Assert.Equal(new[] { "穿甲弹", "战斗中穿甲+10" }, new[] { tip.LbName.text, tip.LbDesc.text });
+        go.SendMessage("OnPress", false);
+        Assert.False(tip.gameObject.activeSelf);
+    }
+
+    // Signed in, a cell in the city's UI that shows tips, holding 3 of item 1001.
+    private static GameObject TipCell()
+    {
         LoginAs(login => { });
         GameObject go = Make("AwardItem", GameObject.Find("UI Root/Camera").transform);
         go.SetActive(false);
@@ -834,13 +847,7 @@ public class ShopTests
         go.SetActive(true);   // wakes reset, as a list's cell does
         cell.SetItemData(Item(0, 1001, 3));
         go.SetActive(true);
-
-        go.SendMessage("OnPress", true);
-        ItemTipPanel tip = GUIControl.instance.ItemTip;
-        Assert.True(tip.gameObject.activeSelf);
-        Assert.Equal(new[] { "穿甲弹", "战斗中穿甲+10" }, new[] { tip.LbName.text, tip.LbDesc.text });
-        go.SendMessage("OnPress", false);
-        Assert.False(tip.gameObject.activeSelf);
+        return go;
     }
 
     // An opened box's loot is pushed by the server: the box panel lists each item and each score
@@ -933,15 +940,7 @@ public class ShopTests
     [Fact]
     public void PressingTheSameItemTwiceShowsItsTipBesideItBothTimes()
     {
-        LoginAs(login => { });
-        GameObject go = Make("AwardItem", GameObject.Find("UI Root/Camera").transform);
-        go.SetActive(false);
-        ItemCell cell = go.AddComponent<ItemCell>();
-        cell.Icon = W<UISprite>("Icon", go.transform);
-        cell.ShowItemTip = true;
-        go.SetActive(true);   // wakes reset, as a list's cell does
-        cell.SetItemData(Item(0, 1001, 3));
-        go.SetActive(true);
+        GameObject go = TipCell();
         ItemTipPanel tip = GUIControl.instance.ItemTip;
 
         go.SendMessage("OnPress", true);
