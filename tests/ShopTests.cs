@@ -904,7 +904,7 @@ public class ShopTests
     }
 
     // The arena's ticket dialog refuses a purchase the day's allowance cannot cover: five tickets
-    // with three purchases left show notice 1203 and send nothing.
+    // with three purchases left show notice 1203, any with none left 1201, and neither sends.
     [Fact]
     public void ArenaTicketBuyBeyondWhatIsLeftShowsItsNotice()
     {
@@ -932,6 +932,11 @@ public class ShopTests
 
         BuySteelDialog.Instance.GetComponent<BuySteel>().OnClickBuyFive();
         Assert.Equal("今日剩余购买次数不足", Notice());
+        NoneSent(CS_CMD_TYPE.CS_CMD_BATTLE);
+
+        PVEData.GetUIInfo().bTodayPayCount = 3;     // none left: any buy shows notice 1201
+        BuySteelDialog.Instance.GetComponent<BuySteel>().OnClickBuyOne();
+        Assert.Equal("今日购买挑战次数已用完", Notice());
         NoneSent(CS_CMD_TYPE.CS_CMD_BATTLE);
     }
 
