@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Apollo;
 using BehaviourTree;
 using COMMON;
@@ -214,6 +215,12 @@ public class BattleTests
         tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
         Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
         PointsSystem.instance.SendEnterStageMsgByStageID(stage);
+        Begin(stage);
+    }
+
+    // The server's begin reply for the stage asked for, which loads the stage's map.
+    private static void Begin(int stage)
+    {
         CSSvrPkgBody begin = new CSSvrPkgBody();
         begin.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
         begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
@@ -221,6 +228,64 @@ public class BattleTests
         begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
         EngineLoop.Run(3);
+    }
+
+    // A new player's login, the guide's battle tasks not done (the server's records resuming the
+    // guide at the given task): the guide asks to begin its first stage, whose map the reply loads.
+    private static GuideSystem EnterGuide(int task)
+    {
+        // Guide steps number themselves from a static counter, right for the first GuideSystem a
+        // process builds (the game builds one); each test builds another.
+        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Connect();
+        CSSvrPkgBody login = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
+        login.stLogin.stTask.stTaskStatusRecord.wTaskNum = 1;
+        login.stLogin.stTask.stTaskStatusRecord.astTaskStatus[0].iTaskID = task;
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, login);
+        EngineLoop.Run(100);
+        Begin(Stage);
+        return CGameRoot.GetGameSystem<GuideSystem>();
+    }
+
+    // A new player's first battle: the guide's step 5000 circles the move pad in the HUD's
+    // bottom-left corner and puts its tip beside it.
+    [Fact]
+    public void NewPlayersFirstBattleShowsTheGuidesTipOnTheStick()
+    {
+        GuideSystem guide = EnterGuide(5000);
+        EngineLoop.Run(75);
+
+        Assert.Equal(5000, guide.CurrentTask.taskId);
+        Transform corner = BattleGUIControl.instance.StickBtnMove.transform.parent;
+        Assert.Equal("Anchor - Bottom Left", corner.name);
+        Assert.Equal(new Vector3(150, 150, 0), corner.Find("Panel - Guide Circle(Clone)").localPosition);
+        Assert.NotNull(GameObject.Find("UI Root/Camera/Panel - Guide Text(Clone)"));
+    }
+
+    // The first battle's last step, 5006, waits for auto fire: a 0.3 s tap on the HUD's "Fire1Btn"
+    // leaves it off and the step on; holding the button 1 s turns it on and clears the step to the
+    // save point 5007.
+    [Fact]
+    public void HoldingTheFireButtonTurnsOnAutoFireAndClearsTheGuidesStep()
+    {
+        GuideSystem guide = EnterGuide(5006);
+        EngineLoop.Run(75);
+        ShootControl shoot = BattleGUIControl.instance.FireUI.GetComponent<ShootControl>();
+        GameObject fire = shoot.m_FireBtn;
+
+        fire.SendMessage("OnPress", true);
+        EngineLoop.Run(9);
+        fire.SendMessage("OnPress", false);
+        EngineLoop.Run(60);
+        Assert.False(shoot.AutoShoot);
+        Assert.Equal(5006, guide.CurrentTask.taskId);
+
+        fire.SendMessage("OnPress", true);
+        EngineLoop.Run(30);
+        fire.SendMessage("OnPress", false);
+        EngineLoop.Run(2);
+        Assert.True(shoot.AutoShoot);
+        Assert.Equal(5007, guide.CurrentTask.taskId);
     }
 
     // The server's login reply for a player past the guide's battles, fighting with tank 1001
@@ -272,9 +337,9 @@ public class BattleTests
         Assert.Equal("TankBattle2", Application.loadedLevelName);
         Assert.Same(player, PlayerTankCreate.instance.SelfTank);
         Assert.True(BattleGUIControl.instance.BattleGUI.activeSelf);
-        ShootControl fire = new GameObject("Fire").AddComponent<ShootControl>();
-        fire.OnShoot();
-        fire.OnReleaseMouse();
+        GameObject fire = BattleGUIControl.instance.FireUI.transform.Find("Fire1Btn").gameObject;
+        fire.SendMessage("OnPress", true);
+        fire.SendMessage("OnPress", false);
         EngineLoop.Run(1);
         Assert.Same(player, BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Hit>().owner);
     }
@@ -606,7 +671,7 @@ public class BattleTests
         Assert.Equal((uint)Stage, req.stBattleData.stBattleBegin.dwPassID);
     }
 
-    // A press on the HUD's fire button fires the player's tank; a touch right of the stick's
+    // Holding the HUD's fire button fires the player's tank; a touch right of the stick's
     // centre (150, 150) drives the tank right, and letting go stops it.
     [Fact]
     public void FireButtonFiresAndTheStickMovesThePlayersTank()
@@ -617,6 +682,7 @@ public class BattleTests
         GameObject player = PlayerTankCreate.instance.SelfTank;
         GameObject fire = BattleGUIControl.instance.FireUI.transform.Find("Fire1Btn").gameObject;
         fire.SendMessage("OnPress", true);
+        EngineLoop.Run(3);
         fire.SendMessage("OnPress", false);
         EngineLoop.Run(1);
         Assert.Same(player, BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Hit>().owner);
