@@ -13,8 +13,9 @@ using UnityEngine;
 /// </summary>
 public static class Common
 {
-    /// <summary>Damage that destroys anything it hits.</summary>
-    public const int MaxValue = int.MaxValue;
+    /// <summary>Damage that destroys anything it hits (below 2^31 even as a float, so that its
+    /// negation still fits an int).</summary>
+    public const int MaxValue = 999999999;
 
     // ---- text ----
 

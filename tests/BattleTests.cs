@@ -15,7 +15,8 @@ public class BattleTests
     private const int Stage = 2010101;     // pass_desc row: create order 2010101, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
     private const int EnemyTankID = 2001;
     private const int EndlessStage = 7010101;     // pass_desc row: the endless tower, a 60 s time limit
-    private const int DialogueStage = 2010102;    // dialogtime rows: lines before the battle, after a win, after a loss
+    private const int DialogueStage = 2010102;    // dialogtime rows: lines before the battle, after a loss
+    private const int LastStage = 2010103;        // the chain's last stage (no next pass); dialogtime row 2602: lines after a win
 
     // What the first scene and a battle scene hold for these jobs: the game root (systems and
     // tables from Resources/Bin), the "GameManager" object with PointsSystem, and the battle's
@@ -181,6 +182,33 @@ public class BattleTests
         EngineLoop.Run(35);
         Assert.NotNull(GameObject.Find("BattleFail"));
         Assert.Equal(2, Sent().stBody.stBattle.stBattleData.stBattleEnd.chResult);
+    }
+
+    // The chain's last stage, 2010103, won: 2 s later its win lines (dialogtime 2602, trigger END
+    // with condition 1) pause the game, and only their last click brings the win panel and the
+    // END report.
+    [Fact]
+    public void WonLastStageShowsItsWinLinesThenTheResult()
+    {
+        EnterFromLogin(LastStage);
+        EngineLoop.Run(105);
+        ApolloLoopback.Sent.Clear();
+
+        GameManager.instance.GameOver(true);
+        EngineLoop.Run(70);
+        Talker talker = Object.FindObjectOfType(typeof(Talker)) as Talker;
+        Assert.True(GameManager.instance.m_bPaused);
+        Assert.Equal("指挥官", talker.m_TopTalkerName.text);
+        for (int i = 0; i < 3; i++) talker.SendMessage("OnClick");
+        Assert.Equal("前方道路已经畅通。", talker.m_BottomTalkerMsg.text);
+        EngineLoop.Run(60);
+        Assert.Null(GameObject.Find("BattleWin"));
+        Assert.Empty(ApolloLoopback.Sent);
+
+        talker.SendMessage("OnClick");
+        EngineLoop.Run(35);
+        Assert.NotNull(GameObject.Find("BattleWin"));
+        Assert.Equal(1, Sent().stBody.stBattle.stBattleData.stBattleEnd.chResult);
     }
 
     // A player who has completed stage 2010102 meets no dialogue: after the loading panel's fades

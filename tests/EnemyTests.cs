@@ -76,8 +76,8 @@ public class EnemyTests
     private static void Kill(GameObject tank) => tank.GetComponent<Health>().Hurt(99999);
 
     // The last stage's four enemies are killed: EnemyTankCreate counts them down to "AllEnemyDie",
-    // WinLose's default condition ends the level as a win, and 3 s later the victory panel is up
-    // and the END report goes out; the server's END answer marks the stage completed.
+    // WinLose's default condition ends the level as a win, and after its win lines the victory
+    // panel is up and the END report goes out; the server's END answer marks the stage completed.
     [Fact]
     public void KillingEveryEnemyWinsAndReportsTheStage()
     {
@@ -97,7 +97,10 @@ public class EnemyTests
         Assert.True(GameManager.instance.IsGameOver);
         Assert.True(GameManager.instance.isVictory());
         Assert.Equal(4, GameManager.instance.GetKilledTankNumOfType(0));
-        EngineLoop.Run(95);
+        EngineLoop.Run(70);
+        Talker talker = Object.FindObjectOfType(typeof(Talker)) as Talker;
+        for (int i = 0; i < 4; i++) talker.SendMessage("OnClick");
+        EngineLoop.Run(35);
 
         Assert.NotNull(GameObject.Find("BattleWin"));
         CSBattleEndC end = Assert.Single(SentBattle()).stBattleData.stBattleEnd;
@@ -546,6 +549,32 @@ public class EnemyTests
         EngineLoop.Run(6);
         Assert.True(bomber == null);     // it dies in its blast
         Assert.InRange(playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 999);
+    }
+
+    // Stage 2010102's boss (wave 2, tank 9001, out once wave 1's last batch leaves room) rams
+    // wave 1's last tank: BossCollisionDamage's Common.MaxValue damage destroys it and the kill is
+    // counted; once the rest are dead, the stage is won.
+    [Fact]
+    public void StoryBossRamKillsTheEnemyAndTheStageIsWonWhenTheRestDie()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        foreach (GameObject tank in etc.Enemies.Where(t => t != null).ToArray()) Kill(tank);
+        EngineLoop.Run(150);
+        Kill(etc.GetTankGO(etc.GenerateTankKey(1, 2, 2)));
+        EngineLoop.Run(90);
+        GameObject rammed = etc.GetTankGO(etc.GenerateTankKey(1, 2, 1));
+        GameObject boss = etc.GetTankGO(etc.GenerateTankKey(2, 1, 1));
+        boss.AddComponent<BossCollisionDamage>().SendMessage("OnCollisionEnter", new Collision { collider = rammed.GetComponent<Collider>() });
+        Assert.Null(etc.GetTankGO(etc.GenerateTankKey(1, 2, 1)));
+        Assert.Equal(4, GameManager.instance.GetKilledTankNumOfType(0));
+
+        GameObject.Find("EventTrigger").SendMessage("OnTriggerEnter", PlayerTankCreate.instance.SelfTank.GetComponent<Collider>());
+        for (int i = 0; i < 30 && !GameManager.instance.IsGameOver; i++)
+        {
+            foreach (GameObject tank in etc.Enemies.Where(t => t != null && t.activeSelf).ToArray()) Kill(tank);
+            EngineLoop.Run(60);
+        }
+        Assert.True(GameManager.instance.isVictory());
     }
 
     // In the endless tower, screen 1's brick (map_object 2702, the host's "Brick" prefab) is
