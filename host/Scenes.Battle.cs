@@ -47,11 +47,12 @@ public static partial class Scenes
         foreach (string model in new[] { "raider7001", "raider7002" })
             Prefab(model, go => go.AddComponent<Animator>());
         // The boss's model (tank 9001's model name): it carries the boss's behaviour tree
-        // (boss_ai_conf 9001) and the shield that tree switches on.
+        // (boss_ai_conf 9001), the shield that tree switches on and the ram that breaks what it hits.
         Prefab("boss9001", go =>
         {
             Make("Shield", go.transform).SetActive(false);
             go.AddComponent<BehaviourTree.BTComponent>().objId = 9001;
+            go.AddComponent<BossCollisionDamage>();
         });
         // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
         Prefab("Prefabs/ObjectPrefabs/TransferPoint", go => go.AddComponent<TransferPointCtrl>());

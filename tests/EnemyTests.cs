@@ -564,7 +564,7 @@ public class EnemyTests
         EngineLoop.Run(90);
         GameObject rammed = etc.GetTankGO(etc.GenerateTankKey(1, 2, 1));
         GameObject boss = etc.GetTankGO(etc.GenerateTankKey(2, 1, 1));
-        boss.AddComponent<BossCollisionDamage>().SendMessage("OnCollisionEnter", new Collision { collider = rammed.GetComponent<Collider>() });
+        boss.GetComponentInChildren<BossCollisionDamage>().SendMessage("OnCollisionEnter", new Collision { collider = rammed.GetComponent<Collider>() });
         Assert.Null(etc.GetTankGO(etc.GenerateTankKey(1, 2, 1)));
         Assert.Equal(4, GameManager.instance.GetKilledTankNumOfType(0));
 
