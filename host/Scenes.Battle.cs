@@ -153,12 +153,13 @@ public static partial class Scenes
         home.transform.position = new Vector3(0, 0, -9);
         home.AddComponent<BoxCollider>();
         home.AddComponent<MapTileHealth>().MapTileID = 2703;     // its life from map_object 2703
-        home.AddComponent<HomeBase>();
+        // The home's HP image, whose fill HomeBase sets from its life (a home shows no floating bar).
+        home.AddComponent<HomeBase>().HpImage = Make("HpImage", home.transform).AddComponent<SpriteRenderer>();
     }
 
     /// <summary>The endless tower's map: a stage's map whose camera rolls on by itself (and starts the
-    /// battle logic), with the tower's score, revive and extra-time panels on the battle HUD and the
-    /// rolling screens that bring the enemy teams.</summary>
+    /// battle logic), with the tower's score, revive and extra-time panels on the battle HUD, its
+    /// boss manager and the rolling screens that bring the enemy teams.</summary>
     public static void BuildEndless()
     {
         BuildBattle();
@@ -166,7 +167,11 @@ public static partial class Scenes
         cam.GetComponent<CameraControl>().enabled = false;
         cam.AddComponent<AutoRollerCamera>();
         Transform hud = GameObject.Find("UI Root/Camera/Panel - Battle").transform.Find("BattleGUI");
+        // EndlessFight wakes with the scene, before the screens hand it their map items: it is made
+        // on the HUD while that is up, as the scene holds it, and starts once the HUD shows.
+        hud.gameObject.SetActive(true);
         var endless = Make("EndlessFight", hud, GuiLayer).AddComponent<EndlessFight>();
+        hud.gameObject.SetActive(false);
         endless.scoreUI = Make("Score", Make("Anchor - Top Right", hud, GuiLayer).transform, GuiLayer);
         Widget<UILabel>("labScore", endless.scoreUI.transform);
         endless.reviveUI = Make("Revive", hud, GuiLayer);
@@ -177,6 +182,13 @@ public static partial class Scenes
         revive.RevTickLab.gameObject.AddComponent<Animation>();
         endless.extendTimeUI = Make("ExtendTime", hud, GuiLayer);
         endless.extendTimeUI.AddComponent<ExtendTimeUI>().TickLab = Widget<UILabel>("Tick", endless.extendTimeUI.transform);
+        BossManager(hud);
+        // The gold brick a screen's broken brick drops (BattleFieldControl.CreateGoldBrick).
+        var gold = Make("GoldBrick_1");
+        gold.SetActive(false);
+        gold.AddComponent<Rigidbody>();
+        gold.AddComponent<PickUpItem>();
+        PoolManager.Pools["EffectCache"].CreatePrefabPool(new PrefabPool(gold.transform));
 
         // The rolling screens, one view (20 units) each, from the camera's first view up: each
         // screen's ScreenRefresh lays out its screen_refresh row, background and tank points.

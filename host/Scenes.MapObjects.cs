@@ -12,6 +12,19 @@ public static partial class Scenes
         // The self-destruct tank (tank 2701, an elite whose model path is its whole body): a tank
         // body that brings its own model.
         Prefab("Prefabs/TankPrefabs/SelfExplosionTank", go => Make("tank2701", Tank(go, "Enemy").transform.Find("model")));
+        // The tower's elite (tank 2705, type 14, loaded by EndlessBossManager): a body that
+        // BountyMonsterAI walks down the screen, runs off when hit, and after 10 s sends off the
+        // screen, where its off-camera destroyer, switched on then, removes it.
+        Prefab("Prefabs/EndLess/BountyMonster", go =>
+        {
+            CampBody(go).AddComponent<Rigidbody>();
+            var ai = go.AddComponent<BountyMonsterAI>();
+            ai.m_MoveSpeed = 300;   // the tank's speed
+            ai.m_RunSpeed = 500;
+            ai.m_RunTime = 1;
+            ai.m_EscapeTime = 10;
+            go.AddComponent<DestroyOutCamera>().enabled = false;
+        });
         // A brick of the tower's screens (map_object 2702): a wall whose row drops a gold brick.
         Prefab("Prefabs/MapObjects/Brick", go =>
         {

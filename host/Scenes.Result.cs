@@ -19,8 +19,9 @@ public static partial class Scenes
     }
 
     // The fort's relay panel (BattleGUIControl's FORTRELAY) a fighting tank's death opens:
-    // FortRelayUI with the team's six slots, the count of tanks left and the button that sends the
-    // next tank on.
+    // FortRelayUI with the team's six slots in a row (each a FortTeamFightItem with the tank's
+    // name, level, icon, rank and stars, whose click picks the tank), the select mark, the count
+    // of tanks left, the button that sends the next tank on and the one that quits the battle.
     static void RegisterFortRelay()
     {
         Prefab("Prefabs/GUI/Fort/Panel - FortRelay", go =>
@@ -29,8 +30,19 @@ public static partial class Scenes
             relay.LeftNumLab = Widget<UILabel>("LeftNum", go.transform);
             relay.FightTanks = new GameObject[6];
             for (int i = 0; i < relay.FightTanks.Length; i++)
-                relay.FightTanks[i] = Make("Tank" + i, go.transform, GuiLayer);
+            {
+                var item = Widget<FortTeamFightItem>("Tank" + i, go.transform);
+                item.transform.localPosition = new Vector3(150 * i, 0, 0);
+                item.NameLab = Widget<UILabel>("Name", item.transform);
+                item.LevelLab = Widget<UILabel>("Level", item.transform);
+                item.Icon = Widget<UISprite>("Icon", item.transform);
+                item.RankSpr = Widget<UISprite>("Rank", item.transform);
+                item.StarsGo = Widget<StarGroup>("Stars", item.transform).gameObject;
+                relay.FightTanks[i] = item.gameObject;
+            }
+            relay.SelectEff = Widget<UISprite>("SelectEff", go.transform).gameObject;
             Widget<UIButton>("Continue", go.transform).onClick.Add(new EventDelegate(relay.OnClickContinueBtn));
+            Widget<UIButton>("Exit", go.transform).onClick.Add(new EventDelegate(relay.OnClickExitBtn));
         });
     }
 }

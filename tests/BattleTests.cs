@@ -344,6 +344,36 @@ public class BattleTests
         Assert.NotNull(etc.GetTankGO(20000));
     }
 
+    // The player drives up to screen 2's boss team (enemy_team 2702, boss 9001 at z 55), passing
+    // screen 1's elite (tank 2705), which EndlessBossManager loads under itself; it moves its boss
+    // to the team's point, shows the warning as the camera's view comes within 5 of it, then the
+    // boss with its HP bar as the view reaches it; the boss's death is counted.
+    [Fact]
+    public void EndlessBossTeamShowsTheWarningThenTheBossAndCountsItsDeath()
+    {
+        EnterFromLogin(EndlessStage);
+        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        EndlessBossManager manager = EndlessBossManager.instance;
+        GameObject boss = manager.transform.Find("boss9001").gameObject;
+
+        Camera.main.transform.position = new Vector3(0, 20, 41);     // the view's top within 5 of the boss's point
+        PlayerTankCreate.instance.SelfTank.transform.position = new Vector3(-4, 0, 48);
+        EngineLoop.Run(10, 0.1f);
+        Assert.Equal(2705, manager.transform.Find("BountyMonster(Clone)").GetComponent<TankBase>().iTankResID);
+        Assert.Equal(new Vector3(0, 0, 55), boss.transform.position);
+        Assert.True(manager.Warning.activeSelf);
+        Assert.False(boss.activeSelf);
+        Camera.main.transform.position = new Vector3(0, 20, 45);
+        EngineLoop.Run(10, 0.1f);
+        Assert.True(boss.activeSelf);
+        Assert.False(manager.Warning.activeSelf);
+        Assert.True(manager.BossHPBar.activeInHierarchy);
+        Assert.Equal("1000/1000", manager.BossHPBar.GetComponent<BossMultiHPSimple>().labelHP.text);
+
+        boss.GetComponent<Health>().Hurt(99999);
+        Assert.Equal(1, CGameSafe.instance.GetBoss().iBossKillCount);
+    }
+
     // In the endless tower a death with revives left (3, none from soldier skills) pauses the
     // battle 2 s later on the revive panel: the revives left, the first normal revive's price
     // (20 diamonds) and its 5 s countdown; the normal revive is asked of the server.

@@ -440,6 +440,22 @@ public class EnemyTests
         Assert.False(GameManager.instance.isVictory());
     }
 
+    // The home's HP image shows its life: full once the stage is on, lower as an enemy shell
+    // hurts the home.
+    [Fact]
+    public void HomeBaseHpImageDropsAsItIsHit()
+    {
+        EnemyTankCreate etc = EnterStage(LastStage);
+        HomeBase home = GameObject.Find("HomeBase").GetComponent<HomeBase>();
+        Material fill = home.HpImage.renderer.material;
+        Assert.Equal(1f, fill.GetFloat("_Fill"));
+
+        ShellHits(home.gameObject, etc.Enemies.First(t => t != null));
+        EngineLoop.Run(30);
+        Assert.Equal(home._hp.CurLife / 100f, fill.GetFloat("_Fill"));
+        Assert.True(fill.GetFloat("_Fill") < 1f);
+    }
+
     // A map turret placed 6 above the player's tank facing down (AutoShootGun with its defaults:
     // map_object 203026001, attack 30, and weapon 2016): its shell hurts the player's tank.
     [Fact]
@@ -550,17 +566,12 @@ public class EnemyTests
 
     // In the endless tower, screen 1's brick (map_object 2702, the host's "Brick" prefab) is
     // destroyed by a player's shell: its drop (item_loot 6001) is a gold brick of 1000 (the
-    // "GoldBrick_1" of the map's EffectCache pool, put there as a designer does), which the
-    // player's tank picks up for 1000 points of the tower's gold score.
+    // "GoldBrick_1" of the map's EffectCache pool), which the player's tank picks up for 1000
+    // points of the tower's gold score.
     [Fact]
     public void TowerBrickDropsAGoldBrickThatAddsScore()
     {
         EnterStage(EndlessStage);
-        GameObject gold = new GameObject("GoldBrick_1");
-        gold.SetActive(false);
-        gold.AddComponent<Rigidbody>();
-        gold.AddComponent<PickUpItem>();
-        PathologicalGames.PoolManager.Pools["EffectCache"].CreatePrefabPool(new PathologicalGames.PrefabPool(gold.transform));
         GameObject player = PlayerTankCreate.instance.SelfTank;
         MapTileHealth brick = Object.FindObjectsOfType(typeof(MapTileHealth)).Cast<MapTileHealth>().First(t => t.MapTileID == 2702);
         Hit shell = new GameObject("Ammo").AddComponent<Hit>();

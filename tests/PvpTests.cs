@@ -429,4 +429,33 @@ public class PvpTests
         Assert.Equal(1, end.stEndData.stFortMode.iDieTankNum);
         Assert.Equal(1001, end.stEndData.stFortMode.DieTankID[0]);
     }
+
+    // In the fort the first tank (1001) dies: the relay names the team's tanks, the dead one
+    // darkened; a click on it leaves the choice and the select mark on 1002, a click on 1002 picks
+    // it; Exit loses the battle: the END report goes out.
+    [Fact]
+    public void FortRelayNamesTheTeamPicksOnlyLivingTanksAndExitLoses()
+    {
+        EnterFort();
+        PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(99999);
+        EngineLoop.Run(2);
+        FortRelayUI relay = FortRelayUI.instance;
+        FortTeamFightItem[] slots = relay.GetComponentsInChildren<FortTeamFightItem>();
+        Assert.Equal(new[] { "[AAC9CD]猎豹[-]", "[AAC9CD]虎式[-]" }, slots.Select(s => s.NameLab.text));
+        Assert.Equal(Color.black, slots[0].Icon.color);
+
+        slots[0].SendMessage("OnClick");
+        Assert.Equal(1002, CFortSystem.instance.m_iSelFightTankID);
+        Assert.Equal(slots[1].transform.position, relay.SelectEff.transform.position);
+        slots[1].SendMessage("OnClick");
+        Assert.Equal(1002, CFortSystem.instance.m_iSelFightTankID);
+        Assert.Equal(slots[1].transform.position, relay.SelectEff.transform.position);
+
+        relay.transform.Find("Exit").gameObject.SendMessage("OnClick");
+        EngineLoop.Run(100);
+        Assert.False(relay.gameObject.activeSelf);
+        CSBattleEndC end = EndReport();
+        Assert.Equal((uint)FortStage, end.dwPassID);
+        Assert.Equal(2, end.chResult);
+    }
 }

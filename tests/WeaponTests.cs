@@ -641,6 +641,23 @@ public class WeaponTests
         Assert.False(skills.m_SkillBtnsEscort[1].activeSelf);
     }
 
+    // In the endless tower the screens' bricks (map_object 2702, on screens 1 and 2) join the
+    // tower's map objects as the scene loads; the bomb dropped beside screen 1's breaks it.
+    [Fact]
+    public void BombInTheTowerBreaksAScreensBrick()
+    {
+        SkillBtn bomb = EnterStage(7010101, 1).m_SkillBtnsTank[0].GetComponent<SkillBtn>();
+        List<GameObject> bricks = EndlessFight.instance.mapObjectList;
+        Assert.Equal(2, bricks.Count);
+        GameObject brick = bricks[0];
+        PlayerTankCreate.instance.SelfTank.transform.position = brick.transform.position + new Vector3(0, 0, -2);
+
+        bomb.gameObject.SendMessage("OnClick");
+        EngineLoop.Run(33);     // 1.1 s
+        Assert.True(brick == null);
+        Assert.Single(bricks);
+    }
+
     // The kill-all pick-up (buff 2501) at the player's tank: the player drives over it and every
     // enemy out dies.
     [Fact]
