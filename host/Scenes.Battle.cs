@@ -28,7 +28,7 @@ public static partial class Scenes
         });
         // The player's tank model (tank role 1001's, also the fallback): its Animator lets the tank turn.
         Prefab("Prefabs/TankPrefabs/tank1001", go => go.AddComponent<Animator>());
-        Prefab("Prefabs/TankPrefabs/EnemyTank", go => Tank(go, "Enemy"));
+        Prefab("Prefabs/TankPrefabs/EnemyTank", go => EnemyAI(Tank(go, "Enemy")));
         // The endless tower's team tanks (TeamEnemyCreate) and an escort soldier (EscortCommander):
         // TankEscortWithAI drives its body and fires from its fire point, TankBase takes the
         // soldier's attack, EscrotSkill its skills.
@@ -56,6 +56,7 @@ public static partial class Scenes
         // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
         Prefab("Prefabs/ObjectPrefabs/TransferPoint", go => go.AddComponent<TransferPointCtrl>());
         RegisterMapObjects();
+        RegisterEnemyAI();
     }
 
     // A tank body: the scripts that drive it, its body for physics, the empty "model" child the

@@ -10,8 +10,8 @@ public static partial class Scenes
         Prefab("Prefabs/MapObjects/Camp", go => CampBody(go).AddComponent<Camp>());
         Prefab("Prefabs/MapObjects/Cage", go => CampBody(go).AddComponent<Cage>());
         // The self-destruct tank (tank 2701, an elite whose model path is its whole body): a tank
-        // body that brings its own model.
-        Prefab("Prefabs/TankPrefabs/SelfExplosionTank", go => Make("tank2701", Tank(go, "Enemy").transform.Find("model")));
+        // body with the enemies' AI graphs that brings its own model, whose Animator lets it turn.
+        Prefab("Prefabs/TankPrefabs/SelfExplosionTank", go => Make("tank2701", EnemyAI(Tank(go, "Enemy")).transform.Find("model")).AddComponent<Animator>());
         // A brick of the tower's screens (map_object 2702): a wall whose row drops a gold brick.
         Prefab("Prefabs/MapObjects/Brick", go =>
         {

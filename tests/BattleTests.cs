@@ -260,7 +260,6 @@ public class BattleTests
     public void TransferPointCarriesThePlayersTankIntoTheNextStage()
     {
         EnterFromLogin(Stage);
-        Prefab("Prefabs/Ammos/Ammo_1001", "Ammo", typeof(Rigidbody), typeof(SphereCollider), typeof(Hit));
         EngineLoop.Run(180);     // 6 s: past the transfer points' 5 s hold
         GameObject player = PlayerTankCreate.instance.SelfTank;
         GameManager.instance.GameOverWin();
@@ -276,7 +275,7 @@ public class BattleTests
         fire.OnShoot();
         fire.OnReleaseMouse();
         EngineLoop.Run(1);
-        Assert.Same(player, BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Hit>().owner);
+        Assert.Contains(BattleFieldControl.FIRE_ROOT.GetComponentsInChildren<Hit>(), h => h.owner == player);     // among the enemies' shells
     }
 
     // In the endless tower the stage's 60 s run down: at 0 the battle pauses on the extension
@@ -612,14 +611,13 @@ public class BattleTests
     public void FireButtonFiresAndTheStickMovesThePlayersTank()
     {
         EnterFromLogin(Stage);
-        Prefab("Prefabs/Ammos/Ammo_1001", "Ammo", typeof(Rigidbody), typeof(SphereCollider), typeof(Hit));
         EngineLoop.Run(75);
         GameObject player = PlayerTankCreate.instance.SelfTank;
         GameObject fire = BattleGUIControl.instance.FireUI.transform.Find("Fire1Btn").gameObject;
         fire.SendMessage("OnPress", true);
         fire.SendMessage("OnPress", false);
         EngineLoop.Run(1);
-        Assert.Same(player, BattleFieldControl.FIRE_ROOT.GetChild(0).GetComponent<Hit>().owner);
+        Assert.Contains(BattleFieldControl.FIRE_ROOT.GetComponentsInChildren<Hit>(), h => h.owner == player);     // among the enemies' shells
 
         Input.SetTouches(new Touch { position = new Vector2(300, 150) });
         EngineLoop.Run(2);

@@ -9,6 +9,7 @@ using static Server;
 
 public class EnemyTests
 {
+    private const int FirstStage = 2010101;    // pass_desc: map "TankBattle1", wave 1 = 4 x tank 2001 (weapon 2001)
     private const int LastStage = 2010103;     // pass_desc: no next pass, wave 1 = 4 x tank 2001, 2 per batch, 3 s apart
     private const int SpecialStage = 2010102;  // tank_create_order: waves 3-5 wait on their preconditions
     private const int EndlessStage = 7010101;  // the endless tower: screen 1 (screen_refresh 2701) holds brick point 1002701
@@ -317,8 +318,6 @@ public class EnemyTests
     public void PvpKeyFramesCreateAndMoveTheMastersEnemy()
     {
         Connect();
-        GameObject body = (GameObject)Resources.Load("Prefabs/TankPrefabs/EnemyTank");
-        body.AddComponent<PlayMakerFSM>().FsmName = "EnemyAI";     // the enemy prefab's AI
         PointsSystem.instance.GotoPoint4PvP(LastStage);     // as GameRoomSystem does when the room starts
         EngineLoop.Run(90);
         EnemyTankCreate etc = EnemyTankCreate.instance;
@@ -520,6 +519,43 @@ public class EnemyTests
         EngineLoop.Run(70);
         Assert.Equal(2001, etc.GetTankGO(cage + 2).GetComponent<TankBase>().iTankResID);
         Assert.NotNull(etc.GetTankGO(cage + 3));
+    }
+
+    // On the host's "TankBattle1" the enemies out of their 2 s hold roam and fire with the host's
+    // "EnemyAI" alone; an enemy's shell that reaches the player's tank hurts it.
+    [Fact]
+    public void EnemiesRoamAndFireAtThePlayer()
+    {
+        EnemyTankCreate etc = EnterStage(FirstStage);
+        Assert.Equal("TankBattle1", Application.loadedLevelName);
+        TankBase player = PlayerTankCreate.instance.SelfTank.GetComponent<TankBase>();
+        player.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 1000;
+        GameObject enemy = etc.Enemies.First(t => t != null);
+        Assert.NotEqual(Vector3.zero, enemy.rigidbody.velocity);
+
+        Hit shell = BattleFieldControl.FIRE_ROOT.GetComponentsInChildren<Hit>().First(h => h.owner == enemy);
+        Assert.NotEqual(Vector3.zero, shell.rigidbody.velocity);
+        shell.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        Assert.InRange(player.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 999);
+    }
+
+    // Wave 5's camp (stage 2010102) sends its first tank out under "BirthFromCamp", its "EnemyAI"
+    // off; a second later "BirthFromCamp" has switched "EnemyAI" on and the tank roams and fires.
+    [Fact]
+    public void CampTankLeavesTheCampThenRoams()
+    {
+        EnemyTankCreate etc = EnterStage(SpecialStage);
+        Messenger.Broadcast<int>("TankCreateEvent", 2701);
+        EngineLoop.Run(2);
+        GameObject tank = etc.GetTankGO(etc.GenerateTankKey(5, 1, 1) + 1);
+        PlayMakerFSM ai = Common.GetFSM(tank, "EnemyAI");
+        Assert.False(ai.enabled);
+        Assert.NotEqual(Vector3.zero, tank.rigidbody.velocity);
+
+        EngineLoop.Run(45);
+        Assert.True(ai.enabled);
+        Assert.NotEqual(Vector3.zero, tank.rigidbody.velocity);
+        Assert.Contains(BattleFieldControl.FIRE_ROOT.GetComponentsInChildren<Hit>(), h => h.owner == tank);
     }
 
     // Stage 2010102's wave 4, 10 s in: a self-destruct tank (tank 2701, type 13: self_explosion

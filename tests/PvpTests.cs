@@ -169,8 +169,6 @@ public class PvpTests
     public void DestroyFrameRemovesTheTank()
     {
         EnterPvpStage();
-        GameObject body = (GameObject)Resources.Load("Prefabs/TankPrefabs/EnemyTank");
-        body.AddComponent<PlayMakerFSM>().FsmName = "EnemyAI";     // the enemy prefab's AI
         var (self, _) = CreatePlayers();
         EnemyTankCreate etc = EnemyTankCreate.instance;
         const int key = 10101000;

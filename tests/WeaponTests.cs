@@ -658,7 +658,7 @@ public class WeaponTests
         Assert.All(enemies, e => Assert.True(e == null));
     }
 
-    // The freeze pick-up (buff 2502, 3 s) stops the enemies, which drive on (their AI's "Move")
+    // The freeze pick-up (buff 2502, 3 s) stops the enemies, which roam on (the host's "EnemyAI")
     // when it ends.
     [Fact]
     public void FreezePickUpStopsTheEnemiesUntilItEnds()
@@ -666,18 +666,6 @@ public class WeaponTests
         EnterStage(2010101, 0);
         GameObject player = PlayerTankCreate.instance.SelfTank;
         List<GameObject> enemies = Enemies();
-        foreach (GameObject enemy in enemies)
-        {
-            // The enemy's AI as far as a freeze needs it: it drives down, and stops while frozen;
-            // and its model's Animator, which a tank's turn plays (the host's model is blank).
-            enemy.transform.Find("model").GetChild(0).gameObject.AddComponent<Animator>();
-            PlayMakerFSM ai = enemy.AddComponent<PlayMakerFSM>();
-            ai.FsmName = "EnemyAI";
-            ai.Fsm.AddState("Move", new HutongGames.PlayMaker.Actions.EnemyAIMove { m_FaceDirection = new HutongGames.PlayMaker.FsmInt { Value = (int)FaceDirection.Down } });
-            ai.Fsm.AddState("Stop", new HutongGames.PlayMaker.Actions.EnemyAIStop());
-            ai.Fsm.AddGlobalTransition("Freeze", "Stop");
-            ai.Fsm.AddGlobalTransition("UnFreeze", "Move");
-        }
         EngineLoop.Run(2);
         Assert.All(enemies, e => Assert.NotEqual(Vector3.zero, e.rigidbody.velocity));
 
