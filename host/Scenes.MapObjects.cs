@@ -10,8 +10,8 @@ public static partial class Scenes
         Prefab("Prefabs/MapObjects/Camp", go => CampBody(go).AddComponent<Camp>());
         Prefab("Prefabs/MapObjects/Cage", go => CampBody(go).AddComponent<Cage>());
         // The self-destruct tank (tank 2701, an elite whose model path is its whole body): a tank
-        // body that brings its own model.
-        Prefab("Prefabs/TankPrefabs/SelfExplosionTank", go => Make("tank2701", Tank(go, "Enemy").transform.Find("model")));
+        // body with the enemies' AI graphs that brings its own model, whose Animator lets it turn.
+        Prefab("Prefabs/TankPrefabs/SelfExplosionTank", go => Make("tank2701", EnemyAI(Tank(go, "Enemy")).transform.Find("model")).AddComponent<Animator>());
         // The tower's elite (tank 2705, type 14, loaded by EndlessBossManager): a body that
         // BountyMonsterAI walks down the screen, runs off when hit, and after 10 s sends off the
         // screen, where its off-camera destroyer, switched on then, removes it.
