@@ -169,20 +169,7 @@ public class BattleTests
         EngineLoop.Run(45);
         ApolloLoopback.Sent.Clear();
 
-        GameManager.instance.GameOver(false);
-        EngineLoop.Run(70);
-        Assert.True(GameManager.instance.m_bPaused);
-        Assert.Equal("侦察兵", talker.m_TopTalkerName.text);
-        for (int i = 0; i < 3; i++) talker.SendMessage("OnClick");
-        Assert.Equal("撤退，重整旗鼓再来！", talker.m_BottomTalkerMsg.text);
-        EngineLoop.Run(60);
-        Assert.Null(GameObject.Find("BattleFail"));
-        Assert.Empty(ApolloLoopback.Sent);
-
-        talker.SendMessage("OnClick");
-        EngineLoop.Run(35);
-        Assert.NotNull(GameObject.Find("BattleFail"));
-        Assert.Equal(2, Sent().stBody.stBattle.stBattleData.stBattleEnd.chResult);
+        EndLinesThenResult(false, "侦察兵", "撤退，重整旗鼓再来！", "BattleFail", 2);
     }
 
     // The chain's last stage, 2010103, won: 2 s later its win lines (dialogtime 2602, trigger END
@@ -195,21 +182,29 @@ public class BattleTests
         EngineLoop.Run(105);
         ApolloLoopback.Sent.Clear();
 
-        GameManager.instance.GameOver(true);
+        EndLinesThenResult(true, "指挥官", "前方道路已经畅通。", "BattleWin", 1);
+    }
+
+    // The level ends (won or lost): 2 s later the end lines pause the game, their first speaker
+    // on top; nothing shows and nothing is sent until the last of the four lines is clicked, then
+    // the result panel is up and the END report carries the result.
+    private static void EndLinesThenResult(bool win, string speaker, string lastLine, string panel, int result)
+    {
+        GameManager.instance.GameOver(win);
         EngineLoop.Run(70);
         Talker talker = Object.FindObjectOfType(typeof(Talker)) as Talker;
         Assert.True(GameManager.instance.m_bPaused);
-        Assert.Equal("指挥官", talker.m_TopTalkerName.text);
+        Assert.Equal(speaker, talker.m_TopTalkerName.text);
         for (int i = 0; i < 3; i++) talker.SendMessage("OnClick");
-        Assert.Equal("前方道路已经畅通。", talker.m_BottomTalkerMsg.text);
+        Assert.Equal(lastLine, talker.m_BottomTalkerMsg.text);
         EngineLoop.Run(60);
-        Assert.Null(GameObject.Find("BattleWin"));
+        Assert.Null(GameObject.Find(panel));
         Assert.Empty(ApolloLoopback.Sent);
 
         talker.SendMessage("OnClick");
         EngineLoop.Run(35);
-        Assert.NotNull(GameObject.Find("BattleWin"));
-        Assert.Equal(1, Sent().stBody.stBattle.stBattleData.stBattleEnd.chResult);
+        Assert.NotNull(GameObject.Find(panel));
+        Assert.Equal(result, Sent().stBody.stBattle.stBattleData.stBattleEnd.chResult);
     }
 
     // A player who has completed stage 2010102 meets no dialogue: after the loading panel's fades
@@ -244,17 +239,6 @@ public class BattleTests
         Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
         PointsSystem.instance.SendEnterStageMsgByStageID(stage);
         Begin(stage);
-    }
-
-    // The server's begin reply for the stage asked for, which loads the stage's map.
-    private static void Begin(int stage)
-    {
-        CSSvrPkgBody begin = new CSSvrPkgBody();
-        begin.construct((long)CS_CMD_TYPE.CS_CMD_BATTLE);
-        begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
-        begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
-        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
-        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
         EngineLoop.Run(3);
     }
 
@@ -262,9 +246,6 @@ public class BattleTests
     // guide at the given task): the guide asks to begin its first stage, whose map the reply loads.
     private static GuideSystem EnterGuide(int task)
     {
-        // Guide steps number themselves from a static counter, right for the first GuideSystem a
-        // process builds (the game builds one); each test builds another.
-        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         Connect();
         CSSvrPkgBody login = Body(CS_CMD_TYPE.CS_CMD_LOGIN);
         login.stLogin.stTask.stTaskStatusRecord.wTaskNum = 1;
@@ -272,6 +253,7 @@ public class BattleTests
         Reply(CS_CMD_TYPE.CS_CMD_LOGIN, login);
         EngineLoop.Run(100);
         Begin(Stage);
+        EngineLoop.Run(3);
         return CGameRoot.GetGameSystem<GuideSystem>();
     }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Text;
 using Apollo;
 using cs;
@@ -198,13 +197,7 @@ public class MenuTests
     // are those from 5000 up to guideDoneTo (and what fill adds).
     private static void LoginAs(int guideDoneTo, System.Action<CSLoginS> fill = null)
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        // Guide steps number themselves from a static counter, right for the first GuideSystem a
-        // process builds (the game builds one); each test builds another.
-        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Reset();
         Program.Play(line => { });
         Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
 

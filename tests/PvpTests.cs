@@ -16,10 +16,7 @@ public class PvpTests
     // server's start reply (GameRoomSystem.OnStartGame) takes both players into the room's stage.
     private static void EnterPvpStage()
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
+        Reset();
         foreach (FieldInfo f in typeof(CGameSafe).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
         {
             f.SetValue(null, f.FieldType == typeof(bool) ? (object)false : null);     // no battle statistics yet
@@ -241,18 +238,6 @@ public class PvpTests
         EngineLoop.Run(2);
     }
 
-    // The server's BEGIN reply for the stage asked for, which loads its map; 2.6 s: the player's
-    // tank and the first batch are built.
-    private static void Begin(int stage)
-    {
-        CSSvrPkgBody begin = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
-        begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
-        begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
-        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
-        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
-        EngineLoop.Run(78);
-    }
-
     // The arena's opponents screen (SteelVS, over the arena's UI data) asks for the opponents;
     // the server's reply holds two, "Alpha" with tank 1001 and "Bravo" with tank 1002; Fight.
     private static void EnterArena()
@@ -283,6 +268,7 @@ public class PvpTests
         EngineLoop.Run(2);
         vs.OnClickEnterFight();
         Begin(ArenaStage);
+        EngineLoop.Run(78);     // 2.6 s: the player's tank and the first batch are built
         Assert.Equal("SteelArena1", Application.loadedLevelName);
     }
 
@@ -388,6 +374,7 @@ public class PvpTests
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, FortReply(FORT_OP_TYPE.FORT_OP_START));
         EngineLoop.Run(2);
         Begin(FortStage);
+        EngineLoop.Run(78);     // 2.6 s: the player's tank and the first batch are built
         Assert.Equal("Fort1", Application.loadedLevelName);
     }
 

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Apollo;
 using cs;
 using tsf4g_tdr_csharp;
@@ -39,13 +40,32 @@ internal static class Server
         return pkg;
     }
 
-    // The host's login scene with its persistent objects, connected to the loopback server.
-    public static void Connect()
+    // The engine, the connector and the game's process-wide state as at a fresh start.
+    public static void Reset()
     {
         EngineLoop.Reset();
         ApolloLoopback.Clear();
         Root.m_hasByLoaded = false;
         Messenger._inited = false;
+        // Guide steps number themselves from a static counter, right for the first GuideSystem a
+        // process builds (the game builds one); each test builds another.
+        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+    }
+
+    // The server's begin reply for the stage asked for, which loads the stage's map.
+    public static void Begin(int stage)
+    {
+        CSSvrPkgBody begin = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
+        begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
+        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
+    }
+
+    // The host's login scene with its persistent objects, connected to the loopback server.
+    public static void Connect()
+    {
+        Reset();
         Scenes.Register();
         Application.LoadLevel("login");
         EngineLoop.Run(2);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Apollo;
 using cs;
 using tsf4g_tdr_csharp;
@@ -19,11 +18,7 @@ public class ShopTests
 
     private static void LoginAs(Action<CSLoginS> fill)
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Reset();
         RegisterPrefabs();
         Program.Play(line => { });
         Next(CS_CMD_TYPE.CS_CMD_LOGIN);

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Apollo;
 using cs;
 using UnityEngine;
@@ -15,10 +14,7 @@ public class StartTests
     [Fact]
     public void StartBuildsSystemsLoadsTablesAndSendsLoginRequest()
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
+        Reset();
         var lines = new List<string>();
 
         Program.Play(lines.Add);
@@ -61,11 +57,7 @@ public class StartTests
 
     private static void LoginToMainCity()
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Reset();
         Program.Play(line => { });
         ReplyLoginToMainCity();
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Apollo;
 using cs;
 using tsf4g_tdr_csharp;
@@ -66,11 +65,7 @@ public class TankRoleTests
     // needed), 5 of the arm level-up material 30020 and 3 of the arm rank-up material 30021.
     private static void Login()
     {
-        EngineLoop.Reset();
-        ApolloLoopback.Clear();
-        Root.m_hasByLoaded = false;
-        Messenger._inited = false;
-        typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Reset();
         Program.Play(line => { });
         Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Server.Sent().stHead.nCmd);
 

@@ -561,11 +561,7 @@ public class WeaponTests
         tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
         Server.Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
         PointsSystem.instance.SendEnterStageMsgByStageID(stage);
-        CSSvrPkgBody begin = Server.Body(CS_CMD_TYPE.CS_CMD_BATTLE);
-        begin.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN;
-        begin.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN);
-        begin.stBattle.stBattleData.stBattleBegin.iPassID = stage;
-        Server.Reply(CS_CMD_TYPE.CS_CMD_BATTLE, begin);
+        Server.Begin(stage);
         EngineLoop.Run(78);
         return GameObject.Find("UI Root/Camera/Panel - Battle/BattleGUI/Anchor - Bottom Right/SkillButtons").GetComponent<SkillUIControl>();
     }
