@@ -7,5 +7,9 @@ public static partial class Scenes
     {
         RegisterMain();
         RegisterBattle();
+        RegisterGuideResults();
+        RegisterCityMenus();
+        RegisterGrowthMenus();
+        RegisterArenaFort();
     }
 }

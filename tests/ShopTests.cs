@@ -121,9 +121,6 @@ public class ShopTests
 
     private static void RegisterPrefabs()
     {
-        Prefab("Prefabs/GUI/ObjectPrefabs/SysNotice", go =>
-            go.AddComponent<SysNotice>().ContentLab = W<UILabel>("Content", go.transform));
-
         Prefab("Prefabs/GUI/ShopItem", go => FillShopItem(go.AddComponent<ShopItem>()));
         Prefab("Prefabs/GUI/Panel - Shop", go =>
         {

@@ -24,13 +24,13 @@ public class SocialTests
         // Guide steps number themselves from a static counter, right for the first GuideSystem a
         // process builds; each test builds another.
         typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Scenes.Register();   // the host's prefabs (the notice, ...)
         GameObject root = new GameObject("GameManager");
         root.AddComponent<GUIManager>();
         root.AddComponent<CGameRoot>();
         GameObject cam = new GameObject("Camera");
         cam.layer = 8;
         cam.AddComponent<Camera>();
-        Prefab("Prefabs/GUI/ObjectPrefabs/SysNotice", go => go.AddComponent<SysNotice>().ContentLab = Child<UILabel>(go, "Content"));
         EngineLoop.Step(0.02f);
 
         TalkerInitPara para = new TalkerInitPara();

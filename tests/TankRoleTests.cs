@@ -102,8 +102,6 @@ public class TankRoleTests
         Reply(CS_CMD_TYPE.CS_CMD_LOGIN, body);
         EngineLoop.Run(100);
         Assert.Equal("MainScene", Application.loadedLevelName);
-
-        Prefab("Prefabs/GUI/ObjectPrefabs/SysNotice", go => go.AddComponent<SysNotice>().ContentLab = Child<UILabel>(go, "Content"));
     }
 
     private static string Notice() => SysNotice.instance.ContentLab.text;
