@@ -207,21 +207,22 @@ public class PvpTests
         Assert.Equal((3f, 5f, 2f), SyncRecords());
     }
     // The steel arena (pass 8010101, map SteelArena1) and the fort (pass 9010101, map Fort1),
-    // entered from the login scene by a player signed in with tanks 1001 and 1002.
+    // opened from the city by a player signed in with tanks 1001 and 1002.
     private const int ArenaStage = 8010101;
     private const int FortStage = 9010101;
 
-    // The login scene's persistent objects, connected; the server's login reply (level 20, past
-    // the guide's battles, stamina 100, tanks 1001 and 1002) and the task list.
-    private static void SignIn()
+    // The login scene's persistent objects, connected; the server's login reply (level 35, past
+    // the guide's battles, stamina 100, tanks 1001, 1002, ...) and the task list.
+    private static void SignIn(int tankCount = 2)
     {
         Connect();
         CSSvrPkgBody login = LoginPastGuide();
+        login.stLogin.stRoleData.iLevel = 35;
         login.stLogin.stRoleData.wTili = 100;
         TankRoleListDataDB tanks = login.stLogin.stTankRoleList;
         tanks.iSelFightTankRoleID = 1001;
-        tanks.wTankNum = 2;
-        for (int i = 0; i < 2; i++)
+        tanks.wTankNum = (ushort)tankCount;
+        for (int i = 0; i < tankCount; i++)
         {
             TankRoleDB tank = tanks.astTankList[i];
             tank.iID = 1001 + i;
@@ -236,15 +237,57 @@ public class PvpTests
         tasks.stTask.stData.construct((long)TASK_CMD_GROUP.TASK_CMD_GET_LIST);
         Reply(CS_CMD_TYPE.CS_CMD_TASK, tasks);
         EngineLoop.Run(2);
+        ApolloLoopback.Sent.Clear();
     }
 
-    // The arena's opponents screen (SteelVS, over the arena's UI data) asks for the opponents;
-    // the server's reply holds two, "Alpha" with tank 1001 and "Bravo" with tank 1002; Fight.
-    private static void EnterArena()
+    // The requests of that command the client wrote since the last look (the others are dropped).
+    private static CSCltPkg[] Requests(CS_CMD_TYPE cmd)
+    {
+        var found = new System.Collections.Generic.List<CSCltPkg>();
+        while (ApolloLoopback.Sent.Count > 0)
+        {
+            CSCltPkg pkg = Sent();
+            if (pkg.stHead.nCmd == (short)cmd) found.Add(pkg);
+        }
+        return found.ToArray();
+    }
+
+    // A one-vs-N reply of the arena's home (CS_BATTLE_CMD_TYPE_ONEVSN).
+    private static CSSvrPkgBody OneVsNReply(CS_ONEVSN_OP_TYPE op)
+    {
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        body.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN;
+        body.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN);
+        body.stBattle.stBattleData.stOneVsN.bOpType = (byte)op;
+        body.stBattle.stBattleData.stOneVsN.stData.construct((long)op);
+        return body;
+    }
+
+    // The arena, opened from the city as its building does: it asks for its UI data, and the
+    // server's (five challenges a day, none used) shows on its home.
+    private static Transform OpenArena()
     {
         SignIn();
-        PVEData.SetUiInfo(new OneVsNBaseUIDataS());
-        SteelVS vs = new GameObject("SteelVS").AddComponent<SteelVS>();
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickPVE();
+        EngineLoop.Run(2);
+        Assert.Equal((byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA, Requests(CS_CMD_TYPE.CS_CMD_BATTLE).Single().stBody.stBattle.stBattleData.stOneVsN.bOpType);
+        CSSvrPkgBody ui = OneVsNReply(CS_ONEVSN_OP_TYPE.GET_UI_DATA);
+        ui.stBattle.stBattleData.stOneVsN.stData.stBaseUIData.bTodayMaxCount = 5;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, ui);
+        EngineLoop.Run(2);
+        Transform arena = GameObject.Find("UI Root/Camera/SteelArena").transform;
+        Assert.Equal("今日挑战次数0/5", arena.Find("LeftTimes").GetComponent<UILabel>().text);
+        return arena;
+    }
+
+    // The arena's enter button opens the opponents' screen, which asks for the opponents; the
+    // server's reply holds two, "Alpha" with tank 1001 (power 100) and "Bravo" with tank 1002
+    // (power 300).
+    private static Transform OpenArenaVs()
+    {
+        OpenArena().Find("EnterFight").gameObject.SendMessage("OnClick");
+        EngineLoop.Run(1);
+        Assert.Equal((byte)CS_ONEVSN_OP_TYPE.GET_FIGHTDATA, Requests(CS_CMD_TYPE.CS_CMD_BATTLE).Single().stBody.stBattle.stBattleData.stOneVsN.bOpType);
         CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
         reply.stBattle.chOp = (sbyte)CS_BATTLE_OP_TYPE.ONEVSN_INFO;
         reply.stBattle.stBattleData.construct((long)CS_BATTLE_OP_TYPE.ONEVSN_INFO);
@@ -263,10 +306,28 @@ public class PvpTests
             user.stSelFightTank.bLevel = 1;
             user.stSelFightTank.bRank = 1;
             user.stSelFightTank.bStar = 1;
+            user.stSelFightTank.dwBp = (uint)(100 + 200 * i);
         }
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
         EngineLoop.Run(2);
-        vs.OnClickEnterFight();
+        return GameObject.Find("UI Root/Camera/SteelVs").transform;
+    }
+
+    // The opponents' screen lists the server's two opponents, a card each with the name, and
+    // their average power.
+    [Fact]
+    public void ArenaVsListsTheOpponentsAndTheirAveragePower()
+    {
+        Transform vs = OpenArenaVs();
+        Transform grid = vs.Find("Scroll/Grid");
+        Assert.Equal(new[] { "Alpha", "Bravo" }, grid.GetComponentsInChildren<AdversaryInfo>().Select(card => card.m_PlayerName.text));
+        Assert.Equal("平均战力:200", vs.Find("AvrPower").GetComponent<UILabel>().text);
+    }
+
+    // The opponents' screen's Fight: the server's begin loads the arena's stage.
+    private static void EnterArena()
+    {
+        OpenArenaVs().Find("Fight").gameObject.SendMessage("OnClick");
         Begin(ArenaStage);
         EngineLoop.Run(78);     // 2.6 s: the player's tank and the first batch are built
         Assert.Equal("SteelArena1", Application.loadedLevelName);
@@ -340,6 +401,67 @@ public class PvpTests
         Assert.Equal(2, end.chResult);
     }
 
+    // The arena's ranking button opens the bronze bracket's ranking (rank level 21), which asks
+    // for its first page; the server's page of two shows a row each: rank, name, score, level.
+    [Fact]
+    public void ArenaRankingShowsTheBracketsRows()
+    {
+        OpenArena().Find("Ranking").gameObject.SendMessage("OnClick");
+        EngineLoop.Run(1);
+        CSGetTopRankC asked = Requests(CS_CMD_TYPE.CS_CMD_TOP_RANK).Select(p => p.stBody.stTopRank).Single(r => r.chChoice == 0);
+        Assert.Equal((21, 1), (asked.stTopRank.chScoreType, asked.stTopRank.nNextPage));
+
+        CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_TOP_RANK);
+        reply.stTopRank.chOperation = asked.chOperation;
+        CSGetTopRankRes page = reply.stTopRank.stData;
+        page.chScoreType = 21;
+        page.nCurrentPage = 1;
+        page.nRankNum = page.nPerPage = 2;
+        string[] names = { "Alpha", "Bravo" };
+        for (int i = 0; i < 2; i++)
+        {
+            page.astUserRankInfo[i].iRank = i + 1;
+            page.astUserRankInfo[i].iValue = 900 - 100 * i;
+            page.astUserRankInfo[i].stUserInfo.bLevel = (byte)(30 - i);
+            System.Text.Encoding.UTF8.GetBytes(names[i]).CopyTo(page.astUserRankInfo[i].stUserInfo.szNickName, 0);
+        }
+        Reply(CS_CMD_TYPE.CS_CMD_TOP_RANK, reply);
+        EngineLoop.Run(2);
+        Transform ranking = GameObject.Find("UI Root/Camera/SteelRanking").transform;
+        Assert.Equal("青铜", ranking.Find("Desc").GetComponent<UILabel>().text);
+        Assert.Equal(new[] { "1 Alpha 900 Lv30", "2 Bravo 800 Lv29" }, ranking.Find("Scroll/Grid").GetComponentsInChildren<TopRankItem>()
+            .Select(r => r.RankLab.text + " " + r.NameLab.text + " " + r.ScoreLab.text + " " + r.LevelLab.text));
+    }
+
+    // The arena's score button opens the own scores of the bronze bracket: it asks for them
+    // (bracket 1) with the empty list's tip shown; the server's two scores replace the tip with a
+    // row each: place, clear time, score.
+    [Fact]
+    public void ArenaScoreListsTheOwnScores()
+    {
+        OpenArena().Find("MyScoreBtn").gameObject.SendMessage("OnClick");
+        EngineLoop.Run(1);
+        CSBattleOneVsNC asked = Requests(CS_CMD_TYPE.CS_CMD_BATTLE).Single().stBody.stBattle.stBattleData.stOneVsN;
+        Assert.Equal((byte)CS_ONEVSN_OP_TYPE.GET_RANK_SCORE, asked.bOpType);
+        Assert.Equal(1, asked.stData.stGetRankScore.bRankType);
+        Transform score = GameObject.Find("UI Root/Camera/SteelScore").transform;
+        Assert.True(score.Find("NullTip").gameObject.activeSelf);
+
+        CSSvrPkgBody reply = OneVsNReply(CS_ONEVSN_OP_TYPE.GET_RANK_SCORE);
+        OneVsNRankScoreList list = reply.stBattle.stBattleData.stOneVsN.stData.stGetRankScore.stRankScoreList;
+        list.bRankID = 1;
+        list.bCount = 2;
+        list.astScoreList[0].wTime = 95;
+        list.astScoreList[0].iValue = 300;
+        list.astScoreList[1].wTime = 120;
+        list.astScoreList[1].iValue = 250;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(2);
+        Assert.False(score.Find("NullTip").gameObject.activeSelf);
+        Assert.Equal(new[] { "01  通关时长     95秒 300", "02  通关时长     120秒 250" }, score.Find("Scroll/Grid").GetComponentsInChildren<SteelScoreItem>()
+            .Select(r => r.m_TimeDesc.text + " " + r.m_Score.text));
+    }
+
     // A battle command of the fort (BATTLE_OP_FORT) from the server.
     private static CSSvrPkgBody FortReply(FORT_OP_TYPE op)
     {
@@ -351,26 +473,90 @@ public class PvpTests
         return body;
     }
 
-    // The fort's menu: the server's stage data (pass 9010101, the team 1001 and 1002, the
-    // commander's tanks 1001 and 1002); the team's challenge asks to start, and the server's
-    // answer to that asks for the stage.
-    private static void EnterFort()
+    // The fort, opened from the city as its building does, asks for its stage data; the server's
+    // data (pass 9010101, filled further by the caller) draws its map.
+    private static Transform OpenFort(System.Action<FortFightDataS> fill)
     {
-        SignIn();
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickFort();
+        EngineLoop.Run(2);
+        Assert.Equal((byte)FORT_OP_TYPE.FORT_GET_DATA, Requests(CS_CMD_TYPE.CS_CMD_BATTLE).Single().stBody.stBattle.stBattleData.stFort.bOpType);
         CSSvrPkgBody data = FortReply(FORT_OP_TYPE.FORT_GET_DATA);
         FortFightDataS fort = data.stBattle.stBattleData.stFort.stFortData.stGetFightData;
         fort.iPassID = FortStage;
-        fort.bSelectTankNum = 2;
-        fort.SelectTanIDList = new[] { 1001, 1002 };
-        fort.stEnemyData.wTankNum = 2;
-        for (int i = 0; i < 2; i++)
-        {
-            fort.stEnemyData.astTankList[i].iID = 1001 + i;
-            fort.stEnemyData.astTankList[i].nLevel = 1;
-        }
+        fill(fort);
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, data);
         EngineLoop.Run(2);
-        CFortSystem.instance.SendFortTankConfigMsg();
+        return GameObject.Find("UI Root/Camera/Fort").transform;
+    }
+
+    // The fort's map from the server's data at the second stage: the first stage passed, the
+    // second current with the fight mark over it, the third locked; the first chest opened, the
+    // second closed, the third hidden. A click on the passed stage says so.
+    [Fact]
+    public void FortMapDrawsItsStagesAndChests()
+    {
+        SignIn();
+        Transform root = OpenFort(fort => fort.bProgress = 1).Find("Scroll/Root");
+        string Shown(string cell, params string[] marks) => marks.Single(m => root.Find(cell + "/" + m).gameObject.activeSelf);
+        Assert.Equal(new[] { "Done", "Now", "Locked" }, new[] { 1, 2, 3 }.Select(i => Shown("Fort" + i, "Done", "Now", "Locked")));
+        Assert.Equal(root.Find("Fort2").localPosition + new Vector3(0, 70, 0), root.Find("CurFight").localPosition);
+        Assert.Equal(new[] { "Opened", "Closed" }, new[] { 1, 2 }.Select(i => Shown("FortAwardBoxItem" + i, "Opened", "Closed")));
+        Assert.False(root.Find("FortAwardBoxItem3").gameObject.activeSelf);
+
+        root.Find("Fort1").gameObject.SendMessage("OnClick");
+        Assert.Equal("您已经打过这一关啦", SysNotice.instance.ContentLab.text);
+    }
+
+    // The current stage's click shows the enemy's page, whose "Next" opens the lineup.
+    private static Transform OpenFortTeamConfig(Transform fort)
+    {
+        fort.Find("Scroll/Root/Fort1").gameObject.SendMessage("OnClick");
+        fort.Find("Desc/Next").gameObject.SendMessage("OnClick");
+        EngineLoop.Run(1);
+        return GameObject.Find("UI Root/Camera/FortTeamConfig").transform;
+    }
+
+    // The lineup of a player with seven tanks: six picked in turn fill the fighting row, the
+    // seventh is refused; a click in the fighting row takes its tank out.
+    [Fact]
+    public void FortLineupTakesSixTanksAndRefusesTheSeventh()
+    {
+        SignIn(7);
+        Transform config = OpenFortTeamConfig(OpenFort(fort => { }));
+        FortTeamSelectItem[] tanks = config.Find("SelectGrid").GetComponentsInChildren<FortTeamSelectItem>();
+        Assert.Equal(7, tanks.Length);
+        foreach (FortTeamSelectItem tank in tanks)
+            tank.SendMessage("OnClick");
+        Assert.Equal("当前出战坦克已满", SysNotice.instance.ContentLab.text);
+        FortTeamFightItem[] Fighting() => config.Find("FightGrid").GetComponentsInChildren<FortTeamFightItem>();
+        Assert.Equal(new[] { 1001, 1002, 1003, 1004, 1005, 1006 }, Fighting().Select(t => t.m_iTankID));
+        Assert.True(tanks[0].FightStatusGo.activeSelf);
+
+        Fighting()[0].SendMessage("OnClick");
+        Assert.Equal(new[] { 1002, 1003, 1004, 1005, 1006 }, Fighting().Select(t => t.m_iTankID));
+        Assert.False(tanks[0].FightStatusGo.activeSelf);
+    }
+
+    // The fort's stage data (the team 1001 and 1002, the commander's tanks 1001 and 1002); the
+    // lineup's "Challenge" asks to start with the team, and the server's answer to that asks for
+    // the stage, whose begin loads the fort's map.
+    private static void EnterFort()
+    {
+        SignIn();
+        Transform config = OpenFortTeamConfig(OpenFort(fort =>
+        {
+            fort.bSelectTankNum = 2;
+            fort.SelectTanIDList = new[] { 1001, 1002 };
+            fort.stEnemyData.wTankNum = 2;
+            for (int i = 0; i < 2; i++)
+            {
+                fort.stEnemyData.astTankList[i].iID = 1001 + i;
+                fort.stEnemyData.astTankList[i].nLevel = 1;
+            }
+        }));
+        config.Find("Challenge").gameObject.SendMessage("OnClick");
+        FortSelectTankC team = Requests(CS_CMD_TYPE.CS_CMD_BATTLE).Single().stBody.stBattle.stBattleData.stFort.stFortData.stSelectTankFight;
+        Assert.Equal(new[] { 1001, 1002 }, team.TankIDList.Take(team.bTankFightForFortNum));
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, FortReply(FORT_OP_TYPE.FORT_OP_START));
         EngineLoop.Run(2);
         Begin(FortStage);

@@ -895,19 +895,13 @@ public class ShopTests
         return item;
     }
 
-    // The arena's ticket dialog refuses a purchase the day's allowance cannot cover: five tickets
-    // with three purchases left show notice 1203, any with none left 1201, and neither sends.
+    // The arena's ticket dialog, from the arena's buy button once the day's challenges are used up:
+    // with one of three purchases left, five tickets show notice 1203 and send nothing; one is
+    // bought, and the server's answer adds a challenge; with none left, any buy shows notice 1201.
     [Fact]
     public void ArenaTicketBuyBeyondWhatIsLeftShowsItsNotice()
     {
         LoginAs(login => { });
-        Prefab("Prefabs/GUI/PVE/Panel - SteelArena", go => go.AddComponent<SteelArena>());
-        Prefab("Prefabs/GUI/PVE/Panel - BuySteel", go =>
-        {
-            BuySteel buy = go.AddComponent<BuySteel>();
-            buy.m_BuyUi.m_BuyPanel = Make("Buy", go.transform);
-            buy.m_VipUi.m_VipPanel = Make("Vip", go.transform);
-        });
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickPVE();
         EngineLoop.Run(2);
         Assert.Equal((byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA, Next(CS_CMD_TYPE.CS_CMD_BATTLE).stBody.stBattle.stBattleData.stOneVsN.bOpType);
@@ -918,16 +912,33 @@ public class ShopTests
         body.stBattle.stBattleData.stOneVsN.bOpType = (byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA;
         body.stBattle.stBattleData.stOneVsN.stData.construct((long)CS_ONEVSN_OP_TYPE.GET_UI_DATA);
         body.stBattle.stBattleData.stOneVsN.stData.stBaseUIData.bVipMaxCanPayCount = 3;
+        body.stBattle.stBattleData.stOneVsN.stData.stBaseUIData.bTodayPayCount = 2;
         Serve(CS_CMD_TYPE.CS_CMD_BATTLE, body);
-        GameObject.Find("UI Root/Camera/SteelArena").GetComponent<SteelArena>().OnClickBuySteel();
+        Transform arena = GameObject.Find("UI Root/Camera/SteelArena").transform;
+        arena.Find("BuySteelBtn").gameObject.SendMessage("OnClick");
         ApolloLoopback.Sent.Clear();
+        Transform page = BuySteelDialog.Instance.transform.Find("Buy");
 
-        BuySteelDialog.Instance.GetComponent<BuySteel>().OnClickBuyFive();
+        page.Find("BuyFive").gameObject.SendMessage("OnClick");
         Assert.Equal("今日剩余购买次数不足", Notice());
         NoneSent(CS_CMD_TYPE.CS_CMD_BATTLE);
 
-        PVEData.GetUIInfo().bTodayPayCount = 3;     // none left: any buy shows notice 1201
-        BuySteelDialog.Instance.GetComponent<BuySteel>().OnClickBuyOne();
+        page.Find("BuyOne").gameObject.SendMessage("OnClick");
+        Assert.Equal(1, Next(CS_CMD_TYPE.CS_CMD_BATTLE).stBody.stBattle.stBattleData.stOneVsN.stData.stBuyTicket.bBuyTicketCount);
+        body = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        body.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN;
+        body.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_ONEVSN);
+        body.stBattle.stBattleData.stOneVsN.bOpType = (byte)CS_ONEVSN_OP_TYPE.BUY_TICKET;
+        body.stBattle.stBattleData.stOneVsN.stData.construct((long)CS_ONEVSN_OP_TYPE.BUY_TICKET);
+        OneVsNBaseUIDataS bought = body.stBattle.stBattleData.stOneVsN.stData.stBuyTicket;
+        bought.bTodayMaxCount = 1;
+        bought.bTodayPayCount = 3;
+        bought.bVipMaxCanPayCount = 3;
+        Serve(CS_CMD_TYPE.CS_CMD_BATTLE, body);
+        Assert.Equal("成功购买了1次挑战次数", Notice());
+        Assert.Equal("今日挑战次数0/1", arena.Find("LeftTimes").GetComponent<UILabel>().text);
+
+        page.Find("BuyOne").gameObject.SendMessage("OnClick");
         Assert.Equal("今日购买挑战次数已用完", Notice());
         NoneSent(CS_CMD_TYPE.CS_CMD_BATTLE);
     }
