@@ -9,15 +9,48 @@ public static partial class Scenes
         RegisterMainPrefabs();
         Application.RegisterScene("MainScene", BuildMainScene);
         Application.RegisterScene("StageSelect", BuildStageSelect);
+        Application.RegisterScene("gm", BuildGmScene);
     }
 
     /// <summary>The main city: the main camera, the UI pool, the city, the Back key, and the UI root whose GUIControl
     /// opens the panels under its first child "Camera" (GuideInMainUI's camera too).</summary>
     public static void BuildMainScene()
     {
-        Make("City").AddComponent<MainScrollScene>();
+        CityBuildings(Make("City").AddComponent<MainScrollScene>());
         Make("CloseApp").AddComponent<CloseApp>();   // the Back key's quit box
-        CityUIRoot(null);
+        CityUIRoot(FriendsBoard);
+    }
+
+    // The city's buildings under "City/Building", each a button whose click calls its MainScrollScene handler; the
+    // guide finds the first six by these paths (GuideSystem.cs:868).
+    static void CityBuildings(MainScrollScene city)
+    {
+        var building = Make("Building", city.transform);
+        void Add(string path, EventDelegate.Callback onClick)
+        {
+            var parent = building.transform;
+            foreach (string group in path.Split('/')[..^1]) parent = Make(group, parent).transform;
+            Make(path.Substring(path.LastIndexOf('/') + 1), parent).AddComponent<UIButton>().onClick.Add(new EventDelegate(onClick));
+        }
+        Add("TankRole/MainSceneBuilding02_0", city.OnClickTankRole);
+        Add("Stage/Scene_0016", city.OnClickStage);
+        Add("EndlessRoad/MainSceneBuilding01", city.OnClickEndlessRoad);
+        Add("Lottery/mainscenebuilding05", city.OnClickLottery);
+        Add("SteelArena/mainscenebuilding09", city.OnClickPVE);
+        Add("Fort/mainscenebuilding07", city.OnClickFort);
+        Add("Shop", city.OnClickShop);
+        Add("Mail", city.OnClickMail);
+        Add("Soldier", city.OnClickSoldier);
+        Add("Rank", city.OnClickRank);
+    }
+
+    // The friends board "Anchor - Center/Panel - Rela/RelaList" (CPlayerSystem.cs:1087): RelaBoard with its grid. Its
+    // opener "Role/Center/RightMenu/FriendBtn" is shielded on the phone (GUIControl.cs:445), so it shows with the city.
+    static void FriendsBoard(Transform cam)
+    {
+        var panel = Make("Panel - Rela", Make("Anchor - Center", cam, GuiLayer).transform, GuiLayer);
+        var board = Widget<RelaBoard>("RelaList", panel.transform);
+        board.relaGrid = Widget<UIGrid>("Grid", board.transform).gameObject;
     }
 
     /// <summary>Stage selection: the same UI root (its GUIControl preloads the main panel and opens the
@@ -40,7 +73,15 @@ public static partial class Scenes
         });
     }
 
-    // The objects both scenes hold; the UI root wakes once its fields and children are set.
+    /// <summary>The GM scene "gm" that the main UI's "btnGM" loads (UIEvent.cs:22): the city's UI root, whose GUIControl
+    /// shows the GM console (Panel - GM); the console's back button hides it through GUIControl (GMUIEvents.cs:82).</summary>
+    public static void BuildGmScene()
+    {
+        CityUIRoot(null);
+        GUIControl.instance.ShowGUI(GUIState.GM);
+    }
+
+    // The objects the scenes hold; the UI root wakes once its fields and children are set.
     static void CityUIRoot(System.Action<Transform> fillCamera)
     {
         var mainCamera = Make("Main Camera");
@@ -63,6 +104,14 @@ public static partial class Scenes
         uiRoot.SetActive(true);
     }
 
+    // A button whose click calls the handler.
+    static GameObject CityButton(string name, Transform parent, EventDelegate.Callback onClick)
+    {
+        var button = Widget<UIButton>(name, parent);
+        button.onClick.Add(new EventDelegate(onClick));
+        return button.gameObject;
+    }
+
     static void RegisterMainPrefabs()
     {
         // GUIState.MAIN: the head, the resource bar, the task drawer and the back button.
@@ -71,7 +120,8 @@ public static partial class Scenes
             var logic = go.AddComponent<MainUILogic>();
             var topLeft = Make("Anchor - TopLeft", go.transform, GuiLayer);
             logic.playerHead = Make("PlayHead", topLeft.transform, GuiLayer);
-            logic.backBtn = Widget<UIButton>("BackBtn", topLeft.transform).gameObject;
+            logic.playerHead.AddComponent<UIButton>().onClick.Add(new EventDelegate(logic.OnClickHeadBtn));
+            logic.backBtn = CityButton("BackBtn", topLeft.transform, logic.OnClickBackBtn);
             var role = logic.playerHead.AddComponent<MainRoleUI>();
             role.playerHeadImg = Widget<UITexture>("Head", logic.playerHead.transform);
             role.playerName = Widget<UILabel>("Name", logic.playerHead.transform);
@@ -87,12 +137,35 @@ public static partial class Scenes
             bar.m_PanelTips = Make("PowerTips", top.transform, GuiLayer);
             bar.m_PowerTips = Widget<UILabel>("Label", bar.m_PanelTips.transform);
             bar.m_PanelTips.SetActive(false);
-            Make("LeftPanelButtons", top.transform, GuiLayer);
+            CityButton("GoldBtn", top.transform, logic.OnClickGold);
+            CityButton("PayBtn", top.transform, logic.OnClickPay);
+            CityButton("PowerBtn", top.transform, logic.OnClickBuyPower);
+            var leftButtons = Make("LeftPanelButtons", top.transform, GuiLayer).transform;
+            CityButton("CheckInBtn", leftButtons, logic.OnClickCheckInBtn);
+            CityButton("BagBtn", leftButtons, logic.OnClickStorage);
+            logic.TopRankBtn = CityButton("TopRankBtn", leftButtons, logic.OnClickTopRankBtn);
+            logic.m_GmBtn = CityButton("GmBtn", leftButtons, logic.OnClickGM);
 
+            // The web activity, notice and QQ member entries SetUiShow shows or hides (MainUILogic.cs:87-124), and the
+            // GM scene's button "btnGM", run by UIEvent (UIEvent.cs:22).
+            var topRight = Make("Anchor - TopRight", go.transform, GuiLayer).transform;
+            logic.m_WebActivity = CityButton("WebActivity", topRight, logic.OnClickWebActivityBtn);
+            logic.m_WebNotice = CityButton("WebNotice", topRight, logic.OnClickNotice);
+            logic.m_QQMember = CityButton("QQMember", topRight, logic.OnClickQQMember);
+            Make("btnGM", topRight, GuiLayer).AddComponent<UIEvent>();
+
+            // The task drawer: "BtnSetting" opens and closes it (the guide's step 5040 waits for it to open,
+            // GuideInMainUI.cs:371-374); its buttons "sideButtons" slide out (the guide's step 5041 clicks
+            // "sideButtons/storyTaskbtn"), the settings button among them (it opens the settings once the drawer has
+            // closed, TaskUiControl.cs:178-182).
             var bottomRight = Make("Anchor - BottomRight", go.transform, GuiLayer);
-            Widget<UIButton>("BtnSetting", bottomRight.transform);
             var tasks = Make("Task", bottomRight.transform, GuiLayer).AddComponent<TaskUiControl>();
-            tasks.m_goButtons = Make("Buttons", tasks.transform, GuiLayer);
+            CityButton("BtnSetting", bottomRight.transform, tasks.OnClickEntey);
+            tasks.m_goButtons = Make("sideButtons", bottomRight.transform, GuiLayer);
+            CityButton("dailyTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenDailyTaskUI);
+            CityButton("storyTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenStoryTaskUI);
+            CityButton("archTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenArchTaskUI);
+            CityButton("settingBtn", tasks.m_goButtons.transform, tasks.OnClickSettingBtn);
         });
 
         // A stage's button on the chapter map (ChapterItem makes ten: the 6th and 10th from their own prefabs).

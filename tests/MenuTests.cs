@@ -303,6 +303,89 @@ public class MenuTests
         Assert.Equal("MainScene", Application.loadedLevelName);
     }
 
+    // Each of the city's buildings opens its panel on a click, and the main panel's back button
+    // closes it; the stage building goes to stage selection.
+    [Fact]
+    public void CityBuildingsOpenTheirPanelsAndBackClosesThem()
+    {
+        LoginAs(5500, login => login.stRoleData.iLevel = 35);    // the fort opens at level 35
+        Transform cam = GameObject.Find("UI Root/Camera").transform;
+        foreach (var (building, panel) in new[] { ("TankRole/MainSceneBuilding02_0", "TankRole"),
+            ("EndlessRoad/MainSceneBuilding01", "FightPrepare"), ("Lottery/mainscenebuilding05", "Lottery"),
+            ("SteelArena/mainscenebuilding09", "SteelArena"), ("Fort/mainscenebuilding07", "Fort"), ("Shop", "Shop"),
+            ("Mail", "Mail"), ("Soldier", "SoldierActive"), ("Rank", "ArmyRank") })
+        {
+            GameObject.Find("Building/" + building).SendMessage("OnClick");
+            EngineLoop.Run(5);
+            Assert.True(cam.Find(panel).gameObject.activeSelf, panel);
+            GameObject.Find("Main/Anchor - TopLeft/BackBtn").SendMessage("OnClick");
+            EngineLoop.Run(5);
+            Assert.False(cam.Find(panel).gameObject.activeSelf, panel);
+        }
+
+        GameObject.Find("Building/Stage/Scene_0016").SendMessage("OnClick");
+        EngineLoop.Run(10);
+        Assert.Equal("StageSelect", Application.loadedLevelName);
+    }
+
+    // The main panel's buttons open their panels; the settings button opens the task drawer, whose
+    // buttons open the task panels and, once it has closed again, the settings; "btnGM" loads the
+    // GM scene with its console.
+    [Fact]
+    public void MainPanelButtonsAndTheTaskDrawerOpenTheirPanels()
+    {
+        LoginAs(5500);
+        Transform cam = GameObject.Find("UI Root/Camera").transform;
+        void Opens(string button, string panel, bool back = true)
+        {
+            GameObject.Find("Main/" + button).SendMessage("OnClick");
+            EngineLoop.Run(20);
+            Assert.True(cam.Find(panel).gameObject.activeSelf, panel);
+            if (back) GameObject.Find("Main/Anchor - TopLeft/BackBtn").SendMessage("OnClick");
+            EngineLoop.Run(5);
+        }
+        Opens("Anchor - TopLeft/PlayHead", "ArmyRank");
+        Opens("Anchor - Top/LeftPanelButtons/CheckInBtn", "CheckIn");
+        Opens("Anchor - Top/LeftPanelButtons/BagBtn", "Items");
+        Opens("Anchor - Top/LeftPanelButtons/TopRankBtn", "TopRank");
+        Opens("Anchor - Top/LeftPanelButtons/GmBtn", "GM");
+        Opens("Anchor - Top/PayBtn", "VIPRecharge");
+        Opens("Anchor - Top/GoldBtn", "BuyGold");
+        GameObject.Find("Main/Anchor - BottomRight/BtnSetting").SendMessage("OnClick");
+        EngineLoop.Run(20);
+        Assert.True(TaskUiControl.instance.MoveFinished);     // the drawer is open
+        Opens("Anchor - BottomRight/sideButtons/dailyTaskbtn", "DailyTask");
+        Opens("Anchor - BottomRight/sideButtons/storyTaskbtn", "StoryTask");
+        Opens("Anchor - BottomRight/sideButtons/archTaskbtn", "AchievTask");
+        Opens("Anchor - BottomRight/sideButtons/settingBtn", "GameSetting");
+        Assert.False(TaskUiControl.instance.MoveFinished);
+        Opens("Anchor - Top/PowerBtn", "BuyPower", back: false);
+
+        GameObject.Find("Main/Anchor - TopRight/btnGM").SendMessage("OnClick");
+        EngineLoop.Run(5);
+        Assert.Equal("gm", Application.loadedLevelName);
+        Assert.True(GameObject.Find("UI Root/Camera/GM").activeSelf);
+    }
+
+    // The guide's city step 5050 points at the tank building; a click on it opens the tank panel
+    // and moves the guide on to the panel's talk, 5051.
+    [Fact]
+    public void GuidesBuildingStepGoesOnWhenItsBuildingIsClicked()
+    {
+        LoginAs(5050, login =>
+        {
+            login.stTask.stTaskStatusRecord.wTaskNum = 1;
+            login.stTask.stTaskStatusRecord.astTaskStatus[0].iTaskID = 5050;
+        });
+        GuideSystem guide = CGameRoot.GetGameSystem<GuideSystem>();
+        Assert.Equal(5050, guide.CurrentTask.taskId);
+
+        UICamera.Notify(GameObject.Find("Building/TankRole/MainSceneBuilding02_0"), "OnClick", null);
+        EngineLoop.Run(5);
+        Assert.True(GameObject.Find("UI Root/Camera/TankRole").activeSelf);
+        Assert.Equal(5051, guide.CurrentTask.taskId);
+    }
+
     // The server's anti-cheat push reaches the SDK through the relay the login scene holds.
     [Fact]
     public void AntiCheatPushReachesTheSdk()

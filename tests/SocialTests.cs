@@ -504,13 +504,14 @@ public class SocialTests
         return f;
     }
 
-    // The friend list the server pushes fills the friends board (a friend already given a heart
-    // today has the heart button off); giving a heart sends the request, and the server's answer
-    // turns the button off and offers to tell the friend, which sends the share message.
+    // The friend list the server pushes before the login reply fills the city's friends board (a
+    // friend already given a heart today has the heart button off); giving a heart sends the
+    // request, and the server's answer turns the button off and offers to tell the friend, which
+    // sends the share message.
     [Fact]
     public void FriendListAndGivingAHeart()
     {
-        StartGame();
+        Server.Connect();
         Prefab("Prefabs/GUI/RelaCell", go =>
         {
             RelaCell cell = go.AddComponent<RelaCell>();
@@ -522,7 +523,6 @@ public class SocialTests
             cell.UIHeadImg = Child<UITexture>(go, "Head");
             cell.btnInvitePlayer = Child<UIImageButton>(go, "Invite");
         });
-        RegisterMessageBox();
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RELA);
         body.stRela.iNum = 2;
@@ -535,11 +535,10 @@ public class SocialTests
         body.stFriend.stData.stHeartState.nSendHeartNum = 1;
         body.stFriend.stData.stHeartState.astSendHeartData[0].ullGID = 22;
         Reply(CS_CMD_TYPE.CS_CMD_FRIEND, body);
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, LoginPastGuide());
+        EngineLoop.Run(100);
 
-        GameObject uiRoot = new GameObject("UI Root");
-        GameObject panel = Child(Child(Child(uiRoot, "Camera"), "Anchor - Center"), "Panel - Rela");
-        RelaBoard board = Scene<RelaBoard>(b => b.relaGrid = Child<UIGrid>(b.gameObject, "Grid").gameObject, panel.transform);
-        board.gameObject.name = "RelaList";
+        RelaBoard board = GameObject.Find("UI Root/Camera/Anchor - Center/Panel - Rela/RelaList").GetComponent<RelaBoard>();
         RelaCell anna = board.RelaObjList[11].GetComponent<RelaCell>();
         RelaCell boris = board.RelaObjList[22].GetComponent<RelaCell>();
         // The board shows the nickname's bytes whole, the string's NUL padding included.
