@@ -1,4 +1,4 @@
-// The main city ("MainScene") and stage selection ("StageSelect"), and the prefabs their panels load by path.
+// The main city ("MainScene"), stage selection ("StageSelect") and the GM scene ("gm"), and the prefabs their panels load by path.
 using PathologicalGames;
 using UnityEngine;
 
@@ -114,7 +114,8 @@ public static partial class Scenes
 
     static void RegisterMainPrefabs()
     {
-        // GUIState.MAIN: the head, the resource bar, the task drawer and the back button.
+        // GUIState.MAIN: the head, the resource bar, the menu buttons, the task drawer and the back button, each button's
+        // click calling its MainUILogic or TaskUiControl handler.
         Prefab("Prefabs/GUI/Panel - MainUI", go =>
         {
             var logic = go.AddComponent<MainUILogic>();

@@ -386,6 +386,34 @@ public class MenuTests
         Assert.Equal(5051, guide.CurrentTask.taskId);
     }
 
+    // The guide's drawer steps: at 5040 a click on the settings button opens the task drawer and
+    // moves the guide on to 5041, the drawer's story task button, which opens the story tasks and
+    // waits for the server's new chapter task.
+    [Fact]
+    public void GuidesDrawerStepsOpenTheDrawerAndItsStoryTasks()
+    {
+        LoginAs(5040, login =>
+        {
+            login.stTask.stTaskStatusRecord.wTaskNum = 1;
+            login.stTask.stTaskStatusRecord.astTaskStatus[0].iTaskID = 5040;
+        });
+        GuideSystem guide = CGameRoot.GetGameSystem<GuideSystem>();
+
+        UICamera.Notify(GameObject.Find("Main/Anchor - BottomRight/BtnSetting"), "OnClick", null);
+        EngineLoop.Run(20);
+        Assert.True(TaskUiControl.instance.MoveFinished);
+        Assert.Equal(5041, guide.CurrentTask.taskId);
+
+        UICamera.Notify(GameObject.Find(guide.CurrentTask.uiName), "OnClick", null);
+        EngineLoop.Run(5);
+        Assert.True(GameObject.Find("UI Root/Camera/StoryTask").activeSelf);
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TASK);
+        body.stTask.chOperation = 3;
+        Reply(CS_CMD_TYPE.CS_CMD_TASK, body);
+        EngineLoop.Run(5);
+        Assert.Equal(5042, guide.CurrentTask.taskId);
+    }
+
     // The server's anti-cheat push reaches the SDK through the relay the login scene holds.
     [Fact]
     public void AntiCheatPushReachesTheSdk()
