@@ -65,7 +65,6 @@ public static partial class Scenes
             // The scene's clips are art: blank ones stand in (the menus', the city's and a battle's tracks; one shot).
             audio.backgroundClip = new[] { Clip("BGM0"), Clip("BGM1"), Clip("BGM2") };
             audio.playerShootClip = new[] { Clip("PlayerShoot") };
-            go.AddComponent<TimerTick>();
         });
         Prefab("Prefabs/GUI/Panel - Waiting", go =>
         {

@@ -50,7 +50,7 @@ public class FreezeEffect : MonoBehaviour {
 
     public void UnfreezeTank(GameObject goTank)
     {
-        if (goTank == null)
+        if (goTank == null || goTank.rigidbody == null || goTank.GetComponent<TankAction>() == null)
             return;
 
         TankAction ra = goTank.GetComponent<TankAction>();

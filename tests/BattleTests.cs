@@ -620,6 +620,27 @@ public class BattleTests
         Assert.False(onTank.CheckBuffType(BuffType.BUFF_TYPE_GOD));
     }
 
+    // Stage 2010102's wave 5 puts its camp and cage (bodies without a TankAction) on the field;
+    // the freeze pick-up (buff 2502) still ends after its 3 s: the player's freeze buff is cleared
+    // and every tank roams again.
+    [Fact]
+    public void FreezeBesideACampEndsAfterItsTimeAndEveryTankRoamsAgain()
+    {
+        EnterFromLogin(DialogueStage, new int[0], DialogueStage);
+        EngineLoop.Run(105);    // the 1 s fade, then the player's tank is built
+        Messenger.Broadcast<int>("TankCreateEvent", 2701);
+        EngineLoop.Run(60);     // the camp's first tank is out and roams
+        Assert.Contains(EnemyTankCreate.instance.Enemies, e => e != null && e.GetComponent<TankAction>() == null);
+        GameObject player = PlayerTankCreate.instance.SelfTank;
+        LevelRoot.GetSystem<BuffManager>().DropBuffAfterTankDie(2502, player.transform.position);
+        BattleFieldControl.DROP_ROOT.GetChild(0).SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+
+        EngineLoop.Run(105);    // 3.5 s
+        Assert.False(player.GetComponent<BuffOnTank>().CheckBuffType(BuffType.BUFF_TYPE_FREEZE));
+        foreach (GameObject e in EnemyTankCreate.instance.Enemies)
+            if (e != null && e.GetComponent<TankAction>() != null) Assert.NotEqual(Vector3.zero, e.rigidbody.velocity);
+    }
+
     private static TextAsset Table(string name, System.Action<BinaryWriter> rows)
     {
         var ms = new MemoryStream();

@@ -512,6 +512,33 @@ public class EnemyTests
         Assert.Equal(new Vector3(-8, 0, 3), etc.GetTankGO(etc.GenerateTankKey(5, 1, 1)).transform.position);
     }
 
+    // Stage 2010102's wave 4 waits for 10 s of the stage's own battle time: on the host's
+    // "TankBattle2" it is not out 9.5 s after the stage begins, and is out by 12 s; the same after
+    // pause -> "ReplayBtn" and the server's begin reply.
+    [Fact]
+    public void TimedWaveComesTenSecondsAfterTheStageBeginsAlsoAfterAReplay()
+    {
+        ComesAtTenSeconds(EnterStage(SpecialStage));
+
+        BattleGUIControl.instance.pauseBtn.SendMessage("OnClick");
+        BattleGUIControl.instance.stagePausePanel.transform.Find("ReplayBtn").SendMessage("OnClick");
+        Begin(SpecialStage);
+        EngineLoop.Run(36);     // the map loads; its lines before the battle wait for the player
+        Talker talker = Object.FindObjectOfType(typeof(Talker)) as Talker;
+        for (int i = 0; i < 4; i++) talker.SendMessage("OnClick");
+        EngineLoop.Run(180);    // 6 s in
+        ComesAtTenSeconds(EnemyTankCreate.instance);
+
+        static void ComesAtTenSeconds(EnemyTankCreate etc)
+        {
+            Assert.Equal("TankBattle2", Application.loadedLevelName);
+            EngineLoop.Run(105);    // 9.5 s in
+            Assert.Null(etc.GetTankGO(etc.GenerateTankKey(4, 1, 1)));
+            EngineLoop.Run(75);     // 12 s in
+            Assert.NotNull(etc.GetTankGO(etc.GenerateTankKey(4, 1, 1)));
+        }
+    }
+
     // Wave 5's camp (tank 2702, camp_birth 2702: tank 2001 every 3 s, at most 2 out) sends a tank
     // at once, a second 3 s later, no third while 2 are out, and another after one dies; its cage
     // (2703: first after 2 s, 1 out) once destroyed sends its 2 tanks (2001) 1 s later.
