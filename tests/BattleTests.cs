@@ -621,7 +621,7 @@ public class BattleTests
     }
 
     // Stage 2010102's wave 5 puts its camp and cage (bodies without a TankAction) on the field;
-    // the freeze pick-up (buff 2502) still ends after its 3 s: the player's freeze buff is cleared
+    // the freeze pick-up (buff 2502) still ends after its 3 s: BuffManager's "FreezeEffect" is gone
     // and every tank roams again.
     [Fact]
     public void FreezeBesideACampEndsAfterItsTimeAndEveryTankRoamsAgain()
@@ -636,7 +636,7 @@ public class BattleTests
         BattleFieldControl.DROP_ROOT.GetChild(0).SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
 
         EngineLoop.Run(105);    // 3.5 s
-        Assert.False(player.GetComponent<BuffOnTank>().CheckBuffType(BuffType.BUFF_TYPE_FREEZE));
+        Assert.Null(GameObject.Find("FreezeEffect"));
         foreach (GameObject e in EnemyTankCreate.instance.Enemies)
             if (e != null && e.GetComponent<TankAction>() != null) Assert.NotEqual(Vector3.zero, e.rigidbody.velocity);
     }
