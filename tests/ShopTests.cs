@@ -19,7 +19,6 @@ public class ShopTests
     private static void LoginAs(Action<CSLoginS> fill)
     {
         Reset();
-        RegisterPrefabs();
         Program.Play(line => { });
         Next(CS_CMD_TYPE.CS_CMD_LOGIN);
 
@@ -92,13 +91,16 @@ public class ShopTests
         EngineLoop.Run(2);
     }
 
+    // A click on the host's button at this path under the panel.
+    private static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
+
     private static string Notice()
     {
         SysNotice notice = SysNotice.instance;
         return notice.gameObject.activeSelf ? notice.ContentLab.text : null;
     }
 
-    // ---- the prefabs the panels load by path (the art itself is not part of the code) ----
+    // ---- objects a test builds itself, and the prefabs of other parts' panels ----
 
     private static GameObject Make(string name, Transform parent)
     {
@@ -117,160 +119,6 @@ public class ShopTests
         go.SetActive(false);
         fill(go);
         Resources.Register(path, go);
-    }
-
-    private static void RegisterPrefabs()
-    {
-        Prefab("Prefabs/GUI/ShopItem", go => FillShopItem(go.AddComponent<ShopItem>()));
-        Prefab("Prefabs/GUI/Panel - Shop", go =>
-        {
-            ShopMainUI shop = go.AddComponent<ShopMainUI>();
-            shop.title = W<UILabel>("Title", go.transform);
-            shop.tabGroup = new GameObject[2];
-            int[] tabs = { 4, 2 };
-            for (int m = 0; m < 2; m++)
-            {
-                shop.tabGroup[m] = Make("Tabs" + (m + 1), go.transform);
-                for (int t = 0; t < tabs[m]; t++)
-                {
-                    UIToggle tab = W<UIToggle>("Tab" + t, shop.tabGroup[m].transform);
-                    tab.group = 10 + m;
-                    tab.groupStop = t;
-                    tab.onChange.Add(new EventDelegate(shop, "OnTabActive"));
-                }
-            }
-            shop.grid = W<UIGrid>("Grid", go.transform);
-            shop.refresh = Make("Refresh", go.transform);
-            shop.refreshTimeLabel = W<UILabel>("Time", shop.refresh.transform);
-            shop.refreshMoneyIcon = W<UISprite>("Money", shop.refresh.transform);
-            shop.buyWindow = FillShopItem(W<ShopItem>("BuyWindow", go.transform));
-            RefreshShop refresh = W<RefreshShop>("RefreshWindow", go.transform);
-            shop.refreshWindow = refresh.gameObject;
-            refresh.refreshPart = Make("RefreshPart", refresh.transform);
-            refresh.refreshInUse = Make("InUse", refresh.refreshPart.transform);
-            refresh.refreshUseOut = Make("UseOut", refresh.refreshPart.transform);
-            refresh.reachMaxPart = Make("ReachMax", refresh.transform);
-            refresh.refreshCostLabel = W<UILabel>("Cost", refresh.refreshInUse.transform);
-            refresh.refreshCountLabel = W<UILabel>("Count", refresh.refreshInUse.transform);
-            refresh.useOutNextVIP = W<UILabel>("NextVIP", refresh.refreshUseOut.transform);
-            refresh.m_ScoreIcon = W<UISprite>("Icon", refresh.transform);
-            refresh.gameObject.SetActive(false);
-            shop.gameScore = Make("GameScore", go.transform);
-            shop.gameScoreIcon = W<UISprite>("Icon", shop.gameScore.transform);
-            shop.gameScoreCount = W<UILabel>("Count", shop.gameScore.transform);
-        });
-
-        Prefab("Prefabs/GUI/Panel - BuyGold", go =>
-        {
-            BuyGold ui = go.AddComponent<BuyGold>();
-            ui.bLog = false;
-            ui.diamond = W<UILabel>("Diamond", go.transform);
-            ui.gold = W<UILabel>("Gold", go.transform);
-            ui.LeftTime = W<UILabel>("LeftTime", go.transform);
-            ui.Normal = Make("Normal", go.transform);
-            ui.InUse = Make("InUse", ui.Normal.transform);
-            ui.UseOut = Make("UseOut", ui.Normal.transform);
-            ui.nextVIPLevel = W<UILabel>("NextVIP", ui.UseOut.transform);
-            ui.ReachMax = Make("ReachMax", go.transform);
-        });
-
-        Prefab("Prefabs/GUI/Panel - BuyPower", go =>
-        {
-            BuyPowerUI ui = go.AddComponent<BuyPowerUI>();
-            ui.m_BuyPanel.m_BuyPanel = Make("Buy", go.transform);
-            ui.m_BuyPanel.m_LabDesc = W<UILabel>("Desc", ui.m_BuyPanel.m_BuyPanel.transform);
-            ui.m_BuyPanel.m_LabDiamond = W<UILabel>("Diamond", ui.m_BuyPanel.m_BuyPanel.transform);
-            ui.m_VipPanel.m_VipPanel = Make("Vip", go.transform);
-            ui.m_VipPanel.m_LabVipLevel = W<UILabel>("Level", ui.m_VipPanel.m_VipPanel.transform);
-            ui.m_LabTimes = W<UILabel>("Times", go.transform);
-        });
-
-        Prefab("Prefabs/GUI/RechargeItem", go =>
-        {
-            go.AddComponent<UIButton>();
-            RechargeItem item = go.AddComponent<RechargeItem>();
-            item.NonMonthCharge = Make("Diamonds", go.transform);
-            item.Icon = W<UISprite>("Icon", item.NonMonthCharge.transform);
-            item.Count = W<UILabel>("Count", item.NonMonthCharge.transform);
-            item.TipGo = Make("Tip", item.NonMonthCharge.transform);
-            item.TipInfo = W<UILabel>("Info", item.TipGo.transform);
-            item.Price = W<UILabel>("Price", item.NonMonthCharge.transform);
-            item.MonthCharge = Make("MonthCard", go.transform);
-            item.MonthPaidCharge = Make("Paid", item.MonthCharge.transform);
-            item.MonthFreeCharge = Make("Free", item.MonthCharge.transform);
-            item.SoldOut = Make("SoldOut", item.MonthCharge.transform);
-        });
-        Prefab("Prefabs/GUI/Panel - VIPRecharge", go =>
-        {
-            VIPRecharge ui = go.AddComponent<VIPRecharge>();
-            ui.RechargeGo = Make("Recharge", go.transform);
-            ui.RechargeGrid = W<UIGrid>("Grid", ui.RechargeGo.transform);
-            ui.PrivilegeGo = Make("Privilege", go.transform);
-            VIPPrivilege priv = W<VIPPrivilege>("VIP", go.transform);
-            ui.vipPriv = priv;
-            priv.curVIPLevel = W<UILabel>("Cur", priv.transform);
-            priv.nextLevelGo = Make("Next", priv.transform);
-            priv.nextVIPLevel = W<UILabel>("Level", priv.nextLevelGo.transform);
-            priv.nextLevelCloseGo = Make("Max", priv.transform);
-            priv.progLabel = W<UILabel>("Progress", priv.transform);
-            priv.rechargeSlider = W<UISlider>("Slider", priv.transform);
-            priv.VIPLevel = W<UILabel>("PageLevel", ui.PrivilegeGo.transform);
-            priv.privilegeInfo = W<UILabel>("PageInfo", ui.PrivilegeGo.transform);
-            priv.leftArrow = Make("Left", ui.PrivilegeGo.transform);
-            priv.rightArrow = Make("Right", ui.PrivilegeGo.transform);
-            priv.VIPLevelUpGo = Make("LevelUp", go.transform);
-            priv.VIPUpLevelNum = W<UILabel>("Num", priv.VIPLevelUpGo.transform);
-            priv.VIPUpLevelDesc = W<UILabel>("Desc", priv.VIPLevelUpGo.transform);
-        });
-
-        Prefab("Prefabs/GUI/Items/PackItem", go =>
-        {
-            go.AddComponent<UIButton>();
-            ItemCell cell = go.AddComponent<ItemCell>();
-            cell.Icon = W<UISprite>("Icon", go.transform);
-            cell.NumberGo = Make("Num", go.transform);
-            cell.Number = W<UILabel>("Label", cell.NumberGo.transform);
-            cell.Name = W<UILabel>("Name", go.transform);
-            cell.QualityFrame = W<UISprite>("Frame", go.transform);
-            cell.Fragment = W<UISprite>("Fragment", go.transform);
-            cell.newArrive = Make("New", go.transform);
-        });
-        Prefab("Prefabs/GUI/Panel - Items", go =>
-        {
-            ItemsPanel panel = go.AddComponent<ItemsPanel>();
-            panel.scrollView = W<UIScrollView>("Scroll", go.transform);
-            panel.Grid = W<UIGrid>("Grid", panel.scrollView.transform);
-            panel.EmptyBK = Make("Empty", go.transform);
-            for (int t = 0; t < 5; t++)
-            {
-                UIToggle tab = W<UIToggle>("Tab" + t, go.transform);
-                tab.group = 20;
-                tab.groupStop = t;
-                tab.onChange.Add(new EventDelegate(panel, "OnTabActive"));
-                if (t == 0) panel.WholeToggle = tab;
-            }
-            UIItem ui = go.AddComponent<UIItem>();
-            ui.CharacterTip = Make("Tank", go.transform);
-            ui.descWindow = Make("Desc", go.transform);
-            ui.detailButtonInDescWindow = W<UIButton>("Detail", ui.descWindow.transform);
-            ui.sellButtonInDescWindow = W<UIButton>("Sell", ui.descWindow.transform);
-            ui.funcBKInDescWindow = W<UISprite>("FuncBK", Make("Func", ui.descWindow.transform).transform);
-            ui.nameLabelInDescWindow = W<UILabel>("Name", ui.descWindow.transform);
-            ui.funcLabelInDescWindow = W<UILabel>("FuncDesc", ui.descWindow.transform);
-            ui.descLabelInDescWindow = W<UILabel>("Desc", ui.descWindow.transform);
-            ui.unitPriceLabelInDescWindow = W<UILabel>("Price", ui.descWindow.transform);
-            ui.detailWindow = Make("Detail", go.transform);
-            ui.hideButtonInDetailWindow = W<UIButton>("Hide", ui.detailWindow.transform);
-            ui.infoInDetailWindow = W<ItemDetailInfo>("Info", ui.detailWindow.transform);
-            ui.sellWindow = Make("SellWindow", go.transform);
-            ui.hideButtonInSellWindow = W<UIButton>("Hide", ui.sellWindow.transform);
-            ui.addButtonInSellWindow = W<UIButton>("Add", ui.sellWindow.transform);
-            ui.reduceButtonInSellWindow = W<UIButton>("Reduce", ui.sellWindow.transform);
-            ui.sellButtonInSellWindow = W<UIButton>("Sell", ui.sellWindow.transform);
-            ui.unitPriceLabelInSellWindow = W<UILabel>("Unit", ui.sellWindow.transform);
-            ui.totalPriceLabelInSellWindow = W<UILabel>("Total", ui.sellWindow.transform);
-            ui.sellCountLabelInSellWindow = W<UILabel>("Count", ui.sellWindow.transform);
-        });
     }
 
     // ---- E. shop and trade ----
@@ -332,7 +180,7 @@ public class ShopTests
         shop.grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
         Assert.True(shop.buyWindow.gameObject.activeSelf);
         Assert.Equal("穿甲弹", shop.buyWindow.itemNameLabel.text);
-        shop.OnClickBuyBtn();
+        Click(shop, "BuyWindow/BuyBtn");
         CSCltPkg buy = Next(CS_CMD_TYPE.CS_CMD_SHOP);
         Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_BUY_EX, buy.stBody.stShop.chOperation);
         CSShopBuyC bought = buy.stBody.stShop.stData.stShopBuyEx;
@@ -347,7 +195,7 @@ public class ShopTests
         Assert.False(shop.buyWindow.gameObject.activeSelf);
 
         shop.grid.transform.GetChild(1).gameObject.SendMessage("OnClick");
-        shop.OnClickBuyBtn();   // 120 diamonds, the player holds 89
+        Click(shop, "BuyWindow/BuyBtn");   // 120 diamonds, the player holds 89
         NoneSent(CS_CMD_TYPE.CS_CMD_SHOP);
         MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
         Assert.True(box.gameObject.activeSelf);
@@ -380,11 +228,11 @@ public class ShopTests
         ShopMainUI shop = ShopMainUI.instance;
         RefreshShop refresh = shop.refreshWindow.GetComponent<RefreshShop>();
 
-        shop.OnOpenRefreshWindow();
+        Click(shop, "Refresh/RefreshBtn");
         Assert.True(refresh.refreshInUse.activeInHierarchy);
         Assert.Equal("2", refresh.refreshCountLabel.text);
         ApolloLoopback.Sent.Clear();
-        shop.OnClickRefreshConfirm();
+        Click(refresh, "RefreshPart/InUse/Confirm");
         CSCltPkg req = Next(CS_CMD_TYPE.CS_CMD_SHOP);
         Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_REFRESH, req.stBody.stShop.chOperation);
         Assert.Equal(1, req.stBody.stShop.stData.stShopRefresh.bMallID);
@@ -393,7 +241,7 @@ public class ShopTests
         Assert.False(refresh.gameObject.activeSelf);
         Assert.Equal(new[] { "合金装甲 900/1" }, ShownGoods(shop));
 
-        shop.OnOpenRefreshWindow();
+        Click(shop, "Refresh/RefreshBtn");
         Assert.False(refresh.refreshPart.activeSelf);
         Assert.True(refresh.reachMaxPart.activeSelf);
     }
@@ -421,7 +269,7 @@ public class ShopTests
         Assert.Equal(new[] { "合金装甲 200/pvpicon" }, ShownGoods(shop));
 
         shop.grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
-        shop.OnClickBuyBtn();
+        Click(shop, "BuyWindow/BuyBtn");
         NoneSent(CS_CMD_TYPE.CS_CMD_SHOP);
 
         shop.tabGroup[1].transform.GetChild(1).GetComponent<UIToggle>().value = true;
@@ -451,7 +299,7 @@ public class ShopTests
         MainUILogic.instance.OnClickBuyPower();
         Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN2, d => d.chBuyTiliTimes = 1));
         BuyPowerUI stamina = BuyPower.Instance.GetComponent<BuyPowerUI>();
-        stamina.OnClickCancel();
+        Click(stamina, "Cancel");
         ApolloLoopback.Sent.Clear();
 
         MainUILogic.instance.OnClickGold();
@@ -464,7 +312,7 @@ public class ShopTests
         Assert.Equal("1100", ui.gold.text);
         Assert.True(ui.InUse.activeSelf);
 
-        ui.BuyOnce();
+        Click(ui, "Normal/InUse/Buy");
         Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_BUYGOLD, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
         Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYGOLD, d =>
         {
@@ -481,9 +329,9 @@ public class ShopTests
     }
 
     // The stamina dialog asks for today's purchases and offers the next one at its diamond cost;
-    // no purchase is sent while stamina is at its cap. A purchase is sent and closes the dialog,
-    // and once the VIP level's purchases are used the dialog points at the next VIP level and a
-    // click buys nothing.
+    // no purchase is sent while stamina is at its cap (a notice says so). A purchase is sent and
+    // closes the dialog, and once the VIP level's purchases are used the dialog points at the next
+    // VIP level and a click buys nothing but the notice.
     [Fact]
     public void BuyStaminaUntilTheVipLevelsPurchasesAreUsed()
     {
@@ -496,15 +344,16 @@ public class ShopTests
         Assert.True(ui.m_BuyPanel.m_BuyPanel.activeSelf);
         Assert.Equal("100", ui.m_BuyPanel.m_LabDiamond.text);
         Assert.Equal("今日购买次数 1/2", ui.m_LabTimes.text);
-        ui.OnClickBuy();
+        Click(ui, "Buy/BuyBtn");
         NoneSent(CS_CMD_TYPE.CS_CMD_MISC);
+        Assert.Equal("体力已达上限，无法购买", Notice());
 
         CSSvrPkgBody spent = Body(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE);
         spent.stRoleAttr.nTotal = 1;
         spent.stRoleAttr.astAttr[0].nAttr = (short)USER_ATTR.USER_ATTR_TILI;
         spent.stRoleAttr.astAttr[0].iValue = 150;
         Serve(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE, spent);
-        ui.OnClickBuy();
+        Click(ui, "Buy/BuyBtn");
         Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_BUYCOIN1, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
         Assert.False(ui.gameObject.activeSelf);
         Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN1, d => d.chBuyTiliNewTimes = 2));
@@ -515,6 +364,7 @@ public class ShopTests
         ApolloLoopback.Sent.Clear();
         ui.OnClickBuy();
         NoneSent(CS_CMD_TYPE.CS_CMD_MISC);
+        Assert.Equal("今日购买体力次数已用完", Notice());
     }
 
     // Once the day's free bronze draws are used, a bronze draw is paid in gold: ten (45000) are
@@ -526,14 +376,15 @@ public class ShopTests
         CSSvrPkgBody state = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
         state.stLottery.stData.chUsedFreeTime = 5;
         Serve(CS_CMD_TYPE.CS_CMD_LOTTERY, state);
-        LotteryUI ui = Make("Lottery", null).AddComponent<LotteryUI>();
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickLottery();
+        LotteryUI ui = LotteryUI.instance;
         ApolloLoopback.Sent.Clear();
 
-        ui.OnClickBatchSmallBox();
+        Click(ui, "Lottery/SmallBox/BuyTen/BuyBtn");
         NoneSent(CS_CMD_TYPE.CS_CMD_LOTTERY);
         Assert.True((UnityEngine.Object.FindObjectOfType(typeof(BuyGold)) as BuyGold).gameObject.activeSelf);
 
-        ui.OnClickSingleSmallBox();
+        Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
         CSLotteryC draw = Next(CS_CMD_TYPE.CS_CMD_LOTTERY).stBody.stLottery;
         Assert.Equal((byte)LOTTERY_CMD_TYPE.SEND_LOTTERY, draw.chOperation);
         Assert.Equal((sbyte)LotteryType.LOTTERY_TYPE_BRONZE, draw.stData.stLottery.chType);
@@ -652,7 +503,7 @@ public class ShopTests
         Assert.Equal("每日可购买体力3次，点金3次，商店刷新2次", priv.privilegeInfo.text);
         Assert.False(priv.rightArrow.activeSelf);
 
-        priv.ShowPreLevelInfo();
+        Click(ui, "Privilege/Left");
         Assert.Equal("1", priv.VIPLevel.text);
         Assert.False(priv.leftArrow.activeSelf);
         priv.ShowPreLevelInfo();
@@ -739,20 +590,6 @@ public class ShopTests
     public void ItemDetailsListTheStagesItDropsFrom()
     {
         LoginAs(login => Bag(login, Item(14, 1002, 4)));
-        Prefab("Prefabs/GUI/Items/ItemDetailList", go =>
-        {
-            ItemDetailList list = go.AddComponent<ItemDetailList>();
-            list.title = W<UILabel>("Title", go.transform);
-            list.BackGround = W<UISprite>("BK", go.transform);
-            list.Grid = W<UIGrid>("Grid", go.transform);
-        });
-        Prefab("Prefabs/GUI/Items/ItemDetailCell", go =>
-        {
-            ItemDetailCell cell = go.AddComponent<ItemDetailCell>();
-            cell.nameLab = W<UILabel>("Name", go.transform);
-            cell.icon = W<UISprite>("Icon", go.transform);
-        });
-
         MainUILogic.instance.OnClickStorage();
         EngineLoop.Run(2);
         UIItem ui = ItemsPanel.instance.GetComponent<UIItem>();
@@ -827,19 +664,31 @@ public class ShopTests
         Assert.False(tip.gameObject.activeSelf);
     }
 
-    // Signed in, a cell in the city's UI that shows tips, holding 3 of item 1001.
+    // Signed in, the city's mail open on a new mail holding 3 of item 1001: its attachment's cell, which
+    // shows its tip while pressed.
     private static GameObject TipCell()
     {
         LoginAs(login => { });
-        GameObject go = Make("AwardItem", GameObject.Find("UI Root/Camera").transform);
-        go.SetActive(false);
-        ItemCell cell = go.AddComponent<ItemCell>();
-        cell.Icon = W<UISprite>("Icon", go.transform);
-        cell.ShowItemTip = true;
-        go.SetActive(true);   // wakes reset, as a list's cell does
-        cell.SetItemData(Item(0, 1001, 3));
-        go.SetActive(true);
-        return go;
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_MAIL);
+        body.stMail.chOperation = (sbyte)MAIL_CMD_GROUP.MAIL_CMD_NEW_COME;
+        body.stMail.stData.construct((long)MAIL_CMD_GROUP.MAIL_CMD_NEW_COME);
+        CSMail mail = body.stMail.stData.stNewMail;
+        mail.nMailIndex = 5;
+        mail.stMailData.nType = 1;
+        mail.stMailData.tCreateTime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        mail.stMailData.stData.construct(1);
+        OffMsgMail content = mail.stMailData.stData.stMail;
+        content.stAccData.chNum = 1;
+        content.stAccData.astData[0].chType = 5;
+        content.stAccData.astData[0].stData.construct(5);
+        content.stAccData.astData[0].stData.stItem.iID = 1001;
+        content.stAccData.astData[0].stData.stItem.iNum = 3;
+        Serve(CS_CMD_TYPE.CS_CMD_MAIL, body);
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickMail();
+        EngineLoop.Run(1);
+        MailUI ui = GameObject.Find("UI Root/Camera/Mail").GetComponent<MailUI>();
+        ui.mailGrid.transform.Find("Mail5").gameObject.SendMessage("OnClick");
+        return ui.mailReadPanel.accItemGrid.transform.GetChild(0).gameObject;
     }
 
     // An opened box's loot is pushed by the server: the box panel lists each item and each score
@@ -879,20 +728,6 @@ public class ShopTests
         Assert.True(BoxLoot.instance.gameObject.activeSelf);
         ItemCell[] cells = BoxLoot.instance.ItemListGO.GetComponentsInChildren<ItemCell>();
         Assert.Equal(new[] { "2 Shell", "50 pvpicon" }, cells.Select(c => c.Number.text + " " + c.Icon.spriteName));
-    }
-
-    private static ShopItem FillShopItem(ShopItem item)
-    {
-        Transform t = item.transform;
-        item.moneyIcon = W<UISprite>("Money", t);
-        item.priceLabel = W<UILabel>("Price", t);
-        item.itemNameLabel = W<UILabel>("Name", t);
-        item.itemNumLabel = W<UILabel>("Num", t);
-        item.itemDescLabel = W<UILabel>("Desc", t);
-        item.itemIcon = W<UISprite>("Icon", t);
-        item.qualityFrame = W<UISprite>("Quality", t);
-        item.soldOutIcon = W<UISprite>("SoldOut", t);
-        return item;
     }
 
     // The arena's ticket dialog refuses a purchase the day's allowance cannot cover: five tickets
