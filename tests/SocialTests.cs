@@ -133,30 +133,24 @@ public class SocialTests
 
     // ---------------------------------------------------------------- O. Daily check-in
 
-    private static CheckIn OpenCheckIn(Transform cam)
+    // Signed in past the guide, in the main city, whose GUIControl opens the host's panels.
+    private static void InCity()
     {
-        Prefab("Prefabs/GUI/CheckIn/AwardItem", go =>
-        {
-            AwardItem day = go.AddComponent<AwardItem>();
-            day.m_HasGetAward = Child(go, "Got");
-            day.m_Vip = Child(go, "Vip");
-            day.m_VipLevel = Child<UISprite>(go, "VipLevel");
-            ItemCell cell = Child<ItemCell>(go, "Item");
-            cell.Number = Child<UILabel>(cell.gameObject, "Num");
-        });
-        Prefab("Prefabs/GUI/CheckIn/GrandTotalItem", go => go.AddComponent<GrandTotalCheckIn>());
-        return Scene<CheckIn>(c =>
-        {
-            c.m_scrollView = Child<UIScrollView>(c.gameObject, "Days");
-            c.m_listGrid = Child<UIGrid>(c.m_scrollView.gameObject, "Grid").gameObject;
-            c.m_listGrid.GetComponent<UIGrid>().maxPerLine = 7;
-            c.m_ScrollBar = Child<UIScrollBar>(c.gameObject, "Bar");
-            c.m_scrollViewAward = Child<UIScrollView>(c.gameObject, "Milestones");
-            c.m_listGridAward = Child<UIGrid>(c.m_scrollViewAward.gameObject, "Grid").gameObject;
-            c.m_SigeTime = Child<UILabel>(c.gameObject, "Signed");
-            c.m_LeftTime = Child<UILabel>(c.gameObject, "ResignLeft");
-            c.m_Title = Child<UILabel>(c.gameObject, "Title");
-        }, cam);
+        Connect();
+        Server.Reply(CS_CMD_TYPE.CS_CMD_LOGIN, LoginPastGuide());
+        EngineLoop.Run(100);
+        ApolloLoopback.Sent.Clear();
+    }
+
+    // A click on the host's button at this path under the panel.
+    private static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
+
+    // The city's check-in button opens the panel.
+    private static CheckIn OpenCheckIn()
+    {
+        InCity();
+        MainUILogic.instance.OnClickCheckInBtn();
+        return CheckIn.instance;
     }
 
     private static void SignInReply(CSSignInOp op, int accDays, bool todayDone, int resignLeft = 2, short eno = 0)
@@ -178,8 +172,7 @@ public class SocialTests
     [Fact]
     public void CheckInShowsTheMonthAndSigningInMarksToday()
     {
-        Transform cam = StartGame();
-        CheckIn checkIn = OpenCheckIn(cam);
+        CheckIn checkIn = OpenCheckIn();
         EngineLoop.Step(0.02f);
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_SIGN_IN);
         Assert.Equal((sbyte)CSSignInOp.CS_SIGN_IN_OP_INFO, req.stBody.stSignIn.chOperation);
@@ -200,7 +193,7 @@ public class SocialTests
             Assert.Equal((1, i + 1), (award.iID, (int)award.wNum));
         }
 
-        checkIn.OnClickCheckIn();
+        Click(checkIn, "CheckInBtn");
         req = Sent(CS_CMD_TYPE.CS_CMD_SIGN_IN);
         Assert.Equal((sbyte)CSSignInOp.CS_SIGN_IN_OP_AWARD, req.stBody.stSignIn.chOperation);
         Assert.Equal(0, req.stBody.stSignIn.stData.stSignInAward.chIsSignInByResign);
@@ -215,26 +208,51 @@ public class SocialTests
     [Fact]
     public void CheckInRefusesASecondSignInAndMakeUpsWithoutLeftOrBeforeToday()
     {
-        Transform cam = StartGame();
-        CheckIn checkIn = OpenCheckIn(cam);
+        CheckIn checkIn = OpenCheckIn();
         EngineLoop.Step(0.02f);
         ApolloLoopback.Sent.Clear();
         int signed = DateTime.Now.Day - 1;
 
         SignInReply(CSSignInOp.CS_SIGN_IN_OP_INFO, signed - 1, false, 1);
-        checkIn.OnClickRetroactive();
+        Click(checkIn, "ResignBtn");
         Assert.Equal("请先完成今日签到", Notice());
 
         SignInReply(CSSignInOp.CS_SIGN_IN_OP_AWARD, signed, true, 0);
-        checkIn.OnClickCheckIn();
+        Click(checkIn, "CheckInBtn");
         Assert.Equal("今日已签到", Notice());
-        checkIn.OnClickRetroactive();
+        Click(checkIn, "ResignBtn");
         Assert.Equal("补签次数已用完", Notice());
         Assert.Empty(ApolloLoopback.Sent.Where(p => p.Length > 0 && IsSignIn(p)));
 
         SignInReply(CSSignInOp.CS_SIGN_IN_OP_AWARD, signed + 1, true, 5, 1112);
         Assert.Equal("本月已全部签到", Notice());
         Assert.Equal(signed.ToString(), checkIn.m_SigeTime.text);
+    }
+
+    // A reached milestone's click opens its preview with the awards of its loot; the claim button
+    // asks the server for that milestone's award and closes the preview, back to the check-in.
+    [Fact]
+    public void CheckInMilestoneIsPreviewedAndClaimed()
+    {
+        CheckIn checkIn = OpenCheckIn();
+        EngineLoop.Step(0.02f);
+        SignInReply(CSSignInOp.CS_SIGN_IN_OP_INFO, 20, true);
+        GrandTotalCheckIn[] milestones = checkIn.m_listGridAward.GetComponentsInChildren<GrandTotalCheckIn>();
+        Assert.Equal(new[] { "5天", "10天", "20天" }, milestones.Select(m => m.m_LabDays.text));
+        ApolloLoopback.Sent.Clear();
+
+        milestones[0].SendMessage("OnClick");
+        EngineLoop.Step(0.02f);
+        AwardGetUI preview = AwardGetUI.instance;
+        Assert.Equal("本月累计签到5次奖励", preview.m_LabTips.text);
+        Assert.Equal(new[] { (1, 1000), (1001, 2) }, preview.m_listGrid.GetComponentsInChildren<ItemCell>().Select(c => (c.Data.iID, (int)c.Data.wNum)));
+        Click(preview, "GetBtn");
+        CSCltPkg claim;
+        do claim = Server.Sent(); while ((CS_CMD_TYPE)claim.stHead.nCmd != CS_CMD_TYPE.CS_CMD_SIGN_IN);
+        Assert.Equal((sbyte)CSSignInOp.CS_SIGN_IN_OP_GET_CONTINUS_AWARD, claim.stBody.stSignIn.chOperation);
+        Assert.Equal(1, claim.stBody.stSignIn.stData.stContinusAward.chContinusAwardIndex);
+        Assert.False(preview.gameObject.activeSelf);
+        Assert.True(checkIn.gameObject.activeSelf);
     }
 
     private static bool IsSignIn(byte[] data)
@@ -277,40 +295,11 @@ public class SocialTests
         Reply(CS_CMD_TYPE.CS_CMD_MAIL, body);
     }
 
-    // The mail screen as its prefab holds it: the list with its counters, and the read pane.
-    private static MailUI OpenMail(Transform cam)
+    // The city's mail building opens the mail screen.
+    private static MailUI OpenMail()
     {
-        Prefab("Prefabs/GUI/MailItem", go =>
-        {
-            MailCell cell = go.AddComponent<MailCell>();
-            cell.UIStatusImg = Child<UISprite>(go, "Status");
-            cell.mailTitle = Child<UILabel>(go, "Title");
-            cell.senderName = Child<UILabel>(go, "Sender");
-            cell.mailTime = Child<UILabel>(go, "Time");
-            cell.validTime = Child<UILabel>(go, "Valid");
-        });
-        Prefab("Prefabs/GUI/Items/PackItem", go => go.AddComponent<ItemCell>());
-        return Scene<MailUI>(ui =>
-        {
-            ui.Test = false;
-            ui.mailScrollView = Child<UIScrollView>(ui.gameObject, "List");
-            ui.mailGrid = Child<UIGrid>(ui.mailScrollView.gameObject, "Grid");
-            ui.mailListGo = ui.mailScrollView.gameObject;
-            ui.emptyMailListGo = Child(ui.gameObject, "NoMail");
-            ui.unReadCount = Child<UILabel>(ui.gameObject, "Unread");
-            ui.mailCount = Child<UILabel>(ui.gameObject, "Count");
-            ui.emptyContentGo = Child(ui.gameObject, "NoContent");
-            MailReadPanel read = Child<MailReadPanel>(ui.gameObject, "Read");
-            foreach (string f in new[] { "btnGet", "btnDel", "divideLine", "accMisc", "accPhysics", "accGold", "accDiamond", "accXP", "accPVPScore", "accFortScore" })
-                typeof(MailReadPanel).GetField(f).SetValue(read, Child(read.gameObject, f));
-            read.textGoWithNoAcc = Child<UILabel>(read.gameObject, "Text0").gameObject;
-            read.textGoWith1Acc = Child<UILabel>(read.gameObject, "Text1").gameObject;
-            read.textGoWith2Acc = Child<UILabel>(read.gameObject, "Text2").gameObject;
-            read.accItemGrid = Child<UIGrid>(read.gameObject, "Items");
-            read.scrollbar = Child<UIScrollBar>(read.gameObject, "Bar");
-            read.scrollbar.foregroundWidget = Child<UIWidget>(read.scrollbar.gameObject, "Fg");
-            ui.mailReadPanel = read;
-        }, cam);
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickMail();
+        return GameObject.Find("UI Root/Camera/Mail").GetComponent<MailUI>();
     }
 
     private static MailCell Cell(MailUI ui, int index) => ui.mailGrid.transform.Find("Mail" + index).GetComponent<MailCell>();
@@ -321,7 +310,7 @@ public class SocialTests
     [Fact]
     public void MailListReadAndDelete()
     {
-        Transform cam = StartGame();
+        InCity();
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         MailReply(MAIL_CMD_GROUP.MAIL_CMD_LIST_SYSTEM, d =>
         {
@@ -332,7 +321,7 @@ public class SocialTests
         Assert.Equal(2, CPlayerSystem.instance.SysMailDic.Count);
         Assert.True(CPlayerSystem.instance.HasUnreadMail());
 
-        MailUI ui = OpenMail(cam);
+        MailUI ui = OpenMail();
         EngineLoop.Step(0.02f);
         Assert.Equal("2/99", ui.mailCount.text);
         Assert.Equal("未读: 2", ui.unReadCount.text);
@@ -351,7 +340,7 @@ public class SocialTests
         Assert.Equal("未读: 1", ui.unReadCount.text);
         Assert.Equal("Mail_Tex1", Cell(ui, 3).UIStatusImg.spriteName);
 
-        ui.mailReadPanel.DelMail();
+        ui.mailReadPanel.btnDel.SendMessage("OnClick");
         req = Sent(CS_CMD_TYPE.CS_CMD_MAIL);
         Assert.Equal(5, req.stBody.stMail.chOperation);
         Assert.Equal(3, req.stBody.stMail.stData.nDelMailIndex);
@@ -368,12 +357,11 @@ public class SocialTests
     [Fact]
     public void MailAttachmentIsCollectedThroughTheFetchRequest()
     {
-        Transform cam = StartGame();
-        GUIControl control = Scene<GUIControl>(c => { c.AutoLoad = false; Child(c.gameObject, "Camera"); });
+        InCity();
         Prefab("Prefabs/GUI/Panel - AwardLoot", go => { });
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         MailReply(MAIL_CMD_GROUP.MAIL_CMD_NEW_COME, d => d.stNewMail = Mail(5, (ulong)now, "Gift", 1));
-        MailUI ui = OpenMail(cam);
+        MailUI ui = OpenMail();
         EngineLoop.Step(0.02f);
         Assert.Equal("未读: 1", ui.unReadCount.text);
 
@@ -382,7 +370,7 @@ public class SocialTests
         Assert.Equal("ItemCell0", ui.mailReadPanel.accItemGrid.transform.GetChild(0).name);
         Assert.Empty(ApolloLoopback.Sent);
 
-        ui.mailReadPanel.FetchMailAcc();
+        ui.mailReadPanel.btnGet.SendMessage("OnClick");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_MAIL);
         Assert.Equal(4, req.stBody.stMail.chOperation);
         Assert.Equal(5, req.stBody.stMail.stData.nFetchMailIndex);
@@ -391,7 +379,7 @@ public class SocialTests
         MailReply(MAIL_CMD_GROUP.MAIL_CMD_DEL, d => d.nDelMailIndex = 5);
         Assert.Equal("未读: 0", ui.unReadCount.text);
         Assert.True(ui.emptyMailListGo.activeSelf);
-        Assert.NotNull(control.transform.Find("Camera/Loot"));
+        Assert.NotNull(GUIControl.instance.transform.Find("Camera/Loot"));
     }
     // ---------------------------------------------------------------- K. Tasks
 
@@ -462,18 +450,19 @@ public class SocialTests
     [Fact]
     public void FreeBronzeDrawIsSentOnceUntilTheServerAnswers()
     {
-        StartGame();
+        InCity();
         CActivitySystem activity = CGameRoot.GetGameSystem<CActivitySystem>();
         int changes = 0;
         Messenger.AddListener("LotteryChange", () => changes++);
-        LotteryUI ui = Scene<LotteryUI>(l => { });
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickLottery();
+        LotteryUI ui = LotteryUI.instance;
 
-        ui.OnClickSingleSmallBox();
+        Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_LOTTERY);
         Assert.Equal((byte)LOTTERY_CMD_TYPE.SEND_LOTTERY, req.stBody.stLottery.chOperation);
         Assert.Equal((sbyte)LotteryType.LOTTERY_TYPE_BRONZE, req.stBody.stLottery.stData.stLottery.chType);
         Assert.Equal(1, req.stBody.stLottery.stData.stLottery.chNum);
-        ui.OnClickSingleSmallBox();
+        Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
         Assert.Empty(ApolloLoopback.Sent);
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
@@ -483,7 +472,7 @@ public class SocialTests
         Assert.False(activity.m_LotteryLock);
         Assert.Equal(0, changes);
 
-        ui.OnClickSingleSmallBox();
+        Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
         Sent(CS_CMD_TYPE.CS_CMD_LOTTERY);
         body = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
         body.stLottery.stData.chUsedFreeTime = 1;
