@@ -416,8 +416,9 @@ public static partial class Scenes
     }
 
     // A draw's result dialog: LotteryLoot with the box's opening effect (its clip's event shows the loot and
-    // lets the next draw through), ten loot cells, and the bottom with the price, confirm and rebuy buttons.
-    static GameObject LotteryResult(string name, Transform parent)
+    // lets the next draw through), its loot cells (filled before they first show, so they keep their item at
+    // waking), and the bottom with the price, confirm and rebuy buttons.
+    static GameObject LotteryResult(string name, Transform parent, int cells)
     {
         var go = Make(name, parent, GuiLayer);
         var loot = go.AddComponent<LotteryLoot>();
@@ -428,8 +429,12 @@ public static partial class Scenes
         loot.OpenLootEffect.AddComponent<ClipEvents>();
         loot.LootItems = Make("Items", go.transform, GuiLayer);
         loot.LootItemList = new System.Collections.Generic.List<GameObject>();
-        for (int i = 0; i < 10; i++)
-            loot.LootItemList.Add(FillItemCell(Widget<ItemCell>("Item" + i, loot.LootItems.transform)).gameObject);
+        for (int i = 0; i < cells; i++)
+        {
+            var cell = FillItemCell(Widget<ItemCell>("Item" + i, loot.LootItems.transform));
+            cell.ResetAtAwake = false;
+            loot.LootItemList.Add(cell.gameObject);
+        }
         loot.BottomGroup = Make("Bottom", go.transform, GuiLayer);
         loot.PriceLab = Widget<UILabel>("Price", loot.BottomGroup.transform);
         loot.MoneySpr = Widget<UISprite>("Money", loot.BottomGroup.transform);
@@ -437,6 +442,14 @@ public static partial class Scenes
         Button("RebuyBtn", loot.BottomGroup.transform, loot.OnClickRebuyBtn);
         go.SetActive(false);
         return go;
+    }
+
+    // A hot item of the super box, filled as the panel shows, before the cell wakes.
+    static GameObject HotItem(string name, Transform parent)
+    {
+        var cell = FillItemCell(Widget<ItemCell>(name, parent));
+        cell.ResetAtAwake = false;
+        return cell.gameObject;
     }
 
     static void RegisterLottery()
@@ -474,14 +487,13 @@ public static partial class Scenes
             ui.SuperBoxGo = Make("SuperBox", boxes.transform, GuiLayer);
             Button("BuyBtn", ui.SuperBoxGo.transform, ui.OnClickSuperBox);
             ui.SuperPriceLab = Widget<UILabel>("Price", ui.SuperBoxGo.transform);
-            ui.WeekHotItem = FillItemCell(Widget<ItemCell>("WeekHot", ui.SuperBoxGo.transform)).gameObject;
+            ui.WeekHotItem = HotItem("WeekHot", ui.SuperBoxGo.transform);
             ui.DayHotItem = new GameObject[3];
-            for (int i = 0; i < ui.DayHotItem.Length; i++)
-                ui.DayHotItem[i] = FillItemCell(Widget<ItemCell>("DayHot" + i, ui.SuperBoxGo.transform)).gameObject;
+            for (int i = 0; i < ui.DayHotItem.Length; i++) ui.DayHotItem[i] = HotItem("DayHot" + i, ui.SuperBoxGo.transform);
 
-            ui.SingleLootResult = LotteryResult("SingleLoot", go.transform);
-            ui.MultLootResult = LotteryResult("MultLoot", go.transform);
-            ui.SoulLootResult = LotteryResult("SoulLoot", go.transform);
+            ui.SingleLootResult = LotteryResult("SingleLoot", go.transform, 1);
+            ui.MultLootResult = LotteryResult("MultLoot", go.transform, 10);
+            ui.SoulLootResult = LotteryResult("SoulLoot", go.transform, 10);
         });
     }
 }

@@ -134,10 +134,12 @@ public class SocialTests
     // ---------------------------------------------------------------- O. Daily check-in
 
     // Signed in past the guide, in the main city, whose GUIControl opens the host's panels.
-    private static void InCity()
+    private static void InCity(Action<CSLoginS> fill = null)
     {
         Connect();
-        Server.Reply(CS_CMD_TYPE.CS_CMD_LOGIN, LoginPastGuide());
+        CSSvrPkgBody login = LoginPastGuide();
+        fill?.Invoke(login.stLogin);
+        Server.Reply(CS_CMD_TYPE.CS_CMD_LOGIN, login);
         EngineLoop.Run(100);
         ApolloLoopback.Sent.Clear();
     }
@@ -481,6 +483,106 @@ public class SocialTests
         Assert.Equal(1, changes);
         Assert.Equal(1, activity.lotteryRes.chUsedFreeTime);
         Assert.False(activity.IsLotteryBronzeFree());
+    }
+
+    // A draw's loot opens its result dialog, and the next draw is held back until the dialog's box
+    // has opened: then the items show, and after the confirm a second draw (now paid in gold) is sent.
+    [Fact]
+    public void ASecondDrawIsSentOnceTheFirstsBoxHasOpened()
+    {
+        InCity(login => login.stRoleData.iGold = 10000);
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickLottery();
+        LotteryUI ui = LotteryUI.instance;
+        Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
+        Assert.Equal(1, Sent(CS_CMD_TYPE.CS_CMD_LOTTERY).stBody.stLottery.stData.stLottery.chNum);
+
+        CSSvrPkgBody state = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
+        state.stLottery.stData.chUsedFreeTime = 1;
+        state.stLottery.stData.iBronzeLastFreeTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        Reply(CS_CMD_TYPE.CS_CMD_LOTTERY, state);
+        CSSvrPkgBody loot = Body(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY);
+        loot.stLootNotify.bReason = (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_BRONZE_LOTTERY;
+        loot.stLootNotify.bLootCount = 1;
+        loot.stLootNotify.astLootInfos[0].bLootNum = 1;
+        loot.stLootNotify.astLootInfos[0].astLootItems[0].iResID = 1001;
+        loot.stLootNotify.astLootInfos[0].astLootItems[0].wNum = 1;
+        Reply(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, loot);
+        LotteryLoot result = ui.SingleLootResult.GetComponent<LotteryLoot>();
+        Assert.True(result.gameObject.activeSelf);
+        Assert.False(result.LootItems.activeSelf);
+        Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
+        Assert.Empty(ApolloLoopback.Sent);
+
+        EngineLoop.Run(30);   // the box's opening clip
+        Assert.True(result.LootItems.activeSelf);
+        Assert.Equal(1001, result.LootItemList[0].GetComponent<ItemCell>().Data.iID);
+        Click(ui, "SingleLoot/Bottom/ConfirmBtn");
+        Assert.False(result.gameObject.activeSelf);
+        Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
+        CSLotteryC second = Sent(CS_CMD_TYPE.CS_CMD_LOTTERY).stBody.stLottery;
+        Assert.Equal((sbyte)LotteryType.LOTTERY_TYPE_BRONZE, second.stData.stLottery.chType);
+        Assert.Equal(1, second.stData.stLottery.chNum);
+    }
+
+    // ---------------------------------------------------------------- Settings and GM
+
+    // The opened task drawer's setting button opens the settings once the drawer has closed, hiding the
+    // city's setting button; each change is saved at once, and the panel opened again shows the
+    // saved values.
+    [Fact]
+    public void SettingsAreSavedAsTheyChange()
+    {
+        InCity();
+        GameObject main = GameObject.Find("UI Root/Camera/Main");
+        TaskUiControl drawer = main.GetComponentInChildren<TaskUiControl>();
+        drawer.OnClickEntey();
+        EngineLoop.Run(30);
+        drawer.OnClickSettingBtn();
+        EngineLoop.Run(30);
+        GameSetting setting = GameObject.Find("UI Root/Camera/GameSetting").GetComponent<GameSetting>();
+        Assert.True(setting.gameObject.activeInHierarchy);
+        Assert.False(main.transform.Find("Anchor - BottomRight/BtnSetting").gameObject.activeSelf);
+
+        setting.SoundVolume.value = 0.25f;
+        setting.transform.Find("Move0").GetComponent<UIToggle>().value = true;
+        setting.transform.Find("Quality2").GetComponent<UIToggle>().value = true;
+        setting.ShowGrid.value = true;
+        Assert.Equal((0.25f, 0, 2, true), (Configuration.GetFloat("SoundVolume", 1f), Configuration.GetInt("MoveMode", 1),
+            Configuration.GetInt("QualityLevel", 0), Configuration.GetBool("ShowGrid", false)));
+
+        GUIControl.instance.ShowGUI(GUIState.GAMESETTING, false);
+        Assert.True(main.transform.Find("Anchor - BottomRight/BtnSetting").gameObject.activeSelf);
+        GUIControl.instance.ShowGUI(GUIState.GAMESETTING, true);
+        Assert.Equal(0.25f, setting.SoundVolume.value);
+        Assert.True(setting.OperationModes[0].value);
+        Assert.False(setting.OperationModes[1].value);
+        Assert.True(setting.QualityLevel[2].value);
+    }
+
+    // The GM panel sends the typed command to the server and shows the server's result; a
+    // client-side command runs at once and sends nothing.
+    [Fact]
+    public void GmCommandIsSentAndItsResultShown()
+    {
+        InCity();
+        MainUILogic.instance.OnClickGM();
+        EngineLoop.Step(0.02f);
+        GMUIEvents gm = GameObject.Find("UI Root/Camera/GM").GetComponent<GMUIEvents>();
+        gm.InputLab.text = "add gold 100";
+        Click(gm, "Submit");
+        Assert.Equal("add gold 100", Encoding.UTF8.GetString(Sent(CS_CMD_TYPE.CS_CMD_GM).stBody.stGM.szGMStr).TrimEnd('\0'));
+
+        CSSvrPkgBody result = Body(CS_CMD_TYPE.CS_CMD_GM);
+        result.stGM.szGMResult = Utf8("gold 100", 1024);
+        Reply(CS_CMD_TYPE.CS_CMD_GM, result);
+        Assert.EndsWith(" gold 100", gm.ResultLab.text.TrimEnd('\0'));
+
+        ApolloLoopback.Sent.Clear();
+        gm.InputLab.text = "unlockallstage";
+        Click(gm, "Submit");
+        Assert.Equal("unlockallstage success!", gm.ResultLab.text);
+        Assert.True(PointsSystem.instance.m_bUnlockAllStage);
+        Assert.Empty(ApolloLoopback.Sent);
     }
 
     // ---------------------------------------------------------------- M. Friends
