@@ -5,17 +5,18 @@ public static partial class Scenes
 {
     static void RegisterCityMenus()
     {
-        RegisterShop();
-        RegisterBag();
-        RegisterGoldAndStamina();
-        RegisterRecharge();
-        RegisterMail();
-        RegisterCheckIn();
-        RegisterSettingsAndGM();
-        RegisterLottery();
+        RegisterMenuShop();
+        RegisterMenuBag();
+        RegisterMenuGoldAndStamina();
+        RegisterMenuRecharge();
+        RegisterMenuMail();
+        RegisterMenuCheckIn();
+        RegisterMenuSettingsAndGM();
+        RegisterMenuLottery();
     }
 
-    static UIButton Button(string name, Transform parent, EventDelegate.Callback click)
+    // A button whose click calls the panel's handler.
+    static UIButton MenuButton(string name, Transform parent, EventDelegate.Callback click)
     {
         var button = Widget<UIButton>(name, parent);
         button.onClick.Add(new EventDelegate(click));
@@ -23,7 +24,7 @@ public static partial class Scenes
     }
 
     // A tab of a group: its index is its groupStop, and a change calls the panel's handler.
-    static UIToggle Tab(string name, Transform parent, int group, int index, EventDelegate.Callback change)
+    static UIToggle MenuTab(string name, Transform parent, int group, int index, EventDelegate.Callback change)
     {
         var tab = Widget<UIToggle>(name, parent);
         tab.group = group;
@@ -33,7 +34,7 @@ public static partial class Scenes
     }
 
     // An item's cell: icon, count, name, quality frame, fragment mark and new mark.
-    static ItemCell FillItemCell(ItemCell cell)
+    static ItemCell MenuItemCell(ItemCell cell)
     {
         Transform t = cell.transform;
         cell.Icon = Widget<UISprite>("Icon", t);
@@ -47,7 +48,7 @@ public static partial class Scenes
     }
 
     // A goods cell: its money, price, name, count, description, icon, quality and sold-out mark.
-    static ShopItem FillShopItem(ShopItem item)
+    static ShopItem MenuGoodsCell(ShopItem item)
     {
         Transform t = item.transform;
         item.moneyIcon = Widget<UISprite>("Money", t);
@@ -61,10 +62,10 @@ public static partial class Scenes
         return item;
     }
 
-    static void RegisterShop()
+    static void RegisterMenuShop()
     {
         // The mall's goods cell (ShopMainUI pools twelve; their click is set by the shop).
-        Prefab("Prefabs/GUI/ShopItem", go => FillShopItem(go.AddComponent<ShopItem>()));
+        Prefab("Prefabs/GUI/ShopItem", go => MenuGoodsCell(go.AddComponent<ShopItem>()));
 
         // GUIState.SHOP: ShopMainUI with the arms mall's four tabs and the exchange mall's two, the goods grid,
         // the refresh time and button, the buy window, the refresh window (RefreshShop) and the score of the mall.
@@ -77,17 +78,17 @@ public static partial class Scenes
             for (int m = 0; m < tabs.Length; m++)
             {
                 shop.tabGroup[m] = Make("Tabs" + (m + 1), go.transform, GuiLayer);
-                for (int t = 0; t < tabs[m]; t++) Tab("Tab" + t, shop.tabGroup[m].transform, 10 + m, t, shop.OnTabActive);
+                for (int t = 0; t < tabs[m]; t++) MenuTab("Tab" + t, shop.tabGroup[m].transform, 10 + m, t, shop.OnTabActive);
             }
             shop.grid = Widget<UIGrid>("Grid", go.transform);
             shop.refresh = Make("Refresh", go.transform, GuiLayer);
             shop.refreshTimeLabel = Widget<UILabel>("Time", shop.refresh.transform);
             shop.refreshMoneyIcon = Widget<UISprite>("Money", shop.refresh.transform);
-            Button("RefreshBtn", shop.refresh.transform, shop.OnOpenRefreshWindow);
+            MenuButton("RefreshBtn", shop.refresh.transform, shop.OnOpenRefreshWindow);
 
-            shop.buyWindow = FillShopItem(Widget<ShopItem>("BuyWindow", go.transform));
-            Button("BuyBtn", shop.buyWindow.transform, shop.OnClickBuyBtn);
-            Button("Close", shop.buyWindow.transform, shop.CloseBuyWindow);
+            shop.buyWindow = MenuGoodsCell(Widget<ShopItem>("BuyWindow", go.transform));
+            MenuButton("BuyBtn", shop.buyWindow.transform, shop.OnClickBuyBtn);
+            MenuButton("Close", shop.buyWindow.transform, shop.CloseBuyWindow);
 
             var refresh = Widget<RefreshShop>("RefreshWindow", go.transform);
             shop.refreshWindow = refresh.gameObject;
@@ -95,13 +96,13 @@ public static partial class Scenes
             refresh.refreshInUse = Make("InUse", refresh.refreshPart.transform, GuiLayer);
             refresh.refreshCostLabel = Widget<UILabel>("Cost", refresh.refreshInUse.transform);
             refresh.refreshCountLabel = Widget<UILabel>("Count", refresh.refreshInUse.transform);
-            Button("Confirm", refresh.refreshInUse.transform, shop.OnClickRefreshConfirm);
+            MenuButton("Confirm", refresh.refreshInUse.transform, shop.OnClickRefreshConfirm);
             refresh.refreshUseOut = Make("UseOut", refresh.refreshPart.transform, GuiLayer);
             refresh.useOutNextVIP = Widget<UILabel>("NextVIP", refresh.refreshUseOut.transform);
-            Button("VIP", refresh.refreshUseOut.transform, shop.GoToVIPRecharge);
+            MenuButton("VIP", refresh.refreshUseOut.transform, shop.GoToVIPRecharge);
             refresh.reachMaxPart = Make("ReachMax", refresh.transform, GuiLayer);
             refresh.m_ScoreIcon = Widget<UISprite>("Icon", refresh.transform);
-            Button("Cancel", refresh.transform, shop.OnClickRefreshCancel);
+            MenuButton("Cancel", refresh.transform, shop.OnClickRefreshCancel);
             refresh.gameObject.SetActive(false);
 
             shop.gameScore = Make("GameScore", go.transform, GuiLayer);
@@ -110,14 +111,14 @@ public static partial class Scenes
         });
     }
 
-    static void RegisterBag()
+    static void RegisterMenuBag()
     {
         // An item's cell in the bag, the item windows, tips, the milestone preview, mail attachments and box
         // loot: ItemCell hidden until its data comes, and a button the bag adds its click to.
         Prefab("Prefabs/GUI/Items/PackItem", go =>
         {
             go.AddComponent<UIButton>();
-            FillItemCell(go.AddComponent<ItemCell>());
+            MenuItemCell(go.AddComponent<ItemCell>());
         });
 
         // GUIState.ITEMS: ItemsPanel with its five tabs, the scrolled grid, the empty mark and the return
@@ -131,10 +132,10 @@ public static partial class Scenes
             panel.EmptyBK = Make("Empty", go.transform, GuiLayer);
             for (int t = 0; t < 5; t++)
             {
-                var tab = Tab("Tab" + t, go.transform, 20, t, panel.OnTabActive);
+                var tab = MenuTab("Tab" + t, go.transform, 20, t, panel.OnTabActive);
                 if (t == 0) panel.WholeToggle = tab;
             }
-            Button("Button Return", go.transform, panel.OnReturnClicked);
+            MenuButton("Button Return", go.transform, panel.OnReturnClicked);
 
             var ui = go.AddComponent<UIItem>();
             ui.CharacterTip = Make("Tank", go.transform, GuiLayer);
@@ -177,7 +178,7 @@ public static partial class Scenes
         });
     }
 
-    static void RegisterGoldAndStamina()
+    static void RegisterMenuGoldAndStamina()
     {
         // GUIState.BUYGOLD: BuyGold (its debug label off) with the next purchase's cost and gold, the purchases
         // left, the buy button, the next VIP level once used up, and the cancel and recharge buttons.
@@ -190,12 +191,12 @@ public static partial class Scenes
             ui.LeftTime = Widget<UILabel>("LeftTime", go.transform);
             ui.Normal = Make("Normal", go.transform, GuiLayer);
             ui.InUse = Make("InUse", ui.Normal.transform, GuiLayer);
-            Button("Buy", ui.InUse.transform, ui.BuyOnce);
+            MenuButton("Buy", ui.InUse.transform, ui.BuyOnce);
             ui.UseOut = Make("UseOut", ui.Normal.transform, GuiLayer);
             ui.nextVIPLevel = Widget<UILabel>("NextVIP", ui.UseOut.transform);
-            Button("Recharge", ui.UseOut.transform, ui.GotoRecharge);
+            MenuButton("Recharge", ui.UseOut.transform, ui.GotoRecharge);
             ui.ReachMax = Make("ReachMax", go.transform, GuiLayer);
-            Button("Cancel", go.transform, ui.Cancel);
+            MenuButton("Cancel", go.transform, ui.Cancel);
         });
 
         // BuyPower's stamina dialog: BuyPowerUI with the purchase part (cost, buy button), the VIP part
@@ -206,16 +207,16 @@ public static partial class Scenes
             ui.m_BuyPanel.m_BuyPanel = Make("Buy", go.transform, GuiLayer);
             ui.m_BuyPanel.m_LabDesc = Widget<UILabel>("Desc", ui.m_BuyPanel.m_BuyPanel.transform);
             ui.m_BuyPanel.m_LabDiamond = Widget<UILabel>("Diamond", ui.m_BuyPanel.m_BuyPanel.transform);
-            Button("BuyBtn", ui.m_BuyPanel.m_BuyPanel.transform, ui.OnClickBuy);
+            MenuButton("BuyBtn", ui.m_BuyPanel.m_BuyPanel.transform, ui.OnClickBuy);
             ui.m_VipPanel.m_VipPanel = Make("Vip", go.transform, GuiLayer);
             ui.m_VipPanel.m_LabVipLevel = Widget<UILabel>("Level", ui.m_VipPanel.m_VipPanel.transform);
-            Button("Recharge", ui.m_VipPanel.m_VipPanel.transform, ui.OnClickGoRecharge);
+            MenuButton("Recharge", ui.m_VipPanel.m_VipPanel.transform, ui.OnClickGoRecharge);
             ui.m_LabTimes = Widget<UILabel>("Times", go.transform);
-            Button("Cancel", go.transform, ui.OnClickCancel);
+            MenuButton("Cancel", go.transform, ui.OnClickCancel);
         });
     }
 
-    static void RegisterRecharge()
+    static void RegisterMenuRecharge()
     {
         // A recharge offer (VIPRecharge adds its click to the button): the diamonds' icon, count, bonus tip
         // and price, or the month card's paid, free and sold-out marks.
@@ -244,8 +245,8 @@ public static partial class Scenes
             ui.RechargeGo = Make("Recharge", go.transform, GuiLayer);
             ui.RechargeGrid = Widget<UIGrid>("Grid", ui.RechargeGo.transform);
             ui.PrivilegeGo = Make("Privilege", go.transform, GuiLayer);
-            Button("RechargeTab", go.transform, ui.ShowRecharge);
-            Button("PrivilegeTab", go.transform, ui.ShowPrivilege);
+            MenuButton("RechargeTab", go.transform, ui.ShowRecharge);
+            MenuButton("PrivilegeTab", go.transform, ui.ShowPrivilege);
 
             var priv = Widget<VIPPrivilege>("VIP", go.transform);
             ui.vipPriv = priv;
@@ -257,19 +258,19 @@ public static partial class Scenes
             priv.rechargeSlider = Widget<UISlider>("Slider", priv.transform);
             priv.VIPLevel = Widget<UILabel>("PageLevel", ui.PrivilegeGo.transform);
             priv.privilegeInfo = Widget<UILabel>("PageInfo", ui.PrivilegeGo.transform);
-            priv.leftArrow = Button("Left", ui.PrivilegeGo.transform, priv.ShowPreLevelInfo).gameObject;
-            priv.rightArrow = Button("Right", ui.PrivilegeGo.transform, priv.ShowNextLevelInfo).gameObject;
+            priv.leftArrow = MenuButton("Left", ui.PrivilegeGo.transform, priv.ShowPreLevelInfo).gameObject;
+            priv.rightArrow = MenuButton("Right", ui.PrivilegeGo.transform, priv.ShowNextLevelInfo).gameObject;
             priv.VIPLevelUpGo = Make("LevelUp", go.transform, GuiLayer);
             priv.VIPUpLevelNum = Widget<UILabel>("Num", priv.VIPLevelUpGo.transform);
             priv.VIPUpLevelDesc = Widget<UILabel>("Desc", priv.VIPLevelUpGo.transform);
-            Button("Close", priv.VIPLevelUpGo.transform, priv.HideVIPLevelUp);
+            MenuButton("Close", priv.VIPLevelUpGo.transform, priv.HideVIPLevelUp);
 
-            ui.backBtn = Button("Back", go.transform, ui.OnHideSelf).gameObject;
+            ui.backBtn = MenuButton("Back", go.transform, ui.OnHideSelf).gameObject;
             ui.backBtn.SetActive(false);
         });
     }
 
-    static void RegisterMail()
+    static void RegisterMenuMail()
     {
         // A mail's cell in the list (MailUI sets its click): status, title, sender, time and validity.
         Prefab("Prefabs/GUI/MailItem", go =>
@@ -299,8 +300,8 @@ public static partial class Scenes
 
             var read = Widget<MailReadPanel>("Read", go.transform);
             ui.mailReadPanel = read;
-            read.btnGet = Button("btnGet", read.transform, read.FetchMailAcc).gameObject;
-            read.btnDel = Button("btnDel", read.transform, read.DelMail).gameObject;
+            read.btnGet = MenuButton("btnGet", read.transform, read.FetchMailAcc).gameObject;
+            read.btnDel = MenuButton("btnDel", read.transform, read.DelMail).gameObject;
             read.divideLine = Make("divideLine", read.transform, GuiLayer);
             GameObject Amount(string name)
             {
@@ -324,7 +325,7 @@ public static partial class Scenes
         });
     }
 
-    static void RegisterCheckIn()
+    static void RegisterMenuCheckIn()
     {
         // A day of the month: AwardItem with its signed and VIP marks and VIP level, and its award's cell "Item".
         Prefab("Prefabs/GUI/CheckIn/AwardItem", go =>
@@ -333,7 +334,8 @@ public static partial class Scenes
             day.m_HasGetAward = Make("Got", go.transform, GuiLayer);
             day.m_Vip = Make("Vip", go.transform, GuiLayer);
             day.m_VipLevel = Widget<UISprite>("VipLevel", go.transform);
-            Widget<ItemCell>("Item", go.transform).Number = Widget<UILabel>("Num", go.transform.Find("Item"));
+            var cell = Widget<ItemCell>("Item", go.transform);
+            cell.Number = Widget<UILabel>("Num", cell.transform);
         });
 
         // A milestone: GrandTotalCheckIn with its days, icon, claimed mark and effect; its click opens the preview.
@@ -362,8 +364,8 @@ public static partial class Scenes
             checkIn.m_SigeTime = Widget<UILabel>("Signed", go.transform);
             checkIn.m_LeftTime = Widget<UILabel>("ResignLeft", go.transform);
             checkIn.m_Title = Widget<UILabel>("Title", go.transform);
-            Button("CheckInBtn", go.transform, checkIn.OnClickCheckIn);
-            Button("ResignBtn", go.transform, checkIn.OnClickRetroactive);
+            MenuButton("CheckInBtn", go.transform, checkIn.OnClickCheckIn);
+            MenuButton("ResignBtn", go.transform, checkIn.OnClickRetroactive);
         });
 
         // GUIState.AWARDGET, a milestone's preview: AwardGetUI with the awards' scrolled grid (PackItem cells),
@@ -374,12 +376,12 @@ public static partial class Scenes
             award.m_scrollView = Widget<UIScrollView>("Scroll", go.transform);
             award.m_listGrid = Widget<UIGrid>("Grid", award.m_scrollView.transform);
             award.m_LabTips = Widget<UILabel>("Tips", go.transform);
-            award.m_Button = Button("GetBtn", go.transform, award.OnSendGetMsg).gameObject;
-            Button("Close", go.transform, award.OnCloseWindow);
+            award.m_Button = MenuButton("GetBtn", go.transform, award.OnSendGetMsg).gameObject;
+            MenuButton("Close", go.transform, award.OnCloseWindow);
         });
     }
 
-    static void RegisterSettingsAndGM()
+    static void RegisterMenuSettingsAndGM()
     {
         // GUIState.GAMESETTING: GameSetting with the music and sound sliders, the two move modes, the three
         // quality levels, the grid toggle and the logout button.
@@ -392,14 +394,14 @@ public static partial class Scenes
             setting.SoundVolume.onChange.Add(new EventDelegate(setting.UpdateSoundVolume));
             setting.OperationModes = new UIToggle[2];
             for (int i = 0; i < setting.OperationModes.Length; i++)
-                setting.OperationModes[i] = Tab("Move" + i, go.transform, 30, i, setting.OnOperationActive);
+                setting.OperationModes[i] = MenuTab("Move" + i, go.transform, 30, i, setting.OnOperationActive);
             setting.QualityLevel = new UIToggle[3];
             for (int i = 0; i < setting.QualityLevel.Length; i++)
-                setting.QualityLevel[i] = Tab("Quality" + i, go.transform, 31, i, setting.OnQualityActive);
+                setting.QualityLevel[i] = MenuTab("Quality" + i, go.transform, 31, i, setting.OnQualityActive);
             setting.ShowGrid = Widget<UIToggle>("ShowGrid", go.transform);
             setting.ShowGrid.optionCanBeNone = true;
             setting.ShowGrid.onChange.Add(new EventDelegate(setting.OnShowGridActive));
-            Button("Logout", go.transform, setting.Logout);
+            MenuButton("Logout", go.transform, setting.Logout);
         });
 
         // GUIState.GM: GMUIEvents with the command's input field and label, the result, and the submit and back buttons.
@@ -410,8 +412,8 @@ public static partial class Scenes
             gm.InputLab = Widget<UILabel>("Label", input.transform);
             input.gameObject.AddComponent<UIInput>().label = gm.InputLab;
             gm.ResultLab = Widget<UILabel>("Result", go.transform);
-            Button("Submit", go.transform, gm.OnClickSubmitGM);
-            Button("Back", go.transform, gm.OnClickBackToMenu);
+            MenuButton("Submit", go.transform, gm.OnClickSubmitGM);
+            MenuButton("Back", go.transform, gm.OnClickBackToMenu);
         });
     }
 
@@ -431,28 +433,28 @@ public static partial class Scenes
         loot.LootItemList = new System.Collections.Generic.List<GameObject>();
         for (int i = 0; i < cells; i++)
         {
-            var cell = FillItemCell(Widget<ItemCell>("Item" + i, loot.LootItems.transform));
+            var cell = MenuItemCell(Widget<ItemCell>("Item" + i, loot.LootItems.transform));
             cell.ResetAtAwake = false;
             loot.LootItemList.Add(cell.gameObject);
         }
         loot.BottomGroup = Make("Bottom", go.transform, GuiLayer);
         loot.PriceLab = Widget<UILabel>("Price", loot.BottomGroup.transform);
         loot.MoneySpr = Widget<UISprite>("Money", loot.BottomGroup.transform);
-        Button("ConfirmBtn", loot.BottomGroup.transform, loot.QuitThisDlg);
-        Button("RebuyBtn", loot.BottomGroup.transform, loot.OnClickRebuyBtn);
+        MenuButton("ConfirmBtn", loot.BottomGroup.transform, loot.QuitThisDlg);
+        MenuButton("RebuyBtn", loot.BottomGroup.transform, loot.OnClickRebuyBtn);
         go.SetActive(false);
         return go;
     }
 
     // A hot item of the super box, filled as the panel shows, before the cell wakes.
-    static GameObject HotItem(string name, Transform parent)
+    static GameObject LotteryHotItem(string name, Transform parent)
     {
-        var cell = FillItemCell(Widget<ItemCell>(name, parent));
+        var cell = MenuItemCell(Widget<ItemCell>(name, parent));
         cell.ResetAtAwake = false;
         return cell.gameObject;
     }
 
-    static void RegisterLottery()
+    static void RegisterMenuLottery()
     {
         // GUIState.LOTTERY: LotteryUI with the bronze ("SmallBox") and gold ("BigBox") boxes under "Lottery"
         // (each: free times, one draw's button, label, mark and price, ten draws' button and price), the super
@@ -465,31 +467,31 @@ public static partial class Scenes
             ui.SmallBoxGo = Make("SmallBox", boxes.transform, GuiLayer);
             ui.SmallTimesLab = Widget<UILabel>("Times", ui.SmallBoxGo.transform);
             var smallOne = Make("BuyOne", ui.SmallBoxGo.transform, GuiLayer);
-            var smallBuy = Button("BuyBtn", smallOne.transform, ui.OnClickSingleSmallBox);
+            var smallBuy = MenuButton("BuyBtn", smallOne.transform, ui.OnClickSingleSmallBox);
             ui.SmallBuyBtnLab = Widget<UILabel>("Label", smallBuy.transform);
             ui.SmallBuyBtnMark = Widget<UISprite>("Mark", smallBuy.transform);
             ui.SmallOnePriceLab = Widget<UILabel>("Price", smallOne.transform);
             var smallTen = Make("BuyTen", ui.SmallBoxGo.transform, GuiLayer);
-            Button("BuyBtn", smallTen.transform, ui.OnClickBatchSmallBox);
+            MenuButton("BuyBtn", smallTen.transform, ui.OnClickBatchSmallBox);
             ui.SmallTenPriceLab = Widget<UILabel>("Price", smallTen.transform);
 
             ui.BigBoxGo = Make("BigBox", boxes.transform, GuiLayer);
             ui.BigTimesLab = Widget<UILabel>("Times", ui.BigBoxGo.transform);
             var bigOne = Make("BuyOne", ui.BigBoxGo.transform, GuiLayer);
-            var bigBuy = Button("BuyBtn", bigOne.transform, ui.OnClickSingleBigBox);
+            var bigBuy = MenuButton("BuyBtn", bigOne.transform, ui.OnClickSingleBigBox);
             ui.BigBuyBtnLab = Widget<UILabel>("Label", bigBuy.transform);
             ui.BigBuyBtnMark = Widget<UISprite>("Mark", bigBuy.transform);
             ui.BigOnePriceLab = Widget<UILabel>("Price", bigOne.transform);
             var bigTen = Make("BuyTen", ui.BigBoxGo.transform, GuiLayer);
-            Button("BuyBtn", bigTen.transform, ui.OnClickBatchBigBox);
+            MenuButton("BuyBtn", bigTen.transform, ui.OnClickBatchBigBox);
             ui.BigTenPriceLab = Widget<UILabel>("Price", bigTen.transform);
 
             ui.SuperBoxGo = Make("SuperBox", boxes.transform, GuiLayer);
-            Button("BuyBtn", ui.SuperBoxGo.transform, ui.OnClickSuperBox);
+            MenuButton("BuyBtn", ui.SuperBoxGo.transform, ui.OnClickSuperBox);
             ui.SuperPriceLab = Widget<UILabel>("Price", ui.SuperBoxGo.transform);
-            ui.WeekHotItem = HotItem("WeekHot", ui.SuperBoxGo.transform);
+            ui.WeekHotItem = LotteryHotItem("WeekHot", ui.SuperBoxGo.transform);
             ui.DayHotItem = new GameObject[3];
-            for (int i = 0; i < ui.DayHotItem.Length; i++) ui.DayHotItem[i] = HotItem("DayHot" + i, ui.SuperBoxGo.transform);
+            for (int i = 0; i < ui.DayHotItem.Length; i++) ui.DayHotItem[i] = LotteryHotItem("DayHot" + i, ui.SuperBoxGo.transform);
 
             ui.SingleLootResult = LotteryResult("SingleLoot", go.transform, 1);
             ui.MultLootResult = LotteryResult("MultLoot", go.transform, 10);
