@@ -16,13 +16,16 @@ public static partial class Scenes
             Prefab(model, go => go.AddComponent<Animator>());
         // The shells of the tanks' weapons 1001 and 2001 (ammo_model_path).
         foreach (string shell in new[] { "Ammo_1001", "Ammo_2001" })
-            Prefab("Prefabs/Ammos/" + shell, go =>
-            {
-                go.tag = "Ammo";
-                go.AddComponent<Rigidbody>();
-                go.AddComponent<SphereCollider>();
-                go.AddComponent<Hit>();
-            });
+            Prefab("Prefabs/Ammos/" + shell, Shell);
+    }
+
+    // A shell: tagged "Ammo", its body flies at the weapon's speed and Hit hurts what it meets.
+    static void Shell(GameObject go)
+    {
+        go.tag = "Ammo";
+        go.AddComponent<Rigidbody>();
+        go.AddComponent<SphereCollider>();
+        go.AddComponent<Hit>();
     }
 
     // An enemy body (Tank's): its graphs, and beside "firepoint0" (up) the fire points TankAction

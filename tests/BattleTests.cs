@@ -27,6 +27,7 @@ public class BattleTests
         EngineLoop.Reset();
         LevelRoot.Clear();
         Messenger.Cleanup();
+        Scenes.Register();   // the host's prefabs (the enemy's tank body, ...)
         PointsSystem.IsPvpPoint = false;
         beforeTables?.Invoke();
         new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
@@ -45,20 +46,6 @@ public class BattleTests
             effects.CreatePrefabPool(new PrefabPool(fx.transform));
         }
         return new GameObject("GameLogic Object");
-    }
-
-    private static GameObject Prefab(string path, string tag, params System.Type[] components)
-    {
-        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-        go.SetActive(false);
-        go.tag = tag;
-        foreach (System.Type t in components)
-        {
-            go.AddComponent(t);
-        }
-        new GameObject("model").transform.parent = go.transform;
-        Resources.Register(path, go);
-        return go;
     }
 
     private static AttrData Attrs(int atk, int def, int hp)
@@ -81,7 +68,6 @@ public class BattleTests
     public void EnemyWaveIsCreatedAndRegistered()
     {
         GameObject logic = StartBattle();
-        Prefab("Prefabs/TankPrefabs/EnemyTank", "Enemy", typeof(TankBase), typeof(Health));
         var created = new List<GameObject>();
         Messenger.AddListener<GameObject>("CreateEnemyTank", created.Add);
 

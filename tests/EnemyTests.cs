@@ -245,18 +245,13 @@ public class EnemyTests
         EngineLoop.Reset();
         LevelRoot.Clear();
         Messenger.Cleanup();
+        Scenes.Register();   // the host's prefabs (the team's tank body, ...)
         new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
         new GameObject("GameManager").AddComponent<PointsSystem>();
         PathologicalGames.PoolManager.Pools.Create("EffectCache");
         Camera cam = new GameObject("Main Camera").AddComponent<Camera>();
         cam.tag = "MainCamera";
         cam.orthographicSize = 10;
-        GameObject body = new GameObject("EnemyTankEndless");
-        body.SetActive(false);
-        body.tag = "Enemy";
-        foreach (System.Type t in new[] { typeof(TankBase), typeof(TankMotor), typeof(TankAction), typeof(Health) }) body.AddComponent(t);
-        new GameObject("model").transform.parent = body.transform;
-        Resources.Register("Prefabs/TankPrefabs/EnemyTankEndless", body);
         GameObject logic = new GameObject("GameLogic Object");
         logic.AddComponent<EnemyTankCreate>().Init(0);
         GameObject player = new GameObject("SelfTank");
@@ -464,13 +459,6 @@ public class EnemyTests
     public void TurretWithItsRowHurtsThePlayer()
     {
         EnterStage(LastStage);
-        GameObject shellPrefab = new GameObject("Ammo_2016");
-        shellPrefab.SetActive(false);
-        shellPrefab.tag = "Ammo";
-        shellPrefab.AddComponent<Rigidbody>();
-        shellPrefab.AddComponent<SphereCollider>();
-        shellPrefab.AddComponent<Hit>();
-        Resources.Register("Prefabs/Ammos/Ammo_2016", shellPrefab);
         GameObject player = PlayerTankCreate.instance.SelfTank;
         player.GetComponent<TankBase>().AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP] = 100;
         GameObject turret = new GameObject("Turret");

@@ -12,6 +12,7 @@ public class WeaponTests
     private static void StartBattle()
     {
         EngineLoop.Reset();
+        Scenes.Register();   // the host's prefabs (the shells, the blast range, ...)
         LevelRoot.Clear();
         Messenger.Cleanup();
         Input.Reset();
@@ -49,18 +50,6 @@ public class WeaponTests
         GameObject logic = new GameObject("GameLogic Object");
         logic.AddComponent<PlayerTankCreate>();
         logic.AddComponent<BuffManager>();
-    }
-
-    // A shell prefab as "Prefabs/Ammos/<name>" (ammo_model_path of the weapon table).
-    private static void Shell(string name)
-    {
-        GameObject go = new GameObject(name);
-        go.SetActive(false);
-        go.tag = "Ammo";
-        go.AddComponent<Rigidbody>();
-        go.AddComponent<SphereCollider>();
-        go.AddComponent<Hit>();
-        Resources.Register("Prefabs/Ammos/" + name, go);
     }
 
     private static AttrData Attrs(int atk, int def, int hp)
@@ -145,7 +134,6 @@ public class WeaponTests
     public void FireButtonShootsAShellAlongTheBarrelAndWaitsOutTheCooldown()
     {
         StartBattle();
-        Shell("Ammo_1001");
         GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
         ShootControl fire = new GameObject("Fire UI").AddComponent<ShootControl>();
         EngineLoop.Run(1);
@@ -183,7 +171,6 @@ public class WeaponTests
     public void AttackSpeedBuffShortensTheCooldown()
     {
         StartBattle();
-        Shell("Ammo_1001");
         GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
         player.AddComponent<BuffOnTank>();
         EngineLoop.Run(1);
@@ -313,13 +300,6 @@ public class WeaponTests
     public void ExplodingShellHurtsTheTargetAndHalfAsMuchAroundIt()
     {
         StartBattle();
-        Shell("Ammo_1101");
-        GameObject range = new GameObject("ExplosionRange");
-        range.SetActive(false);
-        range.AddComponent<BoxCollider>().isTrigger = true;
-        range.AddComponent<BoxCollider>().isTrigger = true;
-        range.AddComponent<HitExplosionRange>();
-        Resources.Register("Prefabs/Ammos/ExplosionRange", range);
         GameObject player = Tank("Player", Vector3.zero, Attrs(100, 0, 100));
         GameObject target = Tank("Enemy", new Vector3(0, 0, 4), Attrs(0, 20, 200));
         GameObject near = Tank("Enemy", new Vector3(1, 0, 4), Attrs(0, 20, 200));
@@ -455,7 +435,6 @@ public class WeaponTests
     public void BossWeaponUnitFiresBurstsAtItsTarget()
     {
         StartBattle();
-        Shell("Ammo_2001");
         GameObject player = Tank("Player", Vector3.zero, Attrs(0, 0, 100));
         GameObject boss = Body("Enemy");
         boss.transform.position = new Vector3(0, 0, 6);
@@ -487,7 +466,6 @@ public class WeaponTests
     public void TurretFiresOnceThePlayerIsInItsCone()
     {
         StartBattle();
-        Shell("Ammo_2001");
         GameObject player = Tank("Player", new Vector3(6, 0, 0), Attrs(0, 0, 100));
         GameObject turret = new GameObject("Turret");
         turret.SetActive(false);
