@@ -848,21 +848,6 @@ public class ShopTests
     public void BoxLootListsTheItemsAndScoresOfTheBox()
     {
         LoginAs(login => { });
-        Prefab("Prefabs/GUI/Loot/BoxLootSingle", go =>
-        {
-            BoxLootSingle box = go.AddComponent<BoxLootSingle>();
-            box.Grid = W<UIGrid>("Grid", go.transform);
-            box.Index = W<UILabel>("Index", go.transform);
-        });
-        Prefab("Prefabs/GUI/Loot/Panel - BoxLoot", go =>
-        {
-            BoxLoot loot = go.AddComponent<BoxLoot>();
-            loot.ItemListGO = Make("Items", go.transform);
-            loot.MultiGroupGO = Make("Multi", go.transform);
-            loot.ScrollView = W<UIScrollView>("Scroll", loot.MultiGroupGO.transform);
-            loot.QuitBtn = Make("Quit", go.transform);
-            loot.SplashMask = Make("Mask", go.transform);
-        });
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY);
         body.stLootNotify.bReason = (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_ITEM;

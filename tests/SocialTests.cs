@@ -370,7 +370,6 @@ public class SocialTests
     {
         Transform cam = StartGame();
         GUIControl control = Scene<GUIControl>(c => { c.AutoLoad = false; Child(c.gameObject, "Camera"); });
-        Prefab("Prefabs/GUI/Panel - AwardLoot", go => { });
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         MailReply(MAIL_CMD_GROUP.MAIL_CMD_NEW_COME, d => d.stNewMail = Mail(5, (ulong)now, "Gift", 1));
         MailUI ui = OpenMail(cam);

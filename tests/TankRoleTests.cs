@@ -522,29 +522,12 @@ public class TankRoleTests
         return (CS_CMD_TYPE)pkg.stHead.nCmd == cmd;
     }
 
-    // The card panel that shows a new or converted tank, arm or soldier card.
-    private static void RegisterWholeCardPrefab()
-    {
-        Prefab("Prefabs/GUI/Loot/Panel - WholeCard", go =>
-        {
-            WholeCardLoot loot = go.AddComponent<WholeCardLoot>();
-            loot.title = Child<UISprite>(go, "Title");
-            loot.decomposeGo = Child<UIWidget>(go, "Decompose").gameObject;
-            loot.decomposeText = Child<UILabel>(loot.decomposeGo, "Text");
-            loot.tankCard = Child<TankCardLoot>(go, "TankCard");
-            loot.tankCard.lbName = Child<UILabel>(loot.tankCard.gameObject, "Name");
-            loot.armCard = Child<ArmCardLoot>(go, "ArmCard");
-            loot.soldierCard = Child<SoldierCardLoot>(go, "SoldierCard");
-        });
-    }
-
     // The server's push for a tank card the player already owns (a loot, not an unlock): the card
     // panel shows the tank's card and what it was converted into (5 of item 1003, 合金装甲).
     [Fact]
     public void OwnedTankCardPushShowsTheCardAndWhatItBecame()
     {
         Login();
-        RegisterWholeCardPrefab();
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_DECOMPOSE_TANK_ITEM);
         CSDecomposeTankItemS push = body.stDecomposeTankItem;
