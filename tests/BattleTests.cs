@@ -193,6 +193,76 @@ public class BattleTests
         Assert.Equal(result, Sent().stBody.stBattle.stBattleData.stBattleEnd.chResult);
     }
 
+    // The chain's last stage won, its win lines clicked through: the host's win panel shows
+    // "Victory"; with the server's END reply (the commander's 30 xp) and its pass loot (100 money,
+    // 2 of item 1001) each click on the panel goes on, once its step has come in: the commander's
+    // xp, the money, the item, and the last click back to the stage map.
+    [Fact]
+    public void WonStagesResultIsClickedThroughToTheStageMap()
+    {
+        GameObject panel = EndStage(LastStage, true, "BattleWin", 4);
+        BattleVictory win = panel.GetComponent<BattleVictory>();
+        CSSvrPkgBody end = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        end.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END;
+        end.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END);
+        end.stBattle.stBattleData.stBattleEnd.chResult = 1;
+        int xp = (int)CPlayerSystem.instance.roleData.llXp + 30;
+        end.stBattle.stBattleData.stBattleEnd.stRoleData.llXp = xp;
+        end.stBattle.stBattleData.stBattleEnd.stRoleData.iLevel = CPlayerSystem.instance.GetLevel(xp);     // no level-up
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, end);
+        CSSvrPkgBody loot = Body(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY);
+        loot.stLootNotify.bReason = (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_PASS;
+        loot.stLootNotify.bLootCount = 1;
+        CSLootInfoS info = loot.stLootNotify.astLootInfos[0];
+        info.bLootNum = 2;
+        info.astLootItems[0].iResID = 1;
+        info.astLootItems[0].wNum = 100;
+        info.astLootItems[1].iResID = 1001;
+        info.astLootItems[1].wNum = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, loot);
+        EngineLoop.Run(30);
+        Assert.True(win.VictoryUI.activeSelf);
+
+        panel.SendMessage("OnClick");
+        EngineLoop.Run(30);
+        Assert.False(win.VictoryUI.activeSelf);
+        Assert.True(win.CommanderAddXPUI.activeInHierarchy);
+        panel.SendMessage("OnClick");
+        EngineLoop.Run(5);
+        Assert.Equal("获得金钱： 100", win.lootItemName.text);
+        panel.SendMessage("OnClick");
+        Assert.Equal("穿甲弹", win.lootItemName.text);
+        panel.SendMessage("OnClick");
+        EngineLoop.Run(5);
+
+        Assert.Equal("StageSelect", Application.loadedLevelName);
+    }
+
+    // Stage 2010101 lost: the host's fail panel's back button goes to the stage map.
+    [Fact]
+    public void LostStagesResultGoesBackToTheStageMap()
+    {
+        GameObject panel = EndStage(Stage, false, "BattleFail");
+
+        panel.transform.Find("StageDescBackBtn").SendMessage("OnClick");
+        EngineLoop.Run(5);
+
+        Assert.Equal("StageSelect", Application.loadedLevelName);
+    }
+
+    // A stage entered by a player past the guide, then won or lost, its end lines (if any)
+    // clicked through: its result panel.
+    private static GameObject EndStage(int stage, bool win, string panel, int lines = 0)
+    {
+        EnterFromLogin(stage, new int[0]);
+        EngineLoop.Run(105);
+        GameManager.instance.GameOver(win);
+        EngineLoop.Run(70);
+        for (int i = 0; i < lines; i++) (Object.FindObjectOfType(typeof(Talker)) as Talker).SendMessage("OnClick");
+        EngineLoop.Run(35);
+        return GameObject.Find(panel);
+    }
+
     // A player who has completed stage 2010102 meets no dialogue: after the loading panel's fades
     // the battle starts at once.
     [Fact]
@@ -256,6 +326,37 @@ public class BattleTests
         Assert.Equal("Anchor - Bottom Left", corner.name);
         Assert.Equal(new Vector3(150, 150, 0), corner.Find("Panel - Guide Circle(Clone)").localPosition);
         Assert.NotNull(GameObject.Find("UI Root/Camera/Panel - Guide Text(Clone)"));
+    }
+
+    // A new player's first steps in stage 2010101, on the host's guide panels: step 5000 marks the
+    // field with the hole mask and its arrow and holds the enemies back; the tank driven there,
+    // the guide girl talks (5001) and pauses the game; her talk takes a click only once its tip
+    // shows, the click goes on past the fire step (5002), and the first enemies come.
+    [Fact]
+    public void NewPlayersFirstGuideStepsLeadToTheFirstEnemies()
+    {
+        GuideSystem guide = EnterGuide(5000);
+        var enemies = new List<GameObject>();
+        Messenger.AddListener<GameObject>("CreateEnemyTank", enemies.Add);
+        EngineLoop.Run(150);
+        Transform mask = GameObject.Find("HoleMask(Clone)").transform;
+        Assert.True(mask.Find("Arrow").gameObject.activeSelf);
+        Assert.Empty(enemies);
+
+        PlayerTankCreate.instance.SelfTank.transform.position = new Vector3(0, 0, -3);
+        EngineLoop.Run(20);
+        GameObject girl = GameObject.Find("UI Root/Camera/Panel - Guide Girl(Clone)");
+        Assert.Equal(5001, guide.CurrentTask.taskId);
+        Assert.Equal(0f, Time.timeScale);
+        girl.SendMessage("OnClick");
+        Assert.Equal(5001, guide.CurrentTask.taskId);     // before its tip shows
+
+        EngineLoop.Run(60);
+        girl.SendMessage("OnClick");
+        Assert.Equal(1f, Time.timeScale);
+        EngineLoop.Run(150);
+        Assert.Equal(5003, guide.CurrentTask.taskId);
+        Assert.NotEmpty(enemies);
     }
 
     // The first battle's last step, 5006, waits for auto fire: a 0.3 s tap on the HUD's "Fire1Btn"
@@ -736,5 +837,27 @@ public class BattleTests
         Assert.Equal((uint)EndlessStage, req.stBattleData.stBattleEnd.dwPassID);
         EngineLoop.Run(2);
         Assert.Equal("MainScene", Application.loadedLevelName);
+    }
+
+    // The tower's run over: the host's score panel (EndlessScorePanel) comes with the tower's
+    // score, and the server's END reply reveals it.
+    [Fact]
+    public void EndlessEndShowsTheScorePanelOnTheEndReply()
+    {
+        EnterFromLogin(EndlessStage, new int[0]);
+        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        GameManager.instance.GameOver(false);
+        EngineLoop.Run(40, 0.1f);
+        EndlessScorePanel score = GameObject.Find("Endless result").GetComponent<EndlessScorePanel>();
+        Assert.False(score.ScorePanelGO.activeSelf);
+
+        CSSvrPkgBody end = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        end.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END;
+        end.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END);
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, end);
+        EngineLoop.Run(2);
+
+        Assert.True(score.ScorePanelGO.activeSelf);
+        Assert.Equal("+0", score.Score.text);
     }
 }

@@ -339,6 +339,35 @@ public class MenuTests
         Assert.Equal(new[] { true, true, false }, new[] { stars.Find("Star1").gameObject.activeSelf, stars.Find("Star2").gameObject.activeSelf, stars.Find("Star3").gameObject.activeSelf });
     }
 
+    // Stage 2010101 clicked on the chapter map (a player fighting with tank 1001) opens the host's
+    // stage description with the stage's name; its "StartBtn", clicked once the panel has shown
+    // 0.6 s, asks the server to begin the stage.
+    [Fact]
+    public void StageClickedOnTheMapShowsItsDescriptionAndItsStartButtonEntersIt()
+    {
+        LoginAs(5500, login =>
+        {
+            login.stTankRoleList.iSelFightTankRoleID = 1001;
+            login.stTankRoleList.wTankNum = 1;
+            login.stTankRoleList.astTankList[0].iID = 1001;
+            login.stTankRoleList.astTankList[0].nLevel = 1;
+        });
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickStage();
+        EngineLoop.Run(40);     // the map takes clicks 0.6 s after it shows
+        StageListItem stage = System.Array.Find(GameObject.Find("StageSelect").GetComponentsInChildren<StageListItem>(), s => s.m_StageID == 2010101);
+
+        stage.SendMessage("OnClick");
+        StageDescUI desc = GameObject.Find("UI Root/Camera/StageDesc").GetComponent<StageDescUI>();
+        Assert.Equal("第1关", desc.nameLab.text);
+        EngineLoop.Run(20);
+        ApolloLoopback.Sent.Clear();
+        desc.transform.Find("animattion/DownWindow/StartBtn").SendMessage("OnClick");
+
+        CSBattleC req = Sent().stBody.stBattle;
+        Assert.Equal((sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN, req.chOp);
+        Assert.Equal(2010101u, req.stBattleData.stBattleBegin.dwPassID);
+    }
+
     // A task whose stage needs one the player has not passed (3801: stage 3, after stage 2)
     // refuses its go button, naming the stage to pass first, and stays in the city.
     [Fact]
