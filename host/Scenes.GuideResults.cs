@@ -69,14 +69,16 @@ public static partial class Scenes
             desc.m_SelfTankIcon = Widget<UISprite>("TankIcon", window);
             desc.m_SelfTankRankIcon = Widget<UISprite>("TankRank", window);
             desc.m_RaiderList = new SoldierIcon[0];
-            // The three star tasks (pressing the stars shows their descriptions).
+            // The three stars won; pressing them shows the star tasks' descriptions.
             desc.m_StageStarPanel = Widget<UISprite>("Stars", window).gameObject;
+            desc.m_StageStarDescPanel = Widget<UISprite>("StarDesc", window).gameObject;
+            desc.m_StageStarDescPanel.SetActive(false);
             desc.m_StageStarList = new GameObject[3];
             desc.m_StageStarDesc = new UILabel[3];
             for (int i = 0; i < 3; i++)
             {
                 desc.m_StageStarList[i] = Widget<UISprite>("Star" + (i + 1), desc.m_StageStarPanel.transform).gameObject;
-                desc.m_StageStarDesc[i] = Widget<UILabel>("Desc" + (i + 1), desc.m_StageStarPanel.transform);
+                desc.m_StageStarDesc[i] = Widget<UILabel>("Desc" + (i + 1), desc.m_StageStarDescPanel.transform);
             }
             // The drop slots: background, icon, quality frame and fragment mark.
             const int drops = 4;
