@@ -329,7 +329,7 @@ public class BattleTests
     }
 
     // A new player's first steps in stage 2010101, on the host's guide panels: step 5000 marks the
-    // field with the hole mask and its arrow and holds the enemies back; the tank driven there,
+    // field with the hole mask and its arrow and holds the enemies back; the tank brought there,
     // the guide girl talks (5001) and pauses the game; her talk takes a click only once its tip
     // shows, the click goes on past the fire step (5002), and the first enemies come.
     [Fact]
