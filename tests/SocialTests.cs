@@ -360,7 +360,6 @@ public class SocialTests
     public void MailAttachmentIsCollectedThroughTheFetchRequest()
     {
         InCity();
-        Prefab("Prefabs/GUI/Panel - AwardLoot", go => { });
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         MailReply(MAIL_CMD_GROUP.MAIL_CMD_NEW_COME, d => d.stNewMail = Mail(5, (ulong)now, "Gift", 1));
         MailUI ui = OpenMail();
