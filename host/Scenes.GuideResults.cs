@@ -339,12 +339,16 @@ public static partial class Scenes
             xp.addXP = Widget<UILabel>("AddXP", go.transform);
             xp.XPLevel = Widget<UILabel>("Level", go.transform);
         });
-        // BattleFailUI: the failure panel (its upgrade suggestions come with a clip this host does
-        // not play) with the replay button and the one back to stage select (UIEvent runs each by its name).
+        // BattleFailUI: the failure panel, whose clip's intro event (ClipEvents) freezes it on a guide
+        // stage, with the replay button and the one back to stage select (UIEvent runs each by its name).
         Prefab("Prefabs/GUI/Battle/Panel - BattleFail", go =>
         {
             var fail = go.AddComponent<BattleFailUI>();
             fail.FailureAnimation = go.AddComponent<Animator>();
+            var failClip = go.AddComponent<AnimationMessager>();
+            failClip.EventListener = go.transform;
+            failClip.CallbackName = "ShowBattleFailUI";
+            go.AddComponent<ClipEvents>();
             fail.UpgradeObj = Make("Upgrade", go.transform, GuiLayer);
             fail.UpgradeObj.AddComponent<Animation>();
             fail.UpgradeObj.SetActive(false);
