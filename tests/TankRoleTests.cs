@@ -106,55 +106,8 @@ public class TankRoleTests
 
     private static string Notice() => SysNotice.instance.ContentLab.text;
 
-    // The tank panel: the owned tank's page and the locked tank's page.
-    private static void RegisterTankRolePrefab()
-    {
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRole", go =>
-        {
-            TankRoleMainUI main = go.AddComponent<TankRoleMainUI>();
-            TankRoleActivedPanel owned = Child<TankRoleActivedPanel>(go, "Actived");
-            owned.lvLab = Child<UILabel>(owned.gameObject, "Level");
-            owned.nameLab = Child<UILabel>(owned.gameObject, "Name");
-            owned.fightPowerLab = Child<UILabel>(owned.gameObject, "FightPower");
-            owned.fightBtn = Child<UIButton>(owned.gameObject, "FightBtn").gameObject;
-            owned.fightStatus = Child<UISprite>(owned.gameObject, "Fighting").gameObject;
-            owned.groupPanel = Child<UIWidget>(owned.gameObject, "Group").gameObject;
-            TankRoleStrengthenPanel strong = Child<TankRoleStrengthenPanel>(owned.groupPanel, "Strengthen");
-            strong.rankProgBar = Child<UISlider>(strong.gameObject, "RankProgress").transform;
-            Child<UILabel>(strong.rankProgBar.gameObject, "Label");
-            strong.starProgBar = Child<UISlider>(strong.gameObject, "StarProgress").transform;
-            Child<UILabel>(strong.starProgBar.gameObject, "Label");
-            strong.rankNeedItem = Child<UIWidget>(strong.gameObject, "RankItem").gameObject;
-            strong.starNeedItem = Child<UIWidget>(strong.gameObject, "StarItem").gameObject;
-            strong.rankBtn = Child<UISprite>(strong.gameObject, "RankBtn").gameObject;
-            strong.starBtn = Child<UISprite>(strong.gameObject, "StarBtn").gameObject;
-            strong.rankFull = Child<UISprite>(strong.gameObject, "RankFull").gameObject;
-            strong.starFull = Child<UISprite>(strong.gameObject, "StarFull").gameObject;
-            owned.strongPanel = strong;
-            TankRoleUpgradePanel upgrade = Child<TankRoleUpgradePanel>(owned.gameObject, "Upgrade");
-            upgrade.LbEmpty = Child<UILabel>(upgrade.gameObject, "Empty");
-            upgrade.LbProgress = Child<UILabel>(upgrade.gameObject, "Progress");
-            upgrade.LbLvProgress = Child<UILabel>(upgrade.gameObject, "LvProgress");
-            upgrade.Progress = Child<UISlider>(upgrade.gameObject, "Bar");
-            upgrade.BtnUpgrade = Child<UIButton>(upgrade.gameObject, "Upgrade");
-            upgrade.BtnAuto = Child<UIButton>(upgrade.gameObject, "Auto");
-            upgrade.StuffList = Child<UIGridEx>(upgrade.gameObject, "Stuff");
-            upgrade.gameObject.SetActive(false);
-            owned.upgradePanel = upgrade;
-            owned.armPart = Child<UIWidget>(owned.gameObject, "Arms").transform;
-            UIArmItemSlot arm1 = Child<UIArmItemSlot>(owned.armPart.gameObject, "Arm1");
-            arm1.ClickEvent = true;
-            arm1.LevelLab = Child<UILabel>(arm1.gameObject, "Level");
-            main.activedPanel = owned;
-            TankRoleUnActivePanel locked = Child<TankRoleUnActivePanel>(go, "UnActive");
-            locked.nameLab = Child<UILabel>(locked.gameObject, "Name");
-            locked.activeBtn = Child<UIButton>(locked.gameObject, "ActiveBtn").gameObject;
-            locked.activeDesc = Child<UILabel>(locked.gameObject, "ActiveDesc").gameObject;
-            locked.progressBar = Child<UISlider>(locked.gameObject, "Progress").gameObject;
-            Child<UILabel>(locked.progressBar, "Label");
-            main.unActivePanel = locked;
-        });
-    }
+    // The player's click on a button of the host's panel.
+    private static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
 
     // The tank institute in the city opens the tank panel on the fighting tank; the next tank is
     // locked and its card count is enough, so its unlock button sends the unlock request; a
@@ -164,7 +117,6 @@ public class TankRoleTests
     public void TankInstituteUnlocksTheNextTankAndSetsItFighting()
     {
         Login();
-        RegisterTankRolePrefab();
 
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
@@ -175,13 +127,13 @@ public class TankRoleTests
         Assert.True(ui.activedPanel.fightStatus.activeSelf);
         Assert.False(ui.activedPanel.fightBtn.activeSelf);
 
-        ui.OnClickTankRoleRightBtn();
+        Click(ui, "BkgFrame/RightBtn");
         Assert.False(ui.activedPanel.gameObject.activeSelf);
         Assert.Equal("虎式", ui.unActivePanel.nameLab.text);
         Assert.Equal("10/10", ui.unActivePanel.progressBar.GetComponentInChildren<UILabel>().text);
         Assert.True(ui.unActivePanel.activeBtn.activeSelf);
 
-        ui.unActivePanel.OnClickTankRoleActiveBtn();
+        ui.unActivePanel.activeBtn.SendMessage("OnClick");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE, req.stBody.stTankRole.chOp);
         Assert.Equal(1002, req.stBody.stTankRole.stTankRoleOpData.iTankID);
@@ -207,7 +159,7 @@ public class TankRoleTests
         Assert.Equal("Lv 1", ui.activedPanel.lvLab.text);
         Assert.True(ui.activedPanel.fightBtn.activeSelf);
 
-        ui.activedPanel.OnClickFightBtn();
+        ui.activedPanel.fightBtn.SendMessage("OnClick");
         req = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_SEL_FIGHT, req.stBody.stTankRole.chOp);
         Assert.Equal(1002, req.stBody.stTankRole.stTankRoleOpData.iSelFightTankID);
@@ -223,34 +175,10 @@ public class TankRoleTests
         Assert.False(ui.activedPanel.fightBtn.activeSelf);
     }
 
-    private static UIAttrListEx AttrList(GameObject parent)
-    {
-        UIAttrListEx list = Child<UIAttrListEx>(parent, "AttrList");
-        UIWidget power = Child<UIWidget>(list.gameObject, "FightPower");
-        Child<UILabel>(power.gameObject, "FromVal");
-        Child<UILabel>(power.gameObject, "ToVal");
-        return list;
-    }
-
     private static string FightPowerChange(UIAttrListEx list)
     {
         Transform power = list.transform.Find("FightPower");
         return power.Find("FromVal").GetComponent<UILabel>().text + "->" + power.Find("ToVal").GetComponent<UILabel>().text;
-    }
-
-    // The confirm box and the two result panels of rank-up and star-up.
-    private static void RegisterUpgradePrefabs()
-    {
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleUpConfirm", go =>
-        {
-            TankRoleUpConfirmUI ui = go.AddComponent<TankRoleUpConfirmUI>();
-            ui.titleLab = Child<UILabel>(go, "Title");
-            ui.msgInfoLab = Child<UILabel>(go, "Info");
-            ui.goldLab = Child<UILabel>(go, "Gold");
-            ui.itemLab = Child<UILabel>(go, "Item");
-        });
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleRankUpOk", go => go.AddComponent<TankRoleRankUpOkUI>().AttrList = AttrList(go));
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleStarUpOk", go => go.AddComponent<TankRoleStarUpOkUI>().AttrList = AttrList(go));
     }
 
     // The strengthen panel of the fighting tank: star-up is refused for want of material; rank-up
@@ -261,25 +189,23 @@ public class TankRoleTests
     public void RankUpGoesThroughTheConfirmBoxAndShowsTheNewFightPower()
     {
         Login();
-        RegisterTankRolePrefab();
-        RegisterUpgradePrefabs();
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         TankRoleStrengthenPanel strong = TankRoleMainUI.instance.activedPanel.strongPanel;
         Assert.Equal("10/10", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
         Assert.Equal("5/20", strong.starProgBar.GetComponentInChildren<UILabel>().text);
 
-        strong.OnClickTankStarUpBtn();
+        strong.starBtn.SendMessage("OnClick");
         Assert.Equal("材料不足，无法升星", Notice());
         Assert.Null(TankRoleUpConfirmUI.instance);
 
-        strong.OnClickTankRankUpBtn();
+        strong.rankBtn.SendMessage("OnClick");
         TankRoleUpConfirmUI confirm = TankRoleUpConfirmUI.instance;
         Assert.Equal("品质进化", confirm.titleLab.text);
         Assert.Equal("进化猎豹", confirm.msgInfoLab.text);
         Assert.Equal("2000", confirm.goldLab.text);
         Assert.EndsWith("*10", confirm.itemLab.text);
-        confirm.OnClickConfirmBtn();
+        Click(confirm, "Confirm");
         Assert.False(confirm.gameObject.activeSelf);
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP, req.stBody.stTankRole.chOp);
@@ -298,41 +224,6 @@ public class TankRoleTests
         // level 3: 300 hp and 30 attack; rank 2 adds 50 hp (fight power: hp + attack / 8)
         Assert.Equal("303->353", FightPowerChange(TankRoleRankUpOkUI.instance.AttrList));
         Assert.Equal("10/15", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
-    }
-
-    private static UIArmItemSlot ArmSlot(GameObject parent, string name)
-    {
-        UIArmItemSlot slot = Child<UIArmItemSlot>(parent, name);
-        slot.LevelLab = Child<UILabel>(slot.gameObject, "Level");
-        slot.RankLab = Child<UILabel>(slot.gameObject, "Rank");
-        return slot;
-    }
-
-    // The arm upgrade screen with its level-up and rank-up tabs, and the rank-up result panel.
-    private static void RegisterArmPrefabs()
-    {
-        Prefab("Prefabs/GUI/TankArm/Panel - ArmUpgrade", go =>
-        {
-            TankArmUpgradeUI ui = go.AddComponent<TankArmUpgradeUI>();
-            ui.SelectArm = ArmSlot(go, "SelectArm");
-            ui.TankArms = new UIArmItemSlot[6];
-            for (int i = 0; i < 6; i++) ui.TankArms[i] = ArmSlot(go, "Arm" + (i + 1));
-            ui.LevelUpTab = Child<UIToggle>(go, "LevelUpTab");
-            ui.RankUpTab = Child<UIToggle>(go, "RankUpTab");
-            ui.RankUpTab.groupStop = 1;
-            ui.LevelUpPanel = Child<ArmLevelUpPanel>(go, "LevelUp");
-            ui.LevelUpPanel.ItemNumLab = Child<UILabel>(ui.LevelUpPanel.gameObject, "ItemNum");
-            ui.LevelUpPanel.CostMoney = Child<UILabel>(ui.LevelUpPanel.gameObject, "Cost");
-            ui.RankUpPanel = Child<ArmRankUpPanel>(go, "RankUp");
-            ui.RankUpPanel.StuffItem = new GameObject[0];
-            ui.RankUpPanel.CostMoney = Child<UILabel>(ui.RankUpPanel.gameObject, "Cost");
-        });
-        Prefab("Prefabs/GUI/TankArm/Panel - ArmUpOk", go =>
-        {
-            TankArmUpOkUI ok = go.AddComponent<TankArmUpOkUI>();
-            ok.NewItem = ArmSlot(go, "New").gameObject;
-            ok.AttrPart = AttrList(go).transform;
-        });
     }
 
     private static void ArmReply(int op, short level, short rank)
@@ -354,15 +245,13 @@ public class TankRoleTests
     }
 
     // A click on the tank's first arm opens the arm upgrade screen on its level-up tab (cost from
-    // tank_arm_level_conf: 3 of 30020 and 150 gold at level 2); level-up asks for level 3 and the
-    // reply shows it. At the rank's top level the screen turns to the rank-up tab, whose request
+    // tank_arm_level_conf: 3 of 30020 and 150 gold at level 2); its rank-up tab refuses below the
+    // rank's top level; level-up asks for level 3 and the reply shows it. At the rank's top level the screen turns to the rank-up tab, whose request
     // asks for rank 2; the reply shows the result panel and the arm's new rank.
     [Fact]
     public void ArmUpgradeScreenLevelsUpThenRanksUpTheTanksArm()
     {
         Login();
-        RegisterTankRolePrefab();
-        RegisterArmPrefabs();
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         Transform arm1 = TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1");
@@ -375,7 +264,13 @@ public class TankRoleTests
         Assert.Equal("5/3", ui.LevelUpPanel.ItemNumLab.text);
         Assert.Equal("150", ui.LevelUpPanel.CostMoney.text);
 
-        ui.LevelUpPanel.OnClickLevelUpBtn();
+        Click(ui, "Top/Tabs/RankUpTab");
+        Click(ui.RankUpPanel, "Normal/RankUpBtn");
+        Assert.Equal("装备达到10级才能进阶", Notice());
+        Assert.DoesNotContain(ApolloLoopback.Sent, d => IsCmd(d, CS_CMD_TYPE.CS_CMD_TANKARM_OP));
+        Click(ui, "Top/Tabs/LevelUpTab");
+
+        Click(ui.LevelUpPanel, "Normal/LevelUpBtn");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKARM_OP);
         Assert.Equal((sbyte)CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP, req.stBody.stTankArm.chOp);
         TankArmLevelUpC levelUp = req.stBody.stTankArm.stTankArmOpData.stLevelUp;
@@ -390,7 +285,7 @@ public class TankRoleTests
         Assert.True(ui.RankUpTab.value);
         Assert.Equal("3000", ui.RankUpPanel.CostMoney.text);
 
-        ui.RankUpPanel.OnClickRankUpBtn();
+        Click(ui.RankUpPanel, "Normal/RankUpBtn");
         req = Sent(CS_CMD_TYPE.CS_CMD_TANKARM_OP);
         Assert.Equal((sbyte)CS_TANKARM_OP_TYPE.CS_TANKARM_ADVANCE, req.stBody.stTankArm.chOp);
         TankArmAdvanceC advance = req.stBody.stTankArm.stTankArmOpData.stAdvance;
@@ -482,19 +377,18 @@ public class TankRoleTests
     public void TankUpgradePanelRefusesWithoutMaterialAndShowsTheServersLevelUp()
     {
         Login();
-        RegisterTankRolePrefab();
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         TankRoleActivedPanel page = TankRoleMainUI.instance.activedPanel;
 
-        page.strongPanel.OnClickTankLevelUpBtn();
+        Click(page.strongPanel, "Window1/UpgradeBtn");
         Assert.False(page.groupPanel.activeSelf);
         TankRoleUpgradePanel upgrade = page.upgradePanel;
         Assert.True(upgrade.gameObject.activeSelf);
         Assert.Equal("5/400", upgrade.LbProgress.text);
         Assert.Equal("Lv.3", upgrade.LbLvProgress.text);
 
-        upgrade.OnClickUpgrade();
+        Click(upgrade, "AttrPart/Button Upgrade");
         Assert.Equal("材料不足不能升级，请先选择材料", Notice());
         Assert.DoesNotContain(ApolloLoopback.Sent, d => IsCmd(d, CS_CMD_TYPE.CS_CMD_TANKROLE_OP));
 
@@ -594,10 +488,32 @@ public class TankRoleTests
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
     }
 
-    // A soldier seated in a tank, raised a star and then a quality grade as the upgrade panel's
-    // confirm boxes ask: each request goes from the soldier's current value to the next, and each
-    // answer raises the soldier and its seat in the tank. The base tab shows its special
-    // attribute from the raider tables (暴击伤害 for 7002), which grows with the star.
+    // The soldier camp's owned soldier picked: its upgrade panel.
+    private static SoldierUpgradePanel OpenSoldierUpgrade()
+    {
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        EngineLoop.Step(0.02f);
+        SoldiersPanel camp = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
+        Assert.Single(ShownCells(camp)).gameObject.SendMessage("OnSelect", true);
+        EngineLoop.Step(0.02f);
+        return GameObject.Find("UI Root/Camera/SoldierUpgrade").GetComponent<SoldierUpgradePanel>();
+    }
+
+    // The confirm box the upgrade panel opens: its cost shown, then confirmed.
+    private static string ConfirmUpgrade()
+    {
+        EngineLoop.Step(0.02f);
+        Transform box = GameObject.Find("UI Root/Camera/Panel - UpgradeConfirm(Clone)").transform;
+        string cost = box.Find("Label Money").GetComponent<UILabel>().text;
+        box.GetComponent<MessageBoxUI>().ConfirmButtom.SendMessage("OnClick");
+        return cost;
+    }
+
+    // A soldier seated in a tank, picked in the soldier camp and raised a star and then a quality
+    // grade as the upgrade panel's confirm boxes ask: each request goes from the soldier's current
+    // value to the next, and each answer raises the soldier and its seat in the tank and shows the
+    // result. The base tab shows its special attribute from the raider tables (暴击伤害 for 7002),
+    // which grows with the star.
     [Fact]
     public void SeatedSoldiersStarAndQualityRiseWithTheServersAnswers()
     {
@@ -605,59 +521,34 @@ public class TankRoleTests
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
         SoldierData data = soldiers.GetActiveDataByID(7002);
         Assert.Equal(1001, data.tank);
-        GameObject tab = new GameObject("GroupBase");
-        SoldierSpecialAttrs specials = new SoldierSpecialAttrs { PropertyName = Child<UILabel>(tab, "Name"), PropertyValue = Child<UILabel>(tab, "Value") };
-        specials.FormatSpecialProperties(data);
+        // The star's material: 20 of 7102.
+        CSSvrPkgBody bag = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
+        bag.stItemChg.iType = (int)CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD;
+        bag.stItemChg.iNum = 1;
+        bag.stItemChg.astItems[0].iID = 7102;
+        bag.stItemChg.astItems[0].wNum = 20;
+        Reply(CS_CMD_TYPE.CS_CMD_ITEM_CHG, bag);
+        SoldierUpgradePanel panel = OpenSoldierUpgrade();
+        SoldierSpecialAttrs specials = panel.Specials;
         Assert.Equal(new[] { "暴击伤害：", "+12" }, new[] { specials.PropertyName.text, specials.PropertyValue.text });
         RaiderDB seat = CTankRoleSystem.instance.GetTankRoleInfoByID(1001).astRaiderList[0];
 
-        Assert.True(soldiers.SendUpgradeStarMessage(7002));
+        panel.BtnUpgradeStar.SendMessage("OnClick");
+        Assert.Equal("2000", ConfirmUpgrade());
         CSRaiderUpC star = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stStarUp;
         Assert.Equal(new[] { 7002, 1, 2 }, new[] { star.iID, star.nBeforeValue, star.nTargetValue });
-        SoldierData starred = null;
-        Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_STARUP, d => starred = d);
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP, 1, 2);
-        Assert.Same(data, starred);
         Assert.Equal(new[] { 2, 2 }, new int[] { data.star, seat.chStar });
-        specials.FormatSpecialProperties(data);
         Assert.Equal("+13", specials.PropertyValue.text);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(SoldierStarUpResult)));
 
-        Assert.True(soldiers.SendUpgradeQualityMessage(7002));
+        panel.BtnUpgradeQuality.SendMessage("OnClick");
+        ConfirmUpgrade();
         CSRaiderUpC rank = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stRankUp;
         Assert.Equal(new[] { 1, 2 }, new int[] { rank.nBeforeValue, rank.nTargetValue });
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP, 1, 2);
         Assert.Equal(new[] { 2, 2 }, new int[] { data.quality, seat.chRank });
-    }
-
-    // The soldier panel with its grid, and the cell it loads for each soldier.
-    private static void RegisterSoldierPrefabs()
-    {
-        Prefab("Prefabs/GUI/Soldier/Panel - SoldierCreate", go =>
-        {
-            go.AddComponent<SoldiersPanel>();
-            Child<UIGrid>(go, "Grid");
-        });
-        Prefab("Prefabs/GUI/Soldier/SoldierCell", go =>
-        {
-            SoldierCellSmall cell = go.AddComponent<SoldierCellSmall>();
-            cell.Background = Child<UISprite>(go, "Background");
-            cell.Photo = Child<UISprite>(go, "Photo");
-            cell.QualityFrame = Child<UISprite>(go, "QualityFrame");
-            cell.PhotoFrame = Child<UISprite>(go, "PhotoFrame");
-            cell.InActiveGroup = Child<UIWidget>(go, "InActive").gameObject;
-            cell.ActiveGroup = Child<UIWidget>(go, "Active").gameObject;
-            cell.ActiveButton = Child<UIButton>(cell.InActiveGroup, "ActiveBtn");
-            cell.Piece = Child<UISprite>(cell.InActiveGroup, "Piece");
-            cell.Progress = Child<UISlider>(cell.InActiveGroup, "Progress");
-            cell.LbProgressNumber = Child<UILabel>(cell.Progress.gameObject, "Number");
-            cell.LbName = Child<UILabel>(go, "Name");
-            cell.lbLv = Child<UILabel>(cell.ActiveGroup, "Level");
-            cell.lbFight = Child<UILabel>(cell.ActiveGroup, "Fight");
-            cell.lbRank = Child<UILabel>(Child<UIWidget>(cell.ActiveGroup, "RankBg").gameObject, "Rank");
-            cell.Stars = Child<StarGroup>(cell.ActiveGroup, "Stars");
-            cell.lbEquip = Child<UILabel>(cell.ActiveGroup, "Equip");
-            cell.lbTankName = Child<UILabel>(cell.ActiveGroup, "TankName");
-        });
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(SoldierQualityUpResult)));
     }
 
     private static SoldierCellSmall[] ShownCells(SoldiersPanel panel)
@@ -671,7 +562,6 @@ public class TankRoleTests
     public void SoldierCampListsOwnedThenLockedSoldiers()
     {
         Login();
-        RegisterSoldierPrefabs();
 
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
         EngineLoop.Step(0.02f);
@@ -682,10 +572,7 @@ public class TankRoleTests
         Assert.Equal("炮手", owned.lbRank.text);
         Assert.StartsWith("猎豹", owned.lbTankName.text);
 
-        UIToggle lockedTab = Child<UIToggle>(panel.gameObject, "LockedTab");
-        lockedTab.groupStop = 1;
-        lockedTab.onChange.Add(new EventDelegate(panel.OnTabActive));
-        lockedTab.value = true;
+        Click(panel, "LockedTab");
 
         SoldierCellSmall locked = Assert.Single(ShownCells(panel));
         Assert.Equal(7001, locked.Data.id);
@@ -738,24 +625,6 @@ public class TankRoleTests
     public void ArmMaterialsWhereToGetListsItsStages()
     {
         Login();
-        RegisterTankRolePrefab();
-        RegisterArmPrefabs();
-        ArmLevelUpPanel levelUp = ((GameObject)Resources.Load("Prefabs/GUI/TankArm/Panel - ArmUpgrade")).GetComponent<TankArmUpgradeUI>().LevelUpPanel;
-        ItemCell material = Child<ItemCell>(levelUp.gameObject, "Item");
-        material.Icon = Child<UISprite>(material.gameObject, "Icon");
-        material.ClickShowGetWay = true;
-        material.ResetAtAwake = false;
-        levelUp.LevelUpItem = material.gameObject;
-        Prefab("Prefabs/GUI/TankArm/Panel - ArmGetWay", go =>
-        {
-            TankArmGetWayUI way = go.AddComponent<TankArmGetWayUI>();
-            for (int i = 0; i < 3; i++)
-            {
-                ArmGetWayItem stage = Child<ArmGetWayItem>(go, "Way" + i);
-                stage.nameLab = Child<UILabel>(stage.gameObject, "Name");
-                way.wayList.Add(stage.gameObject);
-            }
-        });
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1").gameObject.SendMessage("OnClick");
