@@ -298,6 +298,17 @@ public class TankRoleTests
         Assert.True(ui.LevelUpTab.value);
     }
 
+    // The server's bag push of some items.
+    private static void PushItem(int id, ushort num)
+    {
+        CSSvrPkgBody bag = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
+        bag.stItemChg.iType = (int)CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD;
+        bag.stItemChg.iNum = 1;
+        bag.stItemChg.astItems[0].iID = id;
+        bag.stItemChg.astItems[0].wNum = num;
+        Reply(CS_CMD_TYPE.CS_CMD_ITEM_CHG, bag);
+    }
+
     // The server's bag push of a soldier's card (a new soldier, level, rank and star 1).
     private static void PushSoldierCard(int id, uint instId)
     {
@@ -327,30 +338,36 @@ public class TankRoleTests
         return body;
     }
 
-    // A locked soldier of the raider table, asked for as its cell's activate button does: the
-    // request to compose soldier 7001 goes out, and a second press waits for the answer. The
-    // server's refusal is shown in the message box and frees the button; after a new press, the
-    // server puts the soldier into the bag and answers with its instance, and the soldier is owned
-    // (a press for an owned soldier sends nothing).
+    // A locked soldier on the soldier camp's locked tab, asked for with its cell's activate
+    // button: the request to compose soldier 7001 goes out, and a second press waits for the
+    // answer. The server's refusal is shown in the message box and frees the button; after a new
+    // press, the server puts the soldier into the bag and answers with its instance, and the
+    // soldier is owned and leaves the locked tab.
     [Fact]
     public void SoldierActivateWaitsForTheReplyShowsRefusalsAndOwnsTheComposedSoldier()
     {
         Login();
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
-        SoldierData locked = soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive).Find(d => d.id == 7001);
-        Assert.Equal(20, locked.activeItemNum);
+        PushItem(7101, 20);   // the 20 pieces soldier 7001 needs
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        EngineLoop.Step(0.02f);
+        SoldiersPanel camp = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
+        Click(camp, "LockedTab");
+        SoldierCellSmall locked = Assert.Single(ShownCells(camp));
+        Assert.Equal(7001, locked.Data.id);
+        GameObject activate = locked.ActiveButton.gameObject;
 
-        Assert.True(soldiers.SendActivateMessage(locked.id));
+        activate.SendMessage("OnClick");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
         Assert.Equal((sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE, req.stBody.stRaider.chOp);
         Assert.Equal(7001, req.stBody.stRaider.stRaiderOpData.stCompose.iID);
-        Assert.False(soldiers.SendActivateMessage(locked.id));
+        activate.SendMessage("OnClick");
         Assert.Empty(ApolloLoopback.Sent);
 
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, RaiderReply((ushort)SERVER_NOTIFY_ERR_NO.EC_RAIDER_PIECE_NOT_ENOUGH));
         Assert.Equal("没有足够的碎片来激活", MessageBox.Instance.GetComponent<MessageBoxUI>().contentLabel.text);
 
-        Assert.True(soldiers.SendActivateMessage(locked.id));
+        activate.SendMessage("OnClick");
         Assert.Equal(7001, Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stCompose.iID);
 
         PushSoldierCard(7001, 7);
@@ -358,15 +375,11 @@ public class TankRoleTests
         done.stRaider.stRaiderOpData.stCompose.bSource = 1;
         done.stRaider.stRaiderOpData.stCompose.stItem.iResID = 7001;
         done.stRaider.stRaiderOpData.stCompose.stItem.iInstID = 7;
-        SoldierData actived = null;
-        Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_ACTIVED, d => actived = d);
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, done);
 
-        Assert.Equal(7001, actived.id);
         Assert.NotNull(soldiers.GetActiveDataByID(7001));
         Assert.DoesNotContain(soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive), d => d.id == 7001);
-        Assert.False(soldiers.SendActivateMessage(locked.id));
-        Assert.Empty(ApolloLoopback.Sent);
+        Assert.Empty(ShownCells(camp));
     }
 
     // The level-up button of the strengthen panel turns the tank page to its upgrade panel (xp
@@ -521,13 +534,7 @@ public class TankRoleTests
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
         SoldierData data = soldiers.GetActiveDataByID(7002);
         Assert.Equal(1001, data.tank);
-        // The star's material: 20 of 7102.
-        CSSvrPkgBody bag = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
-        bag.stItemChg.iType = (int)CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD;
-        bag.stItemChg.iNum = 1;
-        bag.stItemChg.astItems[0].iID = 7102;
-        bag.stItemChg.astItems[0].wNum = 20;
-        Reply(CS_CMD_TYPE.CS_CMD_ITEM_CHG, bag);
+        PushItem(7102, 20);   // the star's material
         SoldierUpgradePanel panel = OpenSoldierUpgrade();
         SoldierSpecialAttrs specials = panel.Specials;
         Assert.Equal(new[] { "暴击伤害：", "+12" }, new[] { specials.PropertyName.text, specials.PropertyValue.text });
@@ -549,6 +556,32 @@ public class TankRoleTests
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP, 1, 2);
         Assert.Equal(new[] { 2, 2 }, new int[] { data.quality, seat.chRank });
         Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(SoldierQualityUpResult)));
+    }
+
+    // The upgrade panel's skill tab lists soldier 7002's four skills; the first one's upgrade
+    // button asks for skill 70021 from level 0 to 1 (its cost in raider_skill_level_cost_conf),
+    // and the server's answer shows the new level.
+    [Fact]
+    public void SoldiersSkillUpgradeAsksForTheNextLevelAndShowsIt()
+    {
+        Login();
+        SoldierUpgradePanel panel = OpenSoldierUpgrade();
+        Click(panel, "SkillTab");
+        SoldierSkillUpgradeCell[] skills = panel.SkillTable.GetComponentsInChildren<SoldierSkillUpgradeCell>();
+        Assert.Equal(4, skills.Length);
+
+        skills[0].BtnUpgrade.SendMessage("OnClick");
+        CSRaiderSkillLevelUpC up = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stSkillLevelUp;
+        Assert.Equal(new[] { 7002, 70021, 0, 1 }, new int[] { up.iID, up.iSkillID, up.nBeforeValue, up.nTargetValue });
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
+        body.stRaider.chOp = (sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_SKILL_LEVEL_UP;
+        body.stRaider.stRaiderOpData.construct((long)CS_RAIDER_OP_TYPE.CS_RAIDER_SKILL_LEVEL_UP);
+        body.stRaider.stRaiderOpData.stSkillLevelUp.iID = 7002;
+        body.stRaider.stRaiderOpData.stSkillLevelUp.iSkillID = 70021;
+        body.stRaider.stRaiderOpData.stSkillLevelUp.nTargetValue = 1;
+        Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
+        Assert.Equal("Lv.1", skills[0].LbLevel.text);
     }
 
     private static SoldierCellSmall[] ShownCells(SoldiersPanel panel)
@@ -579,9 +612,44 @@ public class TankRoleTests
         Assert.Equal("0/20", locked.LbProgressNumber.text);
     }
 
-    // Swapping a soldier from the bag into tank 1001's gunner seat (as the equip panel does after
-    // the soldier is picked): the request names both sides, and the server's answer seats the new
-    // soldier in the tank and sends the old one to the bag.
+    // The tank page's soldier button: the crew panel of tank 1001.
+    private static SoldierEquipPanel OpenCrew()
+    {
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        EngineLoop.Step(0.02f);
+        Click(TankRoleMainUI.instance, "BkgFrame/Actived/Group/Bottom/SoldierBtn");
+        EngineLoop.Step(0.02f);
+        return GameObject.Find("UI Root/Camera/SoldierEquip").GetComponent<SoldierEquipPanel>();
+    }
+
+    // The seat selector's cell of a soldier, picked.
+    private static void PickSoldier(int id)
+    {
+        SoldiersPanel select = GameObject.Find("UI Root/Camera/SoldierSelect").GetComponent<SoldiersPanel>();
+        System.Array.Find(ShownCells(select), c => c.Data.id == id).gameObject.SendMessage("OnSelect", true);
+    }
+
+    // An empty seat of tank 1001's crew (the 4th): the soldier picked in the seat selector is
+    // asked to sit there.
+    [Fact]
+    public void SoldierPickedForAnEmptySeatIsAskedToSitThere()
+    {
+        Login();
+        PushSoldierCard(7001, 7);
+        SoldierEquipPanel crew = OpenCrew();
+
+        Click(crew, "Decorates/+ 4");
+        PickSoldier(7001);
+
+        CSRaiderMoveC move = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stMove;
+        Assert.Equal(new[] { 0, 1001, 4 }, new[] { move.stItemA.iRaiderID, move.stItemA.iTankRoleID, move.stItemA.bRaiderRole });
+        Assert.Equal(new[] { 7001, 0, 0 }, new[] { move.stItemB.iRaiderID, move.stItemB.iTankRoleID, move.stItemB.bRaiderRole });
+    }
+
+    // Swapping a soldier from the bag into tank 1001's gunner seat: the seat's change button, the
+    // soldier picked in the seat selector and the comparison confirmed; the request names both
+    // sides, and the server's answer seats the new soldier in the tank and sends the old one to
+    // the bag.
     [Fact]
     public void EquipAnswerSwapsTheBagSoldierIntoTheTanksSeat()
     {
@@ -589,8 +657,15 @@ public class TankRoleTests
         PushSoldierCard(7001, 7);
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
         Assert.Equal(0, soldiers.GetActiveDataByID(7001).tank);
+        SoldierEquipPanel crew = OpenCrew();
+        Assert.Equal(7002, crew.Soldiers[0].SoldierID);
 
-        Assert.True(soldiers.SendEquipMessage(7001, 0, 0, 7002, 1001, 1));
+        Click(crew, "Decorates/+ 1");
+        Click(crew, "SelectSoldier/Change");
+        PickSoldier(7001);
+        SoldierComparePanel compare = (SoldierComparePanel)UnityEngine.Object.FindObjectOfType(typeof(SoldierComparePanel));
+        Click(compare, "OK");
+
         CSRaiderMoveC move = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stMove;
         Assert.Equal(new[] { 7002, 1001, 1 }, new[] { move.stItemA.iRaiderID, move.stItemA.iTankRoleID, move.stItemA.bRaiderRole });
         Assert.Equal(new[] { 7001, 0, 0 }, new[] { move.stItemB.iRaiderID, move.stItemB.iTankRoleID, move.stItemB.bRaiderRole });
@@ -617,6 +692,7 @@ public class TankRoleTests
         TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(1001);
         Assert.Equal(1, tank.bRaiderNum);
         Assert.Equal(7001, tank.astRaiderList[0].iID);
+        Assert.Equal(7001, crew.Soldiers[0].SoldierID);
     }
 
     // The arm level-up tab's material cell (30020) opens its "where to get" panel, which lists the
