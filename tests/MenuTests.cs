@@ -91,24 +91,6 @@ public class MenuTests
         Assert.False(ui.gameObject.activeSelf);
     }
 
-    // The rank panel prefab: a TopRankPanel whose UIGridEx holds one row template.
-    private static void RegisterTopRankPrefab()
-    {
-        GameObject prefab = new GameObject("Panel - TopRank");
-        prefab.SetActive(false);
-        TopRankPanel panel = prefab.AddComponent<TopRankPanel>();
-        panel.ScrollView = Child<UIScrollView>(prefab, "Scroll View");
-        UIGridEx grid = Child<UIGridEx>(panel.ScrollView.gameObject, "Grid");
-        grid.arrangement = UIGrid.Arrangement.Vertical;
-        grid.cellHeight = 100f;
-        panel.m_RankListGrid = grid;
-        TopRankItem row = Child<TopRankItem>(grid.gameObject, "Item");
-        row.NameLab = Child<UILabel>(row.gameObject, "Name");
-        row.ScoreLab = Child<UILabel>(row.gameObject, "Score");
-        row.RankLab = Child<UILabel>(row.gameObject, "Rank");
-        Resources.Register("Prefabs/GUI/TopRank/Panel - TopRank", prefab);
-    }
-
     private static CSUserRankInfo Row(int rank, string name, int value)
     {
         CSUserRankInfo info = new CSUserRankInfo();
@@ -119,22 +101,15 @@ public class MenuTests
         return info;
     }
 
-    // GUIControl opens the rank panel for GUIState.TOPRANK; the panel asks for the friends' battle
-    // rating board, and the server's page fills its UIGridEx with one laid-out row per player.
+    // In the main city, GUIControl opens the rank panel for GUIState.TOPRANK; the panel asks for
+    // the friends' battle rating board, and the server's page fills its UIGridEx with one
+    // laid-out row per player.
     [Fact]
     public void TopRankOpenedThroughGUIControlListsTheReplysRowsInItsGrid()
     {
-        StartGame();
-        GameObject cam = new GameObject("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        GameObject uiRoot = new GameObject("UI Root");
-        new GameObject("Camera").transform.parent = uiRoot.transform;
-        GUIControl control = uiRoot.AddComponent<GUIControl>();
-        control.AutoLoad = false;
-        RegisterTopRankPrefab();
-        EngineLoop.Step(0.02f);
-        Connect();
+        LoginAs(5500);
+        ApolloLoopback.Sent.Clear();
+        GUIControl control = GUIControl.instance;
 
         GameObject shown = control.ShowGUI(GUIState.TOPRANK);
 
@@ -339,16 +314,19 @@ public class MenuTests
         Assert.Equal(new[] { true, true, false }, new[] { stars.Find("Star1").gameObject.activeSelf, stars.Find("Star2").gameObject.activeSelf, stars.Find("Star3").gameObject.activeSelf });
     }
 
-    // A task whose stage needs one the player has not passed (3801: stage 3, after stage 2)
-    // refuses its go button, naming the stage to pass first, and stays in the city.
+    // A story task whose stage needs one the player has not passed (3801: stage 3, after stage
+    // 2) refuses its row's go button on the story task panel, naming the stage to pass first, and
+    // stays in the city.
     [Fact]
     public void TaskGoButtonIsRefusedUntilTheNeededStageIsPassed()
     {
         LoginAs(5500);
-        TaskItem row = new GameObject("TaskItem").AddComponent<TaskItem>();
-        row.m_TaskID = 3801;
+        ((TaskUiControl)Object.FindObjectOfType(typeof(TaskUiControl))).OnOpenStoryTaskUI();
+        EngineLoop.Step(0.02f);
+        TaskMainUI story = GameObject.Find("UI Root/Camera/StoryTask").GetComponent<TaskMainUI>();
+        TaskItem row = System.Array.Find(story.listGrid.GetComponentsInChildren<TaskItem>(), t => t.m_TaskID == 3801);
 
-        row.OnClickGoBtn();
+        row.transform.Find("GoBtn").gameObject.SendMessage("OnClick");
         EngineLoop.Run(10);
 
         MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();

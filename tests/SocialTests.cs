@@ -405,18 +405,41 @@ public class SocialTests
         Reply(CS_CMD_TYPE.CS_CMD_TASK, body);
     }
 
-    // The task list (daily task 1001 at 2 of its 3 battles, guide task 5000 finished long ago):
-    // the task row shows the count; once an update marks 1001 done there is one reward to claim;
-    // clicking the task row sends the award request, and the server's award reply marks it
-    // claimed and tells the task screens, after which a click sends nothing.
+    // The host's start and the login reply of a player past the guide: the main city.
+    private static void City()
+    {
+        Server.Connect();
+        Reply(CS_CMD_TYPE.CS_CMD_LOGIN, LoginPastGuide());
+        EngineLoop.Run(100);
+        ApolloLoopback.Sent.Clear();
+    }
+
+    // One of the city's task panels, opened by the main panel's task drawer.
+    private static TaskMainUI OpenTaskPanel(Action<TaskUiControl> open, string name)
+    {
+        City();
+        open((TaskUiControl)UnityEngine.Object.FindObjectOfType(typeof(TaskUiControl)));
+        EngineLoop.Step(0.02f);
+        return GameObject.Find("UI Root/Camera/" + name).GetComponent<TaskMainUI>();
+    }
+
+    // The panel's row of the task.
+    private static TaskItem TaskRow(TaskMainUI panel, int id)
+    {
+        return panel.listGrid.GetComponentsInChildren<TaskItem>().First(t => t.m_TaskID == id);
+    }
+
+    // The daily task panel asks for the task list (daily task 1001 at 2 of its 3 battles, guide
+    // task 5000 finished long ago): the task's row shows the count; once an update marks 1001
+    // done there is one reward to claim; clicking the task row sends the award request, and the
+    // server's award reply marks it claimed and tells the task screens, which drop its row.
     [Fact]
     public void TaskListThenClaimingADailyTasksReward()
     {
-        StartGame();
+        TaskMainUI panel = OpenTaskPanel(drawer => drawer.OnOpenDailyTaskUI(), "DailyTask");
         CTaskSystem tasks = CGameRoot.GetGameSystem<CTaskSystem>();
         var awarded = new List<int>();
         Messenger.AddListener<int>("OnTaskRecvAward", awarded.Add);
-        tasks.SendGetTaskListMsg();
         Assert.Equal((sbyte)TASK_CMD_GROUP.TASK_CMD_GET_LIST, Sent(CS_CMD_TYPE.CS_CMD_TASK).stBody.stTask.chOperation);
 
         TaskReply(TASK_CMD_GROUP.TASK_CMD_GET_LIST, d =>
@@ -429,11 +452,7 @@ public class SocialTests
             d.stList.stTaskStatusRecord.astTaskStatus[0].iStatus = 2;
         });
         Assert.True(tasks.GetTaskDataByID(5000).IsGetAward());
-
-        TaskItem row = Scene<TaskItem>(t => t.m_TaskID = 1001);
-        UILabel status = Child<UILabel>(row.gameObject, "Status");
-        row.UpdateTaskItem();
-        Assert.Equal("2/3", status.text);
+        Assert.Equal("2/3", TaskRow(panel, 1001).transform.Find("Status").GetComponent<UILabel>().text);
 
         TaskReply(TASK_CMD_GROUP.TASK_CMD_UPDATE, d =>
         {
@@ -442,7 +461,7 @@ public class SocialTests
             d.stUpdate.astTaskStatus[0].iStatus = -1;
         });
         Assert.Equal(1, tasks.GetCanAwardTaskNum(1));
-        row.OnClickTaskItem();
+        TaskRow(panel, 1001).gameObject.SendMessage("OnClick");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TASK);
         Assert.Equal((sbyte)TASK_CMD_GROUP.TASK_CMD_AWARD, req.stBody.stTask.chOperation);
         Assert.Equal(1001, req.stBody.stTask.stData.iTaskID);
@@ -450,8 +469,17 @@ public class SocialTests
         TaskReply(TASK_CMD_GROUP.TASK_CMD_AWARD, d => d.iTaskID = 1001);
         Assert.Equal(new[] { 1001 }, awarded);
         Assert.Equal(0, tasks.GetCanAwardTaskNum(1));
-        row.OnClickTaskItem();
-        Assert.Empty(ApolloLoopback.Sent);
+        Assert.DoesNotContain(panel.listGrid.GetComponentsInChildren<TaskItem>(), t => t.m_TaskID == 1001);
+    }
+
+    // The achievement panel lists the achievement tasks of the task table, each row with its name.
+    [Fact]
+    public void AchievementPanelListsTheAchievementTasks()
+    {
+        TaskMainUI panel = OpenTaskPanel(drawer => drawer.OnOpenArchTaskUI(), "AchievTask");
+
+        var names = panel.listGrid.GetComponentsInChildren<TaskItem>().Select(t => t.transform.Find("Name").GetComponent<UILabel>().text);
+        Assert.Equal(new[] { "崭露头角", "身经百战" }, names);
     }
 
     // ---------------------------------------------------------------- P. Lottery
@@ -570,28 +598,24 @@ public class SocialTests
     }
     // ---------------------------------------------------------------- N. Leaderboards
 
-    // Clicking a row of the leaderboard opens the player's detail card through GUIControl and
-    // fills it from the row's data: level, name, id, army rank icon (rank_desc), rating, endless
-    // score and the furthest stage as chapter and stage.
+    // The leaderboard opened by the main panel's button shows the server's page (one player); a
+    // click on the player's row opens the player's detail card through GUIControl and fills it
+    // from the row's data: level, name, id, army rank icon (rank_desc), rating, endless score and
+    // the furthest stage as chapter and stage.
     [Fact]
     public void RankRowClickOpensThePlayersDetails()
     {
-        StartGame();
-        GameObject.Find("GameManager").AddComponent<PointsSystem>();
-        GUIControl control = Scene<GUIControl>(c => { c.AutoLoad = false; Child(c.gameObject, "Camera"); });
-        Prefab("Prefabs/GUI/TopRank/Panel - UserDetail", go =>
-        {
-            UserDetailPanel d = go.AddComponent<UserDetailPanel>();
-            d.LevelLab = Child<UILabel>(go, "Level");
-            d.NameLab = Child<UILabel>(go, "Name");
-            d.IDLab = Child<UILabel>(go, "ID");
-            d.FightLab = Child<UILabel>(go, "Fight");
-            d.ScoreLab = Child<UILabel>(go, "Score");
-            d.PassLab = Child<UILabel>(go, "Pass");
-            d.ArmyRank = Child<UISprite>(go, "Rank");
-            d.SoliderIcons = new SimpleSoliderIconItem[0];
-        });
-        CSUserRankInfo info = new CSUserRankInfo();
+        City();
+        ((MainUILogic)UnityEngine.Object.FindObjectOfType(typeof(MainUILogic))).OnClickTopRankBtn();
+        EngineLoop.Step(0.02f);
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TOP_RANK);
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TOP_RANK);
+        body.stTopRank.chOperation = req.stBody.stTopRank.chOperation;
+        body.stTopRank.stData.chScoreType = req.stBody.stTopRank.stTopRank.chScoreType;
+        body.stTopRank.stData.nCurrentPage = 1;
+        body.stTopRank.stData.nRankNum = 1;
+        body.stTopRank.stData.nPerPage = 1;
+        CSUserRankInfo info = body.stTopRank.stData.astUserRankInfo[0];
         info.iRank = 4;
         info.stUserInfo.ullGID = 0x123456789AUL;
         info.stUserInfo.szNickName = Utf8("Dora", 64);
@@ -600,12 +624,12 @@ public class SocialTests
         info.stUserInfo.dwBp = 3456;
         info.stUserInfo.dwEndlessScore = 789;
         info.stUserInfo.dwPassID = 2010305;
-        TopRankItem row = Scene<TopRankItem>(r => { });
-        row.UpdateItem(info);
+        Reply(CS_CMD_TYPE.CS_CMD_TOP_RANK, body);
+        TopRankPanel board = GameObject.Find("UI Root/Camera/TopRank").GetComponent<TopRankPanel>();
 
-        row.gameObject.SendMessage("OnClick");
+        board.m_RankListGrid.transform.GetChild(0).gameObject.SendMessage("OnClick");
 
-        UserDetailPanel card = control.transform.Find("Camera/UserDetail").GetComponent<UserDetailPanel>();
+        UserDetailPanel card = GameObject.Find("UI Root/Camera/UserDetail").GetComponent<UserDetailPanel>();
         Assert.True(card.gameObject.activeSelf);
         Assert.Equal("Lv21", card.LevelLab.text);
         Assert.Equal("Dora", card.NameLab.text);
@@ -726,18 +750,7 @@ public class SocialTests
     [Fact]
     public void FriendScoreBoardAsksForTheFriendsScoresAndSortsThem()
     {
-        StartGame();
-        Prefab("Prefabs/GUI/BoardCell", go =>
-        {
-            EndlessRankCell cell = go.AddComponent<EndlessRankCell>();
-            cell.nameLab = Child<UILabel>(go, "Name");
-            cell.rankLab = Child<UILabel>(go, "Rank");
-            cell.scoreLab = Child<UILabel>(go, "Score");
-            cell.rankTitleSpr = Child<UISprite>(go, "Title");
-            cell.driverSpr = Child<UISprite>(go, "Driver");
-            cell.tankSpr = Child<UISprite>(go, "Tank");
-            cell.showOffObj = Child(go, "ShowOff");
-        });
+        Transform camera = StartGame();
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RELA);
         body.stRela.iNum = 2;
         body.stRela.astRelaInfo[0] = Friend(11, "Anna");
@@ -746,7 +759,7 @@ public class SocialTests
         body.stRela.astRelaInfo[1].szOpenID = Utf8("OPENBORIS", 64);
         Reply(CS_CMD_TYPE.CS_CMD_RELA, body);
 
-        TowerBoard board = Scene<TowerBoard>(b => b.FriendGrid = Child<UIGrid>(b.gameObject, "Grid").gameObject);
+        TowerBoard board = Scenes.FriendScoreBoard(camera);
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE);
         Assert.Equal(2, req.stBody.stGetFriendScore.stFriends.iNum);
         Assert.Equal("OPENBORIS", Encoding.UTF8.GetString(req.stBody.stGetFriendScore.stFriends.aszOpenIds[1]).TrimEnd('\0'));
