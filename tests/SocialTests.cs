@@ -639,6 +639,34 @@ public class SocialTests
         Assert.Equal("第3章 第5关", card.PassLab.text);
     }
 
+    // The head button opens the army rank panel: the strip of the ranks of rank_desc, the first
+    // one current, and its bonus. The server's attribute push raising the rank to 2
+    // shows the rank-up popup with the new rank, and a click on its mask closes it.
+    [Fact]
+    public void ArmyRankPanelAndTheRankUpPopup()
+    {
+        City();
+        ((MainUILogic)UnityEngine.Object.FindObjectOfType(typeof(MainUILogic))).OnClickHeadBtn();
+        EngineLoop.Step(0.02f);
+        RankMainUI panel = GameObject.Find("UI Root/Camera/ArmyRank").GetComponent<RankMainUI>();
+        RankCell[] strip = panel.grid.GetComponentsInChildren<RankCell>().Where(c => c.gameObject.activeSelf).ToArray();
+        Assert.Equal(new[] { "列兵", "上等兵", "下士" }, strip.Select(c => c.rankName.text));
+        Assert.Equal("[fed14e]当前军阶[-]", strip[0].rankStat.text);
+        Assert.Equal("暂无军阶加成", panel.bonusDesc.text);
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE);
+        body.stRoleAttr.nTotal = 1;
+        body.stRoleAttr.astAttr[0].nAttr = (short)USER_ATTR.USER_ATTR_RANK;
+        body.stRoleAttr.astAttr[0].iValue = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_ATTR_UPDATE, body);
+        RankUpUI popup = GameObject.Find("UI Root/Camera/ArmyRankUp").GetComponent<RankUpUI>();
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal(("上等兵", "生命+100"), (popup.rankName.text, popup.rankBonus.text));
+
+        popup.mask.SendMessage("OnClick");
+        Assert.False(popup.gameObject.activeSelf);
+    }
+
     // ---------------------------------------------------------------- Q. Guide
 
     // A new player's first fight starts the guide at task 5000; stepping through the fight's
