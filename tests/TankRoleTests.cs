@@ -184,7 +184,8 @@ public class TankRoleTests
     // The strengthen panel of the fighting tank: star-up is refused for want of material; rank-up
     // goes through the confirm box (its gold and material cost from tank_role_rank_cost_conf) to
     // the request from rank 1 to 2, and the server's reply raises the tank's rank and shows the
-    // result panel with the fight power before and after.
+    // result panel with the fight power before and after. With the star material made up (20 of
+    // 30001), star-up goes the same way to star 2 and its result panel.
     [Fact]
     public void RankUpGoesThroughTheConfirmBoxAndShowsTheNewFightPower()
     {
@@ -212,6 +213,7 @@ public class TankRoleTests
         CSPowerUpC rankUp = req.stBody.stTankRole.stTankRoleOpData.stRankUp;
         Assert.Equal(new[] { 1001, 1, 2 }, new[] { rankUp.iTankRoleID, rankUp.nBeforeValue, rankUp.nTargetValue });
 
+        PushItem(30001, 20);   // the star-up material, now enough
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP;
         body.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP);
@@ -224,6 +226,21 @@ public class TankRoleTests
         // level 3: 300 hp and 30 attack; rank 2 adds 50 hp (fight power: hp + attack / 8)
         Assert.Equal("303->353", FightPowerChange(TankRoleRankUpOkUI.instance.AttrList));
         Assert.Equal("10/15", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
+
+        strong.starBtn.SendMessage("OnClick");
+        Click(TankRoleUpConfirmUI.instance, "Confirm");
+        CSPowerUpC starUp = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP).stBody.stTankRole.stTankRoleOpData.stStarUp;
+        Assert.Equal(new[] { 1001, 1, 2 }, new[] { starUp.iTankRoleID, starUp.nBeforeValue, starUp.nTargetValue });
+        body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
+        body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_STAR_UP;
+        body.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_STAR_UP);
+        body.stTankRole.stItemOpData.stStarUp.iTankRoleID = 1001;
+        body.stTankRole.stItemOpData.stStarUp.nBeforeValue = 1;
+        body.stTankRole.stItemOpData.stStarUp.nTargetValue = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_TANKROLE_OP, body);
+        Assert.Equal(2, CTankRoleSystem.instance.GetTankRoleInfoByID(1001).chStar);
+        Assert.True(TankRoleStarUpOkUI.instance.gameObject.activeSelf);
+        Assert.Equal("353->383", FightPowerChange(TankRoleStarUpOkUI.instance.AttrList));
     }
 
     private static void ArmReply(int op, short level, short rank)
@@ -298,7 +315,7 @@ public class TankRoleTests
         Assert.True(ui.LevelUpTab.value);
     }
 
-    // The server's bag push of some items.
+    // The server's bag push of an item's count.
     private static void PushItem(int id, ushort num)
     {
         CSSvrPkgBody bag = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
@@ -383,13 +400,15 @@ public class TankRoleTests
     }
 
     // The level-up button of the strengthen panel turns the tank page to its upgrade panel (xp
-    // 5 of the 400 level 4 needs, from tank_role_level_cost_conf); upgrading with no material
-    // chosen is refused. The server's level-up answer sets the tank's level and xp, and the panel
-    // congratulates and shows the new level.
+    // 5 of the 400 level 4 needs, from tank_role_level_cost_conf) listing the bag's xp cards (2
+    // of 30030, 100 xp each); upgrading with no card chosen is refused; a chosen card adds its
+    // xp and the upgrade asks to spend it. The server's level-up answer sets the tank's level and
+    // xp, and the panel congratulates and shows the new level.
     [Fact]
     public void TankUpgradePanelRefusesWithoutMaterialAndShowsTheServersLevelUp()
     {
         Login();
+        PushItem(30030, 2);
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         TankRoleActivedPanel page = TankRoleMainUI.instance.activedPanel;
@@ -401,9 +420,18 @@ public class TankRoleTests
         Assert.Equal("5/400", upgrade.LbProgress.text);
         Assert.Equal("Lv.3", upgrade.LbLvProgress.text);
 
+        ItemCell card = Assert.Single(upgrade.StuffList.GetComponentsInChildren<ItemCell>(), c => c.gameObject.activeSelf);
+        Assert.Equal(30030, card.Data.iID);
+
         Click(upgrade, "AttrPart/Button Upgrade");
         Assert.Equal("材料不足不能升级，请先选择材料", Notice());
         Assert.DoesNotContain(ApolloLoopback.Sent, d => IsCmd(d, CS_CMD_TYPE.CS_CMD_TANKROLE_OP));
+
+        card.gameObject.SendMessage("OnClick");
+        Assert.Equal("105/400", upgrade.LbProgress.text);
+        Click(upgrade, "AttrPart/Button Upgrade");
+        CSLevelUpC levelUp = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP).stBody.stTankRole.stTankRoleOpData.stLevelUp;
+        Assert.Equal(new[] { 1001, 1, 30030, 1 }, new int[] { levelUp.iTankRoleID, levelUp.nCostCount, levelUp.astCostList[0].iResID, levelUp.astCostList[0].wNum });
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP;
