@@ -279,6 +279,19 @@ public static partial class Scenes
             }
             rankUp.CostMoney = Widget<UILabel>("Cost", rankUp.NormalPanel.transform);
             rankUp.RankUpBtn = GrowthButton("RankUpBtn", rankUp.NormalPanel.transform, rankUp.OnClickRankUpBtn).gameObject;
+
+            // In place of the rank-up tab, for a material made of fragments: the material, its fragments and the
+            // compose animation.
+            var compose = Widget<ItemComposePanel>("Compose", top);
+            compose.ComposeItem = GrowthItemCell("ComposeItem", compose.transform).gameObject;
+            compose.FragmentItem = GrowthItemCell("FragmentItem", compose.transform).gameObject;
+            compose.ArmRankUpGo = rankUp.gameObject;
+            Make("Anim", compose.transform, GuiLayer).AddComponent<Animator>();
+            GrowthButton("ComposeBtn", compose.transform, compose.OnClickComposeBtn);
+            GrowthButton("BackBtn", compose.transform, compose.OnClickBackBtn);
+            compose.gameObject.SetActive(false);
+            rankUp.ComposePanel = compose;
+            ui.ComposePanel = compose.gameObject;
         });
 
         // TankArmUpOkUI.instance: the arm rank-up result, the arm before and after and its attributes.
