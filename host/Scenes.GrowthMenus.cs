@@ -16,6 +16,11 @@ public static partial class Scenes
     // Toggle groups of the panels' tab rows (any number no other row uses).
     const int ArmTabs = 401, SoldierTabs = 402, UpgradeTabs = 403, StoryTabs = 404, TopRankBoards = 405, TopRankScores = 406;
 
+    // A prefab the code takes from a panel's field, not by path. It is registered all the same: the engine stand-in makes
+    // a prefab of what is registered only (a template left in the scene would be copied inactive, and destroyed by the
+    // next scene's load).
+    static GameObject GrowthBound(string path, System.Action<GameObject> fill) => Prefab(path, fill);
+
     // A button whose click runs the handler.
     static UIButton GrowthButton(string name, Transform parent, EventDelegate.Callback click)
     {
@@ -107,6 +112,7 @@ public static partial class Scenes
         };
     }
 
+    // Sprites prefix1..prefixN.
     static UISprite[] GrowthSprites(string prefix, Transform parent, int count)
     {
         var sprites = new UISprite[count];
@@ -375,7 +381,7 @@ public static partial class Scenes
         Prefab("Prefabs/GUI/Soldier/Panel - SoldierCreate", go => GrowthSoldiersPanel(go, 0));
 
         // The compare popup of the seat selector, for an occupied seat: the seated soldier beside the chosen one.
-        var compare = Prefab("Prefabs/GUI/Soldier/ComparePanel", go =>
+        var compare = GrowthBound("Prefabs/GUI/Soldier/ComparePanel", go =>
         {
             var panel = go.AddComponent<SoldierComparePanel>();
             panel.Photo1 = GrowthSoldierIcon("Photo1", go.transform);
@@ -448,7 +454,7 @@ public static partial class Scenes
         });
 
         // SoldierUpgradePanel's skill cell, four of them under the skill tab's table.
-        var skillCell = Prefab("Prefabs/GUI/Soldier/SkillUpgradeCell", go =>
+        var skillCell = GrowthBound("Prefabs/GUI/Soldier/SkillUpgradeCell", go =>
         {
             var cell = go.AddComponent<SoldierSkillUpgradeCell>();
             cell.Icon = Widget<UISprite>("Icon", go.transform);
@@ -462,7 +468,7 @@ public static partial class Scenes
         });
 
         // An xp card of the soldier's level-up panel: its icon and the chosen count.
-        var stuffCell = Prefab("Prefabs/GUI/Soldier/StuffCell", go =>
+        var stuffCell = GrowthBound("Prefabs/GUI/Soldier/StuffCell", go =>
         {
             var cell = go.AddComponent<ItemCell>();
             cell.ResetAtAwake = false;
@@ -472,7 +478,7 @@ public static partial class Scenes
         });
 
         // The soldier's level-up panel: the xp bar and the xp cards.
-        var stuffPanel = Prefab("Prefabs/GUI/Soldier/StuffPanel", go =>
+        var stuffPanel = GrowthBound("Prefabs/GUI/Soldier/StuffPanel", go =>
         {
             var panel = go.AddComponent<SoldierStuffPanel>();
             panel.LbProgress = Widget<UILabel>("Progress", go.transform);
@@ -488,7 +494,7 @@ public static partial class Scenes
         });
 
         // The star-up result: the soldier, the stars before and after and the attributes.
-        var starUp = Prefab("Prefabs/GUI/Soldier/StarUpResult", go =>
+        var starUp = GrowthBound("Prefabs/GUI/Soldier/StarUpResult", go =>
         {
             var result = go.AddComponent<SoldierStarUpResult>();
             result.ClipMask = Widget<UIPanel>("ClipMask", go.transform);
@@ -504,7 +510,7 @@ public static partial class Scenes
         });
 
         // The quality-up result: the soldier before and after, the attributes and a skill it gained.
-        var qualityUp = Prefab("Prefabs/GUI/Soldier/QualityUpResult", go =>
+        var qualityUp = GrowthBound("Prefabs/GUI/Soldier/QualityUpResult", go =>
         {
             var result = go.AddComponent<SoldierQualityUpResult>();
             result.ClipMask = Widget<UIPanel>("ClipMask", go.transform);
@@ -593,7 +599,7 @@ public static partial class Scenes
     static void GrowthTasks()
     {
         // A task row: its name, description, progress, rewards, the claim (a click on the row) and the go button.
-        var row = Prefab("Prefabs/GUI/Task/TaskItem", go =>
+        var row = GrowthBound("Prefabs/GUI/Task/TaskItem", go =>
         {
             var item = go.AddComponent<TaskItem>();
             go.AddComponent<UISprite>();
