@@ -106,55 +106,8 @@ public class TankRoleTests
 
     private static string Notice() => SysNotice.instance.ContentLab.text;
 
-    // The tank panel: the owned tank's page and the locked tank's page.
-    private static void RegisterTankRolePrefab()
-    {
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRole", go =>
-        {
-            TankRoleMainUI main = go.AddComponent<TankRoleMainUI>();
-            TankRoleActivedPanel owned = Child<TankRoleActivedPanel>(go, "Actived");
-            owned.lvLab = Child<UILabel>(owned.gameObject, "Level");
-            owned.nameLab = Child<UILabel>(owned.gameObject, "Name");
-            owned.fightPowerLab = Child<UILabel>(owned.gameObject, "FightPower");
-            owned.fightBtn = Child<UIButton>(owned.gameObject, "FightBtn").gameObject;
-            owned.fightStatus = Child<UISprite>(owned.gameObject, "Fighting").gameObject;
-            owned.groupPanel = Child<UIWidget>(owned.gameObject, "Group").gameObject;
-            TankRoleStrengthenPanel strong = Child<TankRoleStrengthenPanel>(owned.groupPanel, "Strengthen");
-            strong.rankProgBar = Child<UISlider>(strong.gameObject, "RankProgress").transform;
-            Child<UILabel>(strong.rankProgBar.gameObject, "Label");
-            strong.starProgBar = Child<UISlider>(strong.gameObject, "StarProgress").transform;
-            Child<UILabel>(strong.starProgBar.gameObject, "Label");
-            strong.rankNeedItem = Child<UIWidget>(strong.gameObject, "RankItem").gameObject;
-            strong.starNeedItem = Child<UIWidget>(strong.gameObject, "StarItem").gameObject;
-            strong.rankBtn = Child<UISprite>(strong.gameObject, "RankBtn").gameObject;
-            strong.starBtn = Child<UISprite>(strong.gameObject, "StarBtn").gameObject;
-            strong.rankFull = Child<UISprite>(strong.gameObject, "RankFull").gameObject;
-            strong.starFull = Child<UISprite>(strong.gameObject, "StarFull").gameObject;
-            owned.strongPanel = strong;
-            TankRoleUpgradePanel upgrade = Child<TankRoleUpgradePanel>(owned.gameObject, "Upgrade");
-            upgrade.LbEmpty = Child<UILabel>(upgrade.gameObject, "Empty");
-            upgrade.LbProgress = Child<UILabel>(upgrade.gameObject, "Progress");
-            upgrade.LbLvProgress = Child<UILabel>(upgrade.gameObject, "LvProgress");
-            upgrade.Progress = Child<UISlider>(upgrade.gameObject, "Bar");
-            upgrade.BtnUpgrade = Child<UIButton>(upgrade.gameObject, "Upgrade");
-            upgrade.BtnAuto = Child<UIButton>(upgrade.gameObject, "Auto");
-            upgrade.StuffList = Child<UIGridEx>(upgrade.gameObject, "Stuff");
-            upgrade.gameObject.SetActive(false);
-            owned.upgradePanel = upgrade;
-            owned.armPart = Child<UIWidget>(owned.gameObject, "Arms").transform;
-            UIArmItemSlot arm1 = Child<UIArmItemSlot>(owned.armPart.gameObject, "Arm1");
-            arm1.ClickEvent = true;
-            arm1.LevelLab = Child<UILabel>(arm1.gameObject, "Level");
-            main.activedPanel = owned;
-            TankRoleUnActivePanel locked = Child<TankRoleUnActivePanel>(go, "UnActive");
-            locked.nameLab = Child<UILabel>(locked.gameObject, "Name");
-            locked.activeBtn = Child<UIButton>(locked.gameObject, "ActiveBtn").gameObject;
-            locked.activeDesc = Child<UILabel>(locked.gameObject, "ActiveDesc").gameObject;
-            locked.progressBar = Child<UISlider>(locked.gameObject, "Progress").gameObject;
-            Child<UILabel>(locked.progressBar, "Label");
-            main.unActivePanel = locked;
-        });
-    }
+    // The player's click on a button of the host's panel.
+    private static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
 
     // The tank institute in the city opens the tank panel on the fighting tank; the next tank is
     // locked and its card count is enough, so its unlock button sends the unlock request; a
@@ -164,7 +117,6 @@ public class TankRoleTests
     public void TankInstituteUnlocksTheNextTankAndSetsItFighting()
     {
         Login();
-        RegisterTankRolePrefab();
 
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
@@ -175,13 +127,13 @@ public class TankRoleTests
         Assert.True(ui.activedPanel.fightStatus.activeSelf);
         Assert.False(ui.activedPanel.fightBtn.activeSelf);
 
-        ui.OnClickTankRoleRightBtn();
+        Click(ui, "BkgFrame/RightBtn");
         Assert.False(ui.activedPanel.gameObject.activeSelf);
         Assert.Equal("虎式", ui.unActivePanel.nameLab.text);
         Assert.Equal("10/10", ui.unActivePanel.progressBar.GetComponentInChildren<UILabel>().text);
         Assert.True(ui.unActivePanel.activeBtn.activeSelf);
 
-        ui.unActivePanel.OnClickTankRoleActiveBtn();
+        ui.unActivePanel.activeBtn.SendMessage("OnClick");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_ACTIVE, req.stBody.stTankRole.chOp);
         Assert.Equal(1002, req.stBody.stTankRole.stTankRoleOpData.iTankID);
@@ -207,7 +159,7 @@ public class TankRoleTests
         Assert.Equal("Lv 1", ui.activedPanel.lvLab.text);
         Assert.True(ui.activedPanel.fightBtn.activeSelf);
 
-        ui.activedPanel.OnClickFightBtn();
+        ui.activedPanel.fightBtn.SendMessage("OnClick");
         req = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_SEL_FIGHT, req.stBody.stTankRole.chOp);
         Assert.Equal(1002, req.stBody.stTankRole.stTankRoleOpData.iSelFightTankID);
@@ -223,69 +175,45 @@ public class TankRoleTests
         Assert.False(ui.activedPanel.fightBtn.activeSelf);
     }
 
-    private static UIAttrListEx AttrList(GameObject parent)
-    {
-        UIAttrListEx list = Child<UIAttrListEx>(parent, "AttrList");
-        UIWidget power = Child<UIWidget>(list.gameObject, "FightPower");
-        Child<UILabel>(power.gameObject, "FromVal");
-        Child<UILabel>(power.gameObject, "ToVal");
-        return list;
-    }
-
     private static string FightPowerChange(UIAttrListEx list)
     {
         Transform power = list.transform.Find("FightPower");
         return power.Find("FromVal").GetComponent<UILabel>().text + "->" + power.Find("ToVal").GetComponent<UILabel>().text;
     }
 
-    // The confirm box and the two result panels of rank-up and star-up.
-    private static void RegisterUpgradePrefabs()
-    {
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleUpConfirm", go =>
-        {
-            TankRoleUpConfirmUI ui = go.AddComponent<TankRoleUpConfirmUI>();
-            ui.titleLab = Child<UILabel>(go, "Title");
-            ui.msgInfoLab = Child<UILabel>(go, "Info");
-            ui.goldLab = Child<UILabel>(go, "Gold");
-            ui.itemLab = Child<UILabel>(go, "Item");
-        });
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleRankUpOk", go => go.AddComponent<TankRoleRankUpOkUI>().AttrList = AttrList(go));
-        Prefab("Prefabs/GUI/TankRole/Panel - TankRoleStarUpOk", go => go.AddComponent<TankRoleStarUpOkUI>().AttrList = AttrList(go));
-    }
-
     // The strengthen panel of the fighting tank: star-up is refused for want of material; rank-up
     // goes through the confirm box (its gold and material cost from tank_role_rank_cost_conf) to
     // the request from rank 1 to 2, and the server's reply raises the tank's rank and shows the
-    // result panel with the fight power before and after.
+    // result panel with the fight power before and after. With the star material made up (20 of
+    // 30001), star-up goes the same way to star 2 and its result panel.
     [Fact]
     public void RankUpGoesThroughTheConfirmBoxAndShowsTheNewFightPower()
     {
         Login();
-        RegisterTankRolePrefab();
-        RegisterUpgradePrefabs();
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         TankRoleStrengthenPanel strong = TankRoleMainUI.instance.activedPanel.strongPanel;
         Assert.Equal("10/10", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
         Assert.Equal("5/20", strong.starProgBar.GetComponentInChildren<UILabel>().text);
 
-        strong.OnClickTankStarUpBtn();
+        strong.starBtn.SendMessage("OnClick");
         Assert.Equal("材料不足，无法升星", Notice());
         Assert.Null(TankRoleUpConfirmUI.instance);
 
-        strong.OnClickTankRankUpBtn();
+        strong.rankBtn.SendMessage("OnClick");
         TankRoleUpConfirmUI confirm = TankRoleUpConfirmUI.instance;
         Assert.Equal("品质进化", confirm.titleLab.text);
         Assert.Equal("进化猎豹", confirm.msgInfoLab.text);
         Assert.Equal("2000", confirm.goldLab.text);
         Assert.EndsWith("*10", confirm.itemLab.text);
-        confirm.OnClickConfirmBtn();
+        Click(confirm, "Confirm");
         Assert.False(confirm.gameObject.activeSelf);
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         Assert.Equal((sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP, req.stBody.stTankRole.chOp);
         CSPowerUpC rankUp = req.stBody.stTankRole.stTankRoleOpData.stRankUp;
         Assert.Equal(new[] { 1001, 1, 2 }, new[] { rankUp.iTankRoleID, rankUp.nBeforeValue, rankUp.nTargetValue });
 
+        PushItem(30001, 20);   // the star-up material, now enough
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP;
         body.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_RANK_UP);
@@ -298,41 +226,21 @@ public class TankRoleTests
         // level 3: 300 hp and 30 attack; rank 2 adds 50 hp (fight power: hp + attack / 8)
         Assert.Equal("303->353", FightPowerChange(TankRoleRankUpOkUI.instance.AttrList));
         Assert.Equal("10/15", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
-    }
 
-    private static UIArmItemSlot ArmSlot(GameObject parent, string name)
-    {
-        UIArmItemSlot slot = Child<UIArmItemSlot>(parent, name);
-        slot.LevelLab = Child<UILabel>(slot.gameObject, "Level");
-        slot.RankLab = Child<UILabel>(slot.gameObject, "Rank");
-        return slot;
-    }
-
-    // The arm upgrade screen with its level-up and rank-up tabs, and the rank-up result panel.
-    private static void RegisterArmPrefabs()
-    {
-        Prefab("Prefabs/GUI/TankArm/Panel - ArmUpgrade", go =>
-        {
-            TankArmUpgradeUI ui = go.AddComponent<TankArmUpgradeUI>();
-            ui.SelectArm = ArmSlot(go, "SelectArm");
-            ui.TankArms = new UIArmItemSlot[6];
-            for (int i = 0; i < 6; i++) ui.TankArms[i] = ArmSlot(go, "Arm" + (i + 1));
-            ui.LevelUpTab = Child<UIToggle>(go, "LevelUpTab");
-            ui.RankUpTab = Child<UIToggle>(go, "RankUpTab");
-            ui.RankUpTab.groupStop = 1;
-            ui.LevelUpPanel = Child<ArmLevelUpPanel>(go, "LevelUp");
-            ui.LevelUpPanel.ItemNumLab = Child<UILabel>(ui.LevelUpPanel.gameObject, "ItemNum");
-            ui.LevelUpPanel.CostMoney = Child<UILabel>(ui.LevelUpPanel.gameObject, "Cost");
-            ui.RankUpPanel = Child<ArmRankUpPanel>(go, "RankUp");
-            ui.RankUpPanel.StuffItem = new GameObject[0];
-            ui.RankUpPanel.CostMoney = Child<UILabel>(ui.RankUpPanel.gameObject, "Cost");
-        });
-        Prefab("Prefabs/GUI/TankArm/Panel - ArmUpOk", go =>
-        {
-            TankArmUpOkUI ok = go.AddComponent<TankArmUpOkUI>();
-            ok.NewItem = ArmSlot(go, "New").gameObject;
-            ok.AttrPart = AttrList(go).transform;
-        });
+        strong.starBtn.SendMessage("OnClick");
+        Click(TankRoleUpConfirmUI.instance, "Confirm");
+        CSPowerUpC starUp = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP).stBody.stTankRole.stTankRoleOpData.stStarUp;
+        Assert.Equal(new[] { 1001, 1, 2 }, new[] { starUp.iTankRoleID, starUp.nBeforeValue, starUp.nTargetValue });
+        body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
+        body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_STAR_UP;
+        body.stTankRole.stItemOpData.construct((long)CS_TANKROLE_OP_TYPE.CS_TANKROLE_STAR_UP);
+        body.stTankRole.stItemOpData.stStarUp.iTankRoleID = 1001;
+        body.stTankRole.stItemOpData.stStarUp.nBeforeValue = 1;
+        body.stTankRole.stItemOpData.stStarUp.nTargetValue = 2;
+        Reply(CS_CMD_TYPE.CS_CMD_TANKROLE_OP, body);
+        Assert.Equal(2, CTankRoleSystem.instance.GetTankRoleInfoByID(1001).chStar);
+        Assert.True(TankRoleStarUpOkUI.instance.gameObject.activeSelf);
+        Assert.Equal("353->383", FightPowerChange(TankRoleStarUpOkUI.instance.AttrList));
     }
 
     private static void ArmReply(int op, short level, short rank)
@@ -354,15 +262,13 @@ public class TankRoleTests
     }
 
     // A click on the tank's first arm opens the arm upgrade screen on its level-up tab (cost from
-    // tank_arm_level_conf: 3 of 30020 and 150 gold at level 2); level-up asks for level 3 and the
-    // reply shows it. At the rank's top level the screen turns to the rank-up tab, whose request
+    // tank_arm_level_conf: 3 of 30020 and 150 gold at level 2); its rank-up tab refuses below the
+    // rank's top level; level-up asks for level 3 and the reply shows it. At the rank's top level the screen turns to the rank-up tab, whose request
     // asks for rank 2; the reply shows the result panel and the arm's new rank.
     [Fact]
     public void ArmUpgradeScreenLevelsUpThenRanksUpTheTanksArm()
     {
         Login();
-        RegisterTankRolePrefab();
-        RegisterArmPrefabs();
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         Transform arm1 = TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1");
@@ -375,7 +281,13 @@ public class TankRoleTests
         Assert.Equal("5/3", ui.LevelUpPanel.ItemNumLab.text);
         Assert.Equal("150", ui.LevelUpPanel.CostMoney.text);
 
-        ui.LevelUpPanel.OnClickLevelUpBtn();
+        Click(ui, "Top/Tabs/RankUpTab");
+        Click(ui.RankUpPanel, "Normal/RankUpBtn");
+        Assert.Equal("装备达到10级才能进阶", Notice());
+        Assert.DoesNotContain(ApolloLoopback.Sent, d => IsCmd(d, CS_CMD_TYPE.CS_CMD_TANKARM_OP));
+        Click(ui, "Top/Tabs/LevelUpTab");
+
+        Click(ui.LevelUpPanel, "Normal/LevelUpBtn");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TANKARM_OP);
         Assert.Equal((sbyte)CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP, req.stBody.stTankArm.chOp);
         TankArmLevelUpC levelUp = req.stBody.stTankArm.stTankArmOpData.stLevelUp;
@@ -390,7 +302,7 @@ public class TankRoleTests
         Assert.True(ui.RankUpTab.value);
         Assert.Equal("3000", ui.RankUpPanel.CostMoney.text);
 
-        ui.RankUpPanel.OnClickRankUpBtn();
+        Click(ui.RankUpPanel, "Normal/RankUpBtn");
         req = Sent(CS_CMD_TYPE.CS_CMD_TANKARM_OP);
         Assert.Equal((sbyte)CS_TANKARM_OP_TYPE.CS_TANKARM_ADVANCE, req.stBody.stTankArm.chOp);
         TankArmAdvanceC advance = req.stBody.stTankArm.stTankArmOpData.stAdvance;
@@ -401,6 +313,17 @@ public class TankRoleTests
         Assert.Equal("(2阶)", TankArmUpOkUI.instance.NewItem.GetComponent<UIArmItemSlot>().RankLab.text);
         Assert.Equal("(2阶)", ui.SelectArm.RankLab.text);
         Assert.True(ui.LevelUpTab.value);
+    }
+
+    // The server's bag push of an item's count.
+    private static void PushItem(int id, ushort num)
+    {
+        CSSvrPkgBody bag = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
+        bag.stItemChg.iType = (int)CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD;
+        bag.stItemChg.iNum = 1;
+        bag.stItemChg.astItems[0].iID = id;
+        bag.stItemChg.astItems[0].wNum = num;
+        Reply(CS_CMD_TYPE.CS_CMD_ITEM_CHG, bag);
     }
 
     // The server's bag push of a soldier's card (a new soldier, level, rank and star 1).
@@ -432,30 +355,36 @@ public class TankRoleTests
         return body;
     }
 
-    // A locked soldier of the raider table, asked for as its cell's activate button does: the
-    // request to compose soldier 7001 goes out, and a second press waits for the answer. The
-    // server's refusal is shown in the message box and frees the button; after a new press, the
-    // server puts the soldier into the bag and answers with its instance, and the soldier is owned
-    // (a press for an owned soldier sends nothing).
+    // A locked soldier on the soldier camp's locked tab, asked for with its cell's activate
+    // button: the request to compose soldier 7001 goes out, and a second press waits for the
+    // answer. The server's refusal is shown in the message box and frees the button; after a new
+    // press, the server puts the soldier into the bag and answers with its instance, and the
+    // soldier is owned and leaves the locked tab.
     [Fact]
     public void SoldierActivateWaitsForTheReplyShowsRefusalsAndOwnsTheComposedSoldier()
     {
         Login();
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
-        SoldierData locked = soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive).Find(d => d.id == 7001);
-        Assert.Equal(20, locked.activeItemNum);
+        PushItem(7101, 20);   // the 20 pieces soldier 7001 needs
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        EngineLoop.Step(0.02f);
+        SoldiersPanel camp = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
+        Click(camp, "LockedTab");
+        SoldierCellSmall locked = Assert.Single(ShownCells(camp));
+        Assert.Equal(7001, locked.Data.id);
+        GameObject activate = locked.ActiveButton.gameObject;
 
-        Assert.True(soldiers.SendActivateMessage(locked.id));
+        activate.SendMessage("OnClick");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
         Assert.Equal((sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_COMPOSE, req.stBody.stRaider.chOp);
         Assert.Equal(7001, req.stBody.stRaider.stRaiderOpData.stCompose.iID);
-        Assert.False(soldiers.SendActivateMessage(locked.id));
+        activate.SendMessage("OnClick");
         Assert.Empty(ApolloLoopback.Sent);
 
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, RaiderReply((ushort)SERVER_NOTIFY_ERR_NO.EC_RAIDER_PIECE_NOT_ENOUGH));
         Assert.Equal("没有足够的碎片来激活", MessageBox.Instance.GetComponent<MessageBoxUI>().contentLabel.text);
 
-        Assert.True(soldiers.SendActivateMessage(locked.id));
+        activate.SendMessage("OnClick");
         Assert.Equal(7001, Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stCompose.iID);
 
         PushSoldierCard(7001, 7);
@@ -463,40 +392,46 @@ public class TankRoleTests
         done.stRaider.stRaiderOpData.stCompose.bSource = 1;
         done.stRaider.stRaiderOpData.stCompose.stItem.iResID = 7001;
         done.stRaider.stRaiderOpData.stCompose.stItem.iInstID = 7;
-        SoldierData actived = null;
-        Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_ACTIVED, d => actived = d);
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, done);
 
-        Assert.Equal(7001, actived.id);
         Assert.NotNull(soldiers.GetActiveDataByID(7001));
         Assert.DoesNotContain(soldiers.GetFilteredData(CSoldierSystem.FilterMode.OnlyInactive), d => d.id == 7001);
-        Assert.False(soldiers.SendActivateMessage(locked.id));
-        Assert.Empty(ApolloLoopback.Sent);
+        Assert.Empty(ShownCells(camp));
     }
 
     // The level-up button of the strengthen panel turns the tank page to its upgrade panel (xp
-    // 5 of the 400 level 4 needs, from tank_role_level_cost_conf); upgrading with no material
-    // chosen is refused. The server's level-up answer sets the tank's level and xp, and the panel
-    // congratulates and shows the new level.
+    // 5 of the 400 level 4 needs, from tank_role_level_cost_conf) listing the bag's xp cards (2
+    // of 30030, 100 xp each); upgrading with no card chosen is refused; a chosen card adds its
+    // xp and the upgrade asks to spend it. The server's level-up answer sets the tank's level and
+    // xp, and the panel congratulates and shows the new level.
     [Fact]
     public void TankUpgradePanelRefusesWithoutMaterialAndShowsTheServersLevelUp()
     {
         Login();
-        RegisterTankRolePrefab();
+        PushItem(30030, 2);
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         TankRoleActivedPanel page = TankRoleMainUI.instance.activedPanel;
 
-        page.strongPanel.OnClickTankLevelUpBtn();
+        Click(page.strongPanel, "Window1/UpgradeBtn");
         Assert.False(page.groupPanel.activeSelf);
         TankRoleUpgradePanel upgrade = page.upgradePanel;
         Assert.True(upgrade.gameObject.activeSelf);
         Assert.Equal("5/400", upgrade.LbProgress.text);
         Assert.Equal("Lv.3", upgrade.LbLvProgress.text);
 
-        upgrade.OnClickUpgrade();
+        ItemCell card = Assert.Single(upgrade.StuffList.GetComponentsInChildren<ItemCell>(), c => c.gameObject.activeSelf);
+        Assert.Equal(30030, card.Data.iID);
+
+        Click(upgrade, "AttrPart/Button Upgrade");
         Assert.Equal("材料不足不能升级，请先选择材料", Notice());
         Assert.DoesNotContain(ApolloLoopback.Sent, d => IsCmd(d, CS_CMD_TYPE.CS_CMD_TANKROLE_OP));
+
+        card.gameObject.SendMessage("OnClick");
+        Assert.Equal("105/400", upgrade.LbProgress.text);
+        Click(upgrade, "AttrPart/Button Upgrade");
+        CSLevelUpC levelUp = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP).stBody.stTankRole.stTankRoleOpData.stLevelUp;
+        Assert.Equal(new[] { 1001, 1, 30030, 1 }, new int[] { levelUp.iTankRoleID, levelUp.nCostCount, levelUp.astCostList[0].iResID, levelUp.astCostList[0].wNum });
 
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TANKROLE_OP);
         body.stTankRole.chOp = (sbyte)CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP;
@@ -577,10 +512,32 @@ public class TankRoleTests
         Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
     }
 
-    // A soldier seated in a tank, raised a star and then a quality grade as the upgrade panel's
-    // confirm boxes ask: each request goes from the soldier's current value to the next, and each
-    // answer raises the soldier and its seat in the tank. The base tab shows its special
-    // attribute from the raider tables (暴击伤害 for 7002), which grows with the star.
+    // The soldier camp's owned soldier picked: its upgrade panel.
+    private static SoldierUpgradePanel OpenSoldierUpgrade()
+    {
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        EngineLoop.Step(0.02f);
+        SoldiersPanel camp = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
+        Assert.Single(ShownCells(camp)).gameObject.SendMessage("OnSelect", true);
+        EngineLoop.Step(0.02f);
+        return GameObject.Find("UI Root/Camera/SoldierUpgrade").GetComponent<SoldierUpgradePanel>();
+    }
+
+    // The confirm box the upgrade panel opens: its cost shown, then confirmed.
+    private static string ConfirmUpgrade()
+    {
+        EngineLoop.Step(0.02f);
+        Transform box = GameObject.Find("UI Root/Camera/Panel - UpgradeConfirm(Clone)").transform;
+        string cost = box.Find("Label Money").GetComponent<UILabel>().text;
+        box.GetComponent<MessageBoxUI>().ConfirmButtom.SendMessage("OnClick");
+        return cost;
+    }
+
+    // A soldier seated in a tank, picked in the soldier camp and raised a star and then a quality
+    // grade as the upgrade panel's confirm boxes ask: each request goes from the soldier's current
+    // value to the next, and each answer raises the soldier and its seat in the tank and shows the
+    // result. The base tab shows its special attribute from the raider tables (暴击伤害 for 7002),
+    // which grows with the star.
     [Fact]
     public void SeatedSoldiersStarAndQualityRiseWithTheServersAnswers()
     {
@@ -588,59 +545,54 @@ public class TankRoleTests
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
         SoldierData data = soldiers.GetActiveDataByID(7002);
         Assert.Equal(1001, data.tank);
-        GameObject tab = new GameObject("GroupBase");
-        SoldierSpecialAttrs specials = new SoldierSpecialAttrs { PropertyName = Child<UILabel>(tab, "Name"), PropertyValue = Child<UILabel>(tab, "Value") };
-        specials.FormatSpecialProperties(data);
+        PushItem(7102, 20);   // the star's material
+        SoldierUpgradePanel panel = OpenSoldierUpgrade();
+        SoldierSpecialAttrs specials = panel.Specials;
         Assert.Equal(new[] { "暴击伤害：", "+12" }, new[] { specials.PropertyName.text, specials.PropertyValue.text });
         RaiderDB seat = CTankRoleSystem.instance.GetTankRoleInfoByID(1001).astRaiderList[0];
 
-        Assert.True(soldiers.SendUpgradeStarMessage(7002));
+        panel.BtnUpgradeStar.SendMessage("OnClick");
+        Assert.Equal("2000", ConfirmUpgrade());
         CSRaiderUpC star = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stStarUp;
         Assert.Equal(new[] { 7002, 1, 2 }, new[] { star.iID, star.nBeforeValue, star.nTargetValue });
-        SoldierData starred = null;
-        Messenger.AddListener<SoldierData>(CSoldierSystem.NOTIFY_SOLDIER_STARUP, d => starred = d);
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_STAR_UP, 1, 2);
-        Assert.Same(data, starred);
         Assert.Equal(new[] { 2, 2 }, new int[] { data.star, seat.chStar });
-        specials.FormatSpecialProperties(data);
         Assert.Equal("+13", specials.PropertyValue.text);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(SoldierStarUpResult)));
 
-        Assert.True(soldiers.SendUpgradeQualityMessage(7002));
+        panel.BtnUpgradeQuality.SendMessage("OnClick");
+        ConfirmUpgrade();
         CSRaiderUpC rank = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stRankUp;
         Assert.Equal(new[] { 1, 2 }, new int[] { rank.nBeforeValue, rank.nTargetValue });
         RaiderUpReply(CS_RAIDER_OP_TYPE.CS_RAIDER_RANK_UP, 1, 2);
         Assert.Equal(new[] { 2, 2 }, new int[] { data.quality, seat.chRank });
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(SoldierQualityUpResult)));
     }
 
-    // The soldier panel with its grid, and the cell it loads for each soldier.
-    private static void RegisterSoldierPrefabs()
+    // The upgrade panel's skill tab lists soldier 7002's four skills; the first one's upgrade
+    // button asks for skill 70021 from level 0 to 1 (its cost in raider_skill_level_cost_conf),
+    // and the server's answer shows the new level.
+    [Fact]
+    public void SoldiersSkillUpgradeAsksForTheNextLevelAndShowsIt()
     {
-        Prefab("Prefabs/GUI/Soldier/Panel - SoldierCreate", go =>
-        {
-            go.AddComponent<SoldiersPanel>();
-            Child<UIGrid>(go, "Grid");
-        });
-        Prefab("Prefabs/GUI/Soldier/SoldierCell", go =>
-        {
-            SoldierCellSmall cell = go.AddComponent<SoldierCellSmall>();
-            cell.Background = Child<UISprite>(go, "Background");
-            cell.Photo = Child<UISprite>(go, "Photo");
-            cell.QualityFrame = Child<UISprite>(go, "QualityFrame");
-            cell.PhotoFrame = Child<UISprite>(go, "PhotoFrame");
-            cell.InActiveGroup = Child<UIWidget>(go, "InActive").gameObject;
-            cell.ActiveGroup = Child<UIWidget>(go, "Active").gameObject;
-            cell.ActiveButton = Child<UIButton>(cell.InActiveGroup, "ActiveBtn");
-            cell.Piece = Child<UISprite>(cell.InActiveGroup, "Piece");
-            cell.Progress = Child<UISlider>(cell.InActiveGroup, "Progress");
-            cell.LbProgressNumber = Child<UILabel>(cell.Progress.gameObject, "Number");
-            cell.LbName = Child<UILabel>(go, "Name");
-            cell.lbLv = Child<UILabel>(cell.ActiveGroup, "Level");
-            cell.lbFight = Child<UILabel>(cell.ActiveGroup, "Fight");
-            cell.lbRank = Child<UILabel>(Child<UIWidget>(cell.ActiveGroup, "RankBg").gameObject, "Rank");
-            cell.Stars = Child<StarGroup>(cell.ActiveGroup, "Stars");
-            cell.lbEquip = Child<UILabel>(cell.ActiveGroup, "Equip");
-            cell.lbTankName = Child<UILabel>(cell.ActiveGroup, "TankName");
-        });
+        Login();
+        SoldierUpgradePanel panel = OpenSoldierUpgrade();
+        Click(panel, "SkillTab");
+        SoldierSkillUpgradeCell[] skills = panel.SkillTable.GetComponentsInChildren<SoldierSkillUpgradeCell>();
+        Assert.Equal(4, skills.Length);
+
+        skills[0].BtnUpgrade.SendMessage("OnClick");
+        CSRaiderSkillLevelUpC up = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stSkillLevelUp;
+        Assert.Equal(new[] { 7002, 70021, 0, 1 }, new int[] { up.iID, up.iSkillID, up.nBeforeValue, up.nTargetValue });
+
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RAIDER_OP);
+        body.stRaider.chOp = (sbyte)CS_RAIDER_OP_TYPE.CS_RAIDER_SKILL_LEVEL_UP;
+        body.stRaider.stRaiderOpData.construct((long)CS_RAIDER_OP_TYPE.CS_RAIDER_SKILL_LEVEL_UP);
+        body.stRaider.stRaiderOpData.stSkillLevelUp.iID = 7002;
+        body.stRaider.stRaiderOpData.stSkillLevelUp.iSkillID = 70021;
+        body.stRaider.stRaiderOpData.stSkillLevelUp.nTargetValue = 1;
+        Reply(CS_CMD_TYPE.CS_CMD_RAIDER_OP, body);
+        Assert.Equal("Lv.1", skills[0].LbLevel.text);
     }
 
     private static SoldierCellSmall[] ShownCells(SoldiersPanel panel)
@@ -654,7 +606,6 @@ public class TankRoleTests
     public void SoldierCampListsOwnedThenLockedSoldiers()
     {
         Login();
-        RegisterSoldierPrefabs();
 
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
         EngineLoop.Step(0.02f);
@@ -665,19 +616,51 @@ public class TankRoleTests
         Assert.Equal("炮手", owned.lbRank.text);
         Assert.StartsWith("猎豹", owned.lbTankName.text);
 
-        UIToggle lockedTab = Child<UIToggle>(panel.gameObject, "LockedTab");
-        lockedTab.groupStop = 1;
-        lockedTab.onChange.Add(new EventDelegate(panel.OnTabActive));
-        lockedTab.value = true;
+        Click(panel, "LockedTab");
 
         SoldierCellSmall locked = Assert.Single(ShownCells(panel));
         Assert.Equal(7001, locked.Data.id);
         Assert.Equal("0/20", locked.LbProgressNumber.text);
     }
 
-    // Swapping a soldier from the bag into tank 1001's gunner seat (as the equip panel does after
-    // the soldier is picked): the request names both sides, and the server's answer seats the new
-    // soldier in the tank and sends the old one to the bag.
+    // The tank page's soldier button: the crew panel of tank 1001.
+    private static SoldierEquipPanel OpenCrew()
+    {
+        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        EngineLoop.Step(0.02f);
+        Click(TankRoleMainUI.instance, "BkgFrame/Actived/Group/Bottom/SoldierBtn");
+        EngineLoop.Step(0.02f);
+        return GameObject.Find("UI Root/Camera/SoldierEquip").GetComponent<SoldierEquipPanel>();
+    }
+
+    // The seat selector's cell of a soldier, picked.
+    private static void PickSoldier(int id)
+    {
+        SoldiersPanel select = GameObject.Find("UI Root/Camera/SoldierSelect").GetComponent<SoldiersPanel>();
+        System.Array.Find(ShownCells(select), c => c.Data.id == id).gameObject.SendMessage("OnSelect", true);
+    }
+
+    // An empty seat of tank 1001's crew (the 4th): the soldier picked in the seat selector is
+    // asked to sit there.
+    [Fact]
+    public void SoldierPickedForAnEmptySeatIsAskedToSitThere()
+    {
+        Login();
+        PushSoldierCard(7001, 7);
+        SoldierEquipPanel crew = OpenCrew();
+
+        Click(crew, "Decorates/+ 4");
+        PickSoldier(7001);
+
+        CSRaiderMoveC move = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stMove;
+        Assert.Equal(new[] { 0, 1001, 4 }, new[] { move.stItemA.iRaiderID, move.stItemA.iTankRoleID, move.stItemA.bRaiderRole });
+        Assert.Equal(new[] { 7001, 0, 0 }, new[] { move.stItemB.iRaiderID, move.stItemB.iTankRoleID, move.stItemB.bRaiderRole });
+    }
+
+    // Swapping a soldier from the bag into tank 1001's gunner seat: the seat's change button, the
+    // soldier picked in the seat selector and the comparison confirmed; the request names both
+    // sides, and the server's answer seats the new soldier in the tank and sends the old one to
+    // the bag.
     [Fact]
     public void EquipAnswerSwapsTheBagSoldierIntoTheTanksSeat()
     {
@@ -685,8 +668,15 @@ public class TankRoleTests
         PushSoldierCard(7001, 7);
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
         Assert.Equal(0, soldiers.GetActiveDataByID(7001).tank);
+        SoldierEquipPanel crew = OpenCrew();
+        Assert.Equal(7002, crew.Soldiers[0].SoldierID);
 
-        Assert.True(soldiers.SendEquipMessage(7001, 0, 0, 7002, 1001, 1));
+        Click(crew, "Decorates/+ 1");
+        Click(crew, "SelectSoldier/Change");
+        PickSoldier(7001);
+        SoldierComparePanel compare = (SoldierComparePanel)UnityEngine.Object.FindObjectOfType(typeof(SoldierComparePanel));
+        Click(compare, "OK");
+
         CSRaiderMoveC move = Sent(CS_CMD_TYPE.CS_CMD_RAIDER_OP).stBody.stRaider.stRaiderOpData.stMove;
         Assert.Equal(new[] { 7002, 1001, 1 }, new[] { move.stItemA.iRaiderID, move.stItemA.iTankRoleID, move.stItemA.bRaiderRole });
         Assert.Equal(new[] { 7001, 0, 0 }, new[] { move.stItemB.iRaiderID, move.stItemB.iTankRoleID, move.stItemB.bRaiderRole });
@@ -713,6 +703,7 @@ public class TankRoleTests
         TankRoleDB tank = CTankRoleSystem.instance.GetTankRoleInfoByID(1001);
         Assert.Equal(1, tank.bRaiderNum);
         Assert.Equal(7001, tank.astRaiderList[0].iID);
+        Assert.Equal(7001, crew.Soldiers[0].SoldierID);
     }
 
     // The arm level-up tab's material cell (30020) opens its "where to get" panel, which lists the
@@ -721,24 +712,6 @@ public class TankRoleTests
     public void ArmMaterialsWhereToGetListsItsStages()
     {
         Login();
-        RegisterTankRolePrefab();
-        RegisterArmPrefabs();
-        ArmLevelUpPanel levelUp = ((GameObject)Resources.Load("Prefabs/GUI/TankArm/Panel - ArmUpgrade")).GetComponent<TankArmUpgradeUI>().LevelUpPanel;
-        ItemCell material = Child<ItemCell>(levelUp.gameObject, "Item");
-        material.Icon = Child<UISprite>(material.gameObject, "Icon");
-        material.ClickShowGetWay = true;
-        material.ResetAtAwake = false;
-        levelUp.LevelUpItem = material.gameObject;
-        Prefab("Prefabs/GUI/TankArm/Panel - ArmGetWay", go =>
-        {
-            TankArmGetWayUI way = go.AddComponent<TankArmGetWayUI>();
-            for (int i = 0; i < 3; i++)
-            {
-                ArmGetWayItem stage = Child<ArmGetWayItem>(go, "Way" + i);
-                stage.nameLab = Child<UILabel>(stage.gameObject, "Name");
-                way.wayList.Add(stage.gameObject);
-            }
-        });
         GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
         EngineLoop.Step(0.02f);
         TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1").gameObject.SendMessage("OnClick");
