@@ -775,17 +775,4 @@ public static partial class Scenes
             cell.lblButtonTips = Widget<UILabel>("Tips", cell.btnInvitePlayer.transform);
         });
     }
-
-    /// <summary>The endless road's friends' score board (TowerBoard), as a child of the endless road's entry panel
-    /// ("Panel - FightPrepare"): it asks for the friends' scores each time it shows and lists them in its grid.</summary>
-    public static TowerBoard FriendScoreBoard(Transform parent)
-    {
-        var board = Make("TowerBoard", parent, GuiLayer);
-        bool active = board.activeSelf;
-        board.SetActive(false);
-        var tower = board.AddComponent<TowerBoard>();
-        tower.FriendGrid = Widget<UIGrid>("Grid", board.transform).gameObject;
-        board.SetActive(active);
-        return tower;
-    }
 }

@@ -110,7 +110,8 @@ public static partial class Scenes
             go.AddComponent<TransSceneUI>();
             Make("Door", go.transform, GuiLayer).AddComponent<Animator>();
         });
-        // FightPrepare (GUIState.ENDLESS): the tower's entry, its shop (store 7) on the board and the start button.
+        // FightPrepare (GUIState.ENDLESS): the tower's entry, its shop (store 7) on the board, the start button and the
+        // friends' scores.
         Prefab("Prefabs/GUI/Panel - FightPrepare", go =>
         {
             var prepare = go.AddComponent<FightPrepare>();
@@ -120,6 +121,9 @@ public static partial class Scenes
             shop.ItemGrid = Widget<UIGrid>("Grid", prepare.boardGO.transform).gameObject;
             shop.BlessBuffDesc = Widget<UILabel>("BlessBuff", prepare.boardGO.transform);
             Button("StartBtn", go.transform, prepare.StartFight);
+            // The friends' scores on the endless road (TowerBoard), asked for each time the panel shows.
+            var friends = Make("TowerBoard", go.transform, GuiLayer).AddComponent<TowerBoard>();
+            friends.FriendGrid = Widget<UIGrid>("Grid", friends.transform).gameObject;
         });
         // One good of the tower's shop: icon, price, owned count (its badge toggles) and the buy button.
         Prefab("Prefabs/GUI/EndlessItem", go =>

@@ -112,15 +112,6 @@ public class ShopTests
 
     private static T W<T>(string name, Transform parent) where T : Component => Make(name, parent).AddComponent<T>();
 
-    private static void Prefab(string path, Action<GameObject> fill)
-    {
-        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-        go.layer = GuiLayer;
-        go.SetActive(false);
-        fill(go);
-        Resources.Register(path, go);
-    }
-
     // ---- E. shop and trade ----
 
     private static CSShopItemInfo Goods(int id, int num, GOODS_MONEY_TYPE money, int price)

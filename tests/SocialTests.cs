@@ -72,22 +72,6 @@ public class SocialTests
         return go.AddComponent<T>();
     }
 
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    private static GameObject Prefab(string path, Action<GameObject> fill)
-    {
-        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-        go.SetActive(false);
-        fill(go);
-        Resources.Register(path, go);
-        return go;
-    }
-
     // A scene object whose fields are set before it wakes, as a scene's are.
     private static T Scene<T>(Action<T> fill, Transform parent = null) where T : Component
     {
@@ -113,22 +97,6 @@ public class SocialTests
         byte[] s8 = Encoding.UTF8.GetBytes(s);
         Array.Copy(s8, b, s8.Length);
         return b;
-    }
-
-    // What MessageBox instantiates under the GUI camera when no box is in the scene.
-    private static void RegisterMessageBox()
-    {
-        Prefab("Prefabs/GUI/MessageBox", go =>
-        {
-            go.tag = "MessageBox";
-            MessageBoxUI box = go.AddComponent<MessageBoxUI>();
-            box.titleLabel = Child<UILabel>(go, "Title");
-            box.contentLabel = Child<UILabel>(go, "Content");
-            box.ConfirmButtom = Child<UIEventListener>(go, "Confirm").gameObject;
-            box.confirmLabel = Child<UILabel>(box.ConfirmButtom, "Label");
-            box.CancelButtom = Child<UIEventListener>(go, "Cancel").gameObject;
-            box.cancelLabel = Child<UILabel>(box.CancelButtom, "Label");
-        });
     }
 
     // ---------------------------------------------------------------- O. Daily check-in
@@ -630,18 +598,6 @@ public class SocialTests
     public void FriendListAndGivingAHeart()
     {
         Server.Connect();
-        Prefab("Prefabs/GUI/RelaCell", go =>
-        {
-            RelaCell cell = go.AddComponent<RelaCell>();
-            cell.rankText = Child<UILabel>(go, "Rank");
-            cell.nickText = Child<UILabel>(go, "Nick");
-            cell.UIRankImg = Child<UISprite>(go, "RankImg");
-            cell.UIHeartUmg = Child<UISprite>(go, "Heart");
-            cell.UIHeartUmg.gameObject.AddComponent<UIButton>();
-            cell.UIHeadImg = Child<UITexture>(go, "Head");
-            cell.btnInvitePlayer = Child<UIImageButton>(go, "Invite");
-        });
-
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RELA);
         body.stRela.iNum = 2;
         body.stRela.astRelaInfo[0] = Friend(11, "Anna");
@@ -831,7 +787,6 @@ public class SocialTests
     {
         StartGame();
         typeof(CPlayerSystem).GetField("_loginMsgReceived", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(CPlayerSystem.instance, true);
-        RegisterMessageBox();
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_INVITEFRIENDDOUBLE);
         CSInviteFriendEnterDoubleS invite = body.stInviteFriendEnterDouble;
         invite.ullInviterGID = 42;
@@ -862,12 +817,12 @@ public class SocialTests
         GameRoomSystem rooms = CGameRoot.GetGameSystem<GameRoomSystem>();
         Assert.Equal((55, 2, 3010102), (rooms.curRoomId, rooms.playerInRoomNo, PvpManagerSystem.iPointID));
     }
-    // The friends' score board asks for the friends' scores by open id the first time it shows
-    // and by game id after; the reply lists the friends best week score first.
+    // The endless road's friends' score board asks for the friends' scores by open id the first
+    // time its panel shows and by game id after; the reply lists the friends best week score first.
     [Fact]
     public void FriendScoreBoardAsksForTheFriendsScoresAndSortsThem()
     {
-        Transform camera = StartGame();
+        InCity();
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_RELA);
         body.stRela.iNum = 2;
         body.stRela.astRelaInfo[0] = Friend(11, "Anna");
@@ -876,7 +831,8 @@ public class SocialTests
         body.stRela.astRelaInfo[1].szOpenID = Utf8("OPENBORIS", 64);
         Reply(CS_CMD_TYPE.CS_CMD_RELA, body);
 
-        TowerBoard board = Scenes.FriendScoreBoard(camera);
+        GameObject.Find("City/Building/EndlessRoad/MainSceneBuilding01").SendMessage("OnClick");
+        TowerBoard board = GameObject.Find("UI Root/Camera").GetComponentInChildren<TowerBoard>();
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE);
         Assert.Equal(2, req.stBody.stGetFriendScore.stFriends.iNum);
         Assert.Equal("OPENBORIS", Encoding.UTF8.GetString(req.stBody.stGetFriendScore.stFriends.aszOpenIds[1]).TrimEnd('\0'));
@@ -893,8 +849,8 @@ public class SocialTests
         Assert.Equal(("1", "Boris", "500"), (first.rankLab.text, first.nameLab.text, first.scoreLab.text));
         Assert.Equal(("2", "Anna", "300"), (second.rankLab.text, second.nameLab.text, second.scoreLab.text));
 
-        board.gameObject.SetActive(false);
-        board.gameObject.SetActive(true);
+        GameObject.Find("Main/Anchor - TopLeft/BackBtn").SendMessage("OnClick");
+        GameObject.Find("City/Building/EndlessRoad/MainSceneBuilding01").SendMessage("OnClick");
         req = Sent(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE_BY_GID);
         Assert.Equal(new[] { 11ul, 22ul }, req.stBody.stGetFriendScoreByGID.GID.Take(2));
     }

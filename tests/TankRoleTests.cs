@@ -36,16 +36,6 @@ public class TankRoleTests
         return go.AddComponent<T>();
     }
 
-    private static GameObject Prefab(string path, Action<GameObject> fill)
-    {
-        GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-        go.layer = 8;
-        go.SetActive(false);
-        fill(go);
-        Resources.Register(path, go);
-        return go;
-    }
-
     private static TankRoleDB Tank(int id, short level)
     {
         TankRoleDB tank = new TankRoleDB();
