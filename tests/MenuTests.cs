@@ -415,7 +415,7 @@ public class MenuTests
             login.stPass.astComPassList[0].dwPassID = 2010101;
             login.stPass.astComPassList[0].chStarLevel = 3;
         });
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickStage();
+        Click("City/Building/Stage/Scene_0016");
         EngineLoop.Run(20);
 
         Assert.Equal("StageSelect", Application.loadedLevelName);
@@ -438,7 +438,7 @@ public class MenuTests
             login.stTankRoleList.astTankList[0].iID = 1001;
             login.stTankRoleList.astTankList[0].nLevel = 1;
         });
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickStage();
+        Click("City/Building/Stage/Scene_0016");
         EngineLoop.Run(40);     // the map takes clicks 0.6 s after it shows
         StageListItem stage = System.Array.Find(GameObject.Find("StageSelect").GetComponentsInChildren<StageListItem>(), s => s.m_StageID == 2010101);
 

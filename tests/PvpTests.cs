@@ -268,7 +268,7 @@ public class PvpTests
     private static Transform OpenArena()
     {
         SignIn();
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickPVE();
+        Click("City/Building/SteelArena/mainscenebuilding09");
         EngineLoop.Run(2);
         Assert.Equal((byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA, Requests(CS_CMD_TYPE.CS_CMD_BATTLE).Single().stBody.stBattle.stBattleData.stOneVsN.bOpType);
         CSSvrPkgBody ui = OneVsNReply(CS_ONEVSN_OP_TYPE.GET_UI_DATA);
@@ -477,7 +477,7 @@ public class PvpTests
     // data (pass 9010101, filled further by the caller) draws its map.
     private static Transform OpenFort(System.Action<FortFightDataS> fill)
     {
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickFort();
+        Click("City/Building/Fort/mainscenebuilding07");
         EngineLoop.Run(2);
         Assert.Equal((byte)FORT_OP_TYPE.FORT_GET_DATA, Requests(CS_CMD_TYPE.CS_CMD_BATTLE).Single().stBody.stBattle.stBattleData.stFort.bOpType);
         CSSvrPkgBody data = FortReply(FORT_OP_TYPE.FORT_GET_DATA);

@@ -52,6 +52,11 @@ internal static class Server
         typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
     }
 
+    // A player's click on the object at this path in the scene (a city building, a panel's button),
+    // or at this path under a panel.
+    public static void Click(string path) => GameObject.Find(path).SendMessage("OnClick");
+    public static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
+
     // The server's begin reply for the stage asked for, which loads the stage's map.
     public static void Begin(int stage)
     {

@@ -92,7 +92,6 @@ public class ShopTests
     }
 
     // A click on the host's button at this path under the panel.
-    private static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
 
     private static string Notice()
     {
@@ -153,7 +152,7 @@ public class ShopTests
     {
         LoginAs(login => { });
 
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickShop();
+        Click("City/Building/Shop");
 
         CSCltPkg view = Next(CS_CMD_TYPE.CS_CMD_SHOP);
         Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_VIEW, view.stBody.stShop.chOperation);
@@ -287,13 +286,13 @@ public class ShopTests
     public void BuyGoldShowsPurchasesLeftAndReportsTheGoldBought()
     {
         LoginAs(login => login.iVipLevel = 1);   // two purchases a day
-        MainUILogic.instance.OnClickBuyPower();
+        Click("Main/Anchor - Top/PowerBtn");
         Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN2, d => d.chBuyTiliTimes = 1));
         BuyPowerUI stamina = BuyPower.Instance.GetComponent<BuyPowerUI>();
         Click(stamina, "Cancel");
         ApolloLoopback.Sent.Clear();
 
-        MainUILogic.instance.OnClickGold();
+        Click("Main/Anchor - Top/GoldBtn");
         Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_GOLDTIMES, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
         Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_GOLDTIMES, d => d.chBuyGoldTimes = 1));
 
@@ -328,7 +327,7 @@ public class ShopTests
     {
         LoginAs(login => { login.iVipLevel = 1; login.stRoleData.wTili = 200; });   // two purchases a day; the cap
 
-        MainUILogic.instance.OnClickBuyPower();
+        Click("Main/Anchor - Top/PowerBtn");
         Assert.Equal((sbyte)ECS_MISC_OP.CS_MISC_BUYCOIN2, Next(CS_CMD_TYPE.CS_CMD_MISC).stBody.stMisc.chOp);
         Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN2, d => d.chBuyTiliTimes = 1));
         BuyPowerUI ui = BuyPower.Instance.GetComponent<BuyPowerUI>();
@@ -349,7 +348,7 @@ public class ShopTests
         Assert.False(ui.gameObject.activeSelf);
         Serve(CS_CMD_TYPE.CS_CMD_MISC, MiscReply(ECS_MISC_OP.CS_MISC_BUYCOIN1, d => d.chBuyTiliNewTimes = 2));
 
-        MainUILogic.instance.OnClickBuyPower();
+        Click("Main/Anchor - Top/PowerBtn");
         Assert.True(ui.m_VipPanel.m_VipPanel.activeSelf);
         Assert.Equal("2", ui.m_VipPanel.m_LabVipLevel.text);
         ApolloLoopback.Sent.Clear();
@@ -367,7 +366,7 @@ public class ShopTests
         CSSvrPkgBody state = Body(CS_CMD_TYPE.CS_CMD_LOTTERY);
         state.stLottery.stData.chUsedFreeTime = 5;
         Serve(CS_CMD_TYPE.CS_CMD_LOTTERY, state);
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickLottery();
+        Click("City/Building/Lottery/mainscenebuilding05");
         LotteryUI ui = LotteryUI.instance;
         ApolloLoopback.Sent.Clear();
 
@@ -403,7 +402,7 @@ public class ShopTests
     {
         LoginAs(login => { login.iVipLevel = 1; login.stRoleData.iAccuDiamond = 100; });
 
-        MainUILogic.instance.OnClickPay();
+        Click("Main/Anchor - Top/PayBtn");
         EngineLoop.Run(2);
         VIPRecharge ui = VIPRecharge.instance;
         RechargeItem[] offers = ui.RechargeGrid.GetComponentsInChildren<RechargeItem>();
@@ -477,7 +476,7 @@ public class ShopTests
             login.iVipLevel = 1;
             login.iMonthCardExpire = Common.ConvertDateTimeInt(DateTime.Now.AddDays(10));
         });
-        MainUILogic.instance.OnClickPay();
+        Click("Main/Anchor - Top/PayBtn");
         EngineLoop.Run(2);
         VIPRecharge ui = VIPRecharge.instance;
         RechargeItem card = ui.RechargeGrid.GetComponentsInChildren<RechargeItem>()[0];
@@ -524,7 +523,7 @@ public class ShopTests
     {
         LoginAs(login => Bag(login, Item(11, 1001, 5, 100), Item(12, 1003, 1, 200), Item(13, 1004, 1, 300)));
 
-        MainUILogic.instance.OnClickStorage();
+        Click("Main/Anchor - Top/LeftPanelButtons/BagBtn");
         EngineLoop.Run(2);
         ItemsPanel panel = ItemsPanel.instance;
         Assert.Equal(new[] { 1003, 1001 }, Cells(panel));
@@ -581,7 +580,7 @@ public class ShopTests
     public void ItemDetailsListTheStagesItDropsFrom()
     {
         LoginAs(login => Bag(login, Item(14, 1002, 4)));
-        MainUILogic.instance.OnClickStorage();
+        Click("Main/Anchor - Top/LeftPanelButtons/BagBtn");
         EngineLoop.Run(2);
         UIItem ui = ItemsPanel.instance.GetComponent<UIItem>();
         ItemsPanel.instance.Grid.GetComponentInChildren<ItemCell>().SendMessage("OnClick");
@@ -675,7 +674,7 @@ public class ShopTests
         content.stAccData.astData[0].stData.stItem.iID = 1001;
         content.stAccData.astData[0].stData.stItem.iNum = 3;
         Serve(CS_CMD_TYPE.CS_CMD_MAIL, body);
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickMail();
+        Click("City/Building/Mail");
         EngineLoop.Run(1);
         MailUI ui = GameObject.Find("UI Root/Camera/Mail").GetComponent<MailUI>();
         ui.mailGrid.transform.Find("Mail5").gameObject.SendMessage("OnClick");
@@ -713,7 +712,7 @@ public class ShopTests
     public void ArenaTicketBuyBeyondWhatIsLeftShowsItsNotice()
     {
         LoginAs(login => { });
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickPVE();
+        Click("City/Building/SteelArena/mainscenebuilding09");
         EngineLoop.Run(2);
         Assert.Equal((byte)CS_ONEVSN_OP_TYPE.GET_UI_DATA, Next(CS_CMD_TYPE.CS_CMD_BATTLE).stBody.stBattle.stBattleData.stOneVsN.bOpType);
 

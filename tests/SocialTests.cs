@@ -113,13 +113,12 @@ public class SocialTests
     }
 
     // A click on the host's button at this path under the panel.
-    private static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
 
     // The city's check-in button opens the panel.
     private static CheckIn OpenCheckIn()
     {
         InCity();
-        MainUILogic.instance.OnClickCheckInBtn();
+        Click("Main/Anchor - Top/LeftPanelButtons/CheckInBtn");
         return CheckIn.instance;
     }
 
@@ -268,7 +267,7 @@ public class SocialTests
     // The city's mail building opens the mail screen.
     private static MailUI OpenMail()
     {
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickMail();
+        Click("City/Building/Mail");
         return GameObject.Find("UI Root/Camera/Mail").GetComponent<MailUI>();
     }
 
@@ -371,11 +370,13 @@ public class SocialTests
         ApolloLoopback.Sent.Clear();
     }
 
-    // One of the city's task panels, opened by the main panel's task drawer.
-    private static TaskMainUI OpenTaskPanel(Action<TaskUiControl> open, string name)
+    // One of the city's task panels, opened by its button in the main panel's task drawer.
+    private static TaskMainUI OpenTaskPanel(string button, string name)
     {
         City();
-        open((TaskUiControl)UnityEngine.Object.FindObjectOfType(typeof(TaskUiControl)));
+        Click("Main/Anchor - BottomRight/BtnSetting");
+        EngineLoop.Run(30);
+        Click("Main/Anchor - BottomRight/sideButtons/" + button);
         EngineLoop.Step(0.02f);
         return GameObject.Find("UI Root/Camera/" + name).GetComponent<TaskMainUI>();
     }
@@ -393,7 +394,7 @@ public class SocialTests
     [Fact]
     public void TaskListThenClaimingADailyTasksReward()
     {
-        TaskMainUI panel = OpenTaskPanel(drawer => drawer.OnOpenDailyTaskUI(), "DailyTask");
+        TaskMainUI panel = OpenTaskPanel("dailyTaskbtn", "DailyTask");
         CTaskSystem tasks = CGameRoot.GetGameSystem<CTaskSystem>();
         var awarded = new List<int>();
         Messenger.AddListener<int>("OnTaskRecvAward", awarded.Add);
@@ -433,7 +434,7 @@ public class SocialTests
     [Fact]
     public void AchievementPanelListsTheAchievementTasks()
     {
-        TaskMainUI panel = OpenTaskPanel(drawer => drawer.OnOpenArchTaskUI(), "AchievTask");
+        TaskMainUI panel = OpenTaskPanel("archTaskbtn", "AchievTask");
 
         var names = panel.listGrid.GetComponentsInChildren<TaskItem>().Select(t => t.transform.Find("Name").GetComponent<UILabel>().text);
         Assert.Equal(new[] { "崭露头角", "身经百战" }, names);
@@ -451,7 +452,7 @@ public class SocialTests
         CActivitySystem activity = CGameRoot.GetGameSystem<CActivitySystem>();
         int changes = 0;
         Messenger.AddListener("LotteryChange", () => changes++);
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickLottery();
+        Click("City/Building/Lottery/mainscenebuilding05");
         LotteryUI ui = LotteryUI.instance;
 
         Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
@@ -486,7 +487,7 @@ public class SocialTests
     public void ASecondDrawIsSentOnceTheFirstsBoxHasOpened()
     {
         InCity(login => login.stRoleData.iGold = 10000);
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickLottery();
+        Click("City/Building/Lottery/mainscenebuilding05");
         LotteryUI ui = LotteryUI.instance;
         Click(ui, "Lottery/SmallBox/BuyOne/BuyBtn");
         Assert.Equal(1, Sent(CS_CMD_TYPE.CS_CMD_LOTTERY).stBody.stLottery.stData.stLottery.chNum);
@@ -529,10 +530,9 @@ public class SocialTests
     {
         InCity();
         GameObject main = GameObject.Find("UI Root/Camera/Main");
-        TaskUiControl drawer = main.GetComponentInChildren<TaskUiControl>();
-        drawer.OnClickEntey();
+        Click("Main/Anchor - BottomRight/BtnSetting");
         EngineLoop.Run(30);
-        drawer.OnClickSettingBtn();
+        Click("Main/Anchor - BottomRight/sideButtons/settingBtn");
         EngineLoop.Run(30);
         GameSetting setting = GameObject.Find("UI Root/Camera/GameSetting").GetComponent<GameSetting>();
         Assert.True(setting.gameObject.activeInHierarchy);
@@ -560,7 +560,7 @@ public class SocialTests
     public void GmCommandIsSentAndItsResultShown()
     {
         InCity();
-        MainUILogic.instance.OnClickGM();
+        Click("Main/Anchor - Top/LeftPanelButtons/GmBtn");
         EngineLoop.Step(0.02f);
         GMUIEvents gm = GameObject.Find("UI Root/Camera/GM").GetComponent<GMUIEvents>();
         gm.InputLab.text = "add gold 100";
@@ -651,7 +651,7 @@ public class SocialTests
     public void RankRowClickOpensThePlayersDetails()
     {
         City();
-        ((MainUILogic)UnityEngine.Object.FindObjectOfType(typeof(MainUILogic))).OnClickTopRankBtn();
+        Click("Main/Anchor - Top/LeftPanelButtons/TopRankBtn");
         EngineLoop.Step(0.02f);
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_TOP_RANK);
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TOP_RANK);
@@ -691,7 +691,7 @@ public class SocialTests
     public void ArmyRankPanelAndTheRankUpPopup()
     {
         City();
-        ((MainUILogic)UnityEngine.Object.FindObjectOfType(typeof(MainUILogic))).OnClickHeadBtn();
+        Click("Main/Anchor - TopLeft/PlayHead");
         EngineLoop.Step(0.02f);
         RankMainUI panel = GameObject.Find("UI Root/Camera/ArmyRank").GetComponent<RankMainUI>();
         RankCell[] strip = panel.grid.GetComponentsInChildren<RankCell>().Where(c => c.gameObject.activeSelf).ToArray();

@@ -97,7 +97,6 @@ public class TankRoleTests
     private static string Notice() => SysNotice.instance.ContentLab.text;
 
     // The player's click on a button of the host's panel.
-    private static void Click(Component panel, string path) => panel.transform.Find(path).gameObject.SendMessage("OnClick");
 
     // The tank institute in the city opens the tank panel on the fighting tank; the next tank is
     // locked and its card count is enough, so its unlock button sends the unlock request; a
@@ -108,7 +107,7 @@ public class TankRoleTests
     {
         Login();
 
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        Click("City/Building/TankRole/MainSceneBuilding02_0");
         EngineLoop.Step(0.02f);
 
         TankRoleMainUI ui = TankRoleMainUI.instance;
@@ -180,7 +179,7 @@ public class TankRoleTests
     public void RankUpGoesThroughTheConfirmBoxAndShowsTheNewFightPower()
     {
         Login();
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        Click("City/Building/TankRole/MainSceneBuilding02_0");
         EngineLoop.Step(0.02f);
         TankRoleStrengthenPanel strong = TankRoleMainUI.instance.activedPanel.strongPanel;
         Assert.Equal("10/10", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
@@ -259,7 +258,7 @@ public class TankRoleTests
     public void ArmUpgradeScreenLevelsUpThenRanksUpTheTanksArm()
     {
         Login();
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        Click("City/Building/TankRole/MainSceneBuilding02_0");
         EngineLoop.Step(0.02f);
         Transform arm1 = TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1");
         Assert.Equal("Lv.2", arm1.GetComponent<UIArmItemSlot>().LevelLab.text);
@@ -356,7 +355,7 @@ public class TankRoleTests
         Login();
         CSoldierSystem soldiers = CGameRoot.GetGameSystem<CSoldierSystem>();
         PushItem(7101, 20);   // the 20 pieces soldier 7001 needs
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        Click("City/Building/Soldier");
         EngineLoop.Step(0.02f);
         SoldiersPanel camp = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
         Click(camp, "LockedTab");
@@ -399,7 +398,7 @@ public class TankRoleTests
     {
         Login();
         PushItem(30030, 2);
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        Click("City/Building/TankRole/MainSceneBuilding02_0");
         EngineLoop.Step(0.02f);
         TankRoleActivedPanel page = TankRoleMainUI.instance.activedPanel;
 
@@ -505,7 +504,7 @@ public class TankRoleTests
     // The soldier camp's owned soldier picked: its upgrade panel.
     private static SoldierUpgradePanel OpenSoldierUpgrade()
     {
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        Click("City/Building/Soldier");
         EngineLoop.Step(0.02f);
         SoldiersPanel camp = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
         Assert.Single(ShownCells(camp)).gameObject.SendMessage("OnSelect", true);
@@ -597,7 +596,7 @@ public class TankRoleTests
     {
         Login();
 
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickSoldier();
+        Click("City/Building/Soldier");
         EngineLoop.Step(0.02f);
         SoldiersPanel panel = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
         SoldierCellSmall owned = Assert.Single(ShownCells(panel));
@@ -616,7 +615,7 @@ public class TankRoleTests
     // The tank page's soldier button: the crew panel of tank 1001.
     private static SoldierEquipPanel OpenCrew()
     {
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        Click("City/Building/TankRole/MainSceneBuilding02_0");
         EngineLoop.Step(0.02f);
         Click(TankRoleMainUI.instance, "BkgFrame/Actived/Group/Bottom/SoldierBtn");
         EngineLoop.Step(0.02f);
@@ -702,7 +701,7 @@ public class TankRoleTests
     public void ArmMaterialsWhereToGetListsItsStages()
     {
         Login();
-        GameObject.Find("City").GetComponent<MainScrollScene>().OnClickTankRole();
+        Click("City/Building/TankRole/MainSceneBuilding02_0");
         EngineLoop.Step(0.02f);
         TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1").gameObject.SendMessage("OnClick");
 
