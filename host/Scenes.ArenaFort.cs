@@ -5,10 +5,6 @@ public static partial class Scenes
 {
     static void RegisterArenaFort()
     {
-        // A button whose click calls the handler.
-        static void Button(string name, Transform parent, EventDelegate.Callback handler) =>
-            Widget<UIButton>(name, parent).onClick.Add(new EventDelegate(handler));
-
         // GUIState.STEELARENA, the arena's home: SteelArena with the six power brackets (each its range and
         // its selected mark), the bracket's name, today's challenges, rank and score, the own rank and score,
         // the help page, and the buttons into the fight, the ticket purchase (shown once the day's challenges
@@ -33,8 +29,7 @@ public static partial class Scenes
             arena.m_HelpPanel = Make("Help", go.transform, GuiLayer);
             Button("Close", arena.m_HelpPanel.transform, arena.OnCloseHelpPanel);
             arena.m_HelpPanel.SetActive(false);
-            var buy = Widget<UIButton>("BuySteelBtn", go.transform);
-            buy.onClick.Add(new EventDelegate(arena.OnClickBuySteel));
+            var buy = Button("BuySteelBtn", go.transform, arena.OnClickBuySteel);
             arena.m_BuySteelButton = buy.gameObject;
             Button("EnterFight", go.transform, arena.OnClickEnterFight);
             Button("Ranking", go.transform, arena.OnClickSteelRanking);
@@ -64,11 +59,9 @@ public static partial class Scenes
             vs.m_UINextTime = Widget<UILabel>("NextTime", go.transform);
             vs.m_AvrPower = Widget<UILabel>("AvrPower", go.transform);
             vs.m_RefreshCost = Widget<UILabel>("RefreshCost", go.transform);
-            var fight = Widget<UIButton>("Fight", go.transform);
-            fight.onClick.Add(new EventDelegate(vs.OnClickEnterFight));
+            var fight = Button("Fight", go.transform, vs.OnClickEnterFight);
             vs.m_Fight = fight.gameObject;
-            var focus = Widget<UIButton>("FocusFight", go.transform);
-            focus.onClick.Add(new EventDelegate(vs.OnClickFocusEnterFight));
+            var focus = Button("FocusFight", go.transform, vs.OnClickFocusEnterFight);
             vs.m_FocusFight = focus.gameObject;
             Button("Change", go.transform, vs.OnClickChangeAdversary);
         });

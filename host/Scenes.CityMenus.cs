@@ -15,14 +15,6 @@ public static partial class Scenes
         RegisterMenuLottery();
     }
 
-    // A button whose click calls the panel's handler.
-    static UIButton MenuButton(string name, Transform parent, EventDelegate.Callback click)
-    {
-        var button = Widget<UIButton>(name, parent);
-        button.onClick.Add(new EventDelegate(click));
-        return button;
-    }
-
     // A tab of a group: its index is its groupStop, and a change calls the panel's handler.
     static UIToggle MenuTab(string name, Transform parent, int group, int index, EventDelegate.Callback change)
     {
@@ -84,11 +76,11 @@ public static partial class Scenes
             shop.refresh = Make("Refresh", go.transform, GuiLayer);
             shop.refreshTimeLabel = Widget<UILabel>("Time", shop.refresh.transform);
             shop.refreshMoneyIcon = Widget<UISprite>("Money", shop.refresh.transform);
-            MenuButton("RefreshBtn", shop.refresh.transform, shop.OnOpenRefreshWindow);
+            Button("RefreshBtn", shop.refresh.transform, shop.OnOpenRefreshWindow);
 
             shop.buyWindow = MenuGoodsCell(Widget<ShopItem>("BuyWindow", go.transform));
-            MenuButton("BuyBtn", shop.buyWindow.transform, shop.OnClickBuyBtn);
-            MenuButton("Close", shop.buyWindow.transform, shop.CloseBuyWindow);
+            Button("BuyBtn", shop.buyWindow.transform, shop.OnClickBuyBtn);
+            Button("Close", shop.buyWindow.transform, shop.CloseBuyWindow);
 
             var refresh = Widget<RefreshShop>("RefreshWindow", go.transform);
             shop.refreshWindow = refresh.gameObject;
@@ -96,13 +88,13 @@ public static partial class Scenes
             refresh.refreshInUse = Make("InUse", refresh.refreshPart.transform, GuiLayer);
             refresh.refreshCostLabel = Widget<UILabel>("Cost", refresh.refreshInUse.transform);
             refresh.refreshCountLabel = Widget<UILabel>("Count", refresh.refreshInUse.transform);
-            MenuButton("Confirm", refresh.refreshInUse.transform, shop.OnClickRefreshConfirm);
+            Button("Confirm", refresh.refreshInUse.transform, shop.OnClickRefreshConfirm);
             refresh.refreshUseOut = Make("UseOut", refresh.refreshPart.transform, GuiLayer);
             refresh.useOutNextVIP = Widget<UILabel>("NextVIP", refresh.refreshUseOut.transform);
-            MenuButton("VIP", refresh.refreshUseOut.transform, shop.GoToVIPRecharge);
+            Button("VIP", refresh.refreshUseOut.transform, shop.GoToVIPRecharge);
             refresh.reachMaxPart = Make("ReachMax", refresh.transform, GuiLayer);
             refresh.m_ScoreIcon = Widget<UISprite>("Icon", refresh.transform);
-            MenuButton("Cancel", refresh.transform, shop.OnClickRefreshCancel);
+            Button("Cancel", refresh.transform, shop.OnClickRefreshCancel);
             refresh.gameObject.SetActive(false);
 
             shop.gameScore = Make("GameScore", go.transform, GuiLayer);
@@ -135,7 +127,7 @@ public static partial class Scenes
                 var tab = MenuTab("Tab" + t, go.transform, 20, t, panel.OnTabActive);
                 if (t == 0) panel.WholeToggle = tab;
             }
-            MenuButton("Button Return", go.transform, panel.OnReturnClicked);
+            Button("Button Return", go.transform, panel.OnReturnClicked);
 
             var ui = go.AddComponent<UIItem>();
             ui.CharacterTip = Make("Tank", go.transform, GuiLayer);
@@ -191,12 +183,12 @@ public static partial class Scenes
             ui.LeftTime = Widget<UILabel>("LeftTime", go.transform);
             ui.Normal = Make("Normal", go.transform, GuiLayer);
             ui.InUse = Make("InUse", ui.Normal.transform, GuiLayer);
-            MenuButton("Buy", ui.InUse.transform, ui.BuyOnce);
+            Button("Buy", ui.InUse.transform, ui.BuyOnce);
             ui.UseOut = Make("UseOut", ui.Normal.transform, GuiLayer);
             ui.nextVIPLevel = Widget<UILabel>("NextVIP", ui.UseOut.transform);
-            MenuButton("Recharge", ui.UseOut.transform, ui.GotoRecharge);
+            Button("Recharge", ui.UseOut.transform, ui.GotoRecharge);
             ui.ReachMax = Make("ReachMax", go.transform, GuiLayer);
-            MenuButton("Cancel", go.transform, ui.Cancel);
+            Button("Cancel", go.transform, ui.Cancel);
         });
 
         // BuyPower's stamina dialog: BuyPowerUI with the purchase part (cost, buy button), the VIP part
@@ -207,12 +199,12 @@ public static partial class Scenes
             ui.m_BuyPanel.m_BuyPanel = Make("Buy", go.transform, GuiLayer);
             ui.m_BuyPanel.m_LabDesc = Widget<UILabel>("Desc", ui.m_BuyPanel.m_BuyPanel.transform);
             ui.m_BuyPanel.m_LabDiamond = Widget<UILabel>("Diamond", ui.m_BuyPanel.m_BuyPanel.transform);
-            MenuButton("BuyBtn", ui.m_BuyPanel.m_BuyPanel.transform, ui.OnClickBuy);
+            Button("BuyBtn", ui.m_BuyPanel.m_BuyPanel.transform, ui.OnClickBuy);
             ui.m_VipPanel.m_VipPanel = Make("Vip", go.transform, GuiLayer);
             ui.m_VipPanel.m_LabVipLevel = Widget<UILabel>("Level", ui.m_VipPanel.m_VipPanel.transform);
-            MenuButton("Recharge", ui.m_VipPanel.m_VipPanel.transform, ui.OnClickGoRecharge);
+            Button("Recharge", ui.m_VipPanel.m_VipPanel.transform, ui.OnClickGoRecharge);
             ui.m_LabTimes = Widget<UILabel>("Times", go.transform);
-            MenuButton("Cancel", go.transform, ui.OnClickCancel);
+            Button("Cancel", go.transform, ui.OnClickCancel);
         });
     }
 
@@ -245,8 +237,8 @@ public static partial class Scenes
             ui.RechargeGo = Make("Recharge", go.transform, GuiLayer);
             ui.RechargeGrid = Widget<UIGrid>("Grid", ui.RechargeGo.transform);
             ui.PrivilegeGo = Make("Privilege", go.transform, GuiLayer);
-            MenuButton("RechargeTab", go.transform, ui.ShowRecharge);
-            MenuButton("PrivilegeTab", go.transform, ui.ShowPrivilege);
+            Button("RechargeTab", go.transform, ui.ShowRecharge);
+            Button("PrivilegeTab", go.transform, ui.ShowPrivilege);
 
             var priv = Widget<VIPPrivilege>("VIP", go.transform);
             ui.vipPriv = priv;
@@ -258,14 +250,14 @@ public static partial class Scenes
             priv.rechargeSlider = Widget<UISlider>("Slider", priv.transform);
             priv.VIPLevel = Widget<UILabel>("PageLevel", ui.PrivilegeGo.transform);
             priv.privilegeInfo = Widget<UILabel>("PageInfo", ui.PrivilegeGo.transform);
-            priv.leftArrow = MenuButton("Left", ui.PrivilegeGo.transform, priv.ShowPreLevelInfo).gameObject;
-            priv.rightArrow = MenuButton("Right", ui.PrivilegeGo.transform, priv.ShowNextLevelInfo).gameObject;
+            priv.leftArrow = Button("Left", ui.PrivilegeGo.transform, priv.ShowPreLevelInfo).gameObject;
+            priv.rightArrow = Button("Right", ui.PrivilegeGo.transform, priv.ShowNextLevelInfo).gameObject;
             priv.VIPLevelUpGo = Make("LevelUp", go.transform, GuiLayer);
             priv.VIPUpLevelNum = Widget<UILabel>("Num", priv.VIPLevelUpGo.transform);
             priv.VIPUpLevelDesc = Widget<UILabel>("Desc", priv.VIPLevelUpGo.transform);
-            MenuButton("Close", priv.VIPLevelUpGo.transform, priv.HideVIPLevelUp);
+            Button("Close", priv.VIPLevelUpGo.transform, priv.HideVIPLevelUp);
 
-            ui.backBtn = MenuButton("Back", go.transform, ui.OnHideSelf).gameObject;
+            ui.backBtn = Button("Back", go.transform, ui.OnHideSelf).gameObject;
             ui.backBtn.SetActive(false);
         });
     }
@@ -300,8 +292,8 @@ public static partial class Scenes
 
             var read = Widget<MailReadPanel>("Read", go.transform);
             ui.mailReadPanel = read;
-            read.btnGet = MenuButton("btnGet", read.transform, read.FetchMailAcc).gameObject;
-            read.btnDel = MenuButton("btnDel", read.transform, read.DelMail).gameObject;
+            read.btnGet = Button("btnGet", read.transform, read.FetchMailAcc).gameObject;
+            read.btnDel = Button("btnDel", read.transform, read.DelMail).gameObject;
             read.divideLine = Make("divideLine", read.transform, GuiLayer);
             GameObject Amount(string name)
             {
@@ -364,8 +356,8 @@ public static partial class Scenes
             checkIn.m_SigeTime = Widget<UILabel>("Signed", go.transform);
             checkIn.m_LeftTime = Widget<UILabel>("ResignLeft", go.transform);
             checkIn.m_Title = Widget<UILabel>("Title", go.transform);
-            MenuButton("CheckInBtn", go.transform, checkIn.OnClickCheckIn);
-            MenuButton("ResignBtn", go.transform, checkIn.OnClickRetroactive);
+            Button("CheckInBtn", go.transform, checkIn.OnClickCheckIn);
+            Button("ResignBtn", go.transform, checkIn.OnClickRetroactive);
         });
 
         // GUIState.AWARDGET, a milestone's preview: AwardGetUI with the awards' scrolled grid (PackItem cells),
@@ -376,8 +368,8 @@ public static partial class Scenes
             award.m_scrollView = Widget<UIScrollView>("Scroll", go.transform);
             award.m_listGrid = Widget<UIGrid>("Grid", award.m_scrollView.transform);
             award.m_LabTips = Widget<UILabel>("Tips", go.transform);
-            award.m_Button = MenuButton("GetBtn", go.transform, award.OnSendGetMsg).gameObject;
-            MenuButton("Close", go.transform, award.OnCloseWindow);
+            award.m_Button = Button("GetBtn", go.transform, award.OnSendGetMsg).gameObject;
+            Button("Close", go.transform, award.OnCloseWindow);
         });
     }
 
@@ -401,7 +393,7 @@ public static partial class Scenes
             setting.ShowGrid = Widget<UIToggle>("ShowGrid", go.transform);
             setting.ShowGrid.optionCanBeNone = true;
             setting.ShowGrid.onChange.Add(new EventDelegate(setting.OnShowGridActive));
-            MenuButton("Logout", go.transform, setting.Logout);
+            Button("Logout", go.transform, setting.Logout);
         });
 
         // GUIState.GM: GMUIEvents with the command's input field and label, the result, and the submit and back buttons.
@@ -412,8 +404,8 @@ public static partial class Scenes
             gm.InputLab = Widget<UILabel>("Label", input.transform);
             input.gameObject.AddComponent<UIInput>().label = gm.InputLab;
             gm.ResultLab = Widget<UILabel>("Result", go.transform);
-            MenuButton("Submit", go.transform, gm.OnClickSubmitGM);
-            MenuButton("Back", go.transform, gm.OnClickBackToMenu);
+            Button("Submit", go.transform, gm.OnClickSubmitGM);
+            Button("Back", go.transform, gm.OnClickBackToMenu);
         });
     }
 
@@ -440,8 +432,8 @@ public static partial class Scenes
         loot.BottomGroup = Make("Bottom", go.transform, GuiLayer);
         loot.PriceLab = Widget<UILabel>("Price", loot.BottomGroup.transform);
         loot.MoneySpr = Widget<UISprite>("Money", loot.BottomGroup.transform);
-        MenuButton("ConfirmBtn", loot.BottomGroup.transform, loot.QuitThisDlg);
-        MenuButton("RebuyBtn", loot.BottomGroup.transform, loot.OnClickRebuyBtn);
+        Button("ConfirmBtn", loot.BottomGroup.transform, loot.QuitThisDlg);
+        Button("RebuyBtn", loot.BottomGroup.transform, loot.OnClickRebuyBtn);
         go.SetActive(false);
         return go;
     }
@@ -467,27 +459,27 @@ public static partial class Scenes
             ui.SmallBoxGo = Make("SmallBox", boxes.transform, GuiLayer);
             ui.SmallTimesLab = Widget<UILabel>("Times", ui.SmallBoxGo.transform);
             var smallOne = Make("BuyOne", ui.SmallBoxGo.transform, GuiLayer);
-            var smallBuy = MenuButton("BuyBtn", smallOne.transform, ui.OnClickSingleSmallBox);
+            var smallBuy = Button("BuyBtn", smallOne.transform, ui.OnClickSingleSmallBox);
             ui.SmallBuyBtnLab = Widget<UILabel>("Label", smallBuy.transform);
             ui.SmallBuyBtnMark = Widget<UISprite>("Mark", smallBuy.transform);
             ui.SmallOnePriceLab = Widget<UILabel>("Price", smallOne.transform);
             var smallTen = Make("BuyTen", ui.SmallBoxGo.transform, GuiLayer);
-            MenuButton("BuyBtn", smallTen.transform, ui.OnClickBatchSmallBox);
+            Button("BuyBtn", smallTen.transform, ui.OnClickBatchSmallBox);
             ui.SmallTenPriceLab = Widget<UILabel>("Price", smallTen.transform);
 
             ui.BigBoxGo = Make("BigBox", boxes.transform, GuiLayer);
             ui.BigTimesLab = Widget<UILabel>("Times", ui.BigBoxGo.transform);
             var bigOne = Make("BuyOne", ui.BigBoxGo.transform, GuiLayer);
-            var bigBuy = MenuButton("BuyBtn", bigOne.transform, ui.OnClickSingleBigBox);
+            var bigBuy = Button("BuyBtn", bigOne.transform, ui.OnClickSingleBigBox);
             ui.BigBuyBtnLab = Widget<UILabel>("Label", bigBuy.transform);
             ui.BigBuyBtnMark = Widget<UISprite>("Mark", bigBuy.transform);
             ui.BigOnePriceLab = Widget<UILabel>("Price", bigOne.transform);
             var bigTen = Make("BuyTen", ui.BigBoxGo.transform, GuiLayer);
-            MenuButton("BuyBtn", bigTen.transform, ui.OnClickBatchBigBox);
+            Button("BuyBtn", bigTen.transform, ui.OnClickBatchBigBox);
             ui.BigTenPriceLab = Widget<UILabel>("Price", bigTen.transform);
 
             ui.SuperBoxGo = Make("SuperBox", boxes.transform, GuiLayer);
-            MenuButton("BuyBtn", ui.SuperBoxGo.transform, ui.OnClickSuperBox);
+            Button("BuyBtn", ui.SuperBoxGo.transform, ui.OnClickSuperBox);
             ui.SuperPriceLab = Widget<UILabel>("Price", ui.SuperBoxGo.transform);
             ui.WeekHotItem = LotteryHotItem("WeekHot", ui.SuperBoxGo.transform);
             ui.DayHotItem = new GameObject[3];

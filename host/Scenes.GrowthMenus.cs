@@ -21,14 +21,6 @@ public static partial class Scenes
     // next scene's load).
     static GameObject GrowthBound(string path, System.Action<GameObject> fill) => Prefab(path, fill);
 
-    // A button whose click runs the handler.
-    static UIButton GrowthButton(string name, Transform parent, EventDelegate.Callback click)
-    {
-        var button = Widget<UIButton>(name, parent);
-        button.onClick.Add(new EventDelegate(click));
-        return button;
-    }
-
     // A tab of a tab row: a toggle of the group with its index (on or off at the start), whose change runs the handler.
     static UIToggle GrowthTab(string name, Transform parent, int group, int index, EventDelegate.Callback change, bool on = false)
     {
@@ -129,8 +121,8 @@ public static partial class Scenes
         {
             var main = go.AddComponent<TankRoleMainUI>();
             var frame = Make("BkgFrame", go.transform, GuiLayer).transform;
-            GrowthButton("LeftBtn", frame, main.OnClickTankRoleLeftBtn);
-            GrowthButton("RightBtn", frame, main.OnClickTankRoleRightBtn);
+            Button("LeftBtn", frame, main.OnClickTankRoleLeftBtn);
+            Button("RightBtn", frame, main.OnClickTankRoleRightBtn);
 
             var owned = Widget<TankRoleActivedPanel>("Actived", frame);
             main.activedPanel = owned;
@@ -138,23 +130,23 @@ public static partial class Scenes
             owned.nameLab = Widget<UILabel>("Name", owned.transform);
             owned.fightPowerLab = Widget<UILabel>("FightPower", owned.transform);
             owned.starsGo = GrowthStars<StarsSet>("Stars", owned.transform).gameObject;
-            owned.fightBtn = GrowthButton("FightBtn", owned.transform, owned.OnClickFightBtn).gameObject;
+            owned.fightBtn = Button("FightBtn", owned.transform, owned.OnClickFightBtn).gameObject;
             owned.fightStatus = Widget<UISprite>("Fighting", owned.transform).gameObject;
 
             owned.groupPanel = Make("Group", owned.transform, GuiLayer);
             var strong = Widget<TankRoleStrengthenPanel>("TabInfo", owned.groupPanel.transform);
             owned.strongPanel = strong;
-            GrowthButton("UpgradeBtn", Make("Window1", strong.transform, GuiLayer).transform, strong.OnClickTankLevelUpBtn);
+            Button("UpgradeBtn", Make("Window1", strong.transform, GuiLayer).transform, strong.OnClickTankLevelUpBtn);
             strong.rankProgBar = Widget<UISlider>("RankProgress", strong.transform).transform;
             Widget<UILabel>("Label", strong.rankProgBar);
             strong.starProgBar = Widget<UISlider>("StarProgress", strong.transform).transform;
             Widget<UILabel>("Label", strong.starProgBar);
             strong.rankNeedItem = GrowthItemCell("RankItem", strong.transform).gameObject;
             strong.starNeedItem = GrowthItemCell("StarItem", strong.transform).gameObject;
-            strong.rankBtn = GrowthButton("RankBtn", strong.transform, strong.OnClickTankRankUpBtn).gameObject;
+            strong.rankBtn = Button("RankBtn", strong.transform, strong.OnClickTankRankUpBtn).gameObject;
             strong.rankBtn.AddComponent<UISprite>();
             Widget<UILabel>("Label", strong.rankBtn.transform);
-            strong.starBtn = GrowthButton("StarBtn", strong.transform, strong.OnClickTankStarUpBtn).gameObject;
+            strong.starBtn = Button("StarBtn", strong.transform, strong.OnClickTankStarUpBtn).gameObject;
             strong.starBtn.AddComponent<UISprite>();
             Widget<UILabel>("Label", strong.starBtn.transform);
             strong.rankFull = Widget<UISprite>("RankFull", strong.transform).gameObject;
@@ -163,7 +155,7 @@ public static partial class Scenes
             var arms = Make("Arm", Make("ArmPart", owned.groupPanel.transform, GuiLayer).transform, GuiLayer).transform;
             owned.armPart = arms;
             for (int i = 1; i <= 6; i++) GrowthArmSlot("Arm" + i, arms, true);
-            GrowthButton("SoldierBtn", Make("Bottom", owned.groupPanel.transform, GuiLayer).transform, owned.OnClickSoliderBtn);
+            Button("SoldierBtn", Make("Bottom", owned.groupPanel.transform, GuiLayer).transform, owned.OnClickSoliderBtn);
 
             // The level-up panel: the xp bar and the xp cards (the grid's first child is the card template).
             var upgrade = Widget<TankRoleUpgradePanel>("Upgrade", owned.transform);
@@ -173,16 +165,16 @@ public static partial class Scenes
             upgrade.Progress = Widget<UISlider>("Bar", upgrade.transform);
             var stuff = Make("StuffSel", upgrade.transform, GuiLayer).transform;
             upgrade.LbEmpty = Widget<UILabel>("Empty", stuff);
-            upgrade.BtnAuto = GrowthButton("AutoBtn", stuff, upgrade.OnClickAutoSelect);
+            upgrade.BtnAuto = Button("AutoBtn", stuff, upgrade.OnClickAutoSelect);
             Widget<UILabel>("Label", upgrade.BtnAuto.transform);
             upgrade.StuffList = Widget<UIGridEx>("StuffList", stuff);
             GrowthItemCell("PackItem", upgrade.StuffList.transform);
             var attrPart = Make("AttrPart", upgrade.transform, GuiLayer).transform;
             upgrade.AttrList = GrowthAttrList("AttrList", attrPart);
-            upgrade.BtnUpgrade = GrowthButton("Button Upgrade", attrPart, upgrade.OnClickUpgrade);
+            upgrade.BtnUpgrade = Button("Button Upgrade", attrPart, upgrade.OnClickUpgrade);
             Widget<UISprite>("Background", upgrade.BtnUpgrade.transform);
             Widget<UILabel>("Label", upgrade.BtnUpgrade.transform);
-            GrowthButton("Close", upgrade.transform, upgrade.OnClose);
+            Button("Close", upgrade.transform, upgrade.OnClose);
             upgrade.gameObject.SetActive(false);
 
             var locked = Widget<TankRoleUnActivePanel>("UnActive", frame);
@@ -191,7 +183,7 @@ public static partial class Scenes
             locked.descLab = Widget<UILabel>("Desc", locked.transform);
             locked.activeDesc = Widget<UILabel>("ActiveDesc", locked.transform).gameObject;
             locked.activeItem = GrowthItemCell("ActiveItem", locked.transform).gameObject;
-            locked.activeBtn = GrowthButton("ActiveBtn", locked.transform, locked.OnClickTankRoleActiveBtn).gameObject;
+            locked.activeBtn = Button("ActiveBtn", locked.transform, locked.OnClickTankRoleActiveBtn).gameObject;
             locked.progressBar = Widget<UISlider>("Progress", locked.transform).gameObject;
             Widget<UILabel>("Label", locked.progressBar.transform);
         });
@@ -204,8 +196,8 @@ public static partial class Scenes
             confirm.msgInfoLab = Widget<UILabel>("Info", go.transform);
             confirm.goldLab = Widget<UILabel>("Gold", go.transform);
             confirm.itemLab = Widget<UILabel>("Item", go.transform);
-            GrowthButton("Confirm", go.transform, confirm.OnClickConfirmBtn);
-            GrowthButton("Cancel", go.transform, confirm.OnClickCancelBtn);
+            Button("Confirm", go.transform, confirm.OnClickConfirmBtn);
+            Button("Cancel", go.transform, confirm.OnClickCancelBtn);
         });
 
         // TankRoleRankUpOkUI.instance: the rank-up result, the tank before and after and its attributes.
@@ -221,7 +213,7 @@ public static partial class Scenes
                 icon.Icon = Widget<UISprite>("Icon", icon.transform);
                 if (item == "OldItem") ok.OldItem = icon; else ok.NewItem = icon;
             }
-            GrowthButton("Close", go.transform, ok.OnClose);
+            Button("Close", go.transform, ok.OnClose);
         });
 
         // TankRoleStarUpOkUI.instance: the star-up result, the stars before and after and the attributes.
@@ -231,7 +223,7 @@ public static partial class Scenes
             ok.AttrList = GrowthAttrList("AttrList", go.transform);
             ok.OldStars = GrowthStars<StarsSet>("OldStars", go.transform);
             ok.NewStars = GrowthStars<StarsSet>("NewStars", go.transform);
-            GrowthButton("Close", go.transform, ok.OnClose);
+            Button("Close", go.transform, ok.OnClose);
         });
     }
 
@@ -248,8 +240,8 @@ public static partial class Scenes
             var arms = Make("Arms", top, GuiLayer).transform;
             ui.TankArms = new UIArmItemSlot[6];
             for (int i = 0; i < 6; i++) ui.TankArms[i] = GrowthArmSlot("Arm" + (i + 1), arms, true);
-            ui.LeftArrow = GrowthButton("LeftArrow", top, ui.OnClickLeftBtn).gameObject;
-            ui.RightArrow = GrowthButton("RightArrow", top, ui.OnClickRightBtn).gameObject;
+            ui.LeftArrow = Button("LeftArrow", top, ui.OnClickLeftBtn).gameObject;
+            ui.RightArrow = Button("RightArrow", top, ui.OnClickRightBtn).gameObject;
             var tabs = Make("Tabs", top, GuiLayer).transform;
             ui.LevelUpTab = GrowthTab("LevelUpTab", tabs, ArmTabs, 0, ui.OnSwitchUpgradeTab);
             ui.RankUpTab = GrowthTab("RankUpTab", tabs, ArmTabs, 1, ui.OnSwitchUpgradeTab);
@@ -266,7 +258,7 @@ public static partial class Scenes
             levelUp.LevelUpItem = material.gameObject;
             levelUp.ItemNumLab = Widget<UILabel>("ItemNum", levelUp.NormalPanel.transform);
             levelUp.CostMoney = Widget<UILabel>("Cost", levelUp.NormalPanel.transform);
-            GrowthButton("LevelUpBtn", levelUp.NormalPanel.transform, levelUp.OnClickLevelUpBtn);
+            Button("LevelUpBtn", levelUp.NormalPanel.transform, levelUp.OnClickLevelUpBtn);
 
             // The rank-up tab: the arm before and after, five material slots and the gold.
             var rankUp = Widget<ArmRankUpPanel>("RankUp", top);
@@ -284,7 +276,7 @@ public static partial class Scenes
                 rankUp.StuffItem[i] = stuff.gameObject;
             }
             rankUp.CostMoney = Widget<UILabel>("Cost", rankUp.NormalPanel.transform);
-            rankUp.RankUpBtn = GrowthButton("RankUpBtn", rankUp.NormalPanel.transform, rankUp.OnClickRankUpBtn).gameObject;
+            rankUp.RankUpBtn = Button("RankUpBtn", rankUp.NormalPanel.transform, rankUp.OnClickRankUpBtn).gameObject;
 
             // In place of the rank-up tab, for a material made of fragments: the material, its fragments and the
             // compose animation.
@@ -293,8 +285,8 @@ public static partial class Scenes
             compose.FragmentItem = GrowthItemCell("FragmentItem", compose.transform).gameObject;
             compose.ArmRankUpGo = rankUp.gameObject;
             Make("Anim", compose.transform, GuiLayer).AddComponent<Animator>();
-            GrowthButton("ComposeBtn", compose.transform, compose.OnClickComposeBtn);
-            GrowthButton("BackBtn", compose.transform, compose.OnClickBackBtn);
+            Button("ComposeBtn", compose.transform, compose.OnClickComposeBtn);
+            Button("BackBtn", compose.transform, compose.OnClickBackBtn);
             compose.gameObject.SetActive(false);
             rankUp.ComposePanel = compose;
             ui.ComposePanel = compose.gameObject;
@@ -307,7 +299,7 @@ public static partial class Scenes
             ok.OldItem = GrowthArmSlot("OldItem", go.transform, false).gameObject;
             ok.NewItem = GrowthArmSlot("NewItem", go.transform, false).gameObject;
             ok.AttrPart = GrowthAttrList("AttrPart", go.transform).transform;
-            GrowthButton("OK", go.transform, ok.OnClickUpOKUI);
+            Button("OK", go.transform, ok.OnClickUpOKUI);
         });
 
         // GUIState.ARMGETWAY: the material and the stages that drop it (two at most in the item table), each opening its stage.
@@ -322,7 +314,7 @@ public static partial class Scenes
                 stage.nameLab = Widget<UILabel>("Name", stage.transform);
                 way.wayList.Add(stage.gameObject);
             }
-            GrowthButton("Close", go.transform, way.OnClickCloseBtn);
+            Button("Close", go.transform, way.OnClickCloseBtn);
         });
 
         // The arm tip's slot beside the tip's name and description.
@@ -346,7 +338,7 @@ public static partial class Scenes
         cell.PhotoFrame = Widget<UISprite>("PhotoFrame", go.transform);
         cell.LbName = Widget<UILabel>("Name", go.transform);
         cell.InActiveGroup = Make("InActive", go.transform, GuiLayer);
-        cell.ActiveButton = GrowthButton("ActiveBtn", cell.InActiveGroup.transform, cell.OnActiveClicked);
+        cell.ActiveButton = Button("ActiveBtn", cell.InActiveGroup.transform, cell.OnActiveClicked);
         cell.Piece = Widget<UISprite>("Piece", cell.InActiveGroup.transform);
         cell.Piece.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(cell.OnShowPieceInfo));
         cell.Progress = Widget<UISlider>("Progress", cell.InActiveGroup.transform);
@@ -393,8 +385,8 @@ public static partial class Scenes
             panel.Specials1 = GrowthSpecials("Specials1", go.transform);
             panel.Specials2 = GrowthSpecials("Specials2", go.transform);
             panel.Decorates = GrowthSprites("Decorate", go.transform, 7);
-            GrowthButton("OK", go.transform, panel.OnClickOK);
-            GrowthButton("Cancel", go.transform, panel.OnClickCancel);
+            Button("OK", go.transform, panel.OnClickOK);
+            Button("Cancel", go.transform, panel.OnClickCancel);
         });
 
         // GUIState.SOLDIERSELECT: the soldier for a tank seat.
@@ -443,8 +435,8 @@ public static partial class Scenes
             // The seated soldier's popup: change the soldier or open its upgrade.
             panel.PanelSelectSolider = Widget<UIPanel>("SelectSoldier", go.transform);
             Widget<UISprite>("hilight", panel.PanelSelectSolider.transform);
-            GrowthButton("Change", panel.PanelSelectSolider.transform, panel.OnClickChangeSoldier);
-            GrowthButton("Upgrade", panel.PanelSelectSolider.transform, panel.OnClickUpgradeSoldier);
+            Button("Change", panel.PanelSelectSolider.transform, panel.OnClickChangeSoldier);
+            Button("Upgrade", panel.PanelSelectSolider.transform, panel.OnClickUpgradeSoldier);
             // A skill's popup: its name and descriptions.
             panel.PanelSelectSkill1 = Widget<UIPanel>("SelectSkill1", go.transform);
             panel.PanelSelectSkill2 = Widget<UIPanel>("SelectSkill2", go.transform);
@@ -464,7 +456,7 @@ public static partial class Scenes
             cell.LbNum = Widget<UILabel>("Num", go.transform);
             cell.LbLock = Widget<UILabel>("Lock", go.transform);
             cell.LbLevel = Widget<UILabel>("Level", go.transform);
-            cell.BtnUpgrade = GrowthButton("Upgrade", go.transform, cell.OnClickUpgrade);
+            cell.BtnUpgrade = Button("Upgrade", go.transform, cell.OnClickUpgrade);
         });
 
         // An xp card of the soldier's level-up panel: its icon and the chosen count.
@@ -485,12 +477,12 @@ public static partial class Scenes
             panel.LbLvProgress = Widget<UILabel>("LvProgress", go.transform);
             panel.LbEmpty = Widget<UILabel>("Empty", go.transform);
             panel.Progress = Widget<UISlider>("Bar", go.transform);
-            panel.BtnAuto = GrowthButton("AutoBtn", go.transform, panel.OnClickAutoSelect);
+            panel.BtnAuto = Button("AutoBtn", go.transform, panel.OnClickAutoSelect);
             Widget<UILabel>("Label", panel.BtnAuto.transform);
-            panel.BtnUpgrade = GrowthButton("Upgrade", go.transform, panel.OnClickUpgrade);
+            panel.BtnUpgrade = Button("Upgrade", go.transform, panel.OnClickUpgrade);
             panel.StuffList = Widget<UIGrid>("StuffList", go.transform);
             panel.PrefabStuffCell = stuffCell;
-            GrowthButton("Close", go.transform, panel.OnClose);
+            Button("Close", go.transform, panel.OnClose);
         });
 
         // The star-up result: the soldier, the stars before and after and the attributes.
@@ -506,7 +498,7 @@ public static partial class Scenes
             result.LbValuesUp = Widget<UILabel>("Up", result.ClipMask.transform);
             result.LbvaluesAdd = Widget<UILabel>("Add", result.ClipMask.transform);
             result.Arrows = GrowthSprites("Arrow", result.ClipMask.transform, 6);
-            GrowthButton("Close", go.transform, result.OnClose);
+            Button("Close", go.transform, result.OnClose);
         });
 
         // The quality-up result: the soldier before and after, the attributes and a skill it gained.
@@ -526,7 +518,7 @@ public static partial class Scenes
             result.SkillIcon = Widget<UISprite>("Icon", result.PnlSkill.transform);
             result.LbSkillName = Widget<UILabel>("Name", result.PnlSkill.transform);
             result.LbSkillDesc = Widget<UILabel>("Desc", result.PnlSkill.transform);
-            GrowthButton("Close", go.transform, result.OnClose);
+            Button("Close", go.transform, result.OnClose);
         });
 
         // GUIState.SOLDIERUPGRADE: a soldier's card, its base tab (star, quality and level) and skill tab.
@@ -549,8 +541,8 @@ public static partial class Scenes
 
             GrowthTab("BaseTab", go.transform, UpgradeTabs, 0, panel.OnTabActive, true);
             GrowthTab("SkillTab", go.transform, UpgradeTabs, 1, panel.OnTabActive);
-            GrowthButton("LeftArrow", go.transform, panel.OnClickLeftArrow);
-            GrowthButton("RightArrow", go.transform, panel.OnClickRightArrow);
+            Button("LeftArrow", go.transform, panel.OnClickLeftArrow);
+            Button("RightArrow", go.transform, panel.OnClickRightArrow);
 
             panel.GroupBase = Make("GroupBase", go.transform, GuiLayer);
             panel.LbFight = Widget<UILabel>("Fight", panel.GroupBase.transform);
@@ -563,17 +555,17 @@ public static partial class Scenes
             panel.StarIcon.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.OnClickIcon1));
             panel.StarProgress = Widget<UISlider>("Progress", star);
             panel.LbStarProgress = Widget<UILabel>("Label", star);
-            panel.BtnUpgradeStar = GrowthButton("Upgrade", star, panel.OnClickUpgradeStar);
+            panel.BtnUpgradeStar = Button("Upgrade", star, panel.OnClickUpgradeStar);
             var quality = Make("Quality", panel.Group1.transform, GuiLayer).transform;
             panel.QualityIcon = Widget<UISprite>("Icon", quality);
             panel.QualityIcon.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.OnClickIcon2));
             panel.QualityProgress = Widget<UISlider>("Progress", quality);
             panel.LbQualityProgress = Widget<UILabel>("Label", quality);
-            panel.BtnUpgradeQuality = GrowthButton("Upgrade", quality, panel.OnClickUpgradeQuality);
+            panel.BtnUpgradeQuality = Button("Upgrade", quality, panel.OnClickUpgradeQuality);
             var level = Make("Level", panel.Group1.transform, GuiLayer).transform;
             panel.LevelProgress = Widget<UISlider>("Progress", level);
             panel.LbLevelProgress = Widget<UILabel>("Label", level);
-            GrowthButton("Upgrade", level, panel.OnClickUpgradeLevel);
+            Button("Upgrade", level, panel.OnClickUpgradeLevel);
 
             panel.Group2 = Make("Group2", go.transform, GuiLayer);
             panel.SkillTable = Widget<UIGrid>("SkillTable", panel.Group2.transform);
@@ -609,7 +601,7 @@ public static partial class Scenes
             Widget<UISprite>("Icon", go.transform);
             var award = Make("Award", go.transform, GuiLayer).transform;
             for (int i = 0; i < 5; i++) Widget<UILabel>("Label", Widget<UISprite>("AwardItem" + i, award).transform);
-            GrowthButton("GoBtn", go.transform, item.OnClickGoBtn);
+            Button("GoBtn", go.transform, item.OnClickGoBtn);
             Widget<UILabel>("Status", go.transform);
             Widget<UISprite>("RecvImg", go.transform);
         });
@@ -629,7 +621,7 @@ public static partial class Scenes
         Prefab("Prefabs/GUI/Task/Panel - Task", go =>
         {
             var ui = TaskPanel(go, cs.TASK_TYPE_GROUP.TASK_TYPE_DAILY);
-            GrowthButton("Close", go.transform, ui.OnClickCloseBtn);
+            Button("Close", go.transform, ui.OnClickCloseBtn);
         });
         // GUIState.STORYTASK: the story tasks, the normal and elite tabs and the chapter's info (closed by the back button).
         Prefab("Prefabs/GUI/Task/Panel - StoryTask", go =>
@@ -738,7 +730,7 @@ public static partial class Scenes
             card.PassLab = Widget<UILabel>("Pass", go.transform);
             card.ArmyRank = Widget<UISprite>("ArmyRank", go.transform);
             card.SoliderIcons = new SimpleSoliderIconItem[0];
-            GrowthButton("Close", go.transform, card.OnClose);
+            Button("Close", go.transform, card.OnClose);
         });
     }
 

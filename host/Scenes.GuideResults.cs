@@ -273,12 +273,6 @@ public static partial class Scenes
         return stars;
     }
 
-    static UIButton Button(string name, Transform parent, EventDelegate.Callback onClick)
-    {
-        var button = Widget<UIButton>(name, parent);
-        button.onClick.Add(new EventDelegate(onClick));
-        return button;
-    }
 
     // The battle's panels: the joystick settings, the won and lost stage's results, the tower's score.
     static void RegisterBattleResults()

@@ -104,14 +104,6 @@ public static partial class Scenes
         uiRoot.SetActive(true);
     }
 
-    // A button whose click calls the handler.
-    static GameObject CityButton(string name, Transform parent, EventDelegate.Callback onClick)
-    {
-        var button = Widget<UIButton>(name, parent);
-        button.onClick.Add(new EventDelegate(onClick));
-        return button.gameObject;
-    }
-
     static void RegisterMainPrefabs()
     {
         // GUIState.MAIN: the head, the resource bar, the menu buttons, the task drawer and the back button, each button's
@@ -122,7 +114,7 @@ public static partial class Scenes
             var topLeft = Make("Anchor - TopLeft", go.transform, GuiLayer);
             logic.playerHead = Make("PlayHead", topLeft.transform, GuiLayer);
             logic.playerHead.AddComponent<UIButton>().onClick.Add(new EventDelegate(logic.OnClickHeadBtn));
-            logic.backBtn = CityButton("BackBtn", topLeft.transform, logic.OnClickBackBtn);
+            logic.backBtn = Button("BackBtn", topLeft.transform, logic.OnClickBackBtn).gameObject;
             var role = logic.playerHead.AddComponent<MainRoleUI>();
             role.playerHeadImg = Widget<UITexture>("Head", logic.playerHead.transform);
             role.playerName = Widget<UILabel>("Name", logic.playerHead.transform);
@@ -138,21 +130,21 @@ public static partial class Scenes
             bar.m_PanelTips = Make("PowerTips", top.transform, GuiLayer);
             bar.m_PowerTips = Widget<UILabel>("Label", bar.m_PanelTips.transform);
             bar.m_PanelTips.SetActive(false);
-            CityButton("GoldBtn", top.transform, logic.OnClickGold);
-            CityButton("PayBtn", top.transform, logic.OnClickPay);
-            CityButton("PowerBtn", top.transform, logic.OnClickBuyPower);
+            Button("GoldBtn", top.transform, logic.OnClickGold);
+            Button("PayBtn", top.transform, logic.OnClickPay);
+            Button("PowerBtn", top.transform, logic.OnClickBuyPower);
             var leftButtons = Make("LeftPanelButtons", top.transform, GuiLayer).transform;
-            CityButton("CheckInBtn", leftButtons, logic.OnClickCheckInBtn);
-            CityButton("BagBtn", leftButtons, logic.OnClickStorage);
-            logic.TopRankBtn = CityButton("TopRankBtn", leftButtons, logic.OnClickTopRankBtn);
-            logic.m_GmBtn = CityButton("GmBtn", leftButtons, logic.OnClickGM);
+            Button("CheckInBtn", leftButtons, logic.OnClickCheckInBtn);
+            Button("BagBtn", leftButtons, logic.OnClickStorage);
+            logic.TopRankBtn = Button("TopRankBtn", leftButtons, logic.OnClickTopRankBtn).gameObject;
+            logic.m_GmBtn = Button("GmBtn", leftButtons, logic.OnClickGM).gameObject;
 
             // The web activity, notice and QQ member entries SetUiShow shows or hides (MainUILogic.cs:87-124), and the
             // GM scene's button "btnGM", run by UIEvent (UIEvent.cs:22).
             var topRight = Make("Anchor - TopRight", go.transform, GuiLayer).transform;
-            logic.m_WebActivity = CityButton("WebActivity", topRight, logic.OnClickWebActivityBtn);
-            logic.m_WebNotice = CityButton("WebNotice", topRight, logic.OnClickNotice);
-            logic.m_QQMember = CityButton("QQMember", topRight, logic.OnClickQQMember);
+            logic.m_WebActivity = Button("WebActivity", topRight, logic.OnClickWebActivityBtn).gameObject;
+            logic.m_WebNotice = Button("WebNotice", topRight, logic.OnClickNotice).gameObject;
+            logic.m_QQMember = Button("QQMember", topRight, logic.OnClickQQMember).gameObject;
             Make("btnGM", topRight, GuiLayer).AddComponent<UIEvent>();
 
             // The task drawer: "BtnSetting" opens and closes it (the guide's step 5040 waits for it to open,
@@ -161,12 +153,12 @@ public static partial class Scenes
             // closed, TaskUiControl.cs:178-182).
             var bottomRight = Make("Anchor - BottomRight", go.transform, GuiLayer);
             var tasks = Make("Task", bottomRight.transform, GuiLayer).AddComponent<TaskUiControl>();
-            CityButton("BtnSetting", bottomRight.transform, tasks.OnClickEntey);
+            Button("BtnSetting", bottomRight.transform, tasks.OnClickEntey);
             tasks.m_goButtons = Make("sideButtons", bottomRight.transform, GuiLayer);
-            CityButton("dailyTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenDailyTaskUI);
-            CityButton("storyTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenStoryTaskUI);
-            CityButton("archTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenArchTaskUI);
-            CityButton("settingBtn", tasks.m_goButtons.transform, tasks.OnClickSettingBtn);
+            Button("dailyTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenDailyTaskUI);
+            Button("storyTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenStoryTaskUI);
+            Button("archTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenArchTaskUI);
+            Button("settingBtn", tasks.m_goButtons.transform, tasks.OnClickSettingBtn);
         });
 
         // A stage's button on the chapter map (ChapterItem makes ten: the 6th and 10th from their own prefabs).

@@ -14,7 +14,7 @@ public static partial class Scenes
         go.AddComponent<Animation>();
         var result = go.AddComponent<BattleResult>();
         result.totalScoreLab = Widget<UILabel>("TotalScore", go.transform);
-        Widget<UIButton>("Confirm", go.transform).onClick.Add(new EventDelegate(result.OnClickConfirmBtn));
+        Button("Confirm", go.transform, result.OnClickConfirmBtn);
         return go;
     }
 
@@ -41,8 +41,8 @@ public static partial class Scenes
                 relay.FightTanks[i] = item.gameObject;
             }
             relay.SelectEff = Widget<UISprite>("SelectEff", go.transform).gameObject;
-            Widget<UIButton>("Continue", go.transform).onClick.Add(new EventDelegate(relay.OnClickContinueBtn));
-            Widget<UIButton>("Exit", go.transform).onClick.Add(new EventDelegate(relay.OnClickExitBtn));
+            Button("Continue", go.transform, relay.OnClickContinueBtn);
+            Button("Exit", go.transform, relay.OnClickExitBtn);
         });
     }
 }

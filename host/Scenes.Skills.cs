@@ -25,9 +25,9 @@ public static partial class Scenes
         buy.MultiPrice = Widget<UILabel>("MultiPrice", buy.transform);
         buy.OneMoneyType = Widget<UISprite>("OneMoneyType", buy.transform);
         buy.MultiMoneyType = Widget<UISprite>("MultiMoneyType", buy.transform);
-        Widget<UIButton>("BuyOne", buy.transform).onClick.Add(new EventDelegate(buy.BuyOne));
-        Widget<UIButton>("BuyFive", buy.transform).onClick.Add(new EventDelegate(buy.BuyFive));
-        Widget<UIButton>("Close", buy.transform).onClick.Add(new EventDelegate(buy.CloseDlg));
+        Button("BuyOne", buy.transform, buy.BuyOne);
+        Button("BuyFive", buy.transform, buy.BuyFive);
+        Button("Close", buy.transform, buy.CloseDlg);
         panel.SetActive(true);
     }
 

@@ -50,6 +50,14 @@ public static partial class Scenes
         return go;
     }
 
+    // A button whose click calls the handler.
+    static UIButton Button(string name, Transform parent, EventDelegate.Callback onClick)
+    {
+        var button = Widget<UIButton>(name, parent);
+        button.onClick.Add(new EventDelegate(onClick));
+        return button;
+    }
+
     static AudioClip Clip(string name) => Resources.Load<AudioClip>("Sound/" + name);
 
     static void RegisterPrefabs()
@@ -150,8 +158,7 @@ public static partial class Scenes
         selected.m_NameLab = Widget<UILabel>("Name", curServer.transform);
         selected.m_StatusLab = Widget<UILabel>("Status", curServer.transform);
         selected.m_StatusImg = Widget<UISprite>("StatusImg", curServer.transform);
-        var start = Widget<UIButton>("Start", curServer.transform);
-        start.onClick.Add(new EventDelegate(selected.OnClickStartBtn));
+        Button("Start", curServer.transform, selected.OnClickStartBtn);
         curServer.SetActive(false);
 
         var loginObj = Make("LoginScript");
