@@ -247,7 +247,6 @@ public class WeaponTests
     public void KilledPlayerTankIsRevivedWhereItDiedWithTheReviveBuff()
     {
         StartBattle();
-        Resources.Register("Prefabs/TankPrefabs/SelfTank", Body("Player"));
         PlayerTankCreate.instance.InitPos(2010101);
         GameObject player = Tank("Player", new Vector3(2, 0, -3), Attrs(0, 0, 50));
         EngineLoop.Run(1);
