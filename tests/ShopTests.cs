@@ -12,8 +12,6 @@ using static Server;
 // with the server's replies queued on the connector.
 public class ShopTests
 {
-    const int GuiLayer = 8;
-
     // ---- the start: the host's login, then the server's login reply for this player ----
 
     private static void LoginAs(Action<CSLoginS> fill)
@@ -98,18 +96,6 @@ public class ShopTests
         SysNotice notice = SysNotice.instance;
         return notice.gameObject.activeSelf ? notice.ContentLab.text : null;
     }
-
-    // ---- objects a test builds itself, and the prefabs of other parts' panels ----
-
-    private static GameObject Make(string name, Transform parent)
-    {
-        GameObject go = new GameObject(name);
-        go.layer = GuiLayer;
-        if (parent != null) go.transform.parent = parent;
-        return go;
-    }
-
-    private static T W<T>(string name, Transform parent) where T : Component => Make(name, parent).AddComponent<T>();
 
     // ---- E. shop and trade ----
 
@@ -599,45 +585,6 @@ public class ShopTests
         StageListItem first = GameObject.Find("StageSelect").GetComponentsInChildren<StageListItem>().Single(s => s.m_StageID == 2010101);
         Assert.True(first.SelectedImage.activeSelf);
         Assert.Equal("1", first.NameLab.text);   // shown open ("g1" when locked)
-    }
-
-    // Fragments are composed only when enough are held: too few are reported and nothing is sent;
-    // the server's push of more fragments is announced and marked new, and then the compose request
-    // goes out and its reply plays the compose animation.
-    [Fact]
-    public void ComposeNeedsEnoughFragmentsAndAnnouncesTheOnesReceived()
-    {
-        LoginAs(login => Bag(login, Item(14, 1002, 4)));
-        Transform cam = GameObject.Find("UI Root/Camera").transform;
-        GameObject go = Make("Compose", cam);
-        go.SetActive(false);
-        ItemComposePanel compose = go.AddComponent<ItemComposePanel>();
-        compose.ComposeItem = COMMON.MapHelper.LoadResource("Prefabs/GUI/Items/PackItem", go.transform);
-        compose.FragmentItem = COMMON.MapHelper.LoadResource("Prefabs/GUI/Items/PackItem", go.transform);
-        W<Animator>("Anim", go.transform);
-        go.SetActive(true);
-        EngineLoop.Run(1);
-
-        compose.UpdateUI(1003);
-        Assert.Equal("4/10", compose.FragmentItem.GetComponent<ItemCell>().Number.text);
-        compose.OnClickComposeBtn();
-        Assert.Equal("碎片不足，无法合成", Notice());
-        NoneSent(CS_CMD_TYPE.CS_CMD_ITEM_OP);
-
-        Serve(CS_CMD_TYPE.CS_CMD_ITEM_CHG, ItemChange(CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD, Item(14, 1002, 10)));
-        Assert.Equal("获得 装甲碎片 x 6", Notice());
-        Assert.True(CItemSystem.instance.IsItemNewArrive(1002));
-        compose.UpdateUI(1003);
-        compose.OnClickComposeBtn();
-        CSCltPkg req = Next(CS_CMD_TYPE.CS_CMD_ITEM_OP);
-        Assert.Equal((sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE, req.stBody.stItemOp.chType);
-        Assert.Equal(1003, req.stBody.stItemOp.stItemOpData.stItemCompose.iComposeItemID);
-
-        CSSvrPkgBody done = Body(CS_CMD_TYPE.CS_CMD_ITEM_OP);
-        done.stItemOp.chType = (sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE;
-        done.stItemOp.stItemOpData.construct((long)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE);
-        Serve(CS_CMD_TYPE.CS_CMD_ITEM_OP, done);
-        Assert.True(go.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Play"));
     }
 
     // A cell that shows tips opens the item tip with the item's name and function while pressed.

@@ -304,14 +304,54 @@ public class TankRoleTests
         Assert.True(ui.LevelUpTab.value);
     }
 
-    // The server's bag push of an item's count.
-    private static void PushItem(int id, ushort num)
+    // The arm's rank-up material 30021 is composed of 10 fragments 30022 (item_compose_conf): a click on
+    // its cell opens the compose panel, which refuses with none held and sends nothing; the server's
+    // push of 10 fragments is announced and marked new; reopened, the panel asks to compose 30021 and
+    // the reply plays the compose animation.
+    [Fact]
+    public void ArmRankUpMaterialIsComposedOfEnoughFragments()
+    {
+        Login();
+        Click("City/Building/TankRole/MainSceneBuilding02_0");
+        EngineLoop.Step(0.02f);
+        TankRoleMainUI.instance.activedPanel.armPart.Find("Arm1").gameObject.SendMessage("OnClick");
+        TankArmUpgradeUI ui = TankArmUpgradeUI.instance;
+        Click(ui, "Top/Tabs/RankUpTab");
+        Click(ui.RankUpPanel, "Normal/Stuff0");
+        ItemComposePanel compose = ui.RankUpPanel.ComposePanel;
+        Assert.True(compose.gameObject.activeInHierarchy);
+        Assert.Equal("0/10", compose.FragmentItem.GetComponent<ItemCell>().Number.text);
+        Click(compose, "ComposeBtn");
+        Assert.Equal("碎片不足，无法合成", Notice());
+        Assert.DoesNotContain(ApolloLoopback.Sent, d => IsCmd(d, CS_CMD_TYPE.CS_CMD_ITEM_OP));
+
+        PushItem(30022, 10, 9);
+        Assert.Equal("获得 武装核心碎片 x 10", Notice());
+        Assert.True(CItemSystem.instance.IsItemNewArrive(30022));
+        Click(compose, "BackBtn");
+        Click(ui.RankUpPanel, "Normal/Stuff0");
+        Click(compose, "ComposeBtn");
+        CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_ITEM_OP);
+        Assert.Equal((sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE, req.stBody.stItemOp.chType);
+        Assert.Equal(30021, req.stBody.stItemOp.stItemOpData.stItemCompose.iComposeItemID);
+
+        CSSvrPkgBody done = Body(CS_CMD_TYPE.CS_CMD_ITEM_OP);
+        done.stItemOp.chType = (sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE;
+        done.stItemOp.stItemOpData.construct((long)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE);
+        Reply(CS_CMD_TYPE.CS_CMD_ITEM_OP, done);
+        Assert.True(compose.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Play"));
+    }
+
+    // The server's bag push of an item's count (the bag's slots are matched by instance id, 0 for
+    // the login's items; a new item comes with one of its own).
+    private static void PushItem(int id, ushort num, uint inst = 0)
     {
         CSSvrPkgBody bag = Body(CS_CMD_TYPE.CS_CMD_ITEM_CHG);
         bag.stItemChg.iType = (int)CS_ITEM_CHG_TYPE.CS_ITEM_TYPE_ADD;
         bag.stItemChg.iNum = 1;
         bag.stItemChg.astItems[0].iID = id;
         bag.stItemChg.astItems[0].wNum = num;
+        bag.stItemChg.astItems[0].dwInstID = inst;
         Reply(CS_CMD_TYPE.CS_CMD_ITEM_CHG, bag);
     }
 
