@@ -273,7 +273,6 @@ public static partial class Scenes
         return stars;
     }
 
-
     // The battle's panels: the joystick settings, the won and lost stage's results, the tower's score.
     static void RegisterBattleResults()
     {

@@ -89,8 +89,6 @@ public class ShopTests
         EngineLoop.Run(2);
     }
 
-    // A click on the host's button at this path under the panel.
-
     private static string Notice()
     {
         SysNotice notice = SysNotice.instance;

@@ -112,8 +112,6 @@ public class SocialTests
         ApolloLoopback.Sent.Clear();
     }
 
-    // A click on the host's button at this path under the panel.
-
     // The city's check-in button opens the panel.
     private static CheckIn OpenCheckIn()
     {
