@@ -15,16 +15,6 @@ public static partial class Scenes
         RegisterMenuLottery();
     }
 
-    // A tab of a group: its index is its groupStop, and a change calls the panel's handler.
-    static UIToggle MenuTab(string name, Transform parent, int group, int index, EventDelegate.Callback change)
-    {
-        var tab = Widget<UIToggle>(name, parent);
-        tab.group = group;
-        tab.groupStop = index;
-        tab.onChange.Add(new EventDelegate(change));
-        return tab;
-    }
-
     // An item's cell: icon, count, name, quality frame, fragment mark and new mark.
     static ItemCell MenuItemCell(ItemCell cell)
     {
@@ -70,7 +60,7 @@ public static partial class Scenes
             for (int m = 0; m < tabs.Length; m++)
             {
                 shop.tabGroup[m] = Make("Tabs" + (m + 1), go.transform, GuiLayer);
-                for (int t = 0; t < tabs[m]; t++) MenuTab("Tab" + t, shop.tabGroup[m].transform, 10 + m, t, shop.OnTabActive);
+                for (int t = 0; t < tabs[m]; t++) Tab("Tab" + t, shop.tabGroup[m].transform, 10 + m, t, shop.OnTabActive);
             }
             shop.grid = Widget<UIGrid>("Grid", go.transform);
             shop.refresh = Make("Refresh", go.transform, GuiLayer);
@@ -124,7 +114,7 @@ public static partial class Scenes
             panel.EmptyBK = Make("Empty", go.transform, GuiLayer);
             for (int t = 0; t < 5; t++)
             {
-                var tab = MenuTab("Tab" + t, go.transform, 20, t, panel.OnTabActive);
+                var tab = Tab("Tab" + t, go.transform, 20, t, panel.OnTabActive);
                 if (t == 0) panel.WholeToggle = tab;
             }
             Button("Button Return", go.transform, panel.OnReturnClicked);
@@ -386,10 +376,10 @@ public static partial class Scenes
             setting.SoundVolume.onChange.Add(new EventDelegate(setting.UpdateSoundVolume));
             setting.OperationModes = new UIToggle[2];
             for (int i = 0; i < setting.OperationModes.Length; i++)
-                setting.OperationModes[i] = MenuTab("Move" + i, go.transform, 30, i, setting.OnOperationActive);
+                setting.OperationModes[i] = Tab("Move" + i, go.transform, 30, i, setting.OnOperationActive);
             setting.QualityLevel = new UIToggle[3];
             for (int i = 0; i < setting.QualityLevel.Length; i++)
-                setting.QualityLevel[i] = MenuTab("Quality" + i, go.transform, 31, i, setting.OnQualityActive);
+                setting.QualityLevel[i] = Tab("Quality" + i, go.transform, 31, i, setting.OnQualityActive);
             setting.ShowGrid = Widget<UIToggle>("ShowGrid", go.transform);
             setting.ShowGrid.optionCanBeNone = true;
             setting.ShowGrid.onChange.Add(new EventDelegate(setting.OnShowGridActive));

@@ -21,17 +21,6 @@ public static partial class Scenes
     // next scene's load).
     static GameObject GrowthBound(string path, System.Action<GameObject> fill) => Prefab(path, fill);
 
-    // A tab of a tab row: a toggle of the group with its index (on or off at the start), whose change runs the handler.
-    static UIToggle GrowthTab(string name, Transform parent, int group, int index, EventDelegate.Callback change, bool on = false)
-    {
-        var tab = Widget<UIToggle>(name, parent);
-        tab.group = group;
-        tab.groupStop = index;
-        tab.value = on;
-        tab.onChange.Add(new EventDelegate(change));
-        return tab;
-    }
-
     // A before/after row of an attribute list: the name, the two values and the change.
     static void GrowthAttrRow(string name, Transform list)
     {
@@ -73,14 +62,6 @@ public static partial class Scenes
         return cell;
     }
 
-    // Stars Star1..Star5 under a star row.
-    static T GrowthStars<T>(string name, Transform parent) where T : Component
-    {
-        var stars = Widget<T>(name, parent);
-        for (int i = 1; i <= 5; i++) Widget<UISprite>("Star" + i, stars.transform);
-        return stars;
-    }
-
     // A soldier's icon: photo, quality frame, name, level and stars.
     static SoldierIcon GrowthSoldierIcon(string name, Transform parent)
     {
@@ -89,7 +70,7 @@ public static partial class Scenes
         icon.QualityFrame = Widget<UISprite>("QualityFrame", icon.transform);
         icon.LbName = Widget<UILabel>("Name", icon.transform);
         icon.LbLevel = Widget<UILabel>("Level", icon.transform);
-        icon.Stars = GrowthStars<StarGroup>("Stars", icon.transform);
+        icon.Stars = Stars<StarGroup>("Stars", icon.transform);
         return icon;
     }
 
@@ -129,7 +110,7 @@ public static partial class Scenes
             owned.lvLab = Widget<UILabel>("Level", owned.transform);
             owned.nameLab = Widget<UILabel>("Name", owned.transform);
             owned.fightPowerLab = Widget<UILabel>("FightPower", owned.transform);
-            owned.starsGo = GrowthStars<StarsSet>("Stars", owned.transform).gameObject;
+            owned.starsGo = Stars<StarsSet>("Stars", owned.transform).gameObject;
             owned.fightBtn = Button("FightBtn", owned.transform, owned.OnClickFightBtn).gameObject;
             owned.fightStatus = Widget<UISprite>("Fighting", owned.transform).gameObject;
 
@@ -221,8 +202,8 @@ public static partial class Scenes
         {
             var ok = go.AddComponent<TankRoleStarUpOkUI>();
             ok.AttrList = GrowthAttrList("AttrList", go.transform);
-            ok.OldStars = GrowthStars<StarsSet>("OldStars", go.transform);
-            ok.NewStars = GrowthStars<StarsSet>("NewStars", go.transform);
+            ok.OldStars = Stars<StarsSet>("OldStars", go.transform);
+            ok.NewStars = Stars<StarsSet>("NewStars", go.transform);
             Button("Close", go.transform, ok.OnClose);
         });
     }
@@ -243,8 +224,8 @@ public static partial class Scenes
             ui.LeftArrow = Button("LeftArrow", top, ui.OnClickLeftBtn).gameObject;
             ui.RightArrow = Button("RightArrow", top, ui.OnClickRightBtn).gameObject;
             var tabs = Make("Tabs", top, GuiLayer).transform;
-            ui.LevelUpTab = GrowthTab("LevelUpTab", tabs, ArmTabs, 0, ui.OnSwitchUpgradeTab);
-            ui.RankUpTab = GrowthTab("RankUpTab", tabs, ArmTabs, 1, ui.OnSwitchUpgradeTab);
+            ui.LevelUpTab = Tab("LevelUpTab", tabs, ArmTabs, 0, ui.OnSwitchUpgradeTab);
+            ui.RankUpTab = Tab("RankUpTab", tabs, ArmTabs, 1, ui.OnSwitchUpgradeTab);
 
             // The level-up tab: the material, its count and the gold.
             var levelUp = Widget<ArmLevelUpPanel>("LevelUp", top);
@@ -347,7 +328,7 @@ public static partial class Scenes
         cell.lbLv = Widget<UILabel>("Level", cell.ActiveGroup.transform);
         cell.lbFight = Widget<UILabel>("Fight", cell.ActiveGroup.transform);
         cell.lbRank = Widget<UILabel>("Rank", Widget<UISprite>("RankBg", cell.ActiveGroup.transform).transform);
-        cell.Stars = GrowthStars<StarGroup>("Stars", cell.ActiveGroup.transform);
+        cell.Stars = Stars<StarGroup>("Stars", cell.ActiveGroup.transform);
         cell.lbEquip = Widget<UILabel>("Equip", cell.ActiveGroup.transform);
         cell.lbTankName = Widget<UILabel>("TankName", cell.ActiveGroup.transform);
     }
@@ -357,8 +338,8 @@ public static partial class Scenes
     {
         var panel = go.AddComponent<SoldiersPanel>();
         panel.Mode = mode;
-        GrowthTab("OwnedTab", go.transform, SoldierTabs, 0, panel.OnTabActive, true);
-        GrowthTab("LockedTab", go.transform, SoldierTabs, 1, panel.OnTabActive);
+        Tab("OwnedTab", go.transform, SoldierTabs, 0, panel.OnTabActive, true);
+        Tab("LockedTab", go.transform, SoldierTabs, 1, panel.OnTabActive);
         Widget<UIGrid>("Grid", Widget<UIScrollView>("ScrollView", go.transform).transform);
         return panel;
     }
@@ -491,8 +472,8 @@ public static partial class Scenes
             var result = go.AddComponent<SoldierStarUpResult>();
             result.ClipMask = Widget<UIPanel>("ClipMask", go.transform);
             result.Photo = GrowthSoldierIcon("Photo", result.ClipMask.transform);
-            result.Star1 = GrowthStars<StarGroup>("Star1", result.ClipMask.transform);
-            result.Star2 = GrowthStars<StarGroup>("Star2", result.ClipMask.transform);
+            result.Star1 = Stars<StarGroup>("Star1", result.ClipMask.transform);
+            result.Star2 = Stars<StarGroup>("Star2", result.ClipMask.transform);
             result.LbNames = Widget<UILabel>("Names", result.ClipMask.transform);
             result.LbValuesOrigin = Widget<UILabel>("Origin", result.ClipMask.transform);
             result.LbValuesUp = Widget<UILabel>("Up", result.ClipMask.transform);
@@ -537,10 +518,10 @@ public static partial class Scenes
             card.Frame = Widget<UISprite>("Frame", card.transform);
             card.Photo = Widget<UITexture>("Photo", card.transform);
             card.Skills = GrowthSprites("Skill", card.transform, 4);
-            card.Star = GrowthStars<StarGroup>("Star", card.transform);
+            card.Star = Stars<StarGroup>("Star", card.transform);
 
-            GrowthTab("BaseTab", go.transform, UpgradeTabs, 0, panel.OnTabActive, true);
-            GrowthTab("SkillTab", go.transform, UpgradeTabs, 1, panel.OnTabActive);
+            Tab("BaseTab", go.transform, UpgradeTabs, 0, panel.OnTabActive, true);
+            Tab("SkillTab", go.transform, UpgradeTabs, 1, panel.OnTabActive);
             Button("LeftArrow", go.transform, panel.OnClickLeftArrow);
             Button("RightArrow", go.transform, panel.OnClickRightArrow);
 
@@ -627,8 +608,8 @@ public static partial class Scenes
         Prefab("Prefabs/GUI/Task/Panel - StoryTask", go =>
         {
             var ui = TaskPanel(go, cs.TASK_TYPE_GROUP.TASK_TYPE_NORMAL_STORY);
-            GrowthTab("NormalTab", go.transform, StoryTabs, 1, ui.OnTaskTabSelection);
-            GrowthTab("EliteTab", go.transform, StoryTabs, 2, ui.OnTaskTabSelection);
+            Tab("NormalTab", go.transform, StoryTabs, 1, ui.OnTaskTabSelection);
+            Tab("EliteTab", go.transform, StoryTabs, 2, ui.OnTaskTabSelection);
             var info = Widget<StoryTaskInfo>("StoryInfo", go.transform);
             info.m_StoryNum = Widget<UILabel>("Num", info.transform);
             info.m_StoryName = Widget<UILabel>("Name", info.transform);
@@ -711,11 +692,11 @@ public static partial class Scenes
             item.LevelLab = Widget<UILabel>("Level", item.transform);
             item.ScoreLab = Widget<UILabel>("Score", item.transform);
             item.IDLab = Widget<UILabel>("ID", item.transform);
-            GrowthTab("FriendTab", go.transform, TopRankBoards, (int)cs.CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_FRIEND, panel.OnSwitchRankTab, true);
-            GrowthTab("WorldTab", go.transform, TopRankBoards, (int)cs.CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_ALL, panel.OnSwitchRankTab);
-            GrowthTab("BpTab", go.transform, TopRankScores, (int)cs.CS_TOP_RANK_TYPE.CS_TOP_RANK_BP, panel.OnSwitchScoreTab, true);
-            GrowthTab("EndlessTab", go.transform, TopRankScores, (int)cs.CS_TOP_RANK_TYPE.CS_TOP_RANK_ENDLESS, panel.OnSwitchScoreTab);
-            GrowthTab("PvpTab", go.transform, TopRankScores, (int)cs.CS_TOP_RANK_TYPE.CS_TOP_RANK_PVP, panel.OnSwitchScoreTab);
+            Tab("FriendTab", go.transform, TopRankBoards, (int)cs.CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_FRIEND, panel.OnSwitchRankTab, true);
+            Tab("WorldTab", go.transform, TopRankBoards, (int)cs.CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_ALL, panel.OnSwitchRankTab);
+            Tab("BpTab", go.transform, TopRankScores, (int)cs.CS_TOP_RANK_TYPE.CS_TOP_RANK_BP, panel.OnSwitchScoreTab, true);
+            Tab("EndlessTab", go.transform, TopRankScores, (int)cs.CS_TOP_RANK_TYPE.CS_TOP_RANK_ENDLESS, panel.OnSwitchScoreTab);
+            Tab("PvpTab", go.transform, TopRankScores, (int)cs.CS_TOP_RANK_TYPE.CS_TOP_RANK_PVP, panel.OnSwitchScoreTab);
         });
 
         // GUIState.USERDETAIL: a ranked player's card.

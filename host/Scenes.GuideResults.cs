@@ -188,7 +188,7 @@ public static partial class Scenes
             card.tankCard.lbName = Widget<UILabel>("Name", card.tankCard.transform);
             card.tankCard.Frame = Widget<UISprite>("Frame", card.tankCard.transform);
             card.tankCard.Photo = Widget<UITexture>("Photo", card.tankCard.transform);
-            card.tankCard.Star = Stars(card.tankCard.transform, 5);
+            card.tankCard.Star = Stars<StarGroup>("Stars", card.tankCard.transform);
             card.armCard = Widget<ArmCardLoot>("ArmCard", go.transform);
             card.armCard.nameLab = Widget<UILabel>("Name", card.armCard.transform);
             card.armCard.descLab = Widget<UILabel>("Desc", card.armCard.transform);
@@ -197,7 +197,7 @@ public static partial class Scenes
             card.soldierCard.lbName = Widget<UILabel>("Name", card.soldierCard.transform);
             card.soldierCard.Frame = Widget<UISprite>("Frame", card.soldierCard.transform);
             card.soldierCard.Photo = Widget<UITexture>("Photo", card.soldierCard.transform);
-            card.soldierCard.Star = Stars(card.soldierCard.transform, 5);
+            card.soldierCard.Star = Stars<StarGroup>("Stars", card.soldierCard.transform);
             card.soldierCard.Skills = new UISprite[4];
             for (int i = 0; i < 4; i++)
                 card.soldierCard.Skills[i] = Widget<UISprite>("Skill" + i, card.soldierCard.transform);
@@ -264,15 +264,6 @@ public static partial class Scenes
         return xp;
     }
 
-    // A row of stars "Star1".."StarN" (StarGroup shows the first ones).
-    static StarGroup Stars(Transform parent, int count)
-    {
-        var stars = Widget<StarGroup>("Stars", parent);
-        for (int i = 1; i <= count; i++)
-            Widget<UISprite>("Star" + i, stars.transform);
-        return stars;
-    }
-
     // The battle's panels: the joystick settings, the won and lost stage's results, the tower's score.
     static void RegisterBattleResults()
     {
@@ -324,7 +315,7 @@ public static partial class Scenes
             ResultSteps(win, go);
             win.TankRaiderXPUI = Animated("TankXP", go.transform, go, out win.TankRaiderXPAnim);
             win.TankXPUI = XpUI(Make("Tank", win.TankRaiderXPUI.transform, GuiLayer));
-            win.TankXPUI.starGroup = Stars(win.TankXPUI.transform, 5);
+            win.TankXPUI.starGroup = Stars<StarGroup>("Stars", win.TankXPUI.transform);
             win.RaiderXPGrid = Widget<UIGrid>("Raiders", win.TankRaiderXPUI.transform);
             go.AddComponent<UIButton>().onClick.Add(new EventDelegate(win.OnClickPanel));
         });
@@ -332,7 +323,7 @@ public static partial class Scenes
         Prefab("Prefabs/GUI/Battle/RaiderXP", go =>
         {
             var xp = go.AddComponent<AddXpUI>();
-            xp.starGroup = Stars(go.transform, 5);
+            xp.starGroup = Stars<StarGroup>("Stars", go.transform);
             xp.addXP = Widget<UILabel>("AddXP", go.transform);
             xp.XPLevel = Widget<UILabel>("Level", go.transform);
         });

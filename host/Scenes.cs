@@ -58,6 +58,25 @@ public static partial class Scenes
         return button;
     }
 
+    // A tab of a tab row: a toggle of the group with its index (on or off at the start), whose change runs the handler.
+    static UIToggle Tab(string name, Transform parent, int group, int index, EventDelegate.Callback change, bool on = false)
+    {
+        var tab = Widget<UIToggle>(name, parent);
+        tab.group = group;
+        tab.groupStop = index;
+        tab.value = on;
+        tab.onChange.Add(new EventDelegate(change));
+        return tab;
+    }
+
+    // A star row: Star1..Star5 under it (StarGroup and StarsSet show the first ones).
+    static T Stars<T>(string name, Transform parent) where T : Component
+    {
+        var stars = Widget<T>(name, parent);
+        for (int i = 1; i <= 5; i++) Widget<UISprite>("Star" + i, stars.transform);
+        return stars;
+    }
+
     static AudioClip Clip(string name) => Resources.Load<AudioClip>("Sound/" + name);
 
     static void RegisterPrefabs()
