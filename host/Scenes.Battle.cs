@@ -26,8 +26,8 @@ public static partial class Scenes
             Tank(go, "Player").AddComponent<KeyControl>();
             go.AddComponent<EscortCommander>();
         });
-        // The player's tank model (tank role 1001's, also the fallback): its Animator lets the tank turn.
-        Prefab("Prefabs/TankPrefabs/tank1001", go => go.AddComponent<Animator>());
+        // The player's tank model (tank role 1001's, also the fallback).
+        Prefab("Prefabs/TankPrefabs/tank1001", TankModel);
         Prefab("Prefabs/TankPrefabs/EnemyTank", go => EnemyAI(Tank(go, "Enemy")));
         // The endless tower's team tanks (TeamEnemyCreate) and an escort soldier (EscortCommander):
         // TankEscortWithAI drives its body and fires from its fire point, TankBase takes the
@@ -47,21 +47,30 @@ public static partial class Scenes
         foreach (string model in new[] { "raider7001", "raider7002" })
             Prefab(model, go => go.AddComponent<Animator>());
         // The boss's model (tank 9001's model name): it carries the boss's behaviour tree
-        // (boss_ai_conf 9001), the shield that tree switches on and the ram that breaks what it hits.
+        // (boss_ai_conf 9001), the shield that tree switches on and the ram, with its collider, that
+        // breaks what it hits.
         Prefab("boss9001", go =>
         {
+            TankModel(go);
             Make("Shield", go.transform).SetActive(false);
             go.AddComponent<BehaviourTree.BTComponent>().objId = 9001;
+            go.AddComponent<BoxCollider>();
             go.AddComponent<BossCollisionDamage>();
         });
-        // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd).
-        Prefab("Prefabs/ObjectPrefabs/TransferPoint", go => go.AddComponent<TransferPointCtrl>());
+        // The gate a won stage with a next stage opens (GameManager.CreateTransferPointOnLevelEnd):
+        // its trigger sees the tank that drives in.
+        Prefab("Prefabs/ObjectPrefabs/TransferPoint", go =>
+        {
+            go.AddComponent<BoxCollider>().isTrigger = true;
+            go.AddComponent<TransferPointCtrl>();
+        });
         RegisterMapObjects();
         RegisterEnemyAI();
     }
 
     // A tank body: the scripts that drive it, its body for physics, the empty "model" child the
-    // table's model is loaded into, and a fire point.
+    // table's model is loaded into, and beside "firepoint0" (up) the fire points TankAction shoots
+    // from facing right, down and left.
     static GameObject Tank(GameObject go, string tag)
     {
         go.tag = tag;
@@ -73,8 +82,22 @@ public static partial class Scenes
         go.AddComponent<TankAction>();
         go.AddComponent<Health>();
         Make("model", go.transform);
-        Make("firepoint0", Make("FirePoints", go.transform).transform).AddComponent<FirePoint>();
+        Transform points = Make("FirePoints", go.transform).transform;
+        for (int i = 0; i < 4; i++)
+        {
+            var point = Make("firepoint" + i, points);
+            point.transform.rotation = Quaternion.Euler(0, 90 * i, 0);
+            point.AddComponent<FirePoint>();
+        }
         return go;
+    }
+
+    // A tank's table model: its Animator lets the tank turn, and a blank sprite, the art's
+    // placeholder, is what TankMotor hides in a bush.
+    static void TankModel(GameObject go)
+    {
+        go.AddComponent<Animator>();
+        Make("sprite", go.transform).AddComponent<SpriteRenderer>();
     }
 
     /// <summary>A stage's map: the battlefield, the map with its root, border and home base, the

@@ -1,7 +1,7 @@
 // The enemy tank bodies' PlayMaker graphs (editor assets in the game), from the game's own actions:
 // "EnemyAI" roams and fires, "BirthFromCamp" drives a camp's tank out and then switches "EnemyAI"
 // on. Instantiate copies no graph, so EnemyAIGraphs builds both on each body as it wakes. With them
-// what a roaming enemy needs: its model's Animator to turn, a fire point for each facing, its shell.
+// what a roaming enemy needs: its model's Animator to turn, its shell.
 using HutongGames.PlayMaker;
 using HutongGames.PlayMaker.Actions;
 using UnityEngine;
@@ -10,10 +10,9 @@ public static partial class Scenes
 {
     static void RegisterEnemyAI()
     {
-        // The enemy tanks' table models (the stages' 2001, the arena's 1001 and 1002): their Animator
-        // lets a tank turn.
+        // The enemy tanks' table models (the stages' 2001, the arena's 1001 and 1002).
         foreach (string model in new[] { "tank1001", "tank1002", "tank2001" })
-            Prefab(model, go => go.AddComponent<Animator>());
+            Prefab(model, TankModel);
         // The shells of the tanks' weapons 1001 and 2001 (ammo_model_path).
         foreach (string shell in new[] { "Ammo_1001", "Ammo_2001" })
             Prefab("Prefabs/Ammos/" + shell, Shell);
@@ -28,17 +27,9 @@ public static partial class Scenes
         go.AddComponent<Hit>();
     }
 
-    // An enemy body (Tank's): its graphs, and beside "firepoint0" (up) the fire points TankAction
-    // shoots from facing right, down and left.
+    // An enemy body (Tank's): its graphs.
     static GameObject EnemyAI(GameObject body)
     {
-        Transform points = body.transform.Find("FirePoints");
-        for (int i = 1; i < 4; i++)
-        {
-            var point = Make("firepoint" + i, points);
-            point.transform.rotation = Quaternion.Euler(0, 90 * i, 0);
-            point.AddComponent<FirePoint>();
-        }
         body.AddComponent<EnemyAIGraphs>();
         return body;
     }

@@ -415,7 +415,7 @@ public static partial class Scenes
             for (int i = 0; i < 3; i++)
                 Make("firepoint" + i, go.transform).AddComponent<FirePoint>();
         });
-        // The player's model for tank role 1002: its Animator lets the tank turn.
-        Prefab("Prefabs/TankPrefabs/tank1002", go => go.AddComponent<Animator>());
+        // The player's model for tank role 1002.
+        Prefab("Prefabs/TankPrefabs/tank1002", TankModel);
     }
 }

@@ -426,6 +426,7 @@ public class BattleTests
         GameObject player = PlayerTankCreate.instance.SelfTank;
         GameManager.instance.GameOverWin();
         TransferPointCtrl gate = Object.FindObjectOfType(typeof(TransferPointCtrl)) as TransferPointCtrl;
+        Assert.True(gate.collider.isTrigger);     // the tank drives into its trigger
 
         gate.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
         EngineLoop.Run(75);
@@ -840,6 +841,11 @@ public class BattleTests
         Input.SetTouches();
         EngineLoop.Run(2);
         Assert.Equal(Vector3.zero, player.rigidbody.velocity);
+        EngineLoop.Run(10);     // past the 0.5 s cooldown: facing right, it fires right
+        fire.SendMessage("OnPress", true);
+        fire.SendMessage("OnPress", false);
+        EngineLoop.Run(1);
+        Assert.Contains(BattleFieldControl.FIRE_ROOT.GetComponentsInChildren<Hit>(), h => h.owner == player && h.rigidbody.velocity.x > 0);
     }
 
     // In the endless tower the pause shows the endless pause panel; its "EndlessExitBtn" reports

@@ -618,8 +618,9 @@ public class EnemyTests
         Assert.InRange(playerTank.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP], 1, 999);
     }
 
-    // Stage 2010102's boss (wave 2, tank 9001, out once wave 1's last batch leaves room) rams
-    // wave 1's last tank: BossCollisionDamage's Common.MaxValue damage destroys it and the kill is
+    // Stage 2010102's boss (wave 2, tank 9001, out once wave 1's last batch leaves room), turned
+    // by its model's Animator, rams wave 1's last tank: the collision reaches its model's collider,
+    // where BossCollisionDamage's Common.MaxValue damage destroys the tank and the kill is
     // counted; once the rest are dead, the stage is won.
     [Fact]
     public void StoryBossRamKillsTheEnemyAndTheStageIsWonWhenTheRestDie()
@@ -631,7 +632,8 @@ public class EnemyTests
         EngineLoop.Run(90);
         GameObject rammed = etc.GetTankGO(etc.GenerateTankKey(1, 2, 1));
         GameObject boss = etc.GetTankGO(etc.GenerateTankKey(2, 1, 1));
-        boss.GetComponentInChildren<BossCollisionDamage>().SendMessage("OnCollisionEnter", new Collision { collider = rammed.GetComponent<Collider>() });
+        Assert.NotEqual(Vector3.zero, boss.GetComponent<TankMotor>().faceDirection);
+        boss.transform.Find("model/boss9001").collider.SendMessage("OnCollisionEnter", new Collision { collider = rammed.GetComponent<Collider>() });
         Assert.Null(etc.GetTankGO(etc.GenerateTankKey(1, 2, 1)));
         Assert.Equal(4, GameManager.instance.GetKilledTankNumOfType(0));
 
