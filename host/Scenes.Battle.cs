@@ -167,7 +167,7 @@ public static partial class Scenes
         BuildBattle();
         var cam = GameObject.Find("Main Camera");
         cam.GetComponent<CameraControl>().enabled = false;
-        cam.AddComponent<AutoRollerCamera>();
+        cam.AddComponent<AutoRollerCamera>().m_CameraMoveSpeed = new Vector3(0, 0, 1);     // 1 unit a second up, as its tooltip says
         Transform hud = GameObject.Find("UI Root/Camera/Panel - Battle").transform.Find("BattleGUI");
         // EndlessFight wakes with the scene, before the screens hand it their map items: it is made
         // on the HUD while that is up, as the scene holds it, and starts once the HUD shows.
@@ -182,13 +182,20 @@ public static partial class Scenes
         revive.NormalNeedDiamondNum = Widget<UILabel>("NormalNeedDiamond", endless.reviveUI.transform);
         revive.RevTickLab = Widget<UILabel>("RevTick", endless.reviveUI.transform);
         revive.RevTickLab.gameObject.AddComponent<Animation>();
+        Button("NormalReviveBtn", endless.reviveUI.transform, revive.OnNormalRevive);
+        Button("StrongReviveBtn", endless.reviveUI.transform, revive.OnStrongRevive);
+        Button("CloseBtn", endless.reviveUI.transform, revive.OnClickCloseBtn);
         endless.extendTimeUI = Make("ExtendTime", hud, GuiLayer);
-        endless.extendTimeUI.AddComponent<ExtendTimeUI>().TickLab = Widget<UILabel>("Tick", endless.extendTimeUI.transform);
+        var extend = endless.extendTimeUI.AddComponent<ExtendTimeUI>();
+        extend.TickLab = Widget<UILabel>("Tick", endless.extendTimeUI.transform);
+        Button("NormalExtendBtn", endless.extendTimeUI.transform, extend.OnNormalExtend);
+        Button("StrongExtendBtn", endless.extendTimeUI.transform, extend.OnStrongExtend);
         BossManager(hud);
         // The gold brick a screen's broken brick drops (BattleFieldControl.CreateGoldBrick).
         var gold = Make("GoldBrick_1");
         gold.SetActive(false);
         gold.AddComponent<Rigidbody>();
+        gold.AddComponent<BoxCollider>().isTrigger = true;     // the player's tank picks it up on touch
         gold.AddComponent<PickUpItem>();
         PoolManager.Pools["EffectCache"].CreatePrefabPool(new PrefabPool(gold.transform));
 

@@ -136,6 +136,12 @@ public class EndlessFight : MonoBehaviour {
         InitEndlessUI();
     }
 
+    void OnDestroy()
+    {
+        EventDispatcher eventSystem = CGameRoot.GetGameSystem<EventDispatcher>();
+        eventSystem.UnRegistEventListener((int)EVENT_SUB_TYPE.ENDLESS_EXTENDTIME_NOTIFY, onTimeExtend);
+    }
+
     // The time left counts down in level time from the stage's limit, or from the end of the
     // last extension; at 0 the battle pauses on the extension choice.
     void Update()

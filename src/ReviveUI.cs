@@ -38,6 +38,11 @@ public class ReviveUI : MonoBehaviour
 		eventDispatcher.RegistEventListener ((int)EEventType.Revive, onRevive);
 	}
 
+	void OnDestroy() {
+		EventDispatcher eventDispatcher = CGameRoot.GetGameSystem<EventDispatcher>();
+		eventDispatcher.UnRegistEventListener ((int)EEventType.Revive, onRevive);
+	}
+
 	void Update()
 	{
 		OnReviveTick();

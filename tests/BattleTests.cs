@@ -457,7 +457,7 @@ public class BattleTests
         Assert.True(extend.gameObject.activeSelf);
         Assert.True(GameManager.instance.m_bPaused);
         ApolloLoopback.Sent.Clear();
-        extend.OnNormalExtend();
+        Click(extend.gameObject, "NormalExtendBtn");
         CSBattleC req = Sent().stBody.stBattle;
         Assert.Equal((sbyte)BATTLE_RESULT_TYPE.BATTLE_RESULT_TIMEEXTEND, req.chOp);
         Assert.Equal((byte)ReviveType.REVIVE_NORMAL_TIMEOUT, req.stBattleData.stTimeExtend.bType);
@@ -517,15 +517,14 @@ public class BattleTests
         EndlessBossManager manager = EndlessBossManager.instance;
         GameObject boss = manager.transform.Find("boss9001").gameObject;
 
-        Camera.main.transform.position = new Vector3(0, 20, 41);     // the view's top within 5 of the boss's point
+        EngineLoop.Run(395, 0.1f);      // the camera rolls up 1 unit a second, to z 40
         PlayerTankCreate.instance.SelfTank.transform.position = new Vector3(-4, 0, 48);
-        EngineLoop.Run(10, 0.1f);
+        EngineLoop.Run(10, 0.1f);       // the view's top (41 + 10) within 5 of the boss's point
         Assert.Equal(2705, manager.transform.Find("BountyMonster(Clone)").GetComponent<TankBase>().iTankResID);
         Assert.Equal(new Vector3(0, 0, 55), boss.transform.position);
         Assert.True(manager.Warning.activeSelf);
         Assert.False(boss.activeSelf);
-        Camera.main.transform.position = new Vector3(0, 20, 45);
-        EngineLoop.Run(10, 0.1f);
+        EngineLoop.Run(40, 0.1f);       // the view's top reaches it
         Assert.True(boss.activeSelf);
         Assert.False(manager.Warning.activeSelf);
         Assert.True(manager.BossHPBar.activeInHierarchy);
@@ -537,7 +536,9 @@ public class BattleTests
 
     // In the endless tower a death with revives left (3, none from soldier skills) pauses the
     // battle 2 s later on the revive panel: the revives left, the first normal revive's price
-    // (20 diamonds) and its 5 s countdown; the normal revive is asked of the server.
+    // (20 diamonds) and its 5 s countdown; its button asks the server for the normal revive.
+    // Revived, the player leaves the run by the pause panel; a stage begun from the city, paused
+    // 1 s and left, reports that pause only in its END.
     [Fact]
     public void EndlessDeathWithRevivesLeftShowsTheRevivePanelAndSendsTheRevive()
     {
@@ -556,11 +557,29 @@ public class BattleTests
         Assert.Equal("5", revive.RevTickLab.text);
 
         ApolloLoopback.Sent.Clear();
-        revive.OnNormalRevive();
+        Click(revive.gameObject, "NormalReviveBtn");
         CSBattleC req = Sent().stBody.stBattle;
         Assert.Equal((sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE, req.chOp);
         Assert.Equal((byte)ReviveTankType.TANK_NORMAL_TYPE, req.stBattleData.stRevive.bType);
         Assert.False(revive.gameObject.activeSelf);
+
+        CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        reply.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE;
+        reply.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE);
+        reply.stBattle.stBattleData.stRevive.bType = (byte)ReviveTankType.TANK_NORMAL_TYPE;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(10, 0.1f);
+        BattleGUIControl.instance.pauseBtn.SendMessage("OnClick");
+        Click(BattleGUIControl.instance.endlessPausePanel, "EndlessExitBtn");
+        EngineLoop.Run(2);
+        PointsSystem.instance.SendEnterStageMsgByStageID(Stage);
+        Begin(Stage);
+        EngineLoop.Run(75);
+        BattleGUIControl.instance.pauseBtn.SendMessage("OnClick");
+        EngineLoop.Run(30);
+        ApolloLoopback.Sent.Clear();
+        Click(BattleGUIControl.instance.stagePausePanel, "BackStageBtn");
+        Assert.Equal(1000, Sent().stBody.stBattle.stBattleData.stBattleEnd.stFunnyData.iPauseTime);
     }
 
     // The soldiers in the fighting tank's escort seats (7001 left, 7002 right) come into the
