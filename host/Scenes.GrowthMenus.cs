@@ -260,12 +260,14 @@ public static partial class Scenes
             rankUp.RankUpBtn = Button("RankUpBtn", rankUp.NormalPanel.transform, rankUp.OnClickRankUpBtn).gameObject;
 
             // In place of the rank-up tab, for a material made of fragments: the material, its fragments and the
-            // compose animation.
+            // compose animation, whose clip's end (no intro event) goes back to the refreshed rank-up tab.
             var compose = Widget<ItemComposePanel>("Compose", top);
             compose.ComposeItem = GrowthItemCell("ComposeItem", compose.transform).gameObject;
             compose.FragmentItem = GrowthItemCell("FragmentItem", compose.transform).gameObject;
             compose.ArmRankUpGo = rankUp.gameObject;
-            Make("Anim", compose.transform, GuiLayer).AddComponent<Animator>();
+            var anim = Make("Anim", compose.transform, GuiLayer);
+            anim.AddComponent<Animator>();
+            ClipEvents(anim, compose.transform, "OnAnimEnd").HasIntro = false;
             Button("ComposeBtn", compose.transform, compose.OnClickComposeBtn);
             Button("BackBtn", compose.transform, compose.OnClickBackBtn);
             compose.gameObject.SetActive(false);

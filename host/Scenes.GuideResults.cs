@@ -205,8 +205,9 @@ public static partial class Scenes
     }
 
     // A loot list (LootGroup): the single box's place, the scroll view of several, the quit
-    // button (shown once the boxes have scrolled by) and the splash mask. No opening effect, so
-    // the list shows at once.
+    // button (shown once the boxes have scrolled by), the splash mask and the opening effect, whose
+    // clip's end (ClipEvents, the frame after it shows, so once the result is set) shows the list
+    // and starts its scroll.
     static void LootList(LootGroup loot, GameObject go)
     {
         loot.ItemListGO = Make("Items", go.transform, GuiLayer);
@@ -214,6 +215,8 @@ public static partial class Scenes
         loot.ScrollView = Widget<UIScrollView>("ScrollView", loot.MultiGroupGO.transform);
         loot.ScrollView.gameObject.AddComponent<UIPanel>();
         loot.SplashMask = Make("SplashMask", go.transform, GuiLayer);
+        loot.OpenLootEffect = Make("OpenEffect", go.transform, GuiLayer);
+        ClipEvents(loot.OpenLootEffect, go.transform, "OpenLootEffectEnd", "BeginScroll").IntroSeconds = 0f;
     }
 
     // The steps a result panel (LootOneByOne) plays: the commander's XP (its level-up labels) under
@@ -246,11 +249,20 @@ public static partial class Scenes
     {
         var go = Make(name, parent, GuiLayer);
         anim = go.AddComponent<Animator>();
-        var messager = go.AddComponent<AnimationMessager>();
-        messager.CallbackName = "WinEffectEnd";
-        messager.EventListener = panel.transform;
-        go.AddComponent<ClipEvents>();
+        ClipEvents(go, panel.transform, "WinEffectEnd");
         return go;
+    }
+
+    // An object's clip events (ClipEvents), each sent to the listener by a messager for each callback.
+    static ClipEvents ClipEvents(GameObject go, Transform listener, params string[] callbacks)
+    {
+        foreach (string callback in callbacks)
+        {
+            var messager = go.AddComponent<AnimationMessager>();
+            messager.CallbackName = callback;
+            messager.EventListener = listener;
+        }
+        return go.AddComponent<ClipEvents>();
     }
 
     // An XP row (AddXpUI): name, level, XP gained and the head picture.
@@ -328,24 +340,27 @@ public static partial class Scenes
             xp.XPLevel = Widget<UILabel>("Level", go.transform);
         });
         // BattleFailUI: the failure panel, whose clip's intro event (ClipEvents) freezes it on a guide
-        // stage, with the replay button and the one back to stage select (UIEvent runs each by its name).
+        // stage and is otherwise followed by its end, which shows the upgrade suggestions (the tank
+        // institute, the soldiers, the lottery, the shop); the replay button (UIEvent runs it by its
+        // name) and the return, to the fort or the stage map.
         Prefab("Prefabs/GUI/Battle/Panel - BattleFail", go =>
         {
             var fail = go.AddComponent<BattleFailUI>();
             fail.FailureAnimation = go.AddComponent<Animator>();
-            var failClip = go.AddComponent<AnimationMessager>();
-            failClip.EventListener = go.transform;
-            failClip.CallbackName = "ShowBattleFailUI";
-            go.AddComponent<ClipEvents>();
+            ClipEvents(go, go.transform, "ShowBattleFailUI").OutroFollowsIntro = true;
             fail.UpgradeObj = Make("Upgrade", go.transform, GuiLayer);
             fail.UpgradeObj.AddComponent<Animation>();
             fail.UpgradeObj.SetActive(false);
+            Button("TankRole", fail.UpgradeObj.transform, fail.OnClickUI1);
+            Button("Soldier", fail.UpgradeObj.transform, fail.OnClickUI2);
+            Button("Lottery", fail.UpgradeObj.transform, fail.OnClickUI3);
+            Button("Shop", fail.UpgradeObj.transform, fail.OnClickUI4);
             fail.RetryButton = BattleButton("btnReplay", go.transform);
-            fail.ReturnButton = BattleButton("StageDescBackBtn", go.transform);
+            fail.ReturnButton = Button("StageDescBackBtn", go.transform, fail.OnClickBtn1).gameObject;
         });
         // The endless tower's end: EndlessScorePanel's score breakdown (shown once the END reply
         // comes) with return and share, and EndlessBossLoot's boss boxes, whose items show once
-        // the opening effect's clip ends.
+        // the opening effect's clip ends (their cells, filled before they first wake, keep their item).
         Prefab("Prefabs/GUI/Battle/Panel - EndlessResult 1", go =>
         {
             var score = go.AddComponent<EndlessScorePanel>();
@@ -374,16 +389,14 @@ public static partial class Scenes
             boss.BossLootGo = Make("BossLoot", go.transform, GuiLayer);
             boss.BossLootGo.SetActive(false);
             boss.OpenLootEffect = Make("OpenEffect", boss.BossLootGo.transform, GuiLayer);
-            var messager = boss.OpenLootEffect.AddComponent<AnimationMessager>();
-            messager.CallbackName = "OpenLootEffectEnd";
-            messager.EventListener = go.transform;
-            boss.OpenLootEffect.AddComponent<ClipEvents>();
+            ClipEvents(boss.OpenLootEffect, go.transform, "OpenLootEffectEnd");
             boss.LootItems = Make("Items", boss.BossLootGo.transform, GuiLayer);
             boss.LootItemList = new System.Collections.Generic.List<GameObject>();
             boss.LootBoxList = new System.Collections.Generic.List<UILabel>();
             for (int i = 0; i < 3; i++)
             {
                 var cell = Widget<ItemCell>("Box" + i, boss.LootItems.transform);
+                cell.ResetAtAwake = false;
                 cell.Icon = Widget<UISprite>("Icon", cell.transform);
                 cell.Number = Widget<UILabel>("Number", cell.transform);
                 cell.NumberGo = cell.Number.gameObject;
@@ -408,12 +421,14 @@ public static partial class Scenes
             go.AddComponent<BoxCollider>().isTrigger = true;
             go.AddComponent<HitExplosionRange>();
         });
-        // A split shell: the fire points its pieces fly from (explosion 2702 splits into 3).
+        // A split shell: the fire points its pieces fly from (explosion 2702 splits into 3), under
+        // "FirePoints" as on a tank (a fire point takes its tank from its grandparent).
         Prefab("Prefabs/Ammos/SplitAmmo", go =>
         {
             go.layer = 0;
+            Transform points = Make("FirePoints", go.transform).transform;
             for (int i = 0; i < 3; i++)
-                Make("firepoint" + i, go.transform).AddComponent<FirePoint>();
+                Make("firepoint" + i, points).AddComponent<FirePoint>();
         });
         // The player's model for tank role 1002: its Animator lets the tank turn.
         Prefab("Prefabs/TankPrefabs/tank1002", go => go.AddComponent<Animator>());

@@ -238,16 +238,24 @@ public class BattleTests
         Assert.Equal("StageSelect", Application.loadedLevelName);
     }
 
-    // Stage 2010101 lost: the host's fail panel's back button goes to the stage map.
-    [Fact]
-    public void LostStagesResultGoesBackToTheStageMap()
+    // Stage 2010101 lost: the host's fail panel, its clip played, shows the four upgrade
+    // suggestions; its back button goes to the stage map, the first suggestion to the city's tank
+    // institute.
+    [Theory]
+    [InlineData("StageDescBackBtn", "StageSelect")]
+    [InlineData("Upgrade/TankRole", "MainScene")]
+    public void LostStagesResultGoesBackToTheStageMapOrASuggestedScreen(string button, string scene)
     {
         GameObject panel = EndStage(Stage, false, "BattleFail");
+        Transform upgrade = panel.transform.Find("Upgrade");
+        Assert.True(upgrade.gameObject.activeSelf);
+        Assert.Equal(4, upgrade.GetComponentsInChildren<UIButton>().Length);
 
-        panel.transform.Find("StageDescBackBtn").SendMessage("OnClick");
+        panel.transform.Find(button).SendMessage("OnClick");
         EngineLoop.Run(5);
 
-        Assert.Equal("StageSelect", Application.loadedLevelName);
+        Assert.Equal(scene, Application.loadedLevelName);
+        Assert.Equal(scene == "MainScene", GameObject.Find("UI Root/Camera/TankRole") != null);
     }
 
     // A stage entered by a player past the guide, then won or lost, its end lines (if any)

@@ -473,4 +473,25 @@ public class MenuTests
         Assert.Equal("需要先通过关卡第2关", box.contentLabel.text);
         Assert.Equal("MainScene", Application.loadedLevelName);
     }
+
+    // Two sweeps in one visit to the stage map: the server's loot of one sweep, then of three,
+    // each shows the sweep list, which ends (its boxes scrolled by) with the quit button.
+    [Fact]
+    public void EachSweepsLootListEndsWithItsQuitButton()
+    {
+        LoginAs(5500);
+        Click("City/Building/Stage/Scene_0016");
+        EngineLoop.Run(20);
+        foreach (byte sweeps in new byte[] { 1, 3 })
+        {
+            CSSvrPkgBody loot = Body(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY);
+            loot.stLootNotify.bReason = (byte)LOOT_NOTIFY_REASON.LOOT_NOTIFY_REASON_PASS_SWEEP;
+            loot.stLootNotify.bLootCount = sweeps;
+            Reply(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, loot);
+            EngineLoop.Run(100);
+
+            Assert.True(SweepLoot.instance.QuitBtn.activeInHierarchy);
+            SweepLoot.instance.QuitBtn.SendMessage("OnClick");
+        }
+    }
 }

@@ -603,7 +603,8 @@ public class PvpTests
 
     // In the fort the first tank (1001) dies: the relay names the team's tanks, the dead one
     // darkened; a click on it leaves the choice and the select mark on 1002, a click on 1002 picks
-    // it; Exit loses the battle: the END report goes out.
+    // it; Exit loses the battle: the END report goes out, and the fail panel's return button goes
+    // back to the fort in the city.
     [Fact]
     public void FortRelayNamesTheTeamPicksOnlyLivingTanksAndExitLoses()
     {
@@ -628,5 +629,10 @@ public class PvpTests
         CSBattleEndC end = EndReport();
         Assert.Equal((uint)FortStage, end.dwPassID);
         Assert.Equal(2, end.chResult);
+
+        GameObject.Find("BattleFail").transform.Find("StageDescBackBtn").SendMessage("OnClick");
+        EngineLoop.Run(5);
+        Assert.Equal("MainScene", Application.loadedLevelName);
+        Assert.NotNull(GameObject.Find("UI Root/Camera/Fort"));
     }
 }

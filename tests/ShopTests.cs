@@ -644,6 +644,7 @@ public class ShopTests
         info.astGameScore[0].bType = (byte)ROLE_GAMESCORE_TYPE.ROLE_GAMESCORE_TYPE_PVP;
         info.astGameScore[0].iValue = 50;
         Serve(CS_CMD_TYPE.CS_CMD_LOOT_NOTIFY, body);
+        EngineLoop.Run(1);     // the opening effect's end has shown the list; its cells fill
 
         Assert.True(BoxLoot.instance.gameObject.activeSelf);
         ItemCell[] cells = BoxLoot.instance.ItemListGO.GetComponentsInChildren<ItemCell>();

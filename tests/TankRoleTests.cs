@@ -307,7 +307,7 @@ public class TankRoleTests
     // The arm's rank-up material 30021 is composed of 10 fragments 30022 (item_compose_conf): a click on
     // its cell opens the compose panel, which refuses with none held and sends nothing; the server's
     // push of 10 fragments is announced and marked new; reopened, the panel asks to compose 30021 and
-    // the reply plays the compose animation.
+    // the reply plays the compose animation, at whose end the rank-up tab shows the new count.
     [Fact]
     public void ArmRankUpMaterialIsComposedOfEnoughFragments()
     {
@@ -330,6 +330,7 @@ public class TankRoleTests
         Assert.True(CItemSystem.instance.IsItemNewArrive(30022));
         Click(compose, "BackBtn");
         Click(ui.RankUpPanel, "Normal/Stuff0");
+        EngineLoop.Run(30);     // the panel stays as it shows
         Click(compose, "ComposeBtn");
         CSCltPkg req = Sent(CS_CMD_TYPE.CS_CMD_ITEM_OP);
         Assert.Equal((sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE, req.stBody.stItemOp.chType);
@@ -338,8 +339,13 @@ public class TankRoleTests
         CSSvrPkgBody done = Body(CS_CMD_TYPE.CS_CMD_ITEM_OP);
         done.stItemOp.chType = (sbyte)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE;
         done.stItemOp.stItemOpData.construct((long)CS_ITEM_OP_TYPE.CS_ITEM_OP_TYPE_COMPOSE);
+        PushItem(30021, 4);
         Reply(CS_CMD_TYPE.CS_CMD_ITEM_OP, done);
         Assert.True(compose.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Play"));
+        EngineLoop.Run(35);     // the clip's end
+        Assert.False(compose.gameObject.activeSelf);
+        Assert.True(ui.RankUpPanel.gameObject.activeSelf);
+        Assert.Equal("4/3", ui.RankUpPanel.StuffItem[0].GetComponent<ItemCell>().Number.text);
     }
 
     // The server's bag push of an item's count (the bag's slots are matched by instance id, 0 for
