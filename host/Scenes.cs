@@ -69,11 +69,12 @@ public static partial class Scenes
         return tab;
     }
 
-    // A star row: Star1..Star5 under it (StarGroup and StarsSet show the first ones).
+    // A star row: Star1..Star5 under it, each with its lit mark "Active" (StarGroup shows the first stars,
+    // StarsSet lights the first ones' marks).
     static T Stars<T>(string name, Transform parent) where T : Component
     {
         var stars = Widget<T>(name, parent);
-        for (int i = 1; i <= 5; i++) Widget<UISprite>("Star" + i, stars.transform);
+        for (int i = 1; i <= 5; i++) Widget<UISprite>("Active", Widget<UISprite>("Star" + i, stars.transform).transform);
         return stars;
     }
 
@@ -178,7 +179,42 @@ public static partial class Scenes
         selected.m_StatusLab = Widget<UILabel>("Status", curServer.transform);
         selected.m_StatusImg = Widget<UISprite>("StatusImg", curServer.transform);
         Button("Start", curServer.transform, selected.OnClickStartBtn);
+        Button("SelectSvr", curServer.transform, selected.OnClickSelectSvrBtn);
+        Button("Back", curServer.transform, selected.OnClickBackBtn);
         curServer.SetActive(false);
+
+        // The server list "SelectSvr" opens: the group tabs' grid (its first child the tab, ServerGroupItem,
+        // a toggle of the tab row), the my-servers and recommended tabs, the my-servers window (the last
+        // login's row and my servers' grid) and the server list window (its grid), each grid's first child
+        // its row; the close button.
+        const int serverTabs = 1;
+        ServerItem ServerRow(string name, Transform parent)
+        {
+            var row = Widget<ServerItem>(name, parent);
+            row.NameLab = Widget<UILabel>("Name", row.transform);
+            row.StatusSpr = Widget<UISprite>("Status", row.transform);
+            row.FlagSpr = Widget<UISprite>("Flag", row.transform);
+            row.PressImg = Widget<UISprite>("Press", row.transform).gameObject;
+            row.DivideLine = Widget<UISprite>("DivideLine", row.transform);
+            return row;
+        }
+        var selectPanel = Make("Panel - SelectServer", panel.transform, GuiLayer);
+        selectPanel.SetActive(false);
+        var select = selectPanel.AddComponent<SelectServerUI>();
+        select.m_SvrGroupGrid = Widget<UIGridEx>("GroupGrid", selectPanel.transform);
+        var group = Widget<ServerGroupItem>("GroupItem", select.m_SvrGroupGrid.transform);
+        group.NameLab = Widget<UILabel>("Name", group.transform);
+        group.gameObject.AddComponent<UIToggle>().group = serverTabs;
+        select.m_MySvrGroupTab = Tab("MySvrTab", selectPanel.transform, serverTabs, 0, select.OnClickMyServerTab).gameObject;
+        Tab("RecommendTab", selectPanel.transform, serverTabs, 1, select.OnClickRecommendTab);
+        select.m_mySvrWindow = Make("MySvr", selectPanel.transform, GuiLayer);
+        select.m_LastLoginSvr = ServerRow("LastLogin", select.m_mySvrWindow.transform);
+        select.m_MySvrGrid = Widget<UIGridEx>("Grid", select.m_mySvrWindow.transform);
+        ServerRow("Item", select.m_MySvrGrid.transform);
+        select.m_SvrListWindow = Make("SvrList", selectPanel.transform, GuiLayer);
+        select.m_SvrListGrid = Widget<UIGridEx>("Grid", select.m_SvrListWindow.transform);
+        ServerRow("Item", select.m_SvrListGrid.transform);
+        Button("Close", selectPanel.transform, select.OnClickCloseBtn);
 
         var loginObj = Make("LoginScript");
         loginObj.SetActive(false);
@@ -186,6 +222,7 @@ public static partial class Scenes
         login.m_objLoginPanel = Make("LoginPanel", panel.transform, GuiLayer);
         login.m_LoginPart = loginPart;
         login.m_CurServerPart = curServer;
+        login.m_SelectSvrPanel = selectPanel;
         login.popuplist = Widget<UIPopupList>("ServerUrl", panel.transform);
         login.m_VersionLab = Widget<UILabel>("Version", panel.transform);
         loginObj.SetActive(true);

@@ -85,9 +85,10 @@ public class StartTests
         Assert.Empty(ApolloLoopback.Sent);
     }
 
-    // Logging out in the main city goes back to the login scene; signing in again there sends the
-    // login request, and its reply loads the main city once more (the game loads "Login", finds the
-    // scene "login" and checks for that name).
+    // Logging out in the main city goes back to the login scene; signing in again there, the player
+    // opens the server list, picks the directory's other server from its group's list and starts:
+    // the login request goes to that server, and its reply loads the main city once more (the game
+    // loads "Login", finds the scene "login" and checks for that name).
     [Fact]
     public void LogoutThenANewSignInSendsTheLoginRequestAgain()
     {
@@ -98,8 +99,19 @@ public class StartTests
         Assert.Equal("login", Application.loadedLevelName);
         GameObject.Find("UI Root/Camera/Panel - Login/Platform/QQPlay").SendMessage("OnClick");
         EngineLoop.Run(10);
+        Click("UI Root/Camera/Panel - Login/CurServerPart/SelectSvr");
+        EngineLoop.Step(0.02f);
+        SelectServerUI list = SelectServerUI.instance;
+        Assert.Equal("Local server", list.m_LastLoginSvr.NameLab.text);   // the server logged in to last
+        Click(list, "GroupGrid/GroupItem");
+        Transform row = list.m_SvrListGrid.transform.GetChild(0);
+        Assert.Equal("Local server 2", row.GetComponent<ServerItem>().NameLab.text);
+        row.gameObject.SendMessage("OnSelect", true);   // NGUI selects the row it clicks
+        Assert.False(list.gameObject.activeSelf);
+        Assert.Equal("Local server 2", GameObject.Find("UI Root/Camera/Panel - Login/CurServerPart/Name").GetComponent<UILabel>().text);
         GameObject.Find("UI Root/Camera/Panel - Login/CurServerPart/Start").SendMessage("OnClick");
         EngineLoop.Run(60);
+        Assert.Equal("tcp://127.0.0.1:6642", ApolloLoopback.LastUrl);
         ReplyLoginToMainCity();
     }
 }

@@ -216,6 +216,8 @@ public class TankRoleTests
         Assert.Equal("303->353", FightPowerChange(TankRoleRankUpOkUI.instance.AttrList));
         Assert.Equal("10/15", strong.rankProgBar.GetComponentInChildren<UILabel>().text);
 
+        GameObject stars = TankRoleMainUI.instance.activedPanel.starsGo;
+        Assert.Equal(new[] { true, false }, new[] { StarLit(stars, 1), StarLit(stars, 2) });
         strong.starBtn.SendMessage("OnClick");
         Click(TankRoleUpConfirmUI.instance, "Confirm");
         CSPowerUpC starUp = Sent(CS_CMD_TYPE.CS_CMD_TANKROLE_OP).stBody.stTankRole.stTankRoleOpData.stStarUp;
@@ -230,7 +232,15 @@ public class TankRoleTests
         Assert.Equal(2, CTankRoleSystem.instance.GetTankRoleInfoByID(1001).chStar);
         Assert.True(TankRoleStarUpOkUI.instance.gameObject.activeSelf);
         Assert.Equal("353->383", FightPowerChange(TankRoleStarUpOkUI.instance.AttrList));
+        TankRoleStarUpOkUI ok = TankRoleStarUpOkUI.instance;
+        Assert.Equal(new[] { true, false, true, true, false }, new[] { StarLit(ok.OldStars.gameObject, 1),
+            StarLit(ok.OldStars.gameObject, 2), StarLit(ok.NewStars.gameObject, 1), StarLit(ok.NewStars.gameObject, 2),
+            StarLit(ok.NewStars.gameObject, 3) });
+        Assert.Equal(new[] { true, true }, new[] { StarLit(stars, 1), StarLit(stars, 2) });
     }
+
+    // Whether a star row's star N shows lit (its "Active" mark on).
+    private static bool StarLit(GameObject stars, int n) => stars.transform.Find("Star" + n + "/Active").gameObject.activeSelf;
 
     private static void ArmReply(int op, short level, short rank)
     {
