@@ -54,23 +54,11 @@ public static partial class Scenes
     }
 
     /// <summary>Stage selection: the same UI root (its GUIControl preloads the main panel and opens the
-    /// stage description), with the chapter map "StageSelect" under the GUI camera.</summary>
+    /// stage description), with the door TransSceneUI, whose start shows the chapter map and the main panel and puts
+    /// the map on the back list (TransSceneUI.cs:18-34).</summary>
     public static void BuildStageSelect()
     {
-        CityUIRoot(cam =>
-        {
-            var go = Make("StageSelect", cam, GuiLayer);
-            var ui = go.AddComponent<StageSelectUI>();
-            ui.NameLab = Widget<UILabel>("ChapterName", go.transform);
-            ui.NormalTab = Widget<UIToggle>("NormalTab", go.transform);
-            ui.NormalTab.groupStop = 1;
-            ui.EliteTab = Widget<UIToggle>("EliteTab", go.transform);
-            ui.EliteTab.groupStop = 2;
-            var scroll = Widget<UIScrollView>("ScrollView", go.transform);
-            scroll.gameObject.AddComponent<UIPanel>();
-            var chapter = Widget<ChapterItem>("Chapter", scroll.transform);
-            chapter.BkTex = Widget<UITexture>("Bk", chapter.transform);
-        });
+        CityUIRoot(cam => Make("Panel - TransScene", cam, GuiLayer).AddComponent<TransSceneUI>());
     }
 
     /// <summary>The GM scene "gm" that the main UI's "btnGM" loads (UIEvent.cs:22): the city's UI root, whose GUIControl
@@ -127,7 +115,8 @@ public static partial class Scenes
             bar.goldLabel = Widget<UILabel>("Gold", top.transform);
             bar.diamondLabel = Widget<UILabel>("Diamond", top.transform);
             bar.vigorLabel = Widget<UILabel>("Vigor", top.transform);
-            bar.m_PanelTips = Make("PowerTips", top.transform, GuiLayer);
+            bar.vigorLabel.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(bar.OnShowTip));   // the stamina bar opens its tip
+            bar.m_PanelTips = Button("PowerTips", top.transform, bar.OnCloseTip).gameObject;   // a click on the tip closes it
             bar.m_PowerTips = Widget<UILabel>("Label", bar.m_PanelTips.transform);
             bar.m_PanelTips.SetActive(false);
             Button("GoldBtn", top.transform, logic.OnClickGold);
@@ -146,6 +135,7 @@ public static partial class Scenes
             logic.m_WebNotice = Button("WebNotice", topRight, logic.OnClickNotice).gameObject;
             logic.m_QQMember = Button("QQMember", topRight, logic.OnClickQQMember).gameObject;
             Make("btnGM", topRight, GuiLayer).AddComponent<UIEvent>();
+            Widget<UILabel>("Ping", topRight).gameObject.AddComponent<Ping>();   // a ping every 2 s, its round trip shown
 
             // The task drawer: "BtnSetting" opens and closes it (the guide's step 5040 waits for it to open,
             // GuideInMainUI.cs:371-374); its buttons "sideButtons" slide out (the guide's step 5041 clicks
@@ -159,6 +149,21 @@ public static partial class Scenes
             Button("storyTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenStoryTaskUI);
             Button("archTaskbtn", tasks.m_goButtons.transform, tasks.OnOpenArchTaskUI);
             Button("settingBtn", tasks.m_goButtons.transform, tasks.OnClickSettingBtn);
+        });
+
+        // GUIState.STAGESELECT: the chapter map, which GUIControl loads by this path and names "StageSelect".
+        Prefab("Prefabs/GUI/Stages/Panel - StageSelect", go =>
+        {
+            var ui = go.AddComponent<StageSelectUI>();
+            ui.NameLab = Widget<UILabel>("ChapterName", go.transform);
+            ui.NormalTab = Widget<UIToggle>("NormalTab", go.transform);
+            ui.NormalTab.groupStop = 1;
+            ui.EliteTab = Widget<UIToggle>("EliteTab", go.transform);
+            ui.EliteTab.groupStop = 2;
+            var scroll = Widget<UIScrollView>("ScrollView", go.transform);
+            scroll.gameObject.AddComponent<UIPanel>();
+            var chapter = Widget<ChapterItem>("Chapter", scroll.transform);
+            chapter.BkTex = Widget<UITexture>("Bk", chapter.transform);
         });
 
         // A stage's button on the chapter map (ChapterItem makes ten: the 6th and 10th from their own prefabs).
@@ -186,6 +191,11 @@ public static partial class Scenes
             box.confirmLabel = Widget<UILabel>("Label", box.ConfirmButtom.transform);
             box.CancelButtom = Widget<UIEventListener>("Cancel", go.transform).gameObject;
             box.cancelLabel = Widget<UILabel>("Label", box.CancelButtom.transform);
+            // A BUYITEM_CONFIRM box's button in Confirm's place: currency icon, total price and text (MessageBoxUI.cs:180-209).
+            box.BuyItemButtom = Widget<UIEventListener>("BuyItem", go.transform).gameObject;
+            Widget<UISprite>("Money", box.BuyItemButtom.transform);
+            Widget<UILabel>("Num", box.BuyItemButtom.transform);
+            Widget<UILabel>("Label", box.BuyItemButtom.transform);
         });
     }
 }

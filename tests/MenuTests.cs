@@ -230,7 +230,7 @@ public class MenuTests
         body.stMisc.stMiscData.chBuyTiliTimes = 1;
         Reply(CS_CMD_TYPE.CS_CMD_MISC, body);
         EngineLoop.Run(2);
-        bar.OnShowTip();
+        Click("Main/Anchor - Top/Vigor");   // the stamina bar opens its tip
         EngineLoop.Run(40);     // the tip's text is rebuilt once a second
 
         Assert.Contains("已买体力次数：1/1", bar.m_PowerTips.text);     // VIP 0: one purchase a day
@@ -242,6 +242,8 @@ public class MenuTests
         Reply(CS_CMD_TYPE.CS_CMD_MISC, body);
         EngineLoop.Run(40);
         Assert.Contains("已买体力次数：1/1", bar.m_PowerTips.text);
+        Click("Main/Anchor - Top/PowerTips");
+        Assert.False(bar.m_PanelTips.activeSelf);
     }
 
     // A new player (no guide task finished) is sent by the guide into its first stage instead: the
@@ -279,7 +281,7 @@ public class MenuTests
     }
 
     // Each of the city's buildings opens its panel on a click, and the main panel's back button
-    // closes it; the stage building goes to stage selection.
+    // closes it; the stage building goes to stage selection, whose back button goes back to the city.
     [Fact]
     public void CityBuildingsOpenTheirPanelsAndBackClosesThem()
     {
@@ -299,8 +301,11 @@ public class MenuTests
         }
 
         GameObject.Find("Building/Stage/Scene_0016").SendMessage("OnClick");
-        EngineLoop.Run(10);
+        EngineLoop.Run(30);     // the chapter map shows 0.5 s after the scene loads
         Assert.Equal("StageSelect", Application.loadedLevelName);
+        GameObject.Find("Main/Anchor - TopLeft/BackBtn").SendMessage("OnClick");
+        EngineLoop.Run(20);
+        Assert.Equal("MainScene", Application.loadedLevelName);
     }
 
     // The main panel's buttons open their panels; the settings button opens the task drawer, whose
@@ -452,6 +457,39 @@ public class MenuTests
         CSBattleC req = Sent().stBody.stBattle;
         Assert.Equal((sbyte)CS_BATTLE_OP_TYPE.CS_BATTLE_OP_BEGIN, req.chOp);
         Assert.Equal(2010101u, req.stBattleData.stBattleBegin.dwPassID);
+    }
+
+    // Stage 2010101 won with three stars can be swept; with no sweep ticket its "SweepOne" asks to
+    // pay for one in a box that shows the buy button (the ticket's price and "扫荡") in place of
+    // confirm, and the buy button sends the purchase.
+    [Fact]
+    public void SweepWithoutATicketBuysOneWithThePayBoxsBuyButton()
+    {
+        LoginAs(5500, login =>
+        {
+            login.stPass.bComPassNum = 1;
+            login.stPass.astComPassList[0].dwPassID = 2010101;
+            login.stPass.astComPassList[0].chStarLevel = 7;     // all three stars
+        });
+        Click("City/Building/Stage/Scene_0016");
+        EngineLoop.Run(40);
+        System.Array.Find(GameObject.Find("StageSelect").GetComponentsInChildren<StageListItem>(), s => s.m_StageID == 2010101).SendMessage("OnClick");
+        StageDescUI desc = GameObject.Find("UI Root/Camera/StageDesc").GetComponent<StageDescUI>();
+        EngineLoop.Run(20);
+        Click(desc, "animattion/DownWindow/Sweep/SweepOne");
+        EngineLoop.Run(2);
+
+        MessageBoxUI box = GameObject.FindGameObjectWithTag("MessageBox").GetComponent<MessageBoxUI>();
+        Assert.False(box.ConfirmButtom.activeSelf);
+        Transform buy = box.BuyItemButtom.transform;
+        Assert.Equal(new[] { "2", "扫荡" }, new[] { buy.Find("Num").GetComponent<UILabel>().text, buy.Find("Label").GetComponent<UILabel>().text });
+        ApolloLoopback.Sent.Clear();
+        box.BuyItemButtom.SendMessage("OnClick");
+
+        CSCltPkg req = Sent();     // one ticket: shop 1, goods 0
+        Assert.Equal(CS_CMD_TYPE.CS_CMD_SHOP, (CS_CMD_TYPE)req.stHead.nCmd);
+        Assert.Equal((sbyte)CSShopOp.CS_SHOP_OP_BUY, req.stBody.stShop.chOperation);
+        Assert.Equal(new[] { 1, 0, 1 }, new[] { req.stBody.stShop.stData.stShopBuy.iShopID, (int)req.stBody.stShop.stData.stShopBuy.bItemIndex, req.stBody.stShop.stData.stShopBuy.iNum });
     }
 
     // A story task whose stage needs one the player has not passed (3801: stage 3, after stage

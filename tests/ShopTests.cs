@@ -578,7 +578,7 @@ public class ShopTests
         Assert.Equal("第" + pass.iChapterID + "章-" + Common.UTF8ByteToString(pass.szName), stage.nameLab.text);
 
         stage.SendMessage("OnClick");   // an open stage: its chapter's map, the stage chosen
-        EngineLoop.Run(20);
+        EngineLoop.Run(30);     // the map shows 0.5 s after the scene loads
         Assert.Equal("StageSelect", Application.loadedLevelName);
         StageListItem first = GameObject.Find("StageSelect").GetComponentsInChildren<StageListItem>().Single(s => s.m_StageID == 2010101);
         Assert.True(first.SelectedImage.activeSelf);
