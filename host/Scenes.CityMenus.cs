@@ -407,10 +407,7 @@ public static partial class Scenes
         var go = Make(name, parent, GuiLayer);
         var loot = go.AddComponent<LotteryLoot>();
         loot.OpenLootEffect = Make("OpenEffect", go.transform, GuiLayer);
-        var messager = loot.OpenLootEffect.AddComponent<AnimationMessager>();
-        messager.EventListener = go.transform;
-        messager.CallbackName = "OpenLootEffectEnd";
-        loot.OpenLootEffect.AddComponent<ClipEvents>();
+        ClipEvents(loot.OpenLootEffect, go.transform, "OpenLootEffectEnd");
         loot.LootItems = Make("Items", go.transform, GuiLayer);
         loot.LootItemList = new System.Collections.Generic.List<GameObject>();
         for (int i = 0; i < cells; i++)

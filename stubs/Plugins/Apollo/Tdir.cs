@@ -54,7 +54,7 @@ namespace Apollo
     /// The directory servers named in the query are not asked: Query reads the text asset
     /// "Apollo/tdir" (Resources/Apollo/tdir.txt), one node a line:
     /// nodeID|parentID|name|status|svrFlag|connectUrl|appAttr, '#' starting a comment line. The
-    /// shipped file lists a group node and one server at tcp://127.0.0.1. When it cannot be read the
+    /// shipped file lists a group node and two servers at tcp://127.0.0.1. When it cannot be read the
     /// query ends in AllIpConnectFail.
     /// </summary>
     public class ApolloTdir : IApolloTdir
