@@ -114,8 +114,7 @@ public static partial class Scenes
             var bar = top.AddComponent<MainMenuBarUI>();
             bar.goldLabel = Widget<UILabel>("Gold", top.transform);
             bar.diamondLabel = Widget<UILabel>("Diamond", top.transform);
-            bar.vigorLabel = Widget<UILabel>("Vigor", top.transform);
-            bar.vigorLabel.gameObject.AddComponent<UIButton>().onClick.Add(new EventDelegate(bar.OnShowTip));   // the stamina bar opens its tip
+            bar.vigorLabel = Button("Vigor", top.transform, bar.OnShowTip).gameObject.AddComponent<UILabel>();   // the stamina bar opens its tip
             bar.m_PanelTips = Button("PowerTips", top.transform, bar.OnCloseTip).gameObject;   // a click on the tip closes it
             bar.m_PowerTips = Widget<UILabel>("Label", bar.m_PanelTips.transform);
             bar.m_PanelTips.SetActive(false);
