@@ -386,7 +386,8 @@ public static partial class Scenes
             Button("Logout", go.transform, setting.Logout);
         });
 
-        // GUIState.GM: GMUIEvents with the command's input field and label, the result, and the submit and back buttons.
+        // GUIState.GM: GMUIEvents with the command's input field and label, the result, the "Ping" label (a ping every 2 s
+        // while the console is open, its round trip shown), and the submit and back buttons.
         Prefab("Prefabs/GUI/Panel - GM", go =>
         {
             var gm = go.AddComponent<GMUIEvents>();
@@ -394,6 +395,7 @@ public static partial class Scenes
             gm.InputLab = Widget<UILabel>("Label", input.transform);
             input.gameObject.AddComponent<UIInput>().label = gm.InputLab;
             gm.ResultLab = Widget<UILabel>("Result", go.transform);
+            Widget<UILabel>("Ping", go.transform).gameObject.AddComponent<Ping>();
             Button("Submit", go.transform, gm.OnClickSubmitGM);
             Button("Back", go.transform, gm.OnClickBackToMenu);
         });

@@ -128,13 +128,13 @@ public static partial class Scenes
             logic.m_GmBtn = Button("GmBtn", leftButtons, logic.OnClickGM).gameObject;
 
             // The web activity, notice and QQ member entries SetUiShow shows or hides (MainUILogic.cs:87-124), and the
-            // GM scene's button "btnGM", run by UIEvent (UIEvent.cs:22).
+            // GM scene's button "btnGM", run by UIEvent (UIEvent.cs:22). The "Ping" label is on the GM console, not here: a
+            // ping that fails while disconnected restarts the reconnect (NetworkSystem.cs:811).
             var topRight = Make("Anchor - TopRight", go.transform, GuiLayer).transform;
             logic.m_WebActivity = Button("WebActivity", topRight, logic.OnClickWebActivityBtn).gameObject;
             logic.m_WebNotice = Button("WebNotice", topRight, logic.OnClickNotice).gameObject;
             logic.m_QQMember = Button("QQMember", topRight, logic.OnClickQQMember).gameObject;
             Make("btnGM", topRight, GuiLayer).AddComponent<UIEvent>();
-            Widget<UILabel>("Ping", topRight).gameObject.AddComponent<Ping>();   // a ping every 2 s, its round trip shown
 
             // The task drawer: "BtnSetting" opens and closes it (the guide's step 5040 waits for it to open,
             // GuideInMainUI.cs:371-374); its buttons "sideButtons" slide out (the guide's step 5041 clicks

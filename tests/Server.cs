@@ -40,16 +40,6 @@ internal static class Server
         return pkg;
     }
 
-    // Drops the city's pings (Ping sends one every 2 s) from what the client wrote, keeping the rest in order.
-    public static void DropPings()
-    {
-        for (int n = ApolloLoopback.Sent.Count; n > 0; n--)
-        {
-            byte[] data = ApolloLoopback.Sent.Peek();
-            if ((CS_CMD_TYPE)Sent().stHead.nCmd != CS_CMD_TYPE.CS_CMD_PING) ApolloLoopback.Sent.Enqueue(data);
-        }
-    }
-
     // The engine, the connector and the game's process-wide state as at a fresh start.
     public static void Reset()
     {

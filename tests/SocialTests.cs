@@ -553,7 +553,7 @@ public class SocialTests
     }
 
     // The GM panel sends the typed command to the server and shows the server's result; a
-    // client-side command runs at once and sends nothing.
+    // client-side command runs at once and sends nothing; the open panel pings and shows the round trip.
     [Fact]
     public void GmCommandIsSentAndItsResultShown()
     {
@@ -576,6 +576,11 @@ public class SocialTests
         Assert.Equal("unlockallstage success!", gm.ResultLab.text);
         Assert.True(PointsSystem.instance.m_bUnlockAllStage);
         Assert.Empty(ApolloLoopback.Sent);
+
+        EngineLoop.Run(70);
+        Sent(CS_CMD_TYPE.CS_CMD_PING);
+        Reply(CS_CMD_TYPE.CS_CMD_PING, Body(CS_CMD_TYPE.CS_CMD_PING));
+        Assert.Matches(@"^\d+ms", gm.transform.Find("Ping").GetComponent<UILabel>().text);
     }
 
     // ---------------------------------------------------------------- M. Friends

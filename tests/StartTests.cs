@@ -68,15 +68,11 @@ public class StartTests
     public void AfterADropTheReconnectResendsTheFailedRequestAndHeartbeatsRepeat()
     {
         LoginToMainCity();
-        // A failed send, a city ping's too, restarts the recovery and takes the cached request's place (NetworkSystem.cs:773,
-        // 811): the drop comes just after a ping, at 60 frames a second, so the reconnect (40 + 40 frames) ends before the next.
-        do EngineLoop.Step(1f / 60); while (ApolloLoopback.Sent.Count == 0);
-        ApolloLoopback.Sent.Clear();
 
         ApolloLoopback.Drop();
         PointsSystem.instance.SendEnterStageMsgByStageID(2010101);
         Assert.Empty(ApolloLoopback.Sent);
-        EngineLoop.Run(100, 1f / 60);
+        EngineLoop.Run(100);
         Assert.Equal(CS_CMD_TYPE.CS_CMD_LOGIN, (CS_CMD_TYPE)Sent().stHead.nCmd);
         Reply(CS_CMD_TYPE.CS_CMD_LOGIN, Body(CS_CMD_TYPE.CS_CMD_LOGIN));
         EngineLoop.Step(0.02f);
@@ -85,7 +81,6 @@ public class StartTests
         Assert.Equal(2010101u, resent.stBody.stBattle.stBattleData.stBattleBegin.dwPassID);
 
         EngineLoop.Run(2401);
-        DropPings();
         Assert.Equal(2, Sent().stBody.chHeartBeat);
         Assert.Empty(ApolloLoopback.Sent);
     }
