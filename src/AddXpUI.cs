@@ -305,8 +305,8 @@ public class AddXpUI : MonoBehaviour {
 			// at level 3, 200 at level 4, then level 5 with 30 xp gives (100-40)+200+30 = 290.
 			// Missing levels are skipped and add nothing.
 			for(int i = iLevelBefore; i <= iLevelAfter; i++) {
-				resTable = ResCtrlSystem.instance.resTankRoleLevelCost.GetRecord(i);
-				if(resTable == null) {
+				resTable = ResCtrlSystem.instance.resTankRoleLevelCost.GetRecord(i + 1);
+				if(resTable == null && i != iLevelAfter) {
 					Debug.LogError("坦克角色等级升级消耗表中没有此等级: " + i);
 					continue;
 				}
