@@ -25,11 +25,11 @@ public class AirForceStrike : MonoBehaviour
     void Explode()
     {
         Vector3 pos = this.transform.position;
-        // Spawns one explosion per min/max pair at a random offset inside the box. posMax must
+        // Spawns one explosion per min/max pair at a random point inside the box. posMax must
         // have at least as many entries as posMin.
         for(int i = 0; i < posMin.Length; ++i)
         {
-            pos = this.transform.position + new Vector3(Random.Range(posMin[i].position.x, posMax[i].position.x), Random.Range(posMin[i].position.y, posMax[i].position.y), Random.Range(posMin[i].position.z, posMax[i].position.z));
+            pos = new Vector3(Random.Range(posMin[i].position.x, posMax[i].position.x), Random.Range(posMin[i].position.y, posMax[i].position.y), Random.Range(posMin[i].position.z, posMax[i].position.z));
 
             COMMON.MapHelper.LoadResource("Effect/Effects/zidan/e1002/0002C", pos);
         }
