@@ -175,7 +175,7 @@ public class BaseWeaponUnit : MonoBehaviour, IWeaponUnit
 
         float speedRatio = 1.0f;
 
-        if (PointsSystem.instance && PointsSystem.instance.IsInEndlessTower())
+        if (tankInfo != null && PointsSystem.instance && PointsSystem.instance.IsInEndlessTower())
         {
             speedRatio = (tankInfo.fAmmoSpeedRatio > 0) ? tankInfo.fAmmoSpeedRatio : 1;
         }
