@@ -29,6 +29,10 @@ public class BattleResult : MonoBehaviour {
 		// listeners.
 		Messenger.AddListener<CSBattleEndS>("OnGetFightReslutData", OnGetFightReslutData);
 	}
+
+	void OnDestroy () {
+		Messenger.RemoveListener<CSBattleEndS>("OnGetFightReslutData", OnGetFightReslutData);
+	}
 	
 	/// <summary>
 	/// 更新战斗结果数据
