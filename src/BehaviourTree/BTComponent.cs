@@ -79,8 +79,11 @@ public class BTComponent : MonoBehaviour
 
         BTreeEvent eve = new BTreeEvent();
         eve.type = BTreeEvent.EventType.OneTick;
-        // The born event is sent even when loading failed. If bt stays null, this throws.
-        bt.SendEvent("ObjBorn",eve);
+        // The born event is sent even when loading failed, as long as a tree was produced.
+        if (bt != null)
+        {
+            bt.SendEvent("ObjBorn",eve);
+        }
 
         // Every instance listens to all tank deaths. OnDie filters by comparing the transform.
         Messenger.AddListener<GameObject>("OnTankDie",OnDie);
@@ -120,7 +123,10 @@ public class BTComponent : MonoBehaviour
         {
 			 BTreeEvent eve=new BTreeEvent();
             eve.type = BTreeEvent.EventType.OneTick;
-			 bt.SendEvent("ObjDie",eve);
+			 if (bt != null)
+			 {
+			 	bt.SendEvent("ObjDie",eve);
+			 }
 			 laterValidBTree = true;
         }   
     }
