@@ -229,10 +229,12 @@ namespace BehaviourTree
                 {
                     curFollowRecord = tempRtFollow;
                     numFollow++;
-                    // Passing MaxChilds only logs an error. Loading goes on until the chain ends.
+                    // Passing MaxChilds logs an error and stops loading this group as failed.
                     if (numFollow > MaxChilds)
                     {
                         Debug.LogError("Error in loadrecord , the loaded childs task counts is more than MaxChilds. MaxChilds =" + MaxChilds);
+                        result = false;
+                        break;
                     }
                 }
                 if(!result)
