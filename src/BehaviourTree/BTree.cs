@@ -30,9 +30,9 @@ namespace BehaviourTree
                 this.context = context;
             }
             entry = new Sequence();
-            // The argument is passed here, not this.context. When context is null, the entry gets
-            // a null context even though the tree made its own.
-            entry.Initiate(context);
+            // The tree's own context is passed here, so the entry shares it even when the
+            // argument was null.
+            entry.Initiate(this.context);
             return true;
         }
         public void Update()
