@@ -139,6 +139,8 @@ public class Border : MonoBehaviour {
     {
         // initialize border leave update state
         m_NeedUpdateBorder = false;
+        m_CurrTopZ = topZValue;
+        m_currBottomZ = bottomZValue;
 
         // get main camera pos & view height
         GameObject go = GameObject.Find("Main Camera");
