@@ -150,6 +150,11 @@ public class Boss2010308 : BaseBoss
             NGUITools.SetActive(DamageTailEffect, false);
         }
 
+        if (RandomGasBomb != null)
+        {
+            NGUITools.SetActive(RandomGasBomb, false);
+        }
+
         // Reset so a reused boss waits the full GasAttackFreq before its first gas attack.
         _gasAttackTimer = 0f;
     }
