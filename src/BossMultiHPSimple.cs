@@ -140,7 +140,7 @@ public class BossMultiHPSimple : MonoBehaviour
                 backSprite.spriteName = nameUISpriteHP[curBar - 1];
                 NGUITools.SetActiveSelf(backSprite.gameObject, true);
             }
-            curSprite.spriteName = nameUISpriteHP[(curBar > 0) ? curBar - 1 : curBar];
+            curSprite.spriteName = nameUISpriteHP[Mathf.Min(curBar, nameUISpriteHP.Length - 1)];
 
             // Get current segment hp.
             int exHP = _curHP % hpPerBar;
