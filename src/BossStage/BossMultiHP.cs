@@ -83,6 +83,7 @@ namespace BossStage
             // Restarting on enable avoids a second checker running alongside the one started in
             // Start.
             StopAllCoroutines();
+            IsHpChanging = false;
             StartCoroutine(CheckHpChange(0.3f));
         }
 
