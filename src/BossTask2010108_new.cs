@@ -175,9 +175,6 @@ public class BossTask2010108_new : MonoBehaviour
     void OnDestroy()
     {
         Messenger.RemoveListener<GameObject>("CreatePlayerTank", OnPlayerReBorn);
-        // GameOver also runs on destroy; in the endless tower it destroys this object a second
-        // time.
-        GameOver();
     }
 
     private void GameOver()
@@ -291,8 +288,10 @@ public class BossTask2010108_new : MonoBehaviour
                 GameObject player = GameObject.Find("Player");
                 if (player == null)
                 {
-                    //game over no player.
-                    yield break;
+                    //no player right now, try again next round.
+                    movecontrol.stopMove = false;
+                    yield return new WaitForSeconds(jgl.weaponData.attackInteval);
+                    continue;
                 }
                 Vector3 range = new Vector3(1, 0, 0);
                 Vector3 posPlayer = transform.position;
