@@ -232,6 +232,11 @@ public class BountyMonsterAI : MonoBehaviour
 	
 	void OnCollisionStay (Collision hit)
 	{
+		if (m_CurState == StateMode.ESCAPE)
+		{
+			return;
+		}
+		
 		if (hit.contacts == null || hit.contacts.Length == 0)
 		{
 			return;
