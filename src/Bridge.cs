@@ -150,9 +150,9 @@ public class Bridge : MonoBehaviour
 		}
 		
 		m_CurrTime += Time.deltaTime;
-		// Every m_TimeSpace seconds the Connect flag flips. A value of 0 makes it flip every
-		// frame.
-		if (m_CurrTime >= m_TimeSpace)
+		// Every m_TimeSpace seconds the Connect flag flips. A value of 0 disables the
+		// switching.
+		if (m_TimeSpace > 0 && m_CurrTime >= m_TimeSpace)
 		{
 			if (!m_AnimatorController)
 			{
