@@ -139,7 +139,8 @@ public class BuffOnTank : MonoBehaviour {
 			EffectSequencer seq = trans.gameObject.GetComponent<EffectSequencer>();
 			if(seq != null){
 				seq.Stop();
-				Destroy(seq);//可能会需要处理
+				trans.parent = null;
+				Destroy(trans.gameObject);//可能会需要处理
 			}
 		}
 	}
@@ -470,6 +471,14 @@ public class BuffOnTank : MonoBehaviour {
 	
 	private List<BuffTimer> m_BuffTimers = new List<BuffTimer>();
 	
+	private int GetTimerLevel(int buffId){
+		foreach(BuffTimer bt in m_BuffTimers){
+			if(bt.buff.iID == buffId)
+				return bt.level;
+		}
+		return -1;
+	}
+	
     /// <summary>
     /// 获取一次Buff数据
     /// </summary>
@@ -499,6 +508,7 @@ public class BuffOnTank : MonoBehaviour {
 		}
 		
 		CreateBuffEffects(buffId, buff);
+		int prevTimerLevel = GetTimerLevel(buff.iID);
 		AddTimerBuff(buff, iBuffLevel);
 		
 		//根据Buff的类型进行特效+功能处理,只处理2类
@@ -549,7 +559,11 @@ public class BuffOnTank : MonoBehaviour {
 			}else if(func == BuffType.BUFF_TYPE_ADD_ATTR){//增加属性的需要在时间计时器结束的时候特殊处理还原（增加的属性）
 				TankBase tank = gameObject.GetComponent<TankBase>();
 				if(tank != null){
-					tank.SetBuffAttr((BASE_ATTR_TYPE)buff.astBuffFunc[idx].iFuncValue, funcValue);
+					int addValue = funcValue;
+					if(prevTimerLevel >= 0){
+						addValue = prevTimerLevel <= iBuffLevel ? funcValue - Common.GetGrowValueOnBuff(prevTimerLevel, buff.astBuffFunc[idx]) : 0;
+					}
+					tank.SetBuffAttr((BASE_ATTR_TYPE)buff.astBuffFunc[idx].iFuncValue, addValue);
 				}
 			}else if(func == BuffType.BUFF_TYPE_NEAR_ADDTION){//临近区域额外伤害赋值
 				TankBase tank = gameObject.GetComponent<TankBase>();
