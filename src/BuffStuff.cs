@@ -74,8 +74,8 @@ public class BuffStuff
     }
 
     /// <summary>
-    /// Zeroes every counter, including the Min fields, so CalcBuffTime never lowers a Min below
-    /// zero unless a duration is negative.
+    /// Zeroes every counter, including the Min fields, which CalcBuffTime and CalcPromoteSpeed take
+    /// as unset.
     /// </summary>
     public void Reset()
     {
@@ -433,8 +433,8 @@ public class BuffStuff
 
     /// <summary>
     /// Folds one duration into a running total, max and min. Because the fields start at 0, Max
-    /// starts at 0 and Min stays 0 for non-negative durations: durations 5 and 3 give total 8, max
-    /// 5, min 0.
+    /// starts at 0 and a Min of 0 is taken as unset: durations 5 and 3 give total 8, max
+    /// 5, min 3.
     /// </summary>
     private void CalcBuffTime(int iDuration, ref int iTotal, ref int iMax, ref int iMin)
     {
@@ -442,13 +442,13 @@ public class BuffStuff
         if (iDuration > iMax)
             iMax = iDuration;
 
-        if (iDuration < iMin)
+        if (iMin == 0 || iDuration < iMin)
             iMin = iDuration;
     }
 
     /// <summary>
-    /// Same max/min fold for the speed bonus value; with both starting at 0, the min only changes
-    /// for a negative bonus.
+    /// Same max/min fold for the speed bonus value, which is 0 while no speed buff is on; with both
+    /// starting at 0, a min of 0 is taken as unset and replaced by the next nonzero bonus.
     /// </summary>
     public void CalcPromoteSpeed(int addSpeed)
     {
@@ -456,7 +456,7 @@ public class BuffStuff
         if (addSpeed > iSpeedPromotePercentMax)
             iSpeedPromotePercentMax = addSpeed;
 
-        if (addSpeed < iSpeedPromotePercentMin)
+        if (addSpeed != 0 && (iSpeedPromotePercentMin == 0 || addSpeed < iSpeedPromotePercentMin))
             iSpeedPromotePercentMin = addSpeed;
 
     }
