@@ -199,6 +199,12 @@ public class Tank
     public int iMoveDownTotal;
     public int iMoveLeftTotal;
     public int iMoveRightTotal;
+    private bool m_DemageMinSet;
+    private bool m_CritDemageMinSet;
+    private bool m_AttackCDMinSet;
+    private bool m_AreaMinSet;
+    private bool m_AttactUserMinSet;
+    private bool m_ImpactUserMinSet;
 
     public Tank() { }
 
@@ -213,18 +219,21 @@ public class Tank
     public void RecordRadius(int r)
     {
         iUserTankAreaMax = Mathf.Max(r, iUserTankAreaMax);
-        iUserTankAreaMin = Mathf.Min(r, iUserTankAreaMin);
+        iUserTankAreaMin = m_AreaMinSet ? Mathf.Min(r, iUserTankAreaMin) : r;
+        m_AreaMinSet = true;
     }
     public void RecordDamage(int d)
     {
         iDemageMax = Mathf.Max(d, iDemageMax);
-        iDemageMin = Mathf.Min(d, iDemageMin);
+        iDemageMin = m_DemageMinSet ? Mathf.Min(d, iDemageMin) : d;
+        m_DemageMinSet = true;
     }
     public void RecordCriticalDamage(int d)
     {
         iCritCount++;
         iCritDemageMax = Mathf.Max(d, iCritDemageMax);
-        iCritDemageMin = Mathf.Min(d, iCritDemageMin);
+        iCritDemageMin = m_CritDemageMinSet ? Mathf.Min(d, iCritDemageMin) : d;
+        m_CritDemageMinSet = true;
     }
     /// <summary>
     /// Crushing hits update the Attact range and other hits update the Impact range. Both kinds add
@@ -235,12 +244,14 @@ public class Tank
         if (isCrushed)
         {
             iAttactUserMax = Mathf.Max(d, iAttactUserMax);
-            iAttactUserMin = Mathf.Min(d, iAttactUserMin);
+            iAttactUserMin = m_AttactUserMinSet ? Mathf.Min(d, iAttactUserMin) : d;
+            m_AttactUserMinSet = true;
         }
         else
         {
             iImpactUserMax = Mathf.Max(d, iImpactUserMax);
-            iImpactUserMin = Mathf.Min(d, iImpactUserMin);
+            iImpactUserMin = m_ImpactUserMinSet ? Mathf.Min(d, iImpactUserMin) : d;
+            m_ImpactUserMinSet = true;
         }
         iDemageUserCount++;
         iDemageUserTotal += d;
@@ -248,7 +259,8 @@ public class Tank
     public void RecordAttackCD(int ms)
     {
         iUserTankAttackCDMax = Mathf.Max(ms, iUserTankAttackCDMax);
-        iUserTankAttackCDMin = Math.Min(ms, iUserTankAttackCDMin);
+        iUserTankAttackCDMin = m_AttackCDMinSet ? Math.Min(ms, iUserTankAttackCDMin) : ms;
+        m_AttackCDMinSet = true;
     }
     /// <summary>
     /// Each axis is split by sign into two totals. Fractions are dropped per call, so two moves of
@@ -299,6 +311,12 @@ public class Tank
         iMoveDownTotal = 0;
         iMoveLeftTotal = 0;
         iMoveRightTotal = 0;
+        m_DemageMinSet = false;
+        m_CritDemageMinSet = false;
+        m_AttackCDMinSet = false;
+        m_AreaMinSet = false;
+        m_AttactUserMinSet = false;
+        m_ImpactUserMinSet = false;
     }
 }
 
@@ -372,6 +390,7 @@ public class NormalTank
     public int iEnemyTankScoreMin;
     public int iEnemyTankAttackCount;
     public byte[] szEnemyTankAttackCount1;
+    private bool m_HpMinSet;
 
     public NormalTank()
     {
@@ -389,11 +408,13 @@ public class NormalTank
         iEnemyTankScoreMax = 0;
         iEnemyTankScoreMin = 0;
         iEnemyTankAttackCount = 0;
+        m_HpMinSet = false;
     }
     public void RecordHp(int hp)
     {
         iEnemyTankHpMax = Mathf.Max(hp, iEnemyTankHpMax);
-        iEnemyTankHpMin = Mathf.Min(hp, iEnemyTankHpMin);
+        iEnemyTankHpMin = m_HpMinSet ? Mathf.Min(hp, iEnemyTankHpMin) : hp;
+        m_HpMinSet = true;
 
         iEnemyTankCount++;
     }
@@ -465,6 +486,7 @@ public class GoldBrick
     public int iGoldCount;
     public int iGoldScoreMax;
     public int iGoldScoreMin;
+    private bool m_GoldScoreMinSet;
 
     public GoldBrick()
     {
@@ -476,6 +498,7 @@ public class GoldBrick
         iGoldCount = 0;
         iGoldScoreMax = 0;
         iGoldScoreMin = 0;
+        m_GoldScoreMinSet = false;
     }
 
     public void AddGoldCount()
@@ -484,16 +507,17 @@ public class GoldBrick
     }
     public void CalcScoreTotal(int addScore)
     {
-        // The total sums the scores. Max and min are compared against the values left by the
-        // previous call or by Reset.
+        // The total sums the scores. Max is compared against the value left by the previous call
+        // or by Reset; min starts from the first score after Reset.
         iGoldScoreTotal += addScore;
         if (addScore > iGoldScoreMax)
         {
             iGoldScoreMax = addScore;
         }
-        if (addScore < iGoldScoreMin)
+        if (!m_GoldScoreMinSet || addScore < iGoldScoreMin)
         {
             iGoldScoreMin = addScore;
+            m_GoldScoreMinSet = true;
         }
     }
 }
