@@ -378,7 +378,7 @@ public class CPlayerSystem : CGameSystem
         destPos.fPosX = dest.x;
         destPos.fPosZ = dest.z;
         cltBody.stObjMove.stToPos = destPos;
-        network.SendMsg(cltBody, CS_CMD_TYPE.CS_CMD_OBJ_SWITCH);
+        network.SendMsg(cltBody, CS_CMD_TYPE.CS_CMD_OBJ_MOVE);
     }
     public void SendObjShootMsg(CSObjPos ObjPos)
     {
@@ -758,16 +758,16 @@ public class CPlayerSystem : CGameSystem
         }
 
         Stage stage = CGameRoot.GetGameSystem<CGameSafe>().GetStage();
-        // A decrease is detected by comparing the old value with the new one, and the new balance
-        // is what gets added. For example, diamonds going from 100 to 80 adds 80, not 20.
+        // A decrease is detected by comparing the old value with the new one, and the amount spent
+        // is what gets added. For example, diamonds going from 100 to 80 adds 20.
         if (_roleData.iDiamond > propData.iDiamond)
         {
-            stage.iCostMoney1 += propData.iDiamond;
+            stage.iCostMoney1 += _roleData.iDiamond - propData.iDiamond;
         }
 
         if (_roleData.iGold > propData.iGold)
         {
-            stage.iCostMoney2 += propData.iGold;
+            stage.iCostMoney2 += _roleData.iGold - propData.iGold;
         }
     }
 
