@@ -571,11 +571,16 @@ public class CSoldierSystem : CGameSystem
 					{
 						//移动数据
 						data = this.ChangeList(itemDB.stItemSpecAttr.stRaiderAttr);
+						if (data == null && itemDB.stItemSpecAttr.stRaiderAttr != null)
+						{
+							// The bag update may already have moved it out of the inactive list.
+							data = this.GetActiveDataByID(itemDB.stItemSpecAttr.stRaiderAttr.iID);
+						}
 
 						//如果是新激活的坦克手，显示奇兵激活成功提示
 						if (data == null)
 						{
-							// No inactive entry matched, so no unit was moved. The loot card, the
+							// The unit is neither in the inactive list nor owned. The loot card, the
 							// sound and the broadcast are all skipped.
 							break;
 						}
@@ -826,6 +831,10 @@ public class CSoldierSystem : CGameSystem
 				data.CalculateProperties(_ResSystem);
 				// This assumes InitializeData has already created _soldierList.
 				_soldierList.Add(data);
+				if (_inactiveList != null)
+				{
+					_inactiveList.RemoveAll(d => d.id == data.id);
+				}
 
 				_cacheNewSoldierData = data;
 			}
@@ -915,7 +924,7 @@ public class CSoldierSystem : CGameSystem
 
 	/// <summary>
 	/// A tankId above 0 searches that tank's slots, and anything else reads the bag item with that
-	/// id. A tank that has no slot with this id returns the last slot it checked, not null.
+	/// id. A tank that has no slot with this id returns null.
 	/// </summary>
 	private cs.RaiderDB FindRadierDB(int tankId, int raiderId)
 	{
@@ -937,11 +946,11 @@ public class CSoldierSystem : CGameSystem
 		{
 			CItemSystem iSys = CGameRoot.GetGameSystem<CItemSystem>();
 			cs.ItemDB iDB = iSys.GetItemDBByID(raiderId);
-			rdb = iDB.stItemSpecAttr.stRaiderAttr;
+			rdb = iDB != null ? iDB.stItemSpecAttr.stRaiderAttr : null;
 			return rdb;
 		}
 
-		return rdb;
+		return null;
 	}
 
 	private void ShowSoldierCardLootUI(SoldierData sd)
