@@ -161,6 +161,7 @@ public class CTaskSystem : CGameSystem
             if (taskDesc.nLevelLimit > m_playerSystem.roleData.iLevel)
                 return false;
 
+            bool hasAnyPre = false;
             for (int i = 0; i < taskDesc.PreTaskIDs.Length; i++)
             {
                 int preTask = taskDesc.PreTaskIDs[i];
@@ -173,7 +174,7 @@ public class CTaskSystem : CGameSystem
                 TaskData preTaskData = GetTaskDataByID(preTask); //N 已解锁   
                 // chPreTaskCond 0 means every prerequisite must be claimed. Any other value means
                 // one claimed prerequisite is enough. If none is claimed in the "any" mode, the
-                // loop falls through to true.
+                // task is not available.
                 if (taskDesc.chPreTaskCond == 0)
                 {
                     if (!preTaskData.IsGetAward())   // 所有
@@ -181,10 +182,13 @@ public class CTaskSystem : CGameSystem
                 }
                 else
                 {
+                    hasAnyPre = true;
                     if (preTaskData.IsGetAward())   // 任意一个
                         return true;
                 }
             }
+            if (hasAnyPre)
+                return false;
         }
         return true;
     }
@@ -292,9 +296,11 @@ public class CTaskSystem : CGameSystem
             return HandleEventReturns.EVENT_CONTINUE;
         }
 
-        // The indexer throws KeyNotFoundException if no task of this type has been loaded yet, for
+        // Nothing is applied if no task of this type has been loaded yet, for
         // example when no GETLIST has arrived.
-        List<TaskData> mTaskList = m_TaskTypeDict[mTask.bTaskType];
+        List<TaskData> mTaskList;
+        if (!m_TaskTypeDict.TryGetValue(mTask.bTaskType, out mTaskList))
+            return HandleEventReturns.EVENT_CONTINUE;
         if (mTaskList != null)
         {
             for (int i = 0; i < mTaskList.Count; i++)
