@@ -168,7 +168,7 @@ public class CommPortal : MonoBehaviour {
         if (type == cs.GAMEOBJ_TYPE.OBJTYPE_LASERTOWER)
         {
             CommPortal commPortal = csToObj.GetComponentInChildren<CommPortal>();
-            if (commPortal == null)
+            if (commPortal == null || commPortal != this)
             {
                 return;
             }
