@@ -101,6 +101,7 @@ public class DropAfterTankDied : MonoBehaviour {
                 // typeProb is a running total indexed from 1. For example, weights 10 and 30 give
                 // [0, 10, 40], so a roll in [10, 40) picks the second entry.
                 int[] typeProb = new int[iTypeNum + 1];
+                int[] typeIndex = new int[iTypeNum + 1];
 				//计算出总数值用于随机 并将权重分散
                 for (int i = 0; i < iTypeNum; i++)
                 {
@@ -109,6 +110,7 @@ public class DropAfterTankDied : MonoBehaviour {
                         totalProb += resLootSolution.astLootProbArray[i].iProb;
                         prodTypeNum++;
                         typeProb[prodTypeNum] = totalProb;
+                        typeIndex[prodTypeNum] = i;
                     }
                 }
                 //array 相加为random结果 分段 
@@ -129,10 +131,9 @@ public class DropAfterTankDied : MonoBehaviour {
                 {
                     if (iRandomNum >= typeProb[i] && iRandomNum < typeProb[i + 1])
                     {
-                        // Bucket i is indexed over the positive weight entries, so
-                        // astLootProbArray[i] only lines up when no earlier entry has a weight of
-                        // 0.
-                        _iDropBuff[0] = resLootSolution.astLootProbArray[i].iBuffId;
+                        // Bucket i is indexed over the positive weight entries, so typeIndex maps
+                        // it back to its entry in astLootProbArray.
+                        _iDropBuff[0] = resLootSolution.astLootProbArray[typeIndex[i + 1]].iBuffId;
                         break;
                     }
                 }
