@@ -120,7 +120,7 @@ public class EffectSequencer : MonoBehaviour
     {
       item = Items[i]._instance;
       if (item == null)
-        break;
+        continue;
 
       particles = item.GetComponentsInChildren<ParticleSystem>();
       if (particles != null)
@@ -132,11 +132,15 @@ public class EffectSequencer : MonoBehaviour
 
       if (Items[i]._timer > 0 && (Items[i].Duration - Items[i]._timer) > 0)
         delay += (Items[i].Duration - Items[i]._timer);
+      UnloadEffectItem(i);
     }
 
     // The longer Duration is kept, so repeated calls keep growing it.
     if (LoadEffectItem(0))
+    {
       Items[0].Duration += delay;
+      _current = 0;
+    }
   }
 
   public void Reset()
@@ -149,7 +153,7 @@ public class EffectSequencer : MonoBehaviour
     {
       item = Items[i]._instance;
       if (item == null)
-        break;
+        continue;
 
       particles = item.GetComponentsInChildren<ParticleSystem>();
       if (particles != null)
@@ -158,9 +162,11 @@ public class EffectSequencer : MonoBehaviour
           particle.Stop(true);
           particle.Clear(true);
         }
+      UnloadEffectItem(i);
     }
 
-    LoadEffectItem(0);
+    if (LoadEffectItem(0))
+      _current = 0;
   }
 
   private bool LoadEffectItem(int index)
