@@ -146,7 +146,7 @@ public class EndlessBossManager : MonoBehaviour
             CapsuleCollider cc = _currentBoss.GetComponentInChildren<CapsuleCollider>();
             if(cc != null)
             {
-                bounds.center = cc.center;
+                bounds.center = cc.transform.TransformPoint(cc.center);
                 bounds.size = new Vector3(cc.radius * 2.0f, cc.radius * 2.0f, cc.height);
             }
         }
@@ -436,8 +436,9 @@ public class EndlessBossManager : MonoBehaviour
         AudioManager.instance.SetBackgroundMusic(2);
     }
 
-    private void OnDestory()
+    private void OnDestroy()
     {
+        Messenger.RemoveListener<COMMON.EndlessBossBorn>("EndlessBossBorn", OnEndlessBossBorn);
         Messenger.RemoveListener<GameObject>("OnTankDie", OnTankDie);
     }
 
