@@ -326,7 +326,7 @@ public class EndlessFight : MonoBehaviour {
         PlayerTankCreate.instance.ReviveTank((int)ReviveType.REVIVE_MOVING_STRONGHOLD_TIMEOUT);
 
         ReviveUI revivePanel = reviveUI.GetComponent<ReviveUI>();
-        if (revivePanel != null && revivePanel.ReviveCount > 0)
+        if (revivePanel != null)
         {
             revivePanel.SendReviveMsg((int)ReviveType.REVIVE_MOVING_STRONGHOLD_TIMEOUT, (sbyte)m_ReviveTimes, m_SkillReviveID, m_SkillReviveRaiderID);
         }
