@@ -71,9 +71,8 @@ public class EndlessShopItem : MonoBehaviour
 	public void OnClickBuyBtn()
 	{
 		CPlayerSystem playerSystem = CPlayerSystem.instance;
-		// Cost is unit price times the slot's stack size, so a stack of 3 at 10 each checks for
-		// 30.
-		if (false == playerSystem.CheckMoneyGuide(_iMoneyType, _iPrice * _itemNum))
+		// Cost is the slot price, which already covers the slot's whole stack.
+		if (false == playerSystem.CheckMoneyGuide(_iMoneyType, _iPrice))
 		{
 			return;
 		}
