@@ -134,8 +134,8 @@ public class EscrotSkill : MonoBehaviour
             }
         }
 
-        // The level is worked out but never returned; this always returns 0.
-        return 0;
+        // Returns the level of the revive skill with the most revives, or 0 if there is none.
+        return level;
     }
 
     public int GetReviveSkillID()
@@ -278,6 +278,11 @@ public class EscrotSkill : MonoBehaviour
             if (EUS.skill.bSkillTrigerCond > 0)
             {
                 continue;//被动技能，但是条件不全，都不行
+            }
+
+            if (EUS.skill.bSkillFunType != 0)
+            {
+                continue;//不是技能就不执行
             }
 
             // A one-shot skill is skipped after its first successful use.
