@@ -179,10 +179,7 @@ public class EventDispatcher : CGameSystem
 
     void DispatchPendingEvents()
     {
-        foreach(var e in lPendingEvents)
-        {
-            lEvents.Add(e);
-        }
+        lEvents.InsertRange(0, lPendingEvents);
 
         lPendingEvents.Clear();
     }
@@ -191,38 +188,42 @@ public class EventDispatcher : CGameSystem
     {
         lock (this)
         {
+            // Pending events are moved ahead of newer events in lEvents, so they run on this pass.
+            DispatchPendingEvents();
             if (lEvents.Count == 0)
             {
-                // Pending events are moved into lEvents only when the queue is empty, so they run
-                // on the next pass.
-                DispatchPendingEvents();
 				return;
 			}
 
             isHandlingEvent = true;
-            foreach (EventBase eb in lEvents)
+            try
             {
-                // The lookup needs the key to still exist. Removing an ID from registedCallbacks
-                // after its events were queued would throw here.
-                List<EventCallback> callbackList = registedCallbacks[eb.iEventID];
-                for (int i = 0; i < callbackList.Count; i++)
+                foreach (EventBase eb in lEvents)
                 {
-                    EventCallback ec = callbackList[i];
-                    if (ec == null)
+                    // The lookup needs the key to still exist. Removing an ID from registedCallbacks
+                    // after its events were queued would throw here.
+                    List<EventCallback> callbackList = registedCallbacks[eb.iEventID];
+                    for (int i = 0; i < callbackList.Count; i++)
                     {
-                        continue;
-                    }
-                    if (ec.Invoke(eb) == HandleEventReturns.EVENT_END)
-                    {
-                        break;
+                        EventCallback ec = callbackList[i];
+                        if (ec == null)
+                        {
+                            continue;
+                        }
+                        if (ec.Invoke(eb) == HandleEventReturns.EVENT_END)
+                        {
+                            break;
+                        }
                     }
                 }
             }
-            // If a handler throws, this is skipped and the flag stays true, so later events and
-            // unregistrations keep going to the deferred paths.
-            isHandlingEvent = false;
+            finally
+            {
+                // Runs even if a handler throws, so the flag is reset and the queue is emptied.
+                isHandlingEvent = false;
 
-            lEvents.Clear();
+                lEvents.Clear();
+            }
             
         }
     }
