@@ -49,6 +49,10 @@ public class ExtrusionDoor : MonoBehaviour
     {
         m_BeginTime = Time.time;
         m_AnimatorController.SetInteger(m_StateName, (int)m_StateValue);
+    }
+
+    void OnEnable()
+    {
         if(m_HitHurt)
             Messenger.AddListener<GameObject>("ByHitTargetEnter", ByHitTargetEnter);  //于抵触碰撞检查
     }
@@ -67,6 +71,8 @@ public class ExtrusionDoor : MonoBehaviour
 
     void OnDisable()
     {
+        if(m_HitHurt)
+            Messenger.RemoveListener<GameObject>("ByHitTargetEnter", ByHitTargetEnter);
     }
 
     void Update()
