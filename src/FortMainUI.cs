@@ -41,6 +41,7 @@ public class FortMainUI : MonoBehaviour
 	{
 		// Unsubscribes the static resize event so a destroyed panel is not called back.
 		UICamera.onScreenResize -= ScreenSizeChanged;
+		Messenger.RemoveListener("UpdateFortData", UpdateFortUI);
 		instance = null;
 	}
 
