@@ -197,6 +197,13 @@ public class FortTeamConfigPanel : MonoBehaviour
 
     public void ConfirmChallenge(GameObject go)
     {
+        //阵容全灭
+        if (CFortSystem.instance.GetAliveFightTankNum() == 0)
+        {
+            MessageBox.ShowBox(string.Empty, "请选择可战斗的坦克出战");
+            return;
+        }
+
         CFortSystem.instance.SendFortTankConfigMsg();
     }
 
