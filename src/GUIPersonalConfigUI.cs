@@ -97,6 +97,7 @@ public class StageDescUI : MonoBehaviour
 	
 	private void ShowTankAndRaiderInfo()
 	{
+		m_HasMaintank = true;
 		CTankRoleSystem	tankRoleSys = CGameRoot.GetGameSystem<CTankRoleSystem>();
 		CSoldierSystem	soldierSys = CGameRoot.GetGameSystem<CSoldierSystem>();
 		if( tankRoleSys == null || soldierSys == null )
@@ -437,7 +438,7 @@ public class StageDescUI : MonoBehaviour
 		if( !CanClickAfterShown() )
 			return ;
 
-		// Cleared only by ShowTankAndRaiderInfo, and never set back to true within this class.
+		// Set by ShowTankAndRaiderInfo each time the stage info is refreshed.
 		if( !m_HasMaintank )
 		{
 			MessageBox.ShowBox("Tips", "没有出战坦克，不能进入战斗！");
