@@ -134,7 +134,10 @@ public class GameManager : MonoBehaviour
 
     void OnDestroy()
     {
-        instance = null;
+        if (instance == this)
+        {
+            instance = null;
+        }
     }
 
     // 场景加载时需要调用
