@@ -91,6 +91,7 @@ public class GuideInBattle : MonoBehaviour
 				// lookup runs once.
 				if ((null == ptc) || (null == ptc.SelfTank))
 				{
+					ptc = null;
 					yield return null;
 					continue;
 				}
@@ -226,9 +227,10 @@ public class GuideInBattle : MonoBehaviour
 			// Find buff
 			for (int i = 0; i < BattleFieldControl.DROP_ROOT.childCount; ++i)
 			{
-				drop = BattleFieldControl.DROP_ROOT.GetChild(i);
-				if (-1 != drop.name.IndexOf("buff") || -1 != drop.name.IndexOf("Buff"))
+				Transform child = BattleFieldControl.DROP_ROOT.GetChild(i);
+				if (-1 != child.name.IndexOf("buff") || -1 != child.name.IndexOf("Buff"))
 				{
+					drop = child;
 					break;
 				}
 			}
@@ -339,6 +341,7 @@ public class GuideInBattle : MonoBehaviour
 				ptc = PlayerTankCreate.instance;
 				if ((null == ptc) || (null == ptc.SelfTank))
 				{
+					ptc = null;
 					yield return null;
 					continue;
 				}
