@@ -55,8 +55,10 @@ public class GuideInMainUI : MonoBehaviour
             {
                 start = false;
             }
-
-            start = true;
+            else
+            {
+                start = true;
+            }
         }
 
         if(start)
