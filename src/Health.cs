@@ -170,8 +170,7 @@ public class Health : MonoBehaviour
         }
 
         int tankType = _tankBase.iTankType;
-        // Non-negative tank types count as enemies for broadcasts, kill statistics and damage
-        // records.
+        // Non-negative tank types count as enemies for broadcasts and kill statistics.
         bool isEnemyTank = tankType >= 0;
         int tankBuffMaxHp = _tankBase.m_buffAttrList[BASE_ATTR_TYPE.ATTR_TANK_MAXHP];
         // A positive buff max-HP value acts as a shield: it absorbs damage first, and only the
@@ -286,7 +285,7 @@ public class Health : MonoBehaviour
         }
 
         // 玩家战车被打记录，用于计算难度
-        if( isEnemyTank && gameObject.CompareTag( "Player" ) )
+        if( gameObject.CompareTag( "Player" ) )
         {
             Tank tank = CGameSafe.instance.GetTank();
             tank.RecordDamageToMe( ( int )harm.harm, harm.type == HarmType.Crushed );
