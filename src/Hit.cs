@@ -87,6 +87,7 @@ public class Hit : MonoBehaviour
         // and bonus damage are measured from here.
         m_BornPos = gameObject.transform.position;
         m_bSelfHitOnce = false;
+        m_Area = 0;
 
         if (_comeFrom != null)
         {
@@ -247,16 +248,21 @@ public class Hit : MonoBehaviour
         }
 
         bool bEndLessfightMode = PointsSystem.instance.IsInEndlessTower();
+        int wallCalRet = 0;
+        if (hitTag == "Wall" || hitTag == "Home" || hitTag == "TargetBuilding")
+        {
+            wallCalRet = CalculateDamage(hit.gameObject);
+        }
 
         // 先爆炸 在伤害
-        if (ammoAttrRef != null && ammoAttrRef[BASE_ATTR_TYPE.ATTR_AMMO_EXPLOSION_ID] != 0 && !hit.isTrigger && CalculateDamage(hit.gameObject) != -1)
+        if (ammoAttrRef != null && ammoAttrRef[BASE_ATTR_TYPE.ATTR_AMMO_EXPLOSION_ID] != 0 && !hit.isTrigger && wallCalRet != -1)
         {
             TryExplode(hit.gameObject);
         }
 
         if (hitTag == "Wall" || hitTag == "Home" || hitTag == "TargetBuilding")
         {
-            int calRet = CalculateDamage(hit.gameObject);
+            int calRet = wallCalRet;
             // 无视该弹药
             if (calRet == (int)CalculateDamageReturnType.IgnoreAmmo)
             {
@@ -284,7 +290,7 @@ public class Hit : MonoBehaviour
                 // applied locally; the server result is applied elsewhere.
                 if (PointsSystem.IsPvpPoint)
                 {
-                    if (syncServer)
+                    if (isLocalTankShoot && ps != null)
                     {
                         ps.SendMapItemHurtMsg(hit.transform.position.x, hit.transform.position.z, harm.harm);
                     }
@@ -421,7 +427,7 @@ public class Hit : MonoBehaviour
             Harm harm = GetDamage(hit.gameObject);
             if (PointsSystem.IsPvpPoint)
             {
-                if (syncServer)
+                if (isLocalTankShoot && ps != null)
                 {
                     ps.SendMapItemHurtMsg(hit.transform.position.x, hit.transform.position.z, harm.harm);
                 }
