@@ -30,10 +30,12 @@ namespace HutongGames.PlayMaker.Actions
 			if (this.component.ObjectType == typeof(BoxCollider))
 			{
 				(this.component.Value as BoxCollider).enabled = this.enable.Value;
+				base.Finish();
 			}
 			if (this.component.ObjectType == typeof(PlayMakerFSM))
 			{
 				(this.component.Value as PlayMakerFSM).enabled = this.enable.Value;
+				base.Finish();
 			}
 		}
 		
