@@ -53,6 +53,9 @@ public class ItemTipPanel : MonoBehaviour
 
         _clickGO = clickGo;
         _itemDB = item;
+        _armDB = null;
+        if (armCell != null)
+            armCell.gameObject.SetActive(false);
 
         if (itemCell == null)
         {
@@ -70,6 +73,7 @@ public class ItemTipPanel : MonoBehaviour
         if (itemCell == null)
             return;
 
+        itemCell.gameObject.SetActive(true);
         itemCell.Data = item;
 
         conf.ResItem itemInfo = ResCtrlSystem.instance.resItemBag.GetRecord(item.iID);
@@ -94,6 +98,9 @@ public class ItemTipPanel : MonoBehaviour
 
         _clickGO = clickGo;
         _armDB = arm;
+        _itemDB = null;
+        if (itemCell != null)
+            itemCell.gameObject.SetActive(false);
 
         if (armCell == null)
         {
@@ -111,6 +118,7 @@ public class ItemTipPanel : MonoBehaviour
         if (armCell == null)
             return;
 
+        armCell.gameObject.SetActive(true);
         armCell.SetArmItem(arm);
 
         conf.ResTankArmLevelConf armLevelConf = CTankArmSystem.instance.GetTankArmLevelConf(arm.iID, arm.chRank);
