@@ -34,7 +34,7 @@ public class KeyControl : MonoBehaviour
 				// In PvP, holding the same key as before skips re-issuing the move every frame.
 				if(Input.GetKey(lastKeyCode))
 				{
-					return;
+					goto CheckActionKeys;
 				}
 			}
 
@@ -84,6 +84,7 @@ public class KeyControl : MonoBehaviour
 				}
 		}
 		
+		CheckActionKeys:
 		if(Input.GetKeyDown(KeyCode.Space))
 		{
 			tankAction.TryShoot();
