@@ -224,6 +224,7 @@ public class LoginScript : MonoBehaviour
                 else if (logResult == ApolloResult.UserCancel)
                 {
                     Debug.Log(LOGTAG + "User Cancel Login");
+                    SysWaiting.Instance.Hide();
                 }
                 else
                 {
