@@ -41,6 +41,8 @@ public class LootMulti : MonoBehaviour
 	{
 		lootMoney = 0;
 		LootItems.Clear();
+		CurState = ResultState.State_None;
+		iCurItemIdx = 0;
 		
 		CSLootInfoS groupInfo = result.astLootInfos[0];
 		for (int i = 0; i < groupInfo.bLootNum; ++i) {
@@ -86,11 +88,15 @@ public class LootMulti : MonoBehaviour
             headImg.mainTexture = img;
         }
         
-        // _newLevel stays at its previous value when no level is gained; OnClickPanel treats
+        // _newLevel is zero when no level is gained; OnClickPanel treats
         // nonzero as a level-up.
         if (destLevel > currLevel)
         {
             _newLevel = destLevel;
+        }
+        else
+        {
+            _newLevel = 0;
         }
 
         name.text = Common.UTF8ByteToString(playerSystem.roleAccountData.szNickName);
