@@ -93,6 +93,14 @@ public class LootOneByOne : MonoBehaviour {
     {
         InitVisibility();
 
+        foreach (AddXpUI oldRow in RaiderXPUIList)
+        {
+            if (oldRow != null)
+            {
+                oldRow.transform.parent = null;
+                Destroy(oldRow.gameObject);
+            }
+        }
         RaiderXPUIList.Clear();
         resultFlow.Clear();
         _iCurFlowIdx = 0;
@@ -311,10 +319,11 @@ public class LootOneByOne : MonoBehaviour {
 
     /// <summary>
     /// Rebuilds the whole queue from the current flags, so the setters may be called in any order.
-    /// Each later call simply replaces the previous queue.
+    /// Each later call replaces the previous queue, keeping the animation flags of steps already present.
     /// </summary>
     private void InitResultStateSeq()
     {
+        List<ResultFlow> oldFlow = new List<ResultFlow>(resultFlow);
         resultFlow.Clear();
 
         if (bVictory)
@@ -351,6 +360,16 @@ public class LootOneByOne : MonoBehaviour {
             {
                 ResultFlow rf = new ResultFlow(ResultState.State_Item, LootItemPanel, null);
                 resultFlow.Add(rf);
+            }
+        }
+
+        foreach (ResultFlow flow in resultFlow)
+        {
+            ResultFlow old = oldFlow.Find(o => o.state == flow.state);
+            if (old != null)
+            {
+                flow.animStageInEnd = old.animStageInEnd;
+                flow.animStageOutEnd = old.animStageOutEnd;
             }
         }
     }
