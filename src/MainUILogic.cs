@@ -78,6 +78,10 @@ public class MainUILogic : MonoBehaviour {
     {
         UpdateRechargeTip();
 	    SetUiShow();
+        if (_processMainUILater)
+        {
+            StartCoroutine(UpdateSideButtonState());
+        }
     }
     #endregion
 
