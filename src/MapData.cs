@@ -380,7 +380,7 @@ public class MapData : MonoBehaviour
 				if (!IsValidGrid(startGrid))
 					break;
 				
-				Vector3 testPos = new Vector3(pos.x - 1 + i, pos.y, pos.z + 1 - j);
+				Vector3 testPos = new Vector3(pos.x - 1 + j, pos.y, pos.z + 1 - i);
 				if (excludeArea.Contains(testPos))
 					continue;
 
@@ -401,7 +401,7 @@ public class MapData : MonoBehaviour
 							gridIndex = (startGrid.Row + 1) * m_MapCols + startGrid.Col;
 							if (m_ArrObj[gridIndex] == null)
 							{
-								return pos;
+								return testPos;
 							}
 						}
 					}
@@ -749,8 +749,8 @@ public class MapData : MonoBehaviour
         if (col > 1 || row > 1)
         {
             COMMON.GRIDPOS startGrid;
-            startGrid.Row = row;
-            startGrid.Col = col;
+            startGrid.Row = grid.Row;
+            startGrid.Col = grid.Col;
             ArrayList gridList = COMMON.MapHelper.GetGridRang(startGrid, col, row, m_MapRows, m_MapCols);
             for (int i = 0; i < gridList.Count; ++i)
             {
@@ -1228,7 +1228,7 @@ public class MapData : MonoBehaviour
         GameObject go = GetGameObjectWithGrid(Grid.Row, Grid.Col);
         if (go == null)
         {
-            return true;
+            return !IsInDynamicObstacle(Grid);
         }
 
         // Walls, oil barrels, camps and cells under the truck block movement, while other
