@@ -394,6 +394,10 @@ public class MapTileHealth : MonoBehaviour
         // Every update restarts the show timer, so the bar stays up while hits keep coming.
         _fHPBarLeftTime = _fHPBarShowTime;
 
+        if (_objHPBar == null)
+        {
+            return;
+        }
         UISlider _sliderHP = _objHPBar.GetComponentInChildren<UISlider>();
         _sliderHP.value = fHPPercent;
     }
