@@ -146,8 +146,8 @@ public class MessageBox
     #region 按钮弹窗
 
     /// <summary>
-    /// Cancel callback is not reset here, so a cancel handler left by an earlier ShowBox call would
-    /// still run when this prompt is cancelled.
+    /// Cancel callback is reset here, so a cancel handler left by an earlier ShowBox call does
+    /// not run when this prompt is cancelled.
     /// </summary>
     public static void ShowRechargeGuide(string content = "钻石不足，是否充值?", string strConfirm = "充值")
     {
@@ -156,6 +156,7 @@ public class MessageBox
             Instance.SetActive(true);
             MessageBoxUI messageBox = Instance.GetComponent<MessageBoxUI>();
             // 设置充值对话窗口的回调函数
+            messageBox.onCancelClickCallBack = null;
             messageBox.onConfirmClickCallBack = ShowRechargePanel;
             messageBox.Show("", content, MessageBoxType.CONFIRM_CANCEL_BOX, strConfirm, "取消");
         }
