@@ -144,6 +144,7 @@ public class Missile : MonoBehaviour
         yield return new WaitForSeconds(m_FireInterval);
         // Only the first player in the list is targeted on each repeat; when nobody is left, the
         // firing state and positions are cleared.
+        m_EnterPlayerList.RemoveAll(p => p == null);
         if (m_EnterPlayerList.Count > 0)
         {
             if (m_EnterPlayerList[0] != null)
@@ -157,6 +158,7 @@ public class Missile : MonoBehaviour
             m_stateIsFire = false;
             m_AnimatorController.SetBool(m_StateName, m_stateIsFire);
             m_ExplodePosList.Clear();
+            m_ExplodeExecTimer = 0;
         }
         m_isBombing = false;
     }
