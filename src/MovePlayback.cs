@@ -35,6 +35,7 @@ public class MovePlayback : MonoBehaviour, IMoveControl
 
     void OnEnable()
     {
+        StopAllCoroutines();
         StartCoroutine(MoveCo());
     }
 
@@ -75,10 +76,10 @@ public class MovePlayback : MonoBehaviour, IMoveControl
                     velocity = Vector3.back;
                     fixedTime = true;
                     break;
-                // This moves away from the spawn point, because the direction is current position
-                // minus origin.
+                // This moves toward the spawn point, because the direction is origin minus current
+                // position.
                 case EMoveMode.ReturnBack:
-                    velocity = this.transform.position - _originPos;
+                    velocity = _originPos - this.transform.position;
                     velocity.y = 0.0f;
                     velocity.Normalize();
                     fixedTime = true;
@@ -90,13 +91,11 @@ public class MovePlayback : MonoBehaviour, IMoveControl
                     // s.
                     duration = mr.Duration / 4.0f;
                     fixedTime = false;
-                    r = 0;
                     break;
                 case EMoveMode.MoveRandomVertical:
                     velocity = (Random.value < 0.5f) ? Vector3.forward : Vector3.back;
                     duration = mr.Duration / 4.0f;
                     fixedTime = false;
-                    r = 0;
                     break;
                 case EMoveMode.MoveRandom4Dirs:
                 {
@@ -110,7 +109,6 @@ public class MovePlayback : MonoBehaviour, IMoveControl
                     }
                     duration = mr.Duration / 4.0f;
                     fixedTime = false;
-                    r = 0;
                     break;
 
                 }
@@ -137,7 +135,8 @@ public class MovePlayback : MonoBehaviour, IMoveControl
                 r++;
                 if (r >= 4)
                 {
-                    k++;                    
+                    k++;
+                    r = 0;
                 }
             }
 
