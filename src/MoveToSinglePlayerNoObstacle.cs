@@ -41,6 +41,8 @@ public class MoveToSinglePlayerNoObstacle : MonoBehaviour, IMoveControl
             target = GameObject.Find("Player");
             if (target == null)
             {
+                velocity = Vector3.zero;
+                rigidbody.velocity = velocity;
                 return;
             }
 
