@@ -310,6 +310,7 @@ public class NetworkSystem : CGameSystem, INetworkSystem
 		{
 			_connector.Disconnect();
 		}
+		ClearRecoverConnectorTimer();
 		// Resets the recovery back-off so the next recovery begins at the shortest delay.
 		_connectorCounter = -1;
 	}
@@ -359,10 +360,10 @@ public class NetworkSystem : CGameSystem, INetworkSystem
 			_tryConnectFramer++;
 			if (_tryConnectFramer >= delay[_tryConnectCount])
 			{
-				TimerCallback_ConnectorConnect(null);
-				// Reset after the callback, because the callback can rearm the timer by setting it
+				// Reset before the callback, because the callback can rearm the timer by setting it
 				// to 1.
 				_tryConnectFramer = 0;
+				TimerCallback_ConnectorConnect(null);
 			}
         }
 
