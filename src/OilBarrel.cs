@@ -205,8 +205,8 @@ public class OilBarrel : MonoBehaviour
 
 		if (bc == null)
 		{
-			// Returns null when there is no collider.
-			return null;
+			// Returns an empty list when there is no collider.
+			return retObjs;
 		}
 
 		// Half-extents are not used here, so reach is the full collider size plus the range in
