@@ -90,8 +90,10 @@ public class PatrolMoveController : MonoBehaviour
 					_nextPatrolPoint = Once?-1:0;
 			}
 
-			if(_nextPatrolPoint != -1 && patrolRoute.patrolPoints[_nextPatrolPoint].WaitForSeconds > 0) 
-				_waitAtPoint = patrolRoute.patrolPoints[_nextPatrolPoint];
+			if(nextPoint.WaitForSeconds > 0) {
+				_waitAtPoint = nextPoint;
+				_waitAtPoint.ResetCountDown();
+			}
 			else _waitAtPoint = null;
 
 			if(_nextPatrolPoint != -1)
