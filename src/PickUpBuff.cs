@@ -63,18 +63,25 @@ public class PickUpBuff : MonoBehaviour
                     bot.PickUpBuff(linkBuffId, _bBuffLevel);
                 }
 
-                // The refresh coroutine runs on this object, which is destroyed below in the same
-                // call, so it stops with it.
+                // The refresh coroutine runs on this object, so it is hidden here and destroyed
+                // once the treasure has been re-dropped.
                 if (refreshInterval > 0)
                 {
                     StartCoroutine(RefreshTreasureCo(refreshInterval, transform.position));
+                    foreach (var c in GetComponentsInChildren<Collider>()) c.enabled = false;
+                    foreach (var r in GetComponentsInChildren<Renderer>()) r.enabled = false;
                 }
             }
             if (other.CompareTag("Player"))
             {
                 CGameSafe.instance.GetBuffStuff().PickBuffVerify(_bBuffId);
             }
-            Destroy(this.gameObject);
+            if (refreshInterval <= 0 || ((buffType == BuffType.BUFF_TYPE_REINFORCE
+                || buffType == BuffType.BUFF_TYPE_HOME_ADDHP
+                || buffType == BuffType.BUFF_TYPE_ADD_VICEWEAPON) && other.gameObject.tag == "Player"))
+            {
+                Destroy(this.gameObject);
+            }
         }
     }
 
@@ -89,6 +96,7 @@ public class PickUpBuff : MonoBehaviour
             if (!bfc.IsTankOccupied(pos, 1f))
             {
                 md.DropTreasure(pos);
+                Destroy(this.gameObject);
                 yield break;
             }
             yield return null;
