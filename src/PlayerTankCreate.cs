@@ -213,11 +213,17 @@ public class PlayerTankCreate : MonoBehaviour
 
 		// Outside PvP the tank is built over about two seconds by a coroutine, so _selfTank is
 		// still the previous value (null on first spawn) when the endless-tower check below reads
-		// it.
+		// it; the callback gives the new tank its AutoEatGold.
 		if (!PointsSystem.IsPvpPoint)
 		{
 			// The callback fills _selfTank only when the coroutine finishes.
-			StartCoroutine(CreatePlayerTank(randomPos, iReviveType, (value) => { _selfTank = value; }));
+			StartCoroutine(CreatePlayerTank(randomPos, iReviveType, (value) => {
+				_selfTank = value;
+				if (value != null && PointsSystem.instance.IsInEndlessTower() && BattleFieldControl.instance.EatGold > 0 && value.GetComponent<AutoEatGold>() == null)
+				{
+					value.AddComponent<AutoEatGold>();
+				}
+			}));
 		}
 		else
 		{
@@ -226,7 +232,7 @@ public class PlayerTankCreate : MonoBehaviour
             CGameRoot.GetGameSystem<CPlayerSystem>().SendPlayerBornMsg(randomPos);
 		}
 
-        if (PointsSystem.instance.IsInEndlessTower() && BattleFieldControl.instance.EatGold > 0)
+        if (_selfTank != null && PointsSystem.instance.IsInEndlessTower() && BattleFieldControl.instance.EatGold > 0)
         {
             AutoEatGold autoEat = _selfTank.GetComponent<AutoEatGold>();
             if (autoEat == null)
@@ -364,7 +370,10 @@ public class PlayerTankCreate : MonoBehaviour
 				goTank.AddComponent<TankCollisionDamage>();
 			}
 			
-			_P1 = Create1PFlag(goTank.transform);
+			if (!PointsSystem.IsPvpPoint)
+			{
+				_P1 = Create1PFlag(goTank.transform);
+			}
 
             CreateWalkGuideGrid();
 
@@ -506,6 +515,7 @@ public class PlayerTankCreate : MonoBehaviour
             {
                 _selfTank = goTank;
                 tankAction.isLocalTank = true;
+                _P1 = Create1PFlag(goTank.transform);
             }
             else
             {
