@@ -588,7 +588,7 @@ public string MapID
 			}
 			
 			Tank tank = gameSafe.GetTank();
-			if (award != null)
+			if (tank != null)
 			{
 				funnyData.iUserTankDPSMax = tank.iUserTankDPSMax;
 				funnyData.iDodgeCount = tank.iDodgeCount;
