@@ -117,9 +117,9 @@ public class PvpManagerSystem : CGameSystem
 						if (stCSKeyFramePkg.stFramePkg.stCSObjGetHurtPkg.iObjType == (int)GAMEOBJ_TYPE.OBJTYPE_MAPITEM)
 						{
 							m_MapItemHurt.EventHandle(stCSKeyFramePkg);
-							// A map item hit ends processing of the entire batch, so later
-							// packages in the same key frame are skipped.
-							return HandleEventReturns.EVENT_END;
+							// A map item hit is handled here only; processing moves on to the
+							// next package in the same key frame.
+							continue;
 						}
 
 						if (stCSKeyFramePkg.stFramePkg.stCSObjGetHurtPkg.iObjType == (int)GAMEOBJ_TYPE.OBJTYPE_PLAYERTANK)
