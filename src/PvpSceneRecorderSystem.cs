@@ -105,7 +105,7 @@ public class PvpSceneRecorderSystem : CGameSystem
         // Zero or negative hp removes the object outright instead of setting its life.
         if (iteminfo.currHp <= 0)
         {
-            GameObject.Destroy(obj);
+            GameObject.Destroy(health.gameObject);
         }
         else
         {
