@@ -64,6 +64,11 @@ public class RandExplode : MonoBehaviour
         Messenger.AddListener<CSObjCreateMultiPos>("OnPvPCreateWarningEffect", OnPvPCreateWarningEffect);
     }
 
+    void OnDestroy()
+    {
+        Messenger.RemoveListener<CSObjCreateMultiPos>("OnPvPCreateWarningEffect", OnPvPCreateWarningEffect);
+    }
+
     void OnEnable()
     {
         Reset();
@@ -179,7 +184,7 @@ public class RandExplode : MonoBehaviour
         {
             // Spreads the drops evenly over BombAppearInterval, e.g. 5 bombs over 2 seconds fall
             // at 0, 0.5, 1, 1.5 and 2 seconds.
-            delay = i * (BombAppearInterval / (count - 1));
+            delay = i > 0 ? BombAppearInterval / (count - 1) : 0;
             if(delay > 0)
                 yield return new WaitForSeconds(delay);
 
