@@ -59,12 +59,15 @@ namespace Scripts.Scripts.BossStage
                 target = GameObject.Find("Player");
                 if (target == null)
                 {
+                    velocity = Vector3.zero;
+                    rigidbody.velocity = velocity;
                     return;
                 }
                 ////calc path
                 pathFind.AStarPathFinding(transform.position, target.transform.position);
-                // New path cells are appended to any that remain. The timer resets only when cells
+                // New path cells replace any that remain. The timer resets only when cells
                 // exist, so an empty result retries on the next step.
+                grids.Clear();
                 grids.AddRange(pathFind.path);
                 if (grids.Count > 0)
                 {
@@ -143,6 +146,8 @@ namespace Scripts.Scripts.BossStage
                 target = GameObject.Find("Player");
                 if (target == null)
                 {
+                    velocity = Vector3.zero;
+                    rigidbody.velocity = velocity;
                     return;
                 }
 
