@@ -29,6 +29,8 @@ public class SelfExplosion : MonoBehaviour
     }
 
     void RemoveMessageLister() {
+        Messenger.RemoveListener<GameObject>("CreatePlayerTank", OnCreatePlayerTank);
+        Messenger.RemoveListener<GameObject>("OnTankDie", OnTankDie);
     }
 
     void OnCreatePlayerTank(GameObject goTank)
