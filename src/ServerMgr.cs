@@ -214,6 +214,8 @@ public class CServerMgr : MonoBehaviour
 
     void UpdateMySvrList()
     {
+        m_MySvrList.Clear();
+
         string strSvrArray = Configuration.GetString(ROLE_SVRID_ARRAY, string.Empty);
         if (strSvrArray != string.Empty)
         {
@@ -236,6 +238,8 @@ public class CServerMgr : MonoBehaviour
 
     public void UpdateRecommendSvrList() 
     {
+        m_RecommendSvrList.Clear();
+
         for (int i = 0; i < m_SvrList.Count; i++)
         {
             CSvrItem items = m_SvrList[i];
