@@ -63,12 +63,17 @@ public class ShopMainUI : MonoBehaviour
     void OnDestroy()
     {
         instance = null;
+        EventDispatcher eventDISP = CGameRoot.GetGameSystem<EventDispatcher>();
+        if (eventDISP != null)
+        {
+            eventDISP.UnRegistEventListener((int)IGGGameEvent.GAME_EVENT_RECVSVRMSG, this.OnShopCmd);
+        }
     }
 
     void OnEnable()
     {
         EventDispatcher eventDISP = CGameRoot.GetGameSystem<EventDispatcher>();
-        // Registered on every enable and not removed in the shown code.
+        // Registered on every enable (the dispatcher ignores a repeat) and removed at OnDestroy.
         eventDISP.RegistEventListener((int)IGGGameEvent.GAME_EVENT_RECVSVRMSG, this.OnShopCmd);
     }
 
