@@ -57,11 +57,14 @@ public class SoldierComparePanel : MonoBehaviour
                     break;
                 }
             }
+        }
+        for (int i = 0; i < 3; i++)
+        {
             // When a type has no match in the first soldier, it takes the last slot index not yet
-            // used by an earlier row; row 0 simply takes slot 0.
+            // used by another row; row 0 takes slot 0 when no other row uses it.
             if (idxs[i] == -1)
             {
-                if (i == 0)
+                if (i == 0 && idxs[1] != lack[0] && idxs[2] != lack[0])
                 {
                     idxs[i] = lack[0];
                 }
@@ -71,7 +74,7 @@ public class SoldierComparePanel : MonoBehaviour
                     for (int n = 0; n < 3; n++)
                     {
                         free = lack[n];
-                        for (int m = 0; m < i; m++)
+                        for (int m = 0; m < 3; m++)
                         {
                             if (idxs[m] == free)
                             {
@@ -84,14 +87,21 @@ public class SoldierComparePanel : MonoBehaviour
                 }
             }
         }
-        Specials2.SetFixProperty(role, s1[idxs[0]], vs2[idxs[0]], s1[idxs[1]], vs2[idxs[1]], s1[idxs[2]], vs2[idxs[2]]);
+        BASE_ATTR_TYPE[] ts2 = new BASE_ATTR_TYPE[3];
+        int[] avs2 = new int[] { -1, -1, -1 };
+        for (int i = 0; i < 3; i++)
+        {
+            ts2[idxs[i]] = s2[i];
+            avs2[idxs[i]] = vs2[i];
+        }
+        Specials2.SetFixProperty(role, ts2[0], avs2[0], ts2[1], avs2[1], ts2[2], avs2[2]);
 
 
         // Indices match the Decorates array, which therefore needs at least seven entries.
         Compare(0, sd1.fight, sd2.fight);
-        Compare(1, sd1.special0, sd2.special0);
-        Compare(2, sd1.special1, sd2.special1);
-        Compare(3, sd1.special2, sd2.special2);
+        Compare(1, sd1.special0, avs2[0]);
+        Compare(2, sd1.special1, avs2[1]);
+        Compare(3, sd1.special2, avs2[2]);
         Compare(4, sd1.hp, sd2.hp);
         Compare(5, sd1.attack, sd2.attack);
         Compare(6, sd1.defence, sd2.defence);
