@@ -186,7 +186,7 @@ public class SoldierData
         conf.ResRaiderLevelAttrConf lv = config.resRaiderLevel.GetRecord(level);
         conf.ResRaiderRankAttrConf rk = config.resRaiderRank.GetRecord(id * 100 + quality);
         float v = 0;
-        if (lv.Attr != null)
+        if (st != null && lv != null && rk != null && lv.Attr != null)
         {
             int g = 0;//用于统计特殊属性的数量，确保不超过3个
             for (int i = 0; i < (int)rk.Attr.Length; i++)
