@@ -96,10 +96,13 @@ public class SoldierEquipPanel : MonoBehaviour
 			{
 				if (_tank.astRaiderList[j].chRaiderRole == i + 1)
 				{
-					containsSoldier = true;
-					// Assumes every listed raider has active data; a null here would throw on
-					// data.id.
+					// A raider without active data is skipped, so the slot is shown as empty.
 					data = sys.GetActiveDataByID(_tank.astRaiderList[j].iID);
+					if (data == null)
+					{
+						continue;
+					}
+					containsSoldier = true;
 					Soldiers[i].SoldierID = data.id;
 					SlotFlags[i].spriteName = string.Empty;
 					SlotFlags[i].collider.enabled = true;
