@@ -31,6 +31,11 @@ public class SoldierQualityUpResult : MonoBehaviour
 		
 		ClipMask.alpha = 0.0f;
 	}
+	
+	void OnDestroy()
+	{
+		Messenger.RemoveListener<cs.SkillDB>("SoliderSkillGet", OnSvrSkillGet);
+	}
 		
 	IEnumerator Start()
 	{
@@ -68,12 +73,17 @@ public class SoldierQualityUpResult : MonoBehaviour
 		Photo1.SetByData(origin);
 		Photo2.SoldierID = current.id;
 		
+		LbNames.text = string.Format("{0}:\n{1}:\n{2}:",
+			Common.GetAttrNameByID(0), Common.GetAttrNameByID(1), Common.GetAttrNameByID(2));
+		LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}", origin.hp, origin.attack, origin.defence);
+		LbValuesUp.text = string.Format("{0}\n{1}\n{2}", current.hp, current.attack, current.defence);
+		
 		// Reorders the old special values to line up with the new attribute order; a type the old
 		// soldier lacked stays 0.
 		int[] originSpecialsort = new int[3];
 		if (current.SpeicialPropertyTypes != null)
 		{
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; origin.SpeicialPropertyTypes != null && i < 3; i++)
 			{
 				if ((int)current.SpeicialPropertyTypes[i] == (int)origin.SpeicialPropertyTypes[0])
 				{
