@@ -130,8 +130,8 @@ public class SoldierSkillUpgradeCell : MonoBehaviour
             if(opened)
             {
                 NGUITools.SetActive(LbNum.gameObject, true);
-                NGUITools.SetActive(LbLock.gameObject, false);
-                BtnUpgrade.isEnabled = true;
+                NGUITools.SetActive(LbLock.gameObject, _lv >= 90);
+                BtnUpgrade.isEnabled = _lv < 90;
                 //查看升级需要的材料数目
                 int id = SoldierId * 100 + (Index+1);
                 id = id * 1000 + (Level+1);
@@ -158,8 +158,7 @@ public class SoldierSkillUpgradeCell : MonoBehaviour
 
     void OnEnable()
     {
-        // Re-applies the max-level state on enable, since a later Quality set may have re-enabled
-        // the button.
+        // Re-applies the max-level state on enable.
         if (SoldierId > 0 && _lv >= 90)
         {
             LbLock.text = "<已经满级>";
