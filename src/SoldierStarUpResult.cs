@@ -62,6 +62,11 @@ public class SoldierStarUpResult : MonoBehaviour
         Star1.SetStarIcon(current.star - 1);
         Star2.SetStarIcon(current.star);
         int[] values = new int[3];
+        LbNames.text = string.Format("{0}:\n{1}:\n{2}:",
+            Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_ATK),
+            Common.GetAttrNameByID((int)BASE_ATTR_TYPE.ATTR_TANK_DEFEND));
+        LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}", origin.hp, origin.attack, origin.defence);
+        LbValuesUp.text = string.Format("{0}\n{1}\n{2}", current.hp, current.attack, current.defence);
         // Old special values are matched by attribute type, not by position, because the order of
         // special types may change after upgrade; a type not held before keeps 0.
         if (current.SpeicialPropertyTypes != null)
