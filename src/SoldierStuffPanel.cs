@@ -36,6 +36,12 @@ public class SoldierStuffPanel : MonoBehaviour
         _sendTime = 0f;
     }
 
+    void OnDestroy()
+    {
+        Messenger.RemoveListener<SoldierData>("SoldierLevelUp", OnSvrLevelUp);
+        Messenger.RemoveListener<bool, ItemDB[]>("OnItemsRemove", OnItemsRemoved);
+    }
+
     /// <summary>
     /// Any previous selection is dropped because it belonged to the earlier soldier or state. Cell
     /// counts are not reset here.
@@ -129,10 +135,15 @@ public class SoldierStuffPanel : MonoBehaviour
             ratio -= resCost.iXp;
         }
 
-        // The loop ran past level 90 without stopping, so resCost holds level 90's record. The bar
-        // is shown full and 91 is returned so callers can detect the cap with "> 90".
+        // The loop ran past level 90 without stopping, or did not run at level 90, so level 90's
+        // record is used. The bar is shown full and 91 is returned so callers can detect the cap
+        // with "> 90".
         if (i == 91)
         {
+            if (resCost == null)
+            {
+                resCost = res.resRaiderLevelCost.GetRecord(90);
+            }
             ratio = resCost.iXp;
             realLv = 91;
         }
