@@ -41,6 +41,10 @@ public class SoldiersPanel : MonoBehaviour {
         _inited = true;
 	}
 
+    void OnDestroy() {
+        Messenger.RemoveListener<SoldierData>("SoliderActived", onSoldierActived);
+    }
+
     void OnEnable() {
         if (!_inited) return;
 
