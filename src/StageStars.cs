@@ -76,15 +76,15 @@ public class StageStars
 
         //Init stars and count in all modes
         RecordTableData<ResPassDesc> resPassDesc = CGameRoot.GetGameSystem<ResCtrlSystem>().resPassDesc;
-        // The key for MyStarCountInMode comes only from the first pass in the list, and every pass
+        // The key for MyStarCountInMode is the play mode of the first pass in the list, and every pass
         // is counted under it; the total is reset to 0 before the sum.
         ResPassDesc pass_desc = resPassDesc.GetRecord((int)(PassList[0].dwPassID));
         if (pass_desc == null) return;
 
-        if (MyStarCountInMode.ContainsKey(pass_desc.iID))
-            MyStarCountInMode[pass_desc.iID] = 0;
+        if (MyStarCountInMode.ContainsKey(pass_desc.iPlayMode))
+            MyStarCountInMode[pass_desc.iPlayMode] = 0;
         else
-            MyStarCountInMode.Add(pass_desc.iID, 0);
+            MyStarCountInMode.Add(pass_desc.iPlayMode, 0);
 
         foreach (Pass pass in PassList)
         {
@@ -95,7 +95,7 @@ public class StageStars
             else
                 DicStars.Add(iStageID, (int)pass.chStarLevel);
 
-            MyStarCountInMode[pass_desc.iID] += GetStarCountInStage(iStageID);
+            MyStarCountInMode[pass_desc.iPlayMode] += GetStarCountInStage(iStageID);
         }
     }
 
