@@ -138,6 +138,10 @@ public class Talker : MonoBehaviour
 
 		void OnClick()
 		{
+				// Clicks are ignored until a delayed start has shown the first line.
+				if (m_needDelay)
+						return;
+
 				// First click while text is still typing reveals the whole line; a click on a
 				// finished line advances to the next one.
 				if (m_CurrMsg.Length > m_CurrShowLength) {
