@@ -176,6 +176,9 @@ public class TankAction : MonoBehaviour {
     }
 
     void Start() {
+        if (_motor == null || _tankbase == null) {
+            return;
+        }
         _motor.bIsSoldier = (_tankbase.iTankType == 15);
     }
 
