@@ -520,6 +520,9 @@ public class TankBase : MonoBehaviour
 			NGUITools.SetActive(_objHPBar, true);
 		}
 
+		if (_objHPBar == null)
+			return;
+
 		// Every update restarts the hide countdown.
 		_fHPBarLeftTime = HP_BAR_TIME;
 		UISlider slider = _objHPBar.GetComponentInChildren<UISlider>();
