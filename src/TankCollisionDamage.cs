@@ -29,6 +29,8 @@ public class TankCollisionDamage : MonoBehaviour
         // Cancels any pending RevertNormal.
         CancelInvoke();
         m_ForwardBoxListObj.Clear();
+        if (_inProtection)
+            RevertNormal();
         _inProtection = false;
     }
 
