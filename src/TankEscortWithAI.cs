@@ -205,7 +205,7 @@ public class TankEscortWithAI : MonoBehaviour
                 _weapon.SetWeaponMode(m_OrigWeaponID);
                 WeaponID = m_OrigWeaponID;
             }
-            else if(newID == WeaponID)
+            else if(newID == WeaponID || newID == 0)
             {
                 // no change, return
 				return;
@@ -399,6 +399,7 @@ public class TankEscortWithAI : MonoBehaviour
         {
             if(_attackTarget == null || !_attackTarget.gameObject.activeInHierarchy)
             {
+                _attackTarget = null;
                 break;
             }
             if(h == null)
