@@ -295,6 +295,7 @@ public class TankMotor : MonoBehaviour
             return;
         }
 
+        m_NeedSkid = false;
         Move(_faceDirection, 0);
     }
 
