@@ -131,6 +131,8 @@ public class TankRoleUpgradePanel : MonoBehaviour
 		// over the cap.
 		if (i == 91)
 		{
+			if (levelConf == null)
+				levelConf = system.resTankRoleLevelCost.GetRecord(90);
 			_TotalExp = levelConf.iXP;
 			newLv = 91;
 		}
