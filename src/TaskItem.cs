@@ -349,7 +349,7 @@ public class TaskItem : MonoBehaviour
                     ps.m_selStageID = StageID;
                     ResPassDesc passRes = m_ResSystem.resPassDesc.GetRecord(StageID);
                     if (passRes == null)
-                        ps.OpenStageSelect(passRes.iPlayMode);
+                        ps.OpenStageSelect((int)CDefinder.GAME_PLAY_MODE.PLAY_NORMAL);
                     else
                         ps.OpenStageSelect(passRes.iID, StageID);
                 }
