@@ -49,11 +49,14 @@ public class TeamEnemyCreate : BaseEnemyCreate
         }
 
         ResTank tankConfig = _resCtrlSystem.resTank.GetRecord(tankID);
-        // Setting this changes the prefab for every later call on this instance, not just
-        // soldiers.
+        // The prefab is chosen per call, so soldiers and normal tanks each use their own.
         if (tankConfig.iType == (int)GameTankType.TANK_TYPE_SOLDIER)
         {
             _prefabName = "EnemySoldiersEndless";
+        }
+        else
+        {
+            _prefabName = "EnemyTankEndless";
         }
 
         GameObject goTank = InstantiateEnemyTank(tankID, tankKey, validPos,tankConfig, parentTran);
