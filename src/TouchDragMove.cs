@@ -102,7 +102,7 @@ public class TouchDragMove : MonoBehaviour
             return false;
         }
 
-        return true;
+        return m_tankAction != null;
     }
 
     private Vector2 GetFitScreenPos(Vector3 pos)
