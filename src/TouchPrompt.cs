@@ -21,9 +21,8 @@ public class TouchPrompt : MonoBehaviour
 	
     public void SetVector(Vector2 vec)
     {
-        // A zero input vector hides the line in Update, but only if the stored y (the object's
-        // height) is also 0.
-        touchVector = new Vector3(vec.x, transform.position.y, vec.y);
+        // A zero input vector hides the line in Update.
+        touchVector = new Vector3(vec.x, 0f, vec.y);
     }
 
 	// Update is called once per frame
