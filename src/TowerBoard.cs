@@ -78,6 +78,13 @@ public class TowerBoard : MonoBehaviour
 		eventDispatcher.RegistEventListener( (int)EEventType.GET_FRIEND_SCORE, onFriendScoreGet );
 	}
 
+	void OnDestroy()
+	{
+		EventDispatcher eventDispatcher = CGameRoot.GetGameSystem<EventDispatcher>();
+		if (eventDispatcher != null)
+			eventDispatcher.UnRegistEventListener( (int)EEventType.GET_FRIEND_SCORE, onFriendScoreGet );
+	}
+
 	void Test()
 	{
 		List<cs.FriendScoreInfo> tempList = new List<cs.FriendScoreInfo>();
