@@ -44,6 +44,7 @@ public class Train : MonoBehaviour
         _shootTimer = 0;
 
         //初始化之间的路线
+        _loopPointIndex = MovePath.Length - 1;
         for (int i = 0; i < MovePath.Length - 1; i++)
         {
             if (MovePath[i] == MovePath[MovePath.Length - 1])
@@ -127,8 +128,8 @@ public class Train : MonoBehaviour
 
     private int GetDestPointIndex()
     {
-        // The last point is never a destination itself; from the second to last point it goes to
-        // _loopPointIndex.
+        // From the second to last point it goes to _loopPointIndex, which is the last point itself
+        // when the path does not loop.
         return _currentPointIndex + 1 < MovePath.Length - 1 ? _currentPointIndex + 1 : _loopPointIndex;
     }
 
