@@ -24,6 +24,30 @@ public class TriggerOnPresence : MonoBehaviour
         enabled = false;
     }
 
+    void Update()
+    {
+        bool removed = false;
+        GameObject gone = null;
+        for (int i = objects.Count - 1; i >= 0; i--)
+        {
+            if (objects[i] == null || !objects[i].activeInHierarchy)
+            {
+                gone = objects[i];
+                objects.RemoveAt(i);
+                removed = true;
+            }
+        }
+        if (removed && objects.Count == 0)
+        {
+            if (exitSignals != null)
+            {
+                // A destroyed object cannot be read by the receivers, so the zone itself is sent.
+                exitSignals.SendSignals(this, gone != null ? gone : gameObject);
+            }
+            enabled = false;
+        }
+    }
+
     void OnTriggerEnter(Collider other)
     {
         if (enterSignals == null)
@@ -66,10 +90,10 @@ public class TriggerOnPresence : MonoBehaviour
             return;
         }
 
-        // Exit checks no tag; once the list is empty, any leaving collider sends the exit signal.
-        if (objects.Contains(other.gameObject))
+        // Exit checks no tag; only a tracked collider leaving can send the exit signal, once the list is empty.
+        if (!objects.Remove(other.gameObject))
         {
-            objects.Remove(other.gameObject);
+            return;
         }
         if (objects.Count == 0)
         {
