@@ -34,6 +34,14 @@ public class UIDoubles : MonoBehaviour {
     {
     }
 
+    void OnDestroy()
+    {
+        if (rank == null)
+            return;
+
+        OnDistroy();
+    }
+
     void OnDistroy()
     {
         Messenger.RemoveListener("UpdateTopRankList", OnRefreshUI);
