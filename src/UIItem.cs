@@ -173,9 +173,8 @@ public class UIItem : MonoBehaviour
             if (items[i] == null)
                 continue;
 
-            // resItem is set only by SetItemInfo, so this assumes Show ran while the component was
-            // enabled.
-            if (items[i].iID == resItem.iID)
+            // resItem is set only by SetItemInfo, so until Show has run there is no item to match.
+            if (resItem != null && items[i].iID == resItem.iID)
             {
                 // A zero count or a non-positive ID means the item is gone, so the popup closes;
                 // otherwise it shows the new count.
