@@ -90,6 +90,7 @@ public class UbhBullet : UbhMonoBehaviour
 
                     float zAngle = UbhUtil.GetZangleFromTransformPosition( this._Transform, homingTarget );
                     float myAngle = UbhUtil.GetZeroTo360Angle( this._Transform.eulerAngles.z );
+                    zAngle = myAngle + Mathf.DeltaAngle( myAngle, zAngle );
                     if ( myAngle < zAngle ) {
                         float turnAngle = zAngle - myAngle;
                         // Steps down by whole degrees while above the range. For example, 30.5
