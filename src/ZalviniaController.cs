@@ -23,6 +23,10 @@ public class ZalviniaController : MonoBehaviour
 
     void Start()
     {
+        if (instance != this)
+        {
+            return;
+        }
         ZalviniaSdk.ZalviniaSdkInit(ZALVINIA_GAME_ID);
         networkSys = CGameRoot.GetGameSystem<NetworkSystem>();
         EventDispatcher ed = CGameRoot.GetGameSystem<EventDispatcher>();
@@ -31,13 +35,17 @@ public class ZalviniaController : MonoBehaviour
 
     void Awake()
     {
-        // Only the first instance is kept across scene loads. Later instances still run Start, so
-        // they initialise the SDK and register the listener again.
+        // Only the first instance is kept across scene loads. Later instances remove themselves
+        // and skip the SDK setup in Start.
         if (!m_IsLoaded)
         {
             m_IsLoaded = true;
             instance = this;
             DontDestroyOnLoad(instance);
+        }
+        else if (instance != this)
+        {
+            Destroy(this);
         }
     }
 
