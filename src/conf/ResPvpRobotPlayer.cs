@@ -364,9 +364,9 @@ namespace conf
                 Int32 loopi0;
                 for (loopi0 = 0; loopi0 < 6; ++loopi0)
                 {
-                    // Values are written with no separator between them, so six slots such as
-                    // 1,2,3,4,5,6 come out as 123456.
-                    iRet = destBuf.sprintf("{0:d}", this.RobotList[loopi0]);
+                    // Each value is preceded by a space, so six slots such as
+                    // 1,2,3,4,5,6 come out as " 1 2 3 4 5 6".
+                    iRet = destBuf.sprintf(" {0:d}", this.RobotList[loopi0]);
                     if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
                     {
                         return iRet;
