@@ -451,7 +451,7 @@ public class ResTankTargetLock : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
         }
 
         for (int i = 0; i < 3; i ++) {
-            iRet = destBuf.sprintf("{0:d}", LockProb[i]);
+            iRet = destBuf.sprintf(" {0:d}", LockProb[i]);
             if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
                 return iRet;
             }
