@@ -417,7 +417,7 @@ namespace conf {
                 return iRet;
             }
             for (int i = 0; i < 0x25; i++) {
-                iRet = destBuf.sprintf("{0:d}", new object[] { this.Attr[i] });
+                iRet = destBuf.sprintf(" {0:d}", new object[] { this.Attr[i] });
                 if (iRet != TdrError.ErrorType.TDR_NO_ERROR) {
                     return iRet;
                 }
