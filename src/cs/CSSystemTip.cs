@@ -514,7 +514,7 @@ namespace cs
                     }
                     // The length prefix is not trusted. It must fit in the bytes that remain and
                     // must not exceed LENGTH_aszParams.
-                    if ((int)szStrLen > srcBuf.getLeftSize())
+                    if ((long)szStrLen > srcBuf.getLeftSize())
                     {
                         return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
                     }
@@ -784,7 +784,7 @@ namespace cs
             }
             // The prefix is checked against the remaining input before any allocation happens.
             // Values over 0x400 are refused, and the buffer grows only as far as needed.
-            if ((int)szNoticeCount > srcBuf.getLeftSize())
+            if ((long)szNoticeCount > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
