@@ -397,11 +397,11 @@ public class CSTest : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
 
-        // Array values are printed with no separator between them; the single separator after the
+        // Array values are printed each preceded by a space; the single separator after the
         // loop ends the line.
         for (int i = 0; i < iTestArrLen; ++i)
         {
-            iRet = destBuf.sprintf("{0:d}", TestArray[i]);
+            iRet = destBuf.sprintf(" {0:d}", TestArray[i]);
 
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
             {
