@@ -202,7 +202,7 @@ namespace cs
 
                 // The declared length is checked against the unread bytes before anything is
                 // allocated or copied.
-                if ((int)InLen > srcBuf.getLeftSize())
+                if ((long)InLen > srcBuf.getLeftSize())
                 {
                     return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
                 }
