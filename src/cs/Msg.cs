@@ -189,7 +189,7 @@ namespace cs
 
             // The declared length must fit in what remains of the buffer before any bytes of the
             // string are read.
-            if ((int)iEntryLen > srcBuf.getLeftSize())
+            if ((long)iEntryLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
