@@ -296,7 +296,7 @@ public class CSGameRoomInfo : tsf4g_csharp_interface, IPackable, IUnpackable
         }
         for (int i0 = 0; i0 < iCount; ++i0)
         {
-            _error = destBuf.sprintf("{0:d}", RoomOwnerPlayerIDs[i0]);
+            _error = destBuf.sprintf(" {0:d}", RoomOwnerPlayerIDs[i0]);
             if(_error != TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return _error;
