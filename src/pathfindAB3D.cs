@@ -80,6 +80,15 @@ public class AStarPathFind
 		}
 		return bIsWalkable;
 	}
+
+	/// <summary>
+	/// Tests the 2x2 block that has Grid as its top-left cell, each cell as IsWalkable does.
+	/// </summary>
+	private bool IsWalkable4Grids(GRIDPOS Grid)
+	{
+		return IsWalkable(Grid) && IsWalkable(new GRIDPOS(Grid.Row, Grid.Col + 1))
+			&& IsWalkable(new GRIDPOS(Grid.Row + 1, Grid.Col + 1)) && IsWalkable(new GRIDPOS(Grid.Row + 1, Grid.Col));
+	}
 	
 	/// <summary>
 	/// 开始进行路径的估算
@@ -222,7 +231,7 @@ public class AStarPathFind
 			{
 				// Only the four adjacent cells are tried, each one step further than the father.
 				GRIDPOS point = mapObj.GetNeighbor(father.Grid, (short)i, 1);
-				if (mapObj.IsWalkable4Grids(point))
+				if (IsWalkable4Grids(point))
 				{
 					float Reckon = CalcReckon(point, End);
 					if (sign[point.Row, point.Col] == 0)
