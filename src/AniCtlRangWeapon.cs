@@ -146,7 +146,7 @@ public class AniCtlRangWeapon : MonoBehaviour
 		
 		float speedRatio = 1.0f;
 		
-		if (PointsSystem.instance && PointsSystem.instance.IsInEndlessTower ())
+		if (tankInfo != null && PointsSystem.instance && PointsSystem.instance.IsInEndlessTower ())
 		{
 			// In endless tower mode the tank's speed ratio applies only when it is positive;
 			// otherwise 1 is used.
