@@ -69,6 +69,11 @@ public class EndlessScorePanel:MonoBehaviour
          Num3.text = (scores.iMapTileNum+scores.iGoldNum).ToString();
 	}
 
+    void OnDestroy()
+    {
+        Messenger.RemoveListener<CSBattleEndS>("OnGetFightReslutData", OnGetFightReslutData);
+    }
+
     public void ShowSelf()
     {
         ScorePanelGO.SetActive(true);
