@@ -47,6 +47,7 @@ internal static class Server
         ApolloLoopback.Clear();
         Root.m_hasByLoaded = false;
         Messenger._inited = false;
+        ZalviniaController.m_IsLoaded = false;
         // Guide steps number themselves from a static counter, right for the first GuideSystem a
         // process builds (the game builds one); each test builds another.
         typeof(GuideSystem.GuideStepInfo).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
