@@ -708,6 +708,35 @@ public class BattleTests
         }
     }
 
+    // The search clears the road by default: for an enemy tank whose shells break the bricks
+    // (weapon 1001, level 1 bricks), a brick wall right across the map is a way through.
+    [Fact]
+    public void PathFindingGoesThroughBricksTheTankCanBreak()
+    {
+        StartBattle();
+        MapData map = new GameObject("MapData").AddComponent<MapData>();
+        GRIDPOS size = map.MapDimension;
+        Vector3 start = MapHelper.Grid2World(10, 10, size.Row, size.Col) + new Vector3(0.5f, 0, -0.5f);
+        Vector3 goal = MapHelper.Grid2World(10, 16, size.Row, size.Col) + new Vector3(0.5f, 0, -0.5f);
+        for (int row = 0; row < size.Row; row++)
+        {
+            GameObject brick = new GameObject("Brick");
+            brick.tag = "Wall";
+            brick.AddComponent<MapTileHealth>();
+            map.SetGameObject2Grid(row, 13, brick);
+        }
+        GameObject tank = (GameObject)Object.Instantiate(Resources.Load("Prefabs/TankPrefabs/EnemyTankEndless"));
+        EngineLoop.Run(1);
+
+        AStarPathFind search = new AStarPathFind();
+        search.MapObj = map;
+        search.owner = tank;
+        search.AStarPathFinding(start, goal);
+
+        Assert.Equal(new[] { new GRIDPOS(10, 10), new GRIDPOS(10, 11), new GRIDPOS(10, 12), new GRIDPOS(10, 13),
+            new GRIDPOS(10, 14), new GRIDPOS(10, 15), new GRIDPOS(10, 16) }, search.path);
+    }
+
     // BuffManager drops buff 501 (invincible for 1 s); the player's tank drives over it
     // (PickUpBuff.OnTriggerEnter), carries the buff, and loses it when it runs out.
     [Fact]
