@@ -206,6 +206,36 @@ public class PvpTests
         Assert.True(centre != null);
         Assert.Equal((3f, 5f, 2f), SyncRecords());
     }
+
+    // Our tank fires by the server's shoot frame (211) and its shell hits a wall: the wall's hurt
+    // goes to the server (CS_CMD_OBJ_GET_HURT, a map item found by its position), which sends
+    // it back to every player as a hurt frame.
+    [Fact]
+    public void OwnShellHittingAWallSendsTheWallsHurt()
+    {
+        EnterPvpStage();
+        AttrData attrs = CreatePlayers().self.GetComponent<TankBase>().AttrList;     // a signed-in player's tank
+        attrs[BASE_ATTR_TYPE.ATTR_TANK_ATK] = 100;
+        attrs[BASE_ATTR_TYPE.ATTR_TANK_MIN_DAMAGE_RATIO] = 1000;
+        attrs[BASE_ATTR_TYPE.ATTR_TANK_MAX_DAMAGE_RATIO] = 1000;
+        MapTileHealth wall = Wall(-4, -5);
+        wall.gameObject.AddComponent<BoxCollider>();
+        CSKeyFramePkg shoot = Frame(211);
+        shoot.stFramePkg.stCSShootPkg.iObjID = 1;
+        Frames(shoot);
+        Hit shell = BattleFieldControl.FIRE_ROOT.GetComponentInChildren<Hit>();
+        ApolloLoopback.Sent.Clear();
+
+        shell.SendMessage("OnTriggerEnter", wall.GetComponent<Collider>());
+
+        CSCltPkg req;
+        do req = Sent(); while ((CS_CMD_TYPE)req.stHead.nCmd != CS_CMD_TYPE.CS_CMD_OBJ_GET_HURT);
+        CSObjGetHurt hurt = req.stBody.stObjGetHurt;
+        Assert.Equal((int)GAMEOBJ_TYPE.OBJTYPE_MAPITEM, hurt.iObjType);
+        Assert.Equal((-4f, -5f), (hurt.stSearchKey.stMapItemSearchKey.stPos.fPosX, hurt.stSearchKey.stMapItemSearchKey.stPos.fPosZ));
+        Assert.True(hurt.fHpLost > 0);
+        Assert.Equal(10, wall.CurLife);
+    }
     // The steel arena (pass 8010101, map SteelArena1) and the fort (pass 9010101, map Fort1),
     // opened from the city by a player signed in with tanks 1001 and 1002.
     private const int ArenaStage = 8010101;
