@@ -591,6 +591,30 @@ public class BattleTests
         Assert.Equal(1000, Sent().stBody.stBattle.stBattleData.stBattleEnd.stFunnyData.iPauseTime);
     }
 
+    // In the endless tower a broken brick's gold lies on the field when the player dies: revived by
+    // the server's reply to the revive button, the new tank pulls the gold in (AutoEatGold) too.
+    [Fact]
+    public void EndlessReviveWithGoldOnTheFieldGivesTheNewTankItsGoldPull()
+    {
+        EnterFromLogin(EndlessStage, new int[0]);
+        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        ReviveUI revive = EndlessFight.instance.reviveUI.GetComponent<ReviveUI>();
+        BattleFieldControl.instance.CreateGoldBrick(new Vector3(4, 0, 5));
+        Assert.NotNull(PlayerTankCreate.instance.SelfTank.GetComponent<AutoEatGold>());
+
+        PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(99999);
+        EngineLoop.Run(35, 0.1f);       // the revive panel, its countdown at 4
+        Click(revive.gameObject, "NormalReviveBtn");
+        CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        reply.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE;
+        reply.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE);
+        reply.stBattle.stBattleData.stRevive.bType = (byte)ReviveTankType.TANK_NORMAL_TYPE;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
+        EngineLoop.Run(25, 0.1f);       // the new tank is built
+
+        Assert.NotNull(PlayerTankCreate.instance.SelfTank.GetComponent<AutoEatGold>());
+    }
+
     // The soldiers in the fighting tank's escort seats (7001 left, 7002 right) come into the
     // endless tower 3 units either side of the player's tank, with their models, and follow it:
     // when the tank drives ahead, each drives for the spot 3 to its side and 3 ahead of the tank.
