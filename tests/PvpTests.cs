@@ -236,6 +236,20 @@ public class PvpTests
         Assert.True(hurt.fHpLost > 0);
         Assert.Equal(10, wall.CurLife);
     }
+
+    // A key frame holding a wall's hurt and then the mate's destroy: both are applied.
+    [Fact]
+    public void FramesAfterAWallsHurtInTheSameKeyFrameAreApplied()
+    {
+        EnterPvpStage();
+        var (self, _) = CreatePlayers();
+        MapTileHealth wall = Wall(3, 5);
+
+        Frames(Hurt(GAMEOBJ_TYPE.OBJTYPE_MAPITEM, 4, x: 3, z: 5), Destroy(2, 1));
+
+        Assert.Equal(6, wall.CurLife);
+        Assert.Equal(new[] { self }, PlayerTankCreate.instance.Players);
+    }
     // The steel arena (pass 8010101, map SteelArena1) and the fort (pass 9010101, map Fort1),
     // opened from the city by a player signed in with tanks 1001 and 1002.
     private const int ArenaStage = 8010101;
