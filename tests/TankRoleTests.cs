@@ -444,6 +444,27 @@ public class TankRoleTests
         Assert.Empty(ShownCells(camp));
     }
 
+    // A soldier won outside the camp, as a reward brings it (the server's bag push of its card
+    // alone), is owned and leaves the camp's locked tab.
+    [Fact]
+    public void ASoldierWonAsARewardLeavesTheLockedTab()
+    {
+        Login();
+        Click("City/Building/Soldier");
+        EngineLoop.Step(0.02f);
+        SoldiersPanel camp = GameObject.Find("UI Root/Camera/SoldierActive").GetComponent<SoldiersPanel>();
+        Click(camp, "LockedTab");
+        Assert.Equal(7001, Assert.Single(ShownCells(camp)).Data.id);
+
+        PushSoldierCard(7001, 7);
+        EngineLoop.Step(0.02f);
+        Click(camp, "OwnedTab");
+        Assert.Contains(ShownCells(camp), c => c.Data.id == 7001);
+        Click(camp, "LockedTab");
+
+        Assert.Empty(ShownCells(camp));
+    }
+
     // The level-up button of the strengthen panel turns the tank page to its upgrade panel (xp
     // 5 of the 400 level 4 needs, from tank_role_level_cost_conf) listing the bag's xp cards (2
     // of 30030, 100 xp each); upgrading with no card chosen is refused; a chosen card adds its
