@@ -347,6 +347,33 @@ public class MenuTests
         Assert.True(GameObject.Find("UI Root/Camera/GM").activeSelf);
     }
 
+    // A tank card the server pushes just after the bag opened hides the main panel before it has
+    // switched its buttons; once the card is clicked away the panel shows its back button, which
+    // closes the bag and brings the head button back.
+    [Fact]
+    public void MainPanelButtonsFollowTheBagOpenedJustBeforeACardShows()
+    {
+        LoginAs(5500);
+        MainUILogic main = MainUILogic.instance;
+        GameObject.Find("Main/Anchor - Top/LeftPanelButtons/BagBtn").SendMessage("OnClick");
+        CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_DECOMPOSE_TANK_ITEM);
+        body.stDecomposeTankItem.chOp = (sbyte)CS_DECOMPOSETANKITEM_OP_TYPE.CS_DECOMPOSETANKITEM_OP_TYPE_DECOMPOSE_TANKROLE;
+        body.stDecomposeTankItem.stDecomposeTankItemData.stTankItem.iID = 1001;
+        Reply(CS_CMD_TYPE.CS_CMD_DECOMPOSE_TANK_ITEM, body);
+        EngineLoop.Step(0.02f);
+        Assert.False(main.gameObject.activeSelf);
+
+        GameObject.Find("UI Root/Camera/GetWholeCard").SendMessage("OnClick");
+        EngineLoop.Run(5);
+        Assert.True(main.backBtn.activeSelf);
+        Assert.False(main.playerHead.activeSelf);
+        GameObject.Find("Main/Anchor - TopLeft/BackBtn").SendMessage("OnClick");
+        EngineLoop.Run(5);
+        Assert.False(GameObject.Find("UI Root/Camera").transform.Find("Items").gameObject.activeSelf);
+        Assert.True(main.playerHead.activeSelf);
+        Assert.False(main.backBtn.activeSelf);
+    }
+
     // The guide's city step 5050 points at the tank building; a click on it opens the tank panel
     // and moves the guide on to the panel's talk, 5051.
     [Fact]
