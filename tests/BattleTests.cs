@@ -238,6 +238,32 @@ public class BattleTests
         Assert.Equal("StageSelect", Application.loadedLevelName);
     }
 
+    // The won stage's server END reply (the commander's 30 xp) comes only after the win panel's
+    // "Victory" has played in: a click on the panel still goes on to the commander's xp.
+    [Fact]
+    public void WonStagesResultGoesOnWhenItsReplyComesAfterTheVictoryShows()
+    {
+        GameObject panel = EndStage(LastStage, true, "BattleWin", 4);
+        BattleVictory win = panel.GetComponent<BattleVictory>();
+        EngineLoop.Run(45);
+        Assert.True(win.VictoryUI.activeSelf);
+        CSSvrPkgBody end = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        end.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END;
+        end.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END);
+        end.stBattle.stBattleData.stBattleEnd.chResult = 1;
+        int xp = (int)CPlayerSystem.instance.roleData.llXp + 30;
+        end.stBattle.stBattleData.stBattleEnd.stRoleData.llXp = xp;
+        end.stBattle.stBattleData.stBattleEnd.stRoleData.iLevel = CPlayerSystem.instance.GetLevel(xp);
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, end);
+        EngineLoop.Run(5);
+
+        panel.SendMessage("OnClick");
+        EngineLoop.Run(30);
+
+        Assert.False(win.VictoryUI.activeSelf);
+        Assert.True(win.CommanderAddXPUI.activeInHierarchy);
+    }
+
     // Stage 2010101 lost: the host's fail panel, its clip played, shows the four upgrade
     // suggestions; its back button goes to the stage map, the first suggestion to the city's tank
     // institute.
