@@ -264,6 +264,28 @@ public class BattleTests
         Assert.True(win.CommanderAddXPUI.activeInHierarchy);
     }
 
+    // The won stage's server END reply raises the fighting tank 1001 from level 1 (0 xp) to level
+    // 2 with 50 xp: the win panel's tank row shows the 200 xp level 2 cost
+    // (tank_role_level_cost_conf) and the 50 since, +250.
+    [Fact]
+    public void WonStagesTankRowShowsTheXpGainedOverItsLevelUp()
+    {
+        GameObject panel = EndStage(LastStage, true, "BattleWin", 4);
+        BattleVictory win = panel.GetComponent<BattleVictory>();
+        CSSvrPkgBody end = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
+        end.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END;
+        end.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_END);
+        end.stBattle.stBattleData.stBattleEnd.chResult = 1;
+        TankRoleDB tank = end.stBattle.stBattleData.stBattleEnd.stTankRole;
+        tank.iID = 1001;
+        tank.nLevel = 2;
+        tank.iXp = 50;
+        Reply(CS_CMD_TYPE.CS_CMD_BATTLE, end);
+        EngineLoop.Run(5);
+
+        Assert.Equal(" + 250", win.TankXPUI.addXP.text);
+    }
+
     // Stage 2010101 lost: the host's fail panel, its clip played, shows the four upgrade
     // suggestions; its back button goes to the stage map, the first suggestion to the city's tank
     // institute.
