@@ -70,7 +70,7 @@ public class CGameRoot : MonoBehaviour
     public void Start()
     {
 		// Keeps the device screen from dimming during play.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
         gameObject.AddComponent<ImageDownloader>();
     }
 

@@ -889,7 +889,7 @@ public class CTankRoleSystem : CGameSystem
             TRankTankArmInfo armInfo = TankInfo.astArmList[i];
             int[] attrs = new int[(int)cs.BASE_ATTR_TYPE.ATTR_MAX];
             CTankArmSystem.instance.GetTankArmAttrValue(
-                (int)armInfo.iID,
+                armInfo.iID,
                 out attrs,
                 (int)armInfo.bLevel,
                 (int)armInfo.bRank);
@@ -1023,7 +1023,7 @@ public class CTankRoleSystem : CGameSystem
             return;
         }
         // 领取的是碎片整卡
-        if (item.bType == (byte)(byte)WHOLE_CARD_SUB_TYPE.WHOLE_CARD_ACTIVE)
+        if (item.bType == (byte)WHOLE_CARD_SUB_TYPE.WHOLE_CARD_ACTIVE)
         {
             if (itemInfo.chItemType == (sbyte)ItemType.ITEM_TYPE_ARM)
             {
