@@ -417,9 +417,7 @@ public class CTankRoleSystem : CGameSystem
         // below 1000.
         int key = iID * 1000 + iLevel;
 
-        ResTankRoleLevelConf ret = m_ResSystem.resTankRoleLevel.GetRecord(key);
-
-        return ret;
+        return m_ResSystem.resTankRoleLevel.GetRecord(key);
     }
 
     // 根据id和进阶等级获得坦克进阶上升属性表
@@ -428,8 +426,7 @@ public class CTankRoleSystem : CGameSystem
         // Rank and star tables use the same key scheme as the level table: tank id times 1000 plus
         // the level. For example, tank 3 at rank 2 looks up key 3002.
         int key = iID * 1000 + iLevel;
-        ResTankRoleRankConf ret = m_ResSystem.resTankRoleRank.GetRecord(key);
-        return ret;
+        return m_ResSystem.resTankRoleRank.GetRecord(key);
     }
 
     // 根据id和强化等级获得坦克强化上升属性表
@@ -438,27 +435,23 @@ public class CTankRoleSystem : CGameSystem
         // Star table key, built the same way: id * 1000 + star level. For example, tank 7 at star
         // 4 gives key 7004.
         int key = iID * 1000 + iLevel;
-        ResTankRoleStarConf ret = m_ResSystem.resTankRoleStar.GetRecord(key);
-        return ret;
+        return m_ResSystem.resTankRoleStar.GetRecord(key);
     }
     // 根据等级获得坦克升级经验表
     public ResTankRoleLevelCostConf GetTankRoleLevelCostRes(int iLevel)
     {
-        ResTankRoleLevelCostConf ret = m_ResSystem.resTankRoleLevelCost.GetRecord(iLevel);
-        return ret;
+        return m_ResSystem.resTankRoleLevelCost.GetRecord(iLevel);
     }
 
     // 根据tank id获得坦克进阶消耗表
     public ResTankRoleRankCostConf GetTankRoleRankCostRes(int iID)
     {
-        ResTankRoleRankCostConf ret = m_ResSystem.resTankRoleRankCost.GetRecord(iID);
-        return ret;
+        return m_ResSystem.resTankRoleRankCost.GetRecord(iID);
     }
     // 根据tank id获得坦克强化消耗表
     public ResTankRoleStarCostConf GetTankRoleStarCostRes(int iID)
     {
-        ResTankRoleStarCostConf ret = m_ResSystem.resTankRoleStarCost.GetRecord(iID);
-        return ret;
+        return m_ResSystem.resTankRoleStarCost.GetRecord(iID);
     }
 
     // 获得坦克进阶上升属性和进阶消耗资源
