@@ -323,7 +323,7 @@ public class BuffOnTank : MonoBehaviour {
                 // least two astBuffFunc entries.
                 for (int i = 0; i < 2; i++)
                 {
-                    if (resBuff.astBuffFunc[i].bFuncType == 21)
+                    if (resBuff.astBuffFunc[i].bFuncType == (byte)BuffType.BUFF_TYPE_CHG_WEAPON)
                     {
                         munNum = Common.GetGrowValueOnBuff(iLevel, resBuff.astBuffFunc[i]);
                         return munNum;
@@ -456,12 +456,12 @@ public class BuffOnTank : MonoBehaviour {
 			//更新时间
 			ret.lastUptateTime = Time.time;
 			//判断是否是加血 加血则更新血量
-			if(bFuncType == 10){
+			if(bFuncType == (byte)BuffType.BUFF_TYPE_ADDHP){
 				// Type 10 heals the player's own tank, not the tank this component is on.
 				if(PlayerTankCreate.instance.SelfTank != null){
 					PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Heal(num);
 				}
-			}else if (bFuncType == 11){
+			}else if (bFuncType == (byte)BuffType.BUFF_TYPE_ADDGOLD){
 				GoldDrop gd = LevelRoot.GetSystem<GoldDrop>();
 				gd.DropGold(num);
 			}
@@ -494,10 +494,10 @@ public class BuffOnTank : MonoBehaviour {
             return null;
         }
 		// iBirthOwnObj of 2 blocks pickup by enemies, and 1 blocks pickup by the player.
-		if(gameObject.tag == "Enemy" && buff.iBirthOwnObj == 2){
+		if(gameObject.tag == "Enemy" && buff.iBirthOwnObj == confMacros.BUFF_BIRTH_OWN_OBJ_PLAYER){
 			return null;
 		}
-		if(gameObject.tag == "Player" && buff.iBirthOwnObj == 1){
+		if(gameObject.tag == "Player" && buff.iBirthOwnObj == confMacros.BUFF_BIRTH_OWN_OBJ_ENEMY){
 			return null;
 		}
 		
@@ -515,7 +515,7 @@ public class BuffOnTank : MonoBehaviour {
 		for(int idx=0; idx<2; idx++)
 		{
 			BuffType func = (BuffType)buff.astBuffFunc[idx].bFuncType;
-			if((int)func == 0)//means no function
+			if(func == BuffType.BUFF_TYPE_NONE)//means no function
 				continue;
 			
 			int funcValue = Common.GetGrowValueOnBuff(iBuffLevel,buff.astBuffFunc[idx]);
@@ -535,7 +535,7 @@ public class BuffOnTank : MonoBehaviour {
                 }
 			}else if(func == BuffType.BUFF_TYPE_FREEZE){
 				BuffManager bm = LevelRoot.GetSystem<BuffManager>();
-				if(buff.iAffectObj == 2){
+				if(buff.iAffectObj == confMacros.BUFF_AFFECT_OBJ_ENEMY_ALL){
 					bm.CreateFreezeEffect(buff.iDuration / 1000.0f);
 				}
 				
@@ -547,7 +547,7 @@ public class BuffOnTank : MonoBehaviour {
 				
 			}else if(func == BuffType.BUFF_TYPE_KILLALL){
 				
-				if(buff.iAffectObj == 2){
+				if(buff.iAffectObj == confMacros.BUFF_AFFECT_OBJ_ENEMY_ALL){
 					BattleFieldControl bfc = MapHelper.GetBFC();
 					bfc.BombAllEnemies();
 				}
@@ -663,9 +663,9 @@ public class BuffOnTank : MonoBehaviour {
 		
 		for(int i=0; i<resBuff.astBuffFunc.Length; i++){
 			int funcType = resBuff.astBuffFunc[i].bFuncType;
-			// A type 3 buff that affects the player side gets no effect object.
-			if(funcType == 3
-				&& resBuff.iAffectObj == 2){
+			// A freeze buff that affects all enemies gets no effect object.
+			if(funcType == (int)BuffType.BUFF_TYPE_FREEZE
+				&& resBuff.iAffectObj == confMacros.BUFF_AFFECT_OBJ_ENEMY_ALL){
 				//player buffer frezzeType cost much buffer size, like bomb，，so modify to skip buffer effect
 				return null;
 			}
@@ -743,7 +743,7 @@ public class BuffOnTank : MonoBehaviour {
 				buff = _res.GetRecord(key);
 				for(int i=0; i<buff.astBuffFunc.Length; i++){
 					bType = (BuffType)buff.astBuffFunc[i].bFuncType;
-					if((int)bType == 0)
+					if(bType == BuffType.BUFF_TYPE_NONE)
 						continue;
 					
 					curValue = Common.GetGrowValueOnBuff(bLevel, buff.astBuffFunc[i]);
