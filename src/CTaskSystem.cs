@@ -22,7 +22,7 @@ public class TaskData
     public bool IsComplete()
     {
         // Only status -1 counts as claimable; a claimed task (-2) is not.
-        if (iStatus == -1) //任务已完成但尚未领取奖励
+        if (iStatus == (int)TASK_STATUS_GROUP.TASK_STATUS_READY) //任务已完成但尚未领取奖励
         {
             return true;
         }
@@ -32,7 +32,7 @@ public class TaskData
 
     public bool IsGetAward()
     {
-        if (iStatus == -2) //任务已完成且领取奖励
+        if (iStatus == (int)TASK_STATUS_GROUP.TASK_STATUS_AWARD) //任务已完成且领取奖励
         {
             return true;
         }
@@ -47,7 +47,7 @@ public class TaskData
             ResTaskDesc res = mResSystem.resTaskDesc.GetRecord(iTaskID);
             // Node type 21 marks a trigger task; every other type returns false. Returns false
             // when the resource system is absent.
-            return res.bNodeType == 21; //触发任务
+            return res.bNodeType == (byte)TASK_NODE_TYPE_GROUP.TASK_NODE_TYPE_TRIGGER; //触发任务
         }
         return false;
     }
@@ -64,7 +64,7 @@ public class TaskData
         {
             ResTaskDesc res = mResSystem.resTaskDesc.GetRecord(iTaskID);
 
-            if (res.bNodeType == 21) //触发任务
+            if (res.bNodeType == (byte)TASK_NODE_TYPE_GROUP.TASK_NODE_TYPE_TRIGGER) //触发任务
             {
                 DateTime dt = DateTime.Now;
                 // Only the short time string is kept, so the current date drops out and
@@ -146,7 +146,7 @@ public class CTaskSystem : CGameSystem
                 return false; //月卡检测
 
             //主线任务逻辑
-            if (taskDesc.bTaskType == 3 || taskDesc.bTaskType == 4)
+            if (taskDesc.bTaskType == (byte)TASK_TYPE_GROUP.TASK_TYPE_NORMAL_STORY || taskDesc.bTaskType == (byte)TASK_TYPE_GROUP.TASK_TYPE_ELITE_STORY)
             {
                 if (data.IsGetAward())
                     return true;
@@ -390,8 +390,8 @@ public class CTaskSystem : CGameSystem
 
             // Type 6 is folded into type 1. This changes the shared config record itself, so later
             // lookups by type also see 1.
-            if (resTask.bTaskType == 6)
-                resTask.bTaskType = 1;
+            if (resTask.bTaskType == (byte)TASK_TYPE_GROUP.TASK_TYPE_SPEC_DAILY)
+                resTask.bTaskType = (byte)TASK_TYPE_GROUP.TASK_TYPE_DAILY;
 
             int TaskTypeIndex = resTask.bTaskType;
             if (!m_TaskTypeDict.ContainsKey(TaskTypeIndex))
