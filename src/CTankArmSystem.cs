@@ -60,9 +60,9 @@ public class CTankArmSystem : CGameSystem
         forwardmsg.construct((long)cs.CS_CMD_TYPE.CS_CMD_TANKARM_OP);
         // Op 5 is strengthen and must match the union selector passed to construct below; the
         // reply handler switches on the same value.
-        forwardmsg.stTankArm.chOp = 5;
+        forwardmsg.stTankArm.chOp = (sbyte)cs.CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP;
         
-        forwardmsg.stTankArm.stTankArmOpData.construct((long)5);
+        forwardmsg.stTankArm.stTankArmOpData.construct((long)cs.CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP);
         // IDs are narrowed to short for the packet, so values outside the short range wrap.
         forwardmsg.stTankArm.stTankArmOpData.stLevelUp.nTankID = (short)resArmItem.iTankRoleID;
         forwardmsg.stTankArm.stTankArmOpData.stLevelUp.nArmID = (short)iArmID;
@@ -97,9 +97,9 @@ public class CTankArmSystem : CGameSystem
         forwardmsg.construct((long)cs.CS_CMD_TYPE.CS_CMD_TANKARM_OP);
         // Op 6 is advance. The selector must match chOp, or the stAdvance fields are not the ones
         // sent.
-        forwardmsg.stTankArm.chOp = 6;
+        forwardmsg.stTankArm.chOp = (sbyte)cs.CS_TANKARM_OP_TYPE.CS_TANKARM_ADVANCE;
 
-        forwardmsg.stTankArm.stTankArmOpData.construct((long)6);
+        forwardmsg.stTankArm.stTankArmOpData.construct((long)cs.CS_TANKARM_OP_TYPE.CS_TANKARM_ADVANCE);
         forwardmsg.stTankArm.stTankArmOpData.stAdvance.nTankID = (short)resArmItem.iTankRoleID;
         forwardmsg.stTankArm.stTankArmOpData.stAdvance.nArmID = (short)iArmID;
 
@@ -135,7 +135,7 @@ public class CTankArmSystem : CGameSystem
 
                 switch (svrPkg.stTankArm.chOp)
                 {
-                    case 5:	// 强化
+                    case (sbyte)cs.CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP:	// 强化
                         {
                             AudioManager.instance.PlayEffectSoundByType(ClipType.UPGRADESUC);
 
@@ -145,7 +145,7 @@ public class CTankArmSystem : CGameSystem
 
                         }
                         break;
-                    case 6:	// 进阶
+                    case (sbyte)cs.CS_TANKARM_OP_TYPE.CS_TANKARM_ADVANCE:	// 进阶
                         {
                             AudioManager.instance.PlayEffectSoundByType(ClipType.UPGRADESUC);
 
