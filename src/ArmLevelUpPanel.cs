@@ -43,7 +43,7 @@ public class ArmLevelUpPanel : MonoBehaviour {
 		
 		// Level 90 is treated as the absolute cap: only the max-level panel is shown and no costs
 		// are computed.
-		bool bMaxLevel = tankarm.chLevel == 90;
+		bool bMaxLevel = tankarm.chLevel == csMacros.MAX_TANK_ARM_LEVEL;
 		if( NormalPanel != null && MaxLevelPanel != null )
 		{
 			NormalPanel.SetActive(!bMaxLevel);

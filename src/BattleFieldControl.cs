@@ -56,7 +56,7 @@ public class BattleFieldControl : MonoBehaviour
     {
         // PlayMode 4 switches to PVP, but the static flag is never reset to false here, so it
         // stays set after a PVP scene until something else clears it.
-        if (null != PointsSystem.instance && PointsSystem.instance.PlayMode == 4)
+        if (null != PointsSystem.instance && PointsSystem.instance.PlayMode == (int)ResPlayMode.PVP_MODE)
         {
             bIsPvpMode = true;
         }

@@ -187,7 +187,7 @@ public class BattleGUIControl : MonoBehaviour
 		}
 
 		// Only tanks whose iTankType is 99 add to the boss kill count.
-		bool bIsBoss = (tank.iTankType == 99);
+		bool bIsBoss = (tank.iTankType == (int)conf.TankType.TANK_TYPE_BOSS);
 		if (bIsBoss)
 		{
 			m_iKillBossCount++;

@@ -476,7 +476,7 @@ public static class Common
             return false;
         }
         TankBase tank = go.GetComponent<TankBase>();
-        return tank != null && tank.iTankType == 99;
+        return tank != null && tank.iTankType == (int)conf.TankType.TANK_TYPE_BOSS;
     }
 
     /// <summary>
