@@ -37,8 +37,8 @@ public class EndlessShopUI : MonoBehaviour
     {
         _resSystem = CGameRoot.GetGameSystem<ResCtrlSystem>();
         EventDispatcher eventDISP = CGameRoot.GetGameSystem<EventDispatcher>();
-        // Registered in Awake and never removed in the shown code, so buy results are handled even
-        // while the panel is hidden.
+        // Registered in Awake and never removed, so buy results are handled even while the panel is
+        // hidden.
         eventDISP.RegistEventListener((int)IGGGameEvent.GAME_EVENT_RECVSVRMSG, this.onReceiveShopRes);
 
         _shopItemList = new List<GameObject>();
