@@ -127,7 +127,7 @@ public class EndlessFight : MonoBehaviour {
 
         eventSystem.RegistEventListener((int)EVENT_SUB_TYPE.ENDLESS_EXTENDTIME_NOTIFY, onTimeExtend);
 
-        m_ResSystem = CGameRoot.GetGameSystem<ResCtrlSystem>() as ResCtrlSystem;
+        m_ResSystem = CGameRoot.GetGameSystem<ResCtrlSystem>();
         m_CurStageInfo = PointsSystem.instance.CurPassConfig;
 
         float vip = CPlayerSystem.instance.GetEndlessScoreVIPRatio();
@@ -253,7 +253,7 @@ public class EndlessFight : MonoBehaviour {
         m_coinAdditionBySoldier = 0;
 
         //-----------skill addition----------
-        CTankRoleSystem tankRoleSystem = CGameRoot.GetGameSystem<CTankRoleSystem>() as CTankRoleSystem;
+        CTankRoleSystem tankRoleSystem = CGameRoot.GetGameSystem<CTankRoleSystem>();
         TankRoleDB db = tankRoleSystem.GetTankRoleInfoByID(tankRoleSystem.FightTankRoleID);
         if (db != null && db.astRaiderList != null)
         {

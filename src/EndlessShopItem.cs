@@ -40,7 +40,7 @@ public class EndlessShopItem : MonoBehaviour
 		
 		// _idx must be a valid index into astItems; it is not range-checked.
 		_itemID = shopDesc.astItems[_idx].iItemID;
-		_itemNum = (int)shopDesc.astItems[_idx].iItemNum;
+		_itemNum = shopDesc.astItems[_idx].iItemNum;
 		conf.ResItem itemRes = _resSystem.resItemBag.GetRecord(_itemID);
 		if (itemRes == null)
 		{
@@ -49,7 +49,7 @@ public class EndlessShopItem : MonoBehaviour
 		}
 		
 		iconSpr.spriteName = Common.UTF8ByteToString(itemRes.szIcon);
-		_iPrice = (int)shopDesc.astItems[_idx].iMoneyPrice;
+		_iPrice = shopDesc.astItems[_idx].iMoneyPrice;
 		priceNumLab.text = _iPrice.ToString();
 		_iMoneyType = shopDesc.astItems[_idx].chMoneyType;
 		priceSpr.spriteName = Common.GetPriceSpriteByType(_iMoneyType);

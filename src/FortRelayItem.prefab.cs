@@ -86,7 +86,7 @@ public class FortRelayUI : MonoBehaviour
             FortTeamFightItem TeamItem = FightTanks[i].GetComponent<FortTeamFightItem>();
             if (TeamItem != null)
             {
-                TeamItem.UpdateItem((int)ItemDB.iID, (int)ItemDB.nLevel,(int)ItemDB.chRank,(int)ItemDB.chStar);
+                TeamItem.UpdateItem(ItemDB.iID, (int)ItemDB.nLevel,(int)ItemDB.chRank,(int)ItemDB.chStar);
             }
 
         }

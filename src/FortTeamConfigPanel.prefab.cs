@@ -121,7 +121,7 @@ public class FortTeamConfigPanel : MonoBehaviour
         FortTeamFightItem FightItem = tran.GetComponent<FortTeamFightItem>();
         if (FightItem != null)
         {
-            FightItem.UpdateItem((int)TankDB.iID, (int)TankDB.nLevel, (int)TankDB.chRank, (int)TankDB.chStar);
+            FightItem.UpdateItem(TankDB.iID, (int)TankDB.nLevel, (int)TankDB.chRank, (int)TankDB.chStar);
         }
 
     }

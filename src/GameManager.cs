@@ -412,7 +412,7 @@ public class GameManager : MonoBehaviour
     {
         // 音乐播放
         AudioManager.instance.PlayEffectSoundByType
-            ((ClipType)(m_isVictory ? ClipType.VICTORY : ClipType.LOSE), false);
+            (m_isVictory ? ClipType.VICTORY : ClipType.LOSE, false);
     }
 
     // 游戏暂停

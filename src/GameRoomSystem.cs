@@ -161,9 +161,9 @@ public class GameRoomSystem : CGameSystem
     if (recv != null)
     {
       CSCreateGameRoomS info = recv.stCreateRoom;
-      curRoomId = (int)info.iRoomID;
+      curRoomId = info.iRoomID;
       // The creator of a room always takes slot 1.
-      playerInRoomNo = (int)1;  // position 1 up, 2 down
+      playerInRoomNo = 1;  // position 1 up, 2 down
       Debug.Log("On CreateRoom Suc room id = " + curRoomId.ToString());
   
     }
@@ -192,7 +192,7 @@ public class GameRoomSystem : CGameSystem
       CSJoinGameRoomS info = recv.stJoinRoom;
       Debug.Log("On Join Room");
       // The room id is taken from every join reply, including one about another player joining.
-      curRoomId = (int)info.stRoomInfo.iRoomId;
+      curRoomId = info.stRoomInfo.iRoomId;
 
       // Join replies can describe another player's join. Our slot changes only when the joining
       // GID is our own.
@@ -299,8 +299,8 @@ public class GameRoomSystem : CGameSystem
     ConnectToPvPServer(url.ToString());
     // set callback to join room
     WhatToDoWhenPvpServerConnected = OnPvpServerConnectDone.JOIN_GAMEROOM;
-    RoomIDToJoin = (int)invitedInfo.iRoomID;
-    PvpManagerSystem.iPointID = (int)invitedInfo.iPointID;
+    RoomIDToJoin = invitedInfo.iRoomID;
+    PvpManagerSystem.iPointID = invitedInfo.iPointID;
 
     Debug.Log("确认加入 并连接房主对战服务器 " +url.ToString() );
     Debug.Log("若连接服务器成功，则加入房间 " + RoomIDToJoin.ToString());
