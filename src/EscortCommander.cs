@@ -21,12 +21,10 @@ public class EscortCommander : MonoBehaviour
 			return null;
 		}
 		
-		GameObject[] tmp = new GameObject[]{
+		return new GameObject[]{
 			_left ? _left.gameObject : null,
 			_right ? _right.gameObject : null
 		};
-		
-		return tmp;
 	}
 	
 	void Awake()

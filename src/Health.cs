@@ -17,14 +17,12 @@ public class Harm
 
     public static implicit operator Harm( int damage )
     {
-        Harm harm = new Harm( damage, HarmType.Normal );
-        return harm;
+        return new Harm( damage, HarmType.Normal );
     }
 
     public static implicit operator Harm( float damage )
     {
-        Harm harm = new Harm( ( int )damage, HarmType.Normal );
-        return harm;
+        return new Harm( ( int )damage, HarmType.Normal );
     }
 }
 
