@@ -229,7 +229,7 @@ public class DropAfterTankDied : MonoBehaviour {
 		if(PrefabTipEffect == null)
 			return null;
         // The tip is added under the NGUI camera that renders layer 8, and then follows the tank.
-        UICamera UICamera_3D = UICamera.FindCameraForLayer( 8 );
+        UICamera UICamera_3D = UICamera.FindCameraForLayer( (int)GameObjectLayer.UI );
         GameObject go = NGUITools.AddChild(UICamera_3D.gameObject, PrefabTipEffect);
 		if(go != null){
 			go.name = "Buff tip";

@@ -17,7 +17,7 @@ public class EnemyNearHomeTip
 
     public void Start()
     {
-        UICamera navCamera = UICamera.FindCameraForLayer(8);
+        UICamera navCamera = UICamera.FindCameraForLayer((int)GameObjectLayer.UI);
         if (navCamera != null)
         {
             m_UICamera = navCamera;

@@ -8,7 +8,7 @@ public class FollowBattleFieldOnUI : MonoBehaviour {
     private Camera _uc;
     private void Awake()
     {
-        _uc = NGUITools.FindCameraForLayer(8);
+        _uc = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
     }
 
 

@@ -89,7 +89,7 @@ public class StageDescUI : MonoBehaviour
 		
 		// Layer 8 is taken as the NGUI layer; the guide position is converted into that camera's
 		// local space.
-		Camera	nguiCam = NGUITools.FindCameraForLayer(8);
+		Camera	nguiCam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
 		Vector3 pos = nguiCam.transform.InverseTransformPoint(startTranform.position);
 		guideSys.CircleGuide(false, true, pos, nguiCam.transform);
 		guideSys.GuideTipBox("点击挑战！",pos,nguiCam.transform);

@@ -5,7 +5,7 @@ public class GuideInBattle : MonoBehaviour
 {
 	void Start()
 	{
-		_uiCamera = NGUITools.FindCameraForLayer(8).transform;
+		_uiCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI).transform;
 		_targetTank = null;
 		_enemyCounter = 0;
 		_guide = CGameRoot.GetGameSystem<GuideSystem>();

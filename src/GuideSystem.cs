@@ -477,7 +477,7 @@ public class GuideSystem : CGameSystem
     {
         if (_uiCamera == null)
         {
-            _uiCamera = NGUITools.FindCameraForLayer(8).transform;
+            _uiCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI).transform;
         }
 
         Transform uiCamera = _uiCamera;
@@ -523,7 +523,7 @@ public class GuideSystem : CGameSystem
         {
             if (_uiCamera == null)
             {
-                _uiCamera = NGUITools.FindCameraForLayer(8).transform;
+                _uiCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI).transform;
             }
 
             parent = _uiCamera;
@@ -535,7 +535,7 @@ public class GuideSystem : CGameSystem
         {
             if (_uiCamera == null)
             {
-                _uiCamera = NGUITools.FindCameraForLayer(8).transform;
+                _uiCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI).transform;
             }
 
             pos = parent.TransformPoint(pos);
@@ -644,7 +644,7 @@ public class GuideSystem : CGameSystem
         {
             if (_uiCamera == null)
             {
-                _uiCamera = NGUITools.FindCameraForLayer(8).transform;
+                _uiCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI).transform;
             }
 
             parent = _uiCamera;
@@ -739,7 +739,7 @@ public class GuideSystem : CGameSystem
             }
 
             _goUIMaskCache = GameObject.Instantiate(prefab) as GameObject;
-            Camera cam = NGUITools.FindCameraForLayer(8);
+            Camera cam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
             if (cam != null)
             {
                 _goUIMaskCache.name = "GuideUIMask";
