@@ -298,7 +298,7 @@ public class EndlessBossManager : MonoBehaviour
         // Type 14 is loaded as a fresh resource, and every other type comes from the NPCTankCache
         // pool. Pooled tanks are told their pool so that death or leaving the camera can return
         // them to it.
-        if (tankConfig.iType == 14)
+        if (tankConfig.iType == (int)conf.TankType.TANK_TYPE_BOUNTY)
         {
             str = Common.ByteToString(tankConfig.szModelName);
             GameObject bossGo = MapHelper.LoadResource(str, pos, this.transform);

@@ -946,7 +946,7 @@ public class EnemyTankCreate : MonoBehaviour
 		//boss die, then switch to stage bgm
 		TankBase tp = goTank.GetComponent<TankBase>();
 		// Tank type 99 marks the boss; its death restores the stage music.
-		if (tp != null && tp.iTankType == 99)
+		if (tp != null && tp.iTankType == (int)conf.TankType.TANK_TYPE_BOSS)
 		{
 			AudioManager.instance.SwitchToStageBKMusic();
 		}

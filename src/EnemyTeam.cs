@@ -138,23 +138,23 @@ public class EnemyTeam : MonoBehaviour
             return;
         // Types 99, 8, 9 and 14 hand spawning elsewhere and create no team tanks; types 8, 9 and
         // 14 are dropped when no EndlessBossManager exists.
-        if (record.iType == 99)
+        if (record.iType == (int)TankType.TANK_TYPE_BOSS)
         {
             // 无尽模式boss出生
             Messenger.Broadcast<COMMON.EndlessBossBorn>("EndlessBossBorn",
                 new COMMON.EndlessBossBorn(record, transform.position));
         }
-        else if (record.iType == 8)
+        else if (record.iType == (int)TankType.TANK_TYPE_HELICOPTER)
         {
             if (EndlessBossManager.instance != null)
                 EndlessBossManager.instance.OnEliteNPCBorn(record, transform.position, teamConfig);
         }
-        else if (record.iType == 9)
+        else if (record.iType == (int)TankType.TANK_TYPE_MISSLE_VEHICLE)
         {
             if (EndlessBossManager.instance != null)
                 EndlessBossManager.instance.OnEliteNPCBorn(record, transform.position, teamConfig);
         }
-        else if (record.iType == 14)
+        else if (record.iType == (int)TankType.TANK_TYPE_BOUNTY)
         {
             if (EndlessBossManager.instance != null)
                 EndlessBossManager.instance.OnEliteNPCBorn(record, transform.position, teamConfig);

@@ -414,7 +414,7 @@ public class FirePoint : MonoBehaviour
 				ammo = _weapon.CreateAmmo(relativePos, q);
 				InitAmmo(ammo, _weapon);
 			}
-			else if (_tankBase != null && _tankBase.iTankType == 15)
+			else if (_tankBase != null && _tankBase.iTankType == (int)conf.TankType.TANK_TYPE_SOLDIER)
 			{
 				float[,,] vc = {{{-0.5f,0.0f},{0.5f,0.0f},{-0.5f,-1.0f},{-0.5f,-1.0f}},
 					            {{-0.5f,-1.0f},{-0.5f,0.0f},{0.5f,-1.0f},{0.5f,0.0f}},

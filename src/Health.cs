@@ -193,11 +193,11 @@ public class Health : MonoBehaviour
         int iNowHp = _tankBase.AttrList[BASE_ATTR_TYPE.ATTR_TANK_CURHP];
         if( isEnemyTank )
         {
-            if( tankType == 99 ) // 闯天关中的老鼠
+            if( tankType == ( int )TankType.TANK_TYPE_BOSS ) // 闯天关中的老鼠
             {
                 Messenger.Broadcast<GameObject>( "OnTankHurt", gameObject );
             }
-            else if( tankType == 14 ) // 鬼面将军移动靶中的剪影怪
+            else if( tankType == ( int )TankType.TANK_TYPE_BOUNTY ) // 鬼面将军移动靶中的剪影怪
             {
                 SendMessage( "OnHurt", ( int )harm.harm, SendMessageOptions.DontRequireReceiver );
             }
@@ -206,7 +206,7 @@ public class Health : MonoBehaviour
         // Death is handled only on the transition from positive to non-positive HP.
         if( iPreHp > 0 && iNowHp <= 0 )
         {
-            if( tankType == 7 ) // 消灭自己车
+            if( tankType == ( int )TankType.TANK_TYPE_FLAME ) // 消灭自己车
             {
                 ShowHitEffect( true, harm.type );
                 GameObject temp = MapHelper.LoadResource( "Prefabs/ObjectPrefabs/Object_common/FlameTankExplosion",
@@ -214,7 +214,7 @@ public class Health : MonoBehaviour
                 OilBarrel tempOil = temp.GetComponent<OilBarrel>();
                 tempOil.Explode();
             }
-            else if( tankType == 15 )
+            else if( tankType == ( int )TankType.TANK_TYPE_SOLDIER )
             {
                 ProcessSoldiersHit( iNowHp );
             }
@@ -222,7 +222,7 @@ public class Health : MonoBehaviour
             {
                 ShowHitEffect( true, harm.type );
             }
-            if( tankType == 99 )
+            if( tankType == ( int )TankType.TANK_TYPE_BOSS )
             {
                 if( collider != null )
                 {
@@ -230,7 +230,7 @@ public class Health : MonoBehaviour
                 }
                 Messenger.Broadcast<GameObject>( "OnTankDie", gameObject );
             }
-            else if( tankType == 15 )
+            else if( tankType == ( int )TankType.TANK_TYPE_SOLDIER )
             {
                 if( collider != null )
                 {
@@ -268,12 +268,12 @@ public class Health : MonoBehaviour
             }
 
             // 敌军死亡记录
-            if( isEnemyTank && tankType != 99 ) // 不统计闯天关中的老鼠
+            if( isEnemyTank && tankType != ( int )TankType.TANK_TYPE_BOSS ) // 不统计闯天关中的老鼠
             { 
                 ++CGameSafe.instance.GetNormalTank().iEnemyTankKilledCount;
             }
         }
-        else if( tankType == 15 )
+        else if( tankType == ( int )TankType.TANK_TYPE_SOLDIER )
         {
             ProcessSoldiersHit( iNowHp );
         }
@@ -310,13 +310,13 @@ public class Health : MonoBehaviour
         int tankType = _tankBase.iTankType;
         // Type 99 units stay in the scene while in the endless tower, and their attributes are
         // left unchanged.
-        if( tankType == 99 && PointsSystem.instance.IsInEndlessTower() ) // 爬塔里面闯天关状态下的老鼠不回收
+        if( tankType == ( int )TankType.TANK_TYPE_BOSS && PointsSystem.instance.IsInEndlessTower() ) // 爬塔里面闯天关状态下的老鼠不回收
         {
             return;
         }
 
         // 死亡后移出视野
-        if( tankType != 99 )
+        if( tankType != ( int )TankType.TANK_TYPE_BOSS )
         {
             transform.position = new Vector3( 0, -1000, 0 );
         }
@@ -342,7 +342,7 @@ public class Health : MonoBehaviour
                     }
                 }
                 Transform modelTran = null;
-                if( tankType == 15 ) // 大兵，4个model
+                if( tankType == ( int )TankType.TANK_TYPE_SOLDIER ) // 大兵，4个model
                 {
                     if( collider != null )
                     {
@@ -423,7 +423,7 @@ public class Health : MonoBehaviour
             // 玩家战车不需要渲染彈坑
             // 播放彈坑
             // Boss战鼠王，导弹，终极，炮台，大兵，移动靶我方战车不需要弹坑
-            if( tag != "Player" && _tankBase != null && _tankBase.iTankType != 99 && _tankBase.iTankType != 8 && _tankBase.iTankType != 15 )
+            if( tag != "Player" && _tankBase != null && _tankBase.iTankType != ( int )TankType.TANK_TYPE_BOSS && _tankBase.iTankType != ( int )TankType.TANK_TYPE_HELICOPTER && _tankBase.iTankType != ( int )TankType.TANK_TYPE_SOLDIER )
             {
                 LoadEffectObject( "Shell Hole", effectPosition );
             }
