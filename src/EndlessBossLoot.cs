@@ -28,9 +28,9 @@ public class EndlessBossLoot : MonoBehaviour
         // Maps the three hard-coded boss loot ids to their box names; ids not in the map show an
         // empty label.
         m_BossBoxName = new Dictionary<int, string>();
-        m_BossBoxName.Add(Common.GetHardCodeValue(22, 0, 0), "金宝箱");
-        m_BossBoxName.Add(Common.GetHardCodeValue(22, 1, 0), "银宝箱");
-        m_BossBoxName.Add(Common.GetHardCodeValue(22, 2, 0), "铜宝箱");
+        m_BossBoxName.Add(Common.GetHardCodeValue((int)conf.ResHardCode.HARDCODE_ID_ENDLESS_CONF, 0, 0), "金宝箱");
+        m_BossBoxName.Add(Common.GetHardCodeValue((int)conf.ResHardCode.HARDCODE_ID_ENDLESS_CONF, 1, 0), "银宝箱");
+        m_BossBoxName.Add(Common.GetHardCodeValue((int)conf.ResHardCode.HARDCODE_ID_ENDLESS_CONF, 2, 0), "铜宝箱");
     }
     
     void OnEnable()

@@ -53,7 +53,7 @@ public class EscortCommander : MonoBehaviour
 			{
 				// Raider role 4 is the left escort and role 5 the right; only the first match of
 				// each role is used.
-				if (stTankRoleDB.astRaiderList[i].chRaiderRole == 4)
+				if (stTankRoleDB.astRaiderList[i].chRaiderRole == (int)conf.ResRaiderRole.RES_RAIDER_PARTNER_1)
 				{
 					_left = CreateEscort(stTankRoleDB.astRaiderList[i].iID, true);
 					break;
@@ -65,7 +65,7 @@ public class EscortCommander : MonoBehaviour
 		{
 			for (int i = 0; i < stTankRoleDB.bRaiderNum; ++i)
 			{
-				if (stTankRoleDB.astRaiderList[i].chRaiderRole == 5)
+				if (stTankRoleDB.astRaiderList[i].chRaiderRole == (int)conf.ResRaiderRole.RES_RAIDER_PARTNER_2)
 				{
 					_right = CreateEscort(stTankRoleDB.astRaiderList[i].iID, false);
 					break;

@@ -364,8 +364,8 @@ public class GUIControl : MonoBehaviour
             
             if(info.instance != null 
                 && info.instance.activeSelf 
-                && info.id != 0 
-                && info.id != 1)
+                && info.id != (int)GUIState.MAIN 
+                && info.id != (int)GUIState.STAGESELECT)
             {
                 return true;
             }

@@ -248,11 +248,11 @@ public class ItemCell : MonoBehaviour
     //返回碎片图标
     public static string GetItemFragIcon(conf.ResItem resItem)
     {
-        if (resItem.chItemType == 6 || resItem.chItemType == 7 || resItem.chItemType == 14)
+        if (resItem.chItemType == (int)conf.ResItemType.RES_ITEM_TYPE_ARMFRAG || resItem.chItemType == (int)conf.ResItemType.RES_ITEM_TYPE_TANKFRAG || resItem.chItemType == (int)conf.ResItemType.RES_ITEM_TYPE_ARM_SCROLLFRAG)
         {
             return "CM_icon_suip";
         }
-        else if (resItem.chItemType == 10)
+        else if (resItem.chItemType == (int)conf.ResItemType.RES_ITEM_TYPE_RAIDERMATERIAL)
         {
             return "ICON_SoulStone";
         }

@@ -88,7 +88,7 @@ public class ItemDetailInfo : MonoBehaviour
 		_iItemType = resItem.chItemType;
 
 		// Type 6 adds nothing, because the loop body is empty.
-		if(_iItemType == 6)
+		if(_iItemType == (int)ResItemType.RES_ITEM_TYPE_ARMFRAG)
 		{
 			int TankArmSize = ResCtrlSystem.instance.resTankArmItem.GetCount();
 			for(int i = 0; i < TankArmSize; ++i)

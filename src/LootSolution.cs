@@ -109,11 +109,11 @@ public class LootSolution
             Debug.LogError("fail to find item pool, ID: " + poolID);
             return;
         }
-        if (res.bDropNumType == 1)
+        if (res.bDropNumType == conf.confMacros.ITEM_DROP_NUM_TYPE_SINGLE)
         {
             DoSingleItemPool(res, ref drops);
         }
-        else if (res.bDropNumType == 2)
+        else if (res.bDropNumType == conf.confMacros.ITEM_DROP_NUM_TYPE_WHOLE)
         {
             DoWholeItemPool(res, ref drops);
         }
@@ -207,11 +207,11 @@ public class LootSolution
         }
         
         // Loot types other than 1 and 2 produce no drops.
-        if (res.bLootType == 1)
+        if (res.bLootType == conf.confMacros.ITEM_LOOT_SOLUTION_TYPE_RELATIVE_PROB)
         {
             DoRelativeLootSolution(res, ref drops);
         }
-        else if (res.bLootType == 2)
+        else if (res.bLootType == conf.confMacros.ITEM_LOOT_SOLUTION_TYPE_ABSOLUTE_PROB)
         {
             DoAbsoluteLootSolution(res, ref drops);
         }
