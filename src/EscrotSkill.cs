@@ -85,7 +85,7 @@ public class EscrotSkill : MonoBehaviour
 
             // Only function type 0 is a skill that gets cast; others, such as revive, are only
             // read by the getters below.
-            if (EUS.skill.bSkillFunType != 0)
+            if (EUS.skill.bSkillFunType != (byte)conf.ResSkillFunctionType.SKILL_FUN_NORMAL)
             {
                 continue;//不是技能就不执行
             }
@@ -102,7 +102,7 @@ public class EscrotSkill : MonoBehaviour
         for (int i = 0; i < m_SkillListPassive.Count; ++i)
         {
             ESkillUseState EUS = m_SkillListPassive[i];
-            if (EUS.skill.bSkillFunType == 1)//复活
+            if (EUS.skill.bSkillFunType == (byte)conf.ResSkillFunctionType.SKILL_FUN_REVIVE)//复活
             {
                 // Revive count grows with the skill level, and the largest count across revive
                 // skills is used.
@@ -123,7 +123,7 @@ public class EscrotSkill : MonoBehaviour
         for (int i = 0; i < m_SkillListPassive.Count; ++i)
         {
             ESkillUseState EUS = m_SkillListPassive[i];
-            if (EUS.skill.bSkillFunType == 1)//复活
+            if (EUS.skill.bSkillFunType == (byte)conf.ResSkillFunctionType.SKILL_FUN_REVIVE)//复活
             {
                 int tempTimes = Common.GetGrowValueWithLevel(EUS.level, EUS.skill.iDamageValue, EUS.skill.bDamageGrowType, EUS.skill.iDamageGrowValue);
                 if (times < tempTimes)
@@ -145,7 +145,7 @@ public class EscrotSkill : MonoBehaviour
         for (int i = 0; i < m_SkillListPassive.Count; ++i)
         {
             ESkillUseState EUS = m_SkillListPassive[i];
-            if (EUS.skill.bSkillFunType == 1)//复活
+            if (EUS.skill.bSkillFunType == (byte)conf.ResSkillFunctionType.SKILL_FUN_REVIVE)//复活
             {
                 int tempTimes = Common.GetGrowValueWithLevel(EUS.level, EUS.skill.iDamageValue, EUS.skill.bDamageGrowType, EUS.skill.iDamageGrowValue);
                 if (times < tempTimes)
@@ -164,7 +164,7 @@ public class EscrotSkill : MonoBehaviour
         for (int i = 0; i < m_SkillListPassive.Count; ++i)
         {
             ESkillUseState EUS = m_SkillListPassive[i];
-            if (EUS.skill.bSkillFunType == 1)//复活
+            if (EUS.skill.bSkillFunType == (byte)conf.ResSkillFunctionType.SKILL_FUN_REVIVE)//复活
             {
                 // Returns the buff of the first revive skill in list order, not the one with the
                 // most revives.
@@ -241,7 +241,7 @@ public class EscrotSkill : MonoBehaviour
             EUS.CDTime = Common.GetGrowValueWithLevel(1, recSkill.bCD, recSkill.bCDGrowType, recSkill.iCDGrowValue);
 
             // Skill type 1 fires on its own; every other type waits for the player to press it.
-            if (recSkill.bSkillType == 1)//被动循环技能
+            if (recSkill.bSkillType == (byte)SKILL_EFFECT_SORT.SKILL_SORT_PASSIVE)//被动循环技能
             {
                 m_SkillListPassive.Add(EUS);
             }
@@ -280,7 +280,7 @@ public class EscrotSkill : MonoBehaviour
                 continue;//被动技能，但是条件不全，都不行
             }
 
-            if (EUS.skill.bSkillFunType != 0)
+            if (EUS.skill.bSkillFunType != (byte)conf.ResSkillFunctionType.SKILL_FUN_NORMAL)
             {
                 continue;//不是技能就不执行
             }
@@ -370,7 +370,7 @@ public class EscrotSkill : MonoBehaviour
         // skills fire at once.
         if (EUS.skill.chIsRepeatPlay == 1)//循环时间技能
         {
-            if (EUS.skill.bSkillType == 1)//循环技能
+            if (EUS.skill.bSkillType == (byte)SKILL_EFFECT_SORT.SKILL_SORT_PASSIVE)//循环技能
             {
                 if (Time.time - EUS.BeginTime < EUS.skill.bCD)
                 {

@@ -262,7 +262,7 @@ public class FirePoint : MonoBehaviour
 			float flySpeedRatio = _tankBase.fAmmoSpeedRatio;
 			// Ammo type 3 skips the fly-speed buff. Example: base ratio 1 with a buff of 20 gives
 			// 1.2 times the table speed.
-			if (weapon.ammoAttr [cs.BASE_ATTR_TYPE.ATTR_AMMO_TYPE] != 3)
+			if (weapon.ammoAttr [cs.BASE_ATTR_TYPE.ATTR_AMMO_TYPE] != (int)WeaponType.ATTR_WEAPON_TRACKING_MISSILE)
 			{
 				// 导弹不作炮弹飞行速度判定
 				BuffOnTank buff = _tankBase.GetComponent<BuffOnTank>();

@@ -275,7 +275,7 @@ public class StageDescUI : MonoBehaviour
 				int iIdType = recItemPool.astItemDropArray[j].chIDType;
 				// ID type 1 points to a loot-control record, which is resolved to the actual item
 				// ID. If no record is found, the raw ID is kept.
-				if( iIdType == 1 )
+				if( iIdType == conf.confMacros.ITEM_DROP_ID_TYPE_CONTROL )
 				{
 					conf.ResItemLootControl itemLootConfig = CGameRoot.GetGameSystem<ResCtrlSystem>().resItemLootControl.GetRecord(iItemId);
 					if( itemLootConfig != null )
@@ -359,11 +359,11 @@ public class StageDescUI : MonoBehaviour
 		
 		// Play mode 1 hides the counter. Mode 5 shows remaining sweeps against the daily entry
 		// limit. Other modes leave the counter as it was.
-		if(recPassInfo.iPlayMode == 1)
+		if(recPassInfo.iPlayMode == (int)conf.ResPlayMode.NORMAL_MODE)
 		{
 			leftTimesLab.parent.gameObject.SetActive(false);
 		}
-		else if( recPassInfo.iPlayMode == 5 )
+		else if( recPassInfo.iPlayMode == (int)conf.ResPlayMode.NIGHTMARE_MODE )
 		{
 			leftTimesLab.text = iSweepLimitTimes + "/" + recPassInfo.chDailyEnterLimit.ToString();
 			leftTimesLab.parent.gameObject.SetActive(true);

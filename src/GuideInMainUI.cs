@@ -456,7 +456,7 @@ public class GuideInMainUI : MonoBehaviour
             return HandleEventReturns.EVENT_CONTINUE;
         }
 
-        if(body.stTask.chOperation == 3)
+        if(body.stTask.chOperation == (sbyte)cs.TASK_CMD_GROUP.TASK_CMD_UPDATE)
         {
             //接取新的章节任务
             if(!_chapterTaskGot)
@@ -506,7 +506,7 @@ public class GuideInMainUI : MonoBehaviour
         }
 
         EventDispatcher ed = CGameRoot.GetGameSystem<EventDispatcher>();
-        if(body.stTankArm.chOp == 5)
+        if(body.stTankArm.chOp == (int)cs.CS_TANKARM_OP_TYPE.CS_TANKARM_LEVELUP)
         {
             _gs.NextSubStep();
             Invoke("ShowGuideStep", 0.1f);
@@ -529,7 +529,7 @@ public class GuideInMainUI : MonoBehaviour
             return HandleEventReturns.EVENT_CONTINUE;
         }
 
-        if(body.stTankRole.chOp == 3)
+        if(body.stTankRole.chOp == (int)cs.CS_TANKROLE_OP_TYPE.CS_TANKROLE_LEVEL_UP)
         {
             // 如果返回的操作是升级，则继续下一步引导
             if(_gs != null)
