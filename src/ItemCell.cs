@@ -206,17 +206,17 @@ public class ItemCell : MonoBehaviour
 		SelectedCount = 0;
 	}
 
-	public void SetProgressNum(int num1, int num2)
+	public void SetProgressNum(int existNum, int needNum)
 	{
 
 		if (Number == null)
 			return;
         Number.gameObject.SetActive(true);
 
-		Number.text = num1 + "/" + num2;
+		Number.text = existNum + "/" + needNum;
 
-		// Green once num1 reaches num2; 3/5 shows red and 5/5 shows green.
-		bool bReach = (num1 >= num2);
+		// Green once existNum reaches needNum; 3/5 shows red and 5/5 shows green.
+		bool bReach = (existNum >= needNum);
 		Number.color = bReach ? Color.green : Color.red;
 	}
 
