@@ -272,7 +272,7 @@ public class NetworkSystem : CGameSystem, INetworkSystem
 		GetPayInfo(ref stBody.stLogin.stPayInfo);
 		// Tells the server which reply package version this client can unpack.
 		stBody.stLogin.dwSvrPkgVersion = CSSvrPkg.CURRVERSION;
-		SendMsg((CSCltPkgBody)stBody, CS_CMD_TYPE.CS_CMD_LOGIN);
+		SendMsg(stBody, CS_CMD_TYPE.CS_CMD_LOGIN);
 	}
 
 	public void SendCachedMessage()
@@ -282,7 +282,7 @@ public class NetworkSystem : CGameSystem, INetworkSystem
 			return;
 		}
 		// Resending clears the cache on success and stores the message again on failure.
-		SendMsg((CSCltPkgBody)_notSentMsg, _notSentCmdTypeID);
+		SendMsg(_notSentMsg, _notSentCmdTypeID);
 	}
 	#endregion
 

@@ -124,7 +124,7 @@ public class PVEData
         {
             return 0;
         }
-        return (int)instance.m_FightDataS.astEnemyDataList[index].stUserInfo.stSelFightTank.iID;
+        return instance.m_FightDataS.astEnemyDataList[index].stUserInfo.stSelFightTank.iID;
     }
 
     public static string GetPlayerName(int index)

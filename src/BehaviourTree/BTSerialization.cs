@@ -335,7 +335,7 @@ namespace BehaviourTree
                     Debug.LogError("Error, can't find ai recorde , ai=" + tempkeyId + " ,bossid =" + treeId);
                     continue;
                 }
-                int tempOrderKey = (int)curRecord.iPriority;
+                int tempOrderKey = curRecord.iPriority;
                 List<int> tempOrderList = null;
                 // Integer division puts all priorities within the same thousand into one group.
                 if (orderGroup.ContainsKey(tempOrderKey / factor))

@@ -213,7 +213,7 @@ namespace Scripts.Scripts.BossStage
 
             foreach (Transform child in transform)
             {
-                WeaponUnit weapon = (WeaponUnit)((child.GetComponent(typeof(IWeaponUnit))) as WeaponUnit);
+                WeaponUnit weapon = child.GetComponent(typeof(IWeaponUnit)) as WeaponUnit;
                 if (weapon != null)
                 {
                     weapon.target = player;
@@ -312,7 +312,7 @@ namespace Scripts.Scripts.BossStage
             //disable武器
             foreach (Transform child in transform)
             {
-                WeaponUnit weapon = (WeaponUnit)((child.GetComponent(typeof(IWeaponUnit))) as WeaponUnit);
+                WeaponUnit weapon = child.GetComponent(typeof(IWeaponUnit)) as WeaponUnit;
                 if (weapon != null)
                 {
                     weapon.enabled = false;
