@@ -99,8 +99,7 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			// A time of zero or less ends the action at once. The event is sent before Finish,
 			// with no wait.
-			bool flag = this.time.Value <= 0f;
-			if (flag)
+			if (this.time.Value <= 0f)
 			{
 				base.Fsm.Event(this.finishEvent);
 				base.Finish();
@@ -116,8 +115,7 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnUpdate()
 		{
-			bool flag = this.realTime;
-			if (flag)
+			if (this.realTime)
 			{
 				this.timer = FsmTime.RealtimeSinceStartup - this.startTime;
 			}
@@ -127,12 +125,10 @@ namespace HutongGames.PlayMaker.Actions
 			}
 			// The check runs once per frame, so the action finishes on the first frame at or past
 			// the time, not exactly at it.
-			bool flag2 = this.timer >= this.time.Value;
-			if (flag2)
+			if (this.timer >= this.time.Value)
 			{
 				base.Finish();
-				bool flag3 = this.finishEvent != null;
-				if (flag3)
+				if (this.finishEvent != null)
 				{
 					base.Fsm.Event(this.finishEvent);
 				}
@@ -159,8 +155,7 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			this.bodies = global::UnityEngine.Object.FindObjectsOfType(typeof(global::UnityEngine.Rigidbody)) as global::UnityEngine.Rigidbody[];
 			this.DoWakeAll();
-			bool flag = !this.everyFrame;
-			if (flag)
+			if (!this.everyFrame)
 			{
 				base.Finish();
 			}
@@ -176,8 +171,7 @@ namespace HutongGames.PlayMaker.Actions
 			// Bodies are looked up again on every call, so bodies created after entering the state
 			// are woken too.
 			this.bodies = (global::UnityEngine.Object.FindObjectsOfType(typeof(global::UnityEngine.Rigidbody)) as global::UnityEngine.Rigidbody[]);
-			bool flag = this.bodies != null;
-			if (flag)
+			if (this.bodies != null)
 			{
 				foreach (global::UnityEngine.Rigidbody rigidbody in this.bodies)
 				{
@@ -213,11 +207,9 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			// A missing object, or one without a rigidbody, is skipped without error.
 			global::UnityEngine.GameObject gameObject = (this.gameObject.OwnerOption == OwnerDefaultOption.UseOwner) ? base.Owner : this.gameObject.GameObject.Value;
-			bool flag = gameObject == null;
-			if (!flag)
+			if (gameObject != null)
 			{
-				bool flag2 = gameObject.rigidbody == null;
-				if (!flag2)
+				if (gameObject.rigidbody != null)
 				{
 					gameObject.rigidbody.WakeUp();
 				}
