@@ -227,8 +227,7 @@ public class MainMenuBarUI : MonoBehaviour
         // Hours are not wrapped at 24; e.g. 3725s formats as 01:02:05.
         int iMin = (iSec - iHour * 3600) / 60;
         int iSecond = iSec % 60;
-        string content = string.Format("{0:d2}:{1:d2}:{2:d2}", iHour,iMin,iSecond);
-        return content;
+        return string.Format("{0:d2}:{1:d2}:{2:d2}", iHour,iMin,iSecond);
     }
     #endregion
 

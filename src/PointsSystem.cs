@@ -1033,8 +1033,7 @@ public string MapID
 
 	public ResPassDesc GetPassDescRes(int iStageID)
 	{
-		ResPassDesc resp = m_ResSystem.resPassDesc.GetRecord(iStageID);
-		return resp;
+		return m_ResSystem.resPassDesc.GetRecord(iStageID);
 	}
 
 	public ResStageChapter GetStageChapterRes(int iChapID, int iPlayMode)
@@ -1042,8 +1041,7 @@ public string MapID
 		// Uses the same chapter + mode * 1000 key as GetDictKeyByChapterIDAndMode, so the chapter
 		// table must be keyed the same way.
 		int iChapKey = iChapID + iPlayMode * 1000;
-		ResStageChapter resc = m_ResSystem.resStageChapter.GetRecord(iChapKey);
-		return resc;
+		return m_ResSystem.resStageChapter.GetRecord(iChapKey);
 	}
 	/// <summary>
 	/// 得到下个关卡的ID

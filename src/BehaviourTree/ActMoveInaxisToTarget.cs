@@ -146,8 +146,7 @@ public class ActMoveInaxisToTarget : BehaviourTree.Action
 	{
         bool? stopmove = false;
         stopmove = contextData.GetGlobalVariable(STOPMOVE) as bool?;
-		bool stop = stopmove.HasValue ? stopmove.Value : false;
-		return stop;
+		return stopmove.HasValue ? stopmove.Value : false;
 	}
 	
 }
