@@ -68,9 +68,9 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnUpdate()
 		{
-			// 0.0174532924 converts degrees to radians, which RotateTowards expects. For example,
+			// Mathf.Deg2Rad converts degrees to radians, which RotateTowards expects. For example,
 			// 360 deg/s at a deltaTime of 0.02 turns at most about 0.126 rad this frame.
-			this.currentDirection.Value = global::UnityEngine.Vector3.RotateTowards(this.currentDirection.Value, this.targetDirection.Value, this.rotateSpeed.Value * 0.0174532924f * global::UnityEngine.Time.deltaTime, this.maxMagnitude.Value);
+			this.currentDirection.Value = global::UnityEngine.Vector3.RotateTowards(this.currentDirection.Value, this.targetDirection.Value, this.rotateSpeed.Value * global::UnityEngine.Mathf.Deg2Rad * global::UnityEngine.Time.deltaTime, this.maxMagnitude.Value);
 		}
 	}
 }
