@@ -48,8 +48,8 @@ public class MailReadPanel : MonoBehaviour
         INetworkSystem ins = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
 
         CSCltPkgBody cspb = new CSCltPkgBody();
-        cspb.construct(8);
-        cspb.stMail.chOperation = 5; //删除邮件  
+        cspb.construct((long)CS_CMD_TYPE.CS_CMD_MAIL);
+        cspb.stMail.chOperation = (sbyte)MAIL_CMD_GROUP.MAIL_CMD_DEL; //删除邮件  
         cspb.stMail.stData.nDelMailIndex = nMailIndex;  //index 显示邮件时有给出
         ins.SendMsg(cspb, CS_CMD_TYPE.CS_CMD_MAIL);
         this.gameObject.SetActive(false);
@@ -64,8 +64,8 @@ public class MailReadPanel : MonoBehaviour
         INetworkSystem ins = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
 
         CSCltPkgBody cspb = new CSCltPkgBody();
-        cspb.construct(8);
-        cspb.stMail.chOperation = 4; //提取附件操作  nFetchMailIndex
+        cspb.construct((long)CS_CMD_TYPE.CS_CMD_MAIL);
+        cspb.stMail.chOperation = (sbyte)MAIL_CMD_GROUP.MAIL_CMD_FETCH_ACC; //提取附件操作  nFetchMailIndex
 
         cspb.stMail.stData.nFetchMailIndex = nMailIndex;  //index 显示邮件时有给出
         ins.SendMsg(cspb, CS_CMD_TYPE.CS_CMD_MAIL);

@@ -289,8 +289,8 @@ public class MailUI : MonoBehaviour
 		INetworkSystem ins = CGameRoot.GetInterface<INetworkSystem>() as INetworkSystem;
 
 		CSCltPkgBody cspb = new CSCltPkgBody();
-		cspb.construct(8);
-		cspb.stMail.chOperation = 3; // 阅读的消息
+		cspb.construct((long)CS_CMD_TYPE.CS_CMD_MAIL);
+		cspb.stMail.chOperation = (sbyte)MAIL_CMD_GROUP.MAIL_CMD_READ; // 阅读的消息
 		cspb.stMail.stData.nReadMailIndex = mailCell.mailIndex; // 邮件ID
 		ins.SendMsg(cspb, CS_CMD_TYPE.CS_CMD_MAIL);
 	}
