@@ -261,8 +261,8 @@ public class NetworkSystem : CGameSystem, INetworkSystem
 	public void SendLoginMsg()
 	{
 		CSCltPkgBody stBody = new CSCltPkgBody();
-		// construct(1) selects the login member of the body before stLogin is filled.
-		stBody.construct(1);
+		// Selects the login member of the body before stLogin is filled.
+		stBody.construct((long)CS_CMD_TYPE.CS_CMD_LOGIN);
 		stBody.stLogin.stTerminalInfo.szClientVersion = Common.StringToUTF8Byte("0.0.0.1");
 		stBody.stLogin.stTerminalInfo.szSystemSoftware = Common.StringToUTF8Byte("unknown");
 		stBody.stLogin.stTerminalInfo.szSystemHardware = Common.StringToUTF8Byte("unknown");

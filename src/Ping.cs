@@ -19,9 +19,9 @@ public class Ping : MonoBehaviour
 
         EventDispatcher eventSys = CGameRoot.GetGameSystem<EventDispatcher>();
 
-        // Event 100 is the ping response; OnDestroy removes the same listener, so both ids must
-        // change together.
-        eventSys.RegistEventListener(100, OnPingRes);
+        // The ping response comes as the CS_CMD_PING event; OnDestroy removes the same listener,
+        // so both ids must change together.
+        eventSys.RegistEventListener((int)cs.CS_CMD_TYPE.CS_CMD_PING, OnPingRes);
 
         timeTick = 0f;
         SelfLabel = this.gameObject.GetComponent<UILabel>();
@@ -34,7 +34,7 @@ public class Ping : MonoBehaviour
     {
         EventDispatcher eventSys = CGameRoot.GetGameSystem<EventDispatcher>();
 
-        eventSys.UnRegistEventListener(100, OnPingRes);
+        eventSys.UnRegistEventListener((int)cs.CS_CMD_TYPE.CS_CMD_PING, OnPingRes);
     }
 
     void Update()
@@ -56,7 +56,7 @@ public class Ping : MonoBehaviour
         timeBeginPing = System.DateTime.Now;
 
         cs.CSCltPkgBody stCltMessage = new cs.CSCltPkgBody();
-        stCltMessage.construct(100L);
+        stCltMessage.construct((long)cs.CS_CMD_TYPE.CS_CMD_PING);
         // Sends the current average truncated to whole milliseconds.
         stCltMessage.stPing.iCltAveragePing = (int)averagePing;
 
