@@ -66,13 +66,13 @@ public class ReviveUI : MonoBehaviour
 	public void OnNormalRevive() {
 		// The used count is cast to sbyte for the packet; the panel hides at once and the result
 		// arrives later through onRevive.
-		SendReviveMsg(1,(sbyte)m_NormalUseTimes);
+		SendReviveMsg((byte)cs.ReviveTankType.TANK_NORMAL_TYPE,(sbyte)m_NormalUseTimes);
 		gameObject.SetActive(false);
 	}
 
 	// 强力复活按钮
 	public void OnStrongRevive() {
-		SendReviveMsg(2, (sbyte)m_StrongUseTimes);
+		SendReviveMsg((byte)cs.ReviveTankType.TANK_ENHANCED_TYPE, (sbyte)m_StrongUseTimes);
 		gameObject.SetActive(false);
 	}
 	
@@ -99,11 +99,11 @@ public class ReviveUI : MonoBehaviour
 			{
 				if( stBattleS.chOp == (sbyte)cs.CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE  )
 				{
-					if (stBattleS.stBattleData.stRevive.bType == 0 || stBattleS.stBattleData.stRevive.bType == 3) {
+					if (stBattleS.stBattleData.stRevive.bType == 0 || stBattleS.stBattleData.stRevive.bType == (byte)cs.CS_BATTLE_REVIVE_TYPE.CS_BATTLE_REVIVE_TYPE_SKILL) {
 						return HandleEventReturns.EVENT_END;			//未使用复活数据,引导技能复活不作处理
-					} else if (stBattleS.stBattleData.stRevive.bType == 1) {
+					} else if (stBattleS.stBattleData.stRevive.bType == (byte)cs.ReviveTankType.TANK_NORMAL_TYPE) {
 						m_NormalUseTimes++;
-					} else if(stBattleS.stBattleData.stRevive.bType == 2){
+					} else if(stBattleS.stBattleData.stRevive.bType == (byte)cs.ReviveTankType.TANK_ENHANCED_TYPE){
 						m_StrongUseTimes++;
 					}
 
@@ -114,7 +114,7 @@ public class ReviveUI : MonoBehaviour
 					return HandleEventReturns.EVENT_END;
 				}
 			}
-			else if (stBattleS.nEno == 307 || stBattleS.nEno == 309)//红钻不足  服务器直接在扣钱前检查后直接告知失败
+			else if (stBattleS.nEno == (short)cs.ERROR_CODE.CS_CODE_BATTLE_REACH_MAX_REVIVE_NUM || stBattleS.nEno == (short)cs.ERROR_CODE.CS_CODE_BATTLE_REVIVE_MONEY_LESS)//红钻不足  服务器直接在扣钱前检查后直接告知失败
 			{
 				GameManager.instance.GameOver(true);
 				return HandleEventReturns.EVENT_END;
@@ -170,11 +170,11 @@ public class ReviveUI : MonoBehaviour
 	public void SendReviveMsg(byte type, sbyte reviveTimes, int skillID = 0, int iRaderID = 0)
 	{
 		cs.CSCltPkgBody pkg = new cs.CSCltPkgBody ();
-		pkg.construct (7);
+		pkg.construct ((long)cs.CS_CMD_TYPE.CS_CMD_BATTLE);
 	
 		pkg.stBattle.chOp = (sbyte)cs.CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE;
 		// Selects the revive member of the battle data union before it is filled in.
-		pkg.stBattle.stBattleData.construct(3);		//3 表示复活的结构体
+		pkg.stBattle.stBattleData.construct((long)cs.CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE);		//3 表示复活的结构体
 		pkg.stBattle.stBattleData.stRevive.bType = type;
 		cs.CSBattleReviveDataC reviveData = new cs.CSBattleReviveDataC();
 		if (type == (byte)cs.ReviveTankType.TANK_NORMAL_TYPE) {
