@@ -113,11 +113,11 @@ public class PointsSystem : MonoBehaviour
 		{
 			// The event IDs must match those used in UnRegisterEvent, or the handlers stay
 			// attached after this object is destroyed.
-			eventDispatcher.RegistEventListener(7, OnBattleCmd);
+			eventDispatcher.RegistEventListener((int)CS_CMD_TYPE.CS_CMD_BATTLE, OnBattleCmd);
 			//添加战斗记录数据下发的处理方法
-			eventDispatcher.RegistEventListener(251, OnDataSync);
+			eventDispatcher.RegistEventListener((int)CS_CMD_TYPE.CS_CMD_GAME_DATA_SYNC, OnDataSync);
 			//添加PVP中战斗数据请求的响应方法
-			eventDispatcher.RegistEventListener(250, OnReqSync);
+			eventDispatcher.RegistEventListener((int)CS_CMD_TYPE.CS_CMD_REQ_GAME_DATA_SYNC, OnReqSync);
 		}
 	}
 	
@@ -126,11 +126,11 @@ public class PointsSystem : MonoBehaviour
 		EventDispatcher eventDispatcher = CGameRoot.GetGameSystem<EventDispatcher>();
 		if (eventDispatcher != null)
 		{
-			eventDispatcher.UnRegistEventListener(7, OnBattleCmd);
+			eventDispatcher.UnRegistEventListener((int)CS_CMD_TYPE.CS_CMD_BATTLE, OnBattleCmd);
 			//添加战斗记录数据下发的处理方法
-			eventDispatcher.UnRegistEventListener(251, OnDataSync);
+			eventDispatcher.UnRegistEventListener((int)CS_CMD_TYPE.CS_CMD_GAME_DATA_SYNC, OnDataSync);
 			//添加PVP中战斗数据请求的响应方法
-			eventDispatcher.UnRegistEventListener(250, OnReqSync);
+			eventDispatcher.UnRegistEventListener((int)CS_CMD_TYPE.CS_CMD_REQ_GAME_DATA_SYNC, OnReqSync);
 		}
 	}
 

@@ -50,10 +50,10 @@ public class PvpManagerSystem : CGameSystem
 	//根据类型进行处理
 	private HandleEventReturns OnKeyFrame(EventBase eventBase)
 	{
-		// Only event 333 carries key frames; any other id is consumed without processing.
+		// Only the NetCMD.KeyFrame event carries key frames; any other id is consumed without processing.
 		switch (eventBase.iEventID)
 		{
-		case 333:
+		case (int)NetCMD.KeyFrame:
 			{
 				CSSvrPkgBody stSvrBody = eventBase.eventValue as CSSvrPkgBody;
 				if (stSvrBody == null)
@@ -74,7 +74,7 @@ public class PvpManagerSystem : CGameSystem
 					int iObjID = 0;
 					switch (stCSKeyFramePkg.iCmd)
 					{
-					case 200:   //创建生物物体，包含地图物体
+					case (int)CS_CMD_TYPE.CS_CMD_OBJ_CREATE:   //创建生物物体，包含地图物体
 					{
 						iObjID = stCSKeyFramePkg.stFramePkg.stCSObjCreatePkg.iObjID;
 						// Creates a proxy once per positive id; a repeated create keeps the
@@ -89,30 +89,30 @@ public class PvpManagerSystem : CGameSystem
 						}
 					}
 					break;
-					case 201:	//销毁生物物体，包含地图物体
+					case (int)CS_CMD_TYPE.CS_CMD_OBJ_DESTROY:	//销毁生物物体，包含地图物体
 					{
 						iObjID = stCSKeyFramePkg.stFramePkg.stCSObjDestroyPkg.iObjID;
 					}
 					break;
-					case 210:   //生物物体移动，包含地图物体，拖拽过程不算
+					case (int)CS_CMD_TYPE.CS_CMD_TANK_MOVE:   //生物物体移动，包含地图物体，拖拽过程不算
 					{
 						iObjID = stCSKeyFramePkg.stFramePkg.stCSMovePkg.iObjID;
 					}
 					break;
 
-					case 212:   //生物物体拖拽过程(过程中的每一小段移动都会发这条，服务器暂时只用来做重播用)
+					case (int)CS_CMD_TYPE.CS_CMD_TANK_DRAG:   //生物物体拖拽过程(过程中的每一小段移动都会发这条，服务器暂时只用来做重播用)
 					{
 						iObjID = stCSKeyFramePkg.stFramePkg.stCSDragPkg.iObjID;
 					}
 					break;
 
-					case 211:   //生物物体射击
+					case (int)CS_CMD_TYPE.CS_CMD_TANK_SHOOT:   //生物物体射击
 					{
 						iObjID = stCSKeyFramePkg.stFramePkg.stCSShootPkg.iObjID;
 					}
 					break;
 
-					case 203:   //物体受伤，适合所有物体
+					case (int)CS_CMD_TYPE.CS_CMD_OBJ_GET_HURT:   //物体受伤，适合所有物体
 					{
 						if (stCSKeyFramePkg.stFramePkg.stCSObjGetHurtPkg.iObjType == (int)GAMEOBJ_TYPE.OBJTYPE_MAPITEM)
 						{
@@ -147,7 +147,7 @@ public class PvpManagerSystem : CGameSystem
 						Messenger.Broadcast<CSObjShoot>("OnObjShoot", stCSKeyFramePkg.stFramePkg.stObjShoot);
 						break;
 
-					case 202:
+					case (int)CS_CMD_TYPE.CS_CMD_OBJ_CREATE_MULTI_POS:
 						Messenger.Broadcast<CSObjCreateMultiPos>("OnPvPCreateWarningEffect", stCSKeyFramePkg.stFramePkg.stCSObjCreateMultiPosPkg);
 						break;
 
@@ -175,7 +175,7 @@ public class PvpManagerSystem : CGameSystem
 					}
 
 					// The proxy is removed only after it has handled its own destroy event.
-					if (stCSKeyFramePkg.iCmd == 201)
+					if (stCSKeyFramePkg.iCmd == (int)CS_CMD_TYPE.CS_CMD_OBJ_DESTROY)
 					{
 						allTankProxy.Remove(iObjID);
 					}

@@ -46,9 +46,9 @@ public class PvpSceneRecorderSystem : CGameSystem
 
     public HandleEventReturns OnDataSync(EventBase eventBase)
     {
-        // Only event 251 carries map item data; anything else is passed on so other handlers can
-        // see it.
-        if (eventBase.iEventID != 251)
+        // Only the CS_CMD_GAME_DATA_SYNC event carries map item data; anything else is passed on so
+        // other handlers can see it.
+        if (eventBase.iEventID != (int)cs.CS_CMD_TYPE.CS_CMD_GAME_DATA_SYNC)
         {
             return HandleEventReturns.EVENT_CONTINUE;
         }
