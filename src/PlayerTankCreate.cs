@@ -70,7 +70,7 @@ public class PlayerTankCreate : MonoBehaviour
     public void InitTank()
     {
         //自己
-        CreateSelfTank(false, 0, Vector3.zero);
+        CreateSelfTank(false, (int)ReviveType.OriginBorn, Vector3.zero);
     }
 
 	/// <summary>
@@ -264,7 +264,7 @@ public class PlayerTankCreate : MonoBehaviour
 			bool bInEndless = PointsSystem.instance.IsInEndlessTower();
 			// Only a first spawn in the endless tower (revive type 0) gets the alternate effect,
 			// and its sound is deferred until the tank shows.
-			bool bEndlessBorn = (bInEndless && iReviveType == 0);
+			bool bEndlessBorn = (bInEndless && iReviveType == (int)ReviveType.OriginBorn);
 			if(bEndlessBorn)
 			{
 				MapHelper.LoadResource("Effect/Born/TankBorn_001", position);
@@ -340,7 +340,7 @@ public class PlayerTankCreate : MonoBehaviour
 			}
 			
 			// 由技能出生的无敌帧逻辑
-			if (iReviveType == 3)
+			if (iReviveType == (int)ReviveType.REVIVE_MOVING_STRONGHOLD_TIMEOUT)
 			{
 				tankBase.IsSkillRevive = true;
 			}
@@ -459,7 +459,7 @@ public class PlayerTankCreate : MonoBehaviour
 
 		ResBuff resBuff = buffOnTank.PickUpBuff(GameManager.instance.ReviveBuffID,1);
 		// The skill revive buff is added only while an EndlessFight instance exists.
-		if(iReviveType == 3 && EndlessFight.instance != null)
+		if(iReviveType == (int)ReviveType.REVIVE_MOVING_STRONGHOLD_TIMEOUT && EndlessFight.instance != null)
 		{
 			buffOnTank.PickUpBuff(EndlessFight.instance.m_SkillReviveBuffID, EndlessFight.instance.m_SkillReviveLevel); //技能复活BUFF
 		}
@@ -498,7 +498,7 @@ public class PlayerTankCreate : MonoBehaviour
         GameObject goTank = null;
         // Reuses the normal spawn, including its two-second delay and self-only setup, then fixes
         // identity for PvP.
-        yield return StartCoroutine(CreatePlayerTank(position, 0, (value) => { goTank = value; }));
+        yield return StartCoroutine(CreatePlayerTank(position, (int)ReviveType.OriginBorn, (value) => { goTank = value; }));
         if (goTank != null)
         {
             goTank.name = "Player_" + CGameRoot.GetGameSystem<GameRoomSystem>().playerInRoomNo;
