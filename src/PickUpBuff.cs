@@ -116,14 +116,14 @@ public class PickUpBuff : MonoBehaviour
             return -1;
         for (int i = 0; i < resBuff.astBuffFunc.Length; i++)
         {
-            if (tag == "Player"  && resBuff.astBuffFunc[i].bFuncType == 13)//player tag
+            if (tag == "Player"  && resBuff.astBuffFunc[i].bFuncType == confMacros.BUFF_TYPE_PLAYER_REF)//player tag
             {
                 if (!CheckBuff(resBuff.astBuffFunc[i].iFuncValue))
                     continue;
                 buffId = resBuff.astBuffFunc[i].iFuncValue;
                 break;
             }
-            else if (tag == "Enemy" && resBuff.astBuffFunc[i].bFuncType == 12) //enemy tags
+            else if (tag == "Enemy" && resBuff.astBuffFunc[i].bFuncType == confMacros.BUFF_TYPE_ENEMY_REF) //enemy tags
             {
                 if (!CheckBuff(resBuff.astBuffFunc[i].iFuncValue))
                     continue;

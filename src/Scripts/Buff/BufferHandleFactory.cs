@@ -31,7 +31,7 @@ namespace Scripts.Buff
 			// return null.
 			CGameSafe.instance.GetBuffStuff().ActiveBuffVerify((conf.BuffType)buffType);
 			
-            if (buffType == 6 /*Invincible*/)
+            if (buffType == (int)conf.BuffType.BUFF_TYPE_REINFORCE /*Invincible*/)
             {
                 if (goHome == null)
                     return null;
@@ -46,7 +46,7 @@ namespace Scripts.Buff
                 invincible.InitBuffer(buffid, bufflevel);
                 return invincible;
             }
-            else if (buffType == 25)
+            else if (buffType == (int)conf.BuffType.BUFF_TYPE_HOME_ADDHP)
             {
                 if (goHome == null)
                     return null;
@@ -62,7 +62,7 @@ namespace Scripts.Buff
             GameObject goMain = GameObject.Find("Player");
             if (goMain == null)
                 return null;
-            if (buffType == 20)
+            if (buffType == (int)conf.BuffType.BUFF_TYPE_ADD_VICEWEAPON)
             {
                 // Any vice weapon handlers already on the player are destroyed, so only the newest
                 // one stays.
