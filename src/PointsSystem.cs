@@ -1176,7 +1176,7 @@ public string MapID
 			ResPassCond cond = passDesc.astPassCond[i];
 			if (CheckPassCond(cond) == false)
 			{
-				if (cond.bCondType == 1)
+				if (cond.bCondType == (int)ResPassCondType.RES_PASS_COND_PRE_PASS)
 				{
 					if (passDesc.iPlayMode == (int)ResPlayMode.NORMAL_MODE
 					    || passDesc.iPlayMode == (int)ResPlayMode.BOSS_MODE)
@@ -1202,7 +1202,7 @@ public string MapID
 						}
 					}
 				}
-				else if (cond.bCondType == 2)
+				else if (cond.bCondType == (int)ResPassCondType.RES_PASS_COND_LEVEL)
 				{
 					msg = "指挥官等级达到" + cond.iCondValue + "级解锁";
 				}
@@ -1219,7 +1219,7 @@ public string MapID
 	/// </summary>
 	public bool CheckPassCond(ResPassCond passCond)
 	{
-		if (passCond.bCondType == 1)
+		if (passCond.bCondType == (int)ResPassCondType.RES_PASS_COND_PRE_PASS)
 		{
 			return IsStageCompleted(passCond.iCondValue);
 		}
