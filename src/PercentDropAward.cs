@@ -34,10 +34,8 @@ public class PercentDropAward : MonoBehaviour {
 			return;
 		// Health before this hit; values are read after the damage has been applied.
 		int iPreHp =iNowHp +iHurtVal;
-		// The names are swapped: fPreRate holds the rate after the hit and iCurRate the rate
-		// before it.
-		float fPreRate =(float)iNowHp /(float)iMaxHp;
-		float iCurRate =(float)iPreHp /(float)iMaxHp;
+		float fNowRate =(float)iNowHp /(float)iMaxHp;
+		float fPreRate =(float)iPreHp /(float)iMaxHp;
 
 		int iDropGoldBrick =0;
 		List<int> DropBuffs =new List<int>();
@@ -46,7 +44,7 @@ public class PercentDropAward : MonoBehaviour {
 			PercentDropInfo info =PerDropList[i];
 			// A threshold fires when health goes from above it to at or below it. With MaxHP 100,
 			// HP 40 and a 20-point hit, a 0.5 threshold fires because 0.6 > 0.5 >= 0.4.
-			if(iCurRate>info.LifePer && fPreRate<=info.LifePer)
+			if(fPreRate>info.LifePer && fNowRate<=info.LifePer)
 			{
 				if(info.AwardType ==DropAwardType.Gold)
 				{
