@@ -210,15 +210,15 @@ public class Pushable : MonoBehaviour
 	/// <param name="ta">推动箱子的坦克</param>
 	private bool TriggeredByPlayer(TankAction ta)
 	{
-		bool tmpValue1 = true;
+		bool bMustBeLocal = true;
 		
-		bool tmpValue2 = false;
+		bool bIsLocalTank = false;
 		if (ta != null)
 		{
-			tmpValue2 = ta.isLocalTank;
+			bIsLocalTank = ta.isLocalTank;
 		}
 		// Outside PVP any tank can push; in PVP only the local tank can.
-		return (!BattleFieldControl.bIsPvpMode || (tmpValue2 == tmpValue1));
+		return (!BattleFieldControl.bIsPvpMode || (bIsLocalTank == bMustBeLocal));
 	}
 	
 	private void SyncAction2Server(Vector3 dir)
