@@ -61,9 +61,9 @@ namespace Scripts.BossStage
             {
 
                 Vector3 playerPos = target.transform.position;
-                Vector3 color = transform.position;
+                Vector3 selfPos = transform.position;
                 
-                Vector3 dir = Vector3.Project(playerPos - color, MoveDirection);
+                Vector3 dir = Vector3.Project(playerPos - selfPos, MoveDirection);
                 // Within about 0.22 units along the axis it stops to prevent jitter around the
                 // player.
                 if (dir.sqrMagnitude < 0.05f)

@@ -153,9 +153,9 @@ namespace Scripts.Scripts.BossStage
 
                 ////直接计算速度信息
                 Vector3 playerPos = target.transform.position;
-                Vector3 color = transform.position;
+                Vector3 selfPos = transform.position;
 
-                Vector3 dir = Vector3.Project(playerPos - color, MoveDirection);
+                Vector3 dir = Vector3.Project(playerPos - selfPos, MoveDirection);
                 if (dir.sqrMagnitude < 0.000f)
                 {
                     velocity = Vector3.zero;
