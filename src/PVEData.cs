@@ -198,7 +198,7 @@ public class PVEData
 
     public static int steelToRankLevel(int Vslevel)
     {
-        // Converts a 1-based arena level to a rank ID; level 1 maps to RANK_DAN_TONG.
+        // Converts a 1-based arena level to a rank ID; level 1 maps to CS_TOP_RANK_BRONZE.
         return Vslevel+(int)CS_TOP_RANK_TYPE.CS_TOP_RANK_BRONZE - 1;
     }
 
