@@ -365,7 +365,7 @@ public class SelfExplosion : MonoBehaviour
         hasTarget = false;
         // The very large hit guarantees death whatever the health.
         Harm harm = new Harm(100000, HarmType.Slight);
-        health.Hurt((Harm)harm);
+        health.Hurt(harm);
 
         SelfExplosion sE = gameObject.GetComponent<SelfExplosion>();
         if (null != sE)

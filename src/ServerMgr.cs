@@ -87,7 +87,7 @@ public class CServerMgr : MonoBehaviour
             int cnt = list.Count;
             for (int i = 0; i < cnt; i++)
             {
-                TdirTreeNode item = list[i] as TdirTreeNode;
+                TdirTreeNode item = list[i];
 
                 // Directory nodes with a zero id or a zero parent id are never listed as servers.
                 if (item.nodeID == 0 || item.parentID == 0)
@@ -167,7 +167,7 @@ public class CServerMgr : MonoBehaviour
                 // filter left out of m_SvrList.
                 if (list[i].nodeID == id)
                 {
-                    TdirTreeNode item = list[i] as TdirTreeNode;
+                    TdirTreeNode item = list[i];
                     return item.dynamicInfo.connectUrl;
                 }
             }

@@ -189,7 +189,7 @@ public class SoldierData
         if (st != null && lv != null && rk != null && lv.Attr != null)
         {
             int g = 0;//用于统计特殊属性的数量，确保不超过3个
-            for (int i = 0; i < (int)rk.Attr.Length; i++)
+            for (int i = 0; i < rk.Attr.Length; i++)
             {
                 // Star factor is in thousandths: a star value of 1500 with level value 40 and rank
                 // value 10 gives 1.5*40+10 = 70.

@@ -480,7 +480,7 @@ public class SoldierUpgradePanel : MonoBehaviour {
             }
         }
         else {
-            for (int i = 0; i < (int)sys.ActiveSoldierNum; ++i) {
+            for (int i = 0; i < sys.ActiveSoldierNum; ++i) {
                 soldiers.Add(sys.GetActiveDataByIndex(i));
             }
             soldiers.Sort(SoldierData.SortSoldier);

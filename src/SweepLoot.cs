@@ -65,7 +65,7 @@ public class SweepLoot : LootGroup
             }
             GroupList.Add(icon);
         }
-        CPlayerSystem sys = CGameRoot.GetGameSystem<CPlayerSystem>() as CPlayerSystem;
+        CPlayerSystem sys = CGameRoot.GetGameSystem<CPlayerSystem>();
         if (sys)
         {
             // The XP is captured after the sweep result arrives. On closing, it becomes the
