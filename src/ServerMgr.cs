@@ -255,8 +255,7 @@ public class CServerMgr : MonoBehaviour
         if (null != m_SvrList && m_SvrList.Count > 0) 
         {
             // "Latest" means the last entry in directory order.
-            CSvrItem items = m_SvrList[m_SvrList.Count - 1];
-            return items;
+            return m_SvrList[m_SvrList.Count - 1];
         }
 
         return null; 
@@ -266,8 +265,7 @@ public class CServerMgr : MonoBehaviour
     {
         if (null != m_RecommendSvrList && m_RecommendSvrList.Count > 0)
         {
-            CSvrItem items = m_RecommendSvrList[m_RecommendSvrList.Count - 1];
-            return items;
+            return m_RecommendSvrList[m_RecommendSvrList.Count - 1];
         }
 
         return null;

@@ -246,8 +246,7 @@ public class SteelArena : MonoBehaviour {
         if (m_LevelName != null)
         {
             // Bracket ids start at 1 while the description list is indexed from 0.
-            string strName = PVEData.GetLevelDesc(currLevel-1);
-            m_LevelName.text = strName;
+            m_LevelName.text = PVEData.GetLevelDesc(currLevel-1);
         }
 
     }
@@ -364,8 +363,7 @@ public class SteelArena : MonoBehaviour {
         }
 
         // Shown as "down-up", for example 1000-1999.
-        string strResult =  resLevelRange.iBpDownLimit.ToString() + "-" + resLevelRange.iBpUpLimit.ToString();
-        return strResult;
+        return resLevelRange.iBpDownLimit.ToString() + "-" + resLevelRange.iBpUpLimit.ToString();
     }
 
 

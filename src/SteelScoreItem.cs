@@ -31,8 +31,7 @@ public class SteelScoreItem : MonoBehaviour {
     {
         if(m_TimeDesc != null)
         {
-            string time = string.Format("{0:D2}  通关时长     {1}秒", index+1, itemData.wTime);
-            m_TimeDesc.text = time;
+            m_TimeDesc.text = string.Format("{0:D2}  通关时长     {1}秒", index+1, itemData.wTime);
         }
        
         if(m_Score != null)

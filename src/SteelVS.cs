@@ -220,8 +220,7 @@ public class SteelVS : MonoBehaviour
             int min = m_NextTimeSec / 60;
             int sec = m_NextTimeSec - min * 60;
             // Formats as mm:ss, e.g. 125 seconds gives "02:05".
-            string szTime = string.Format("{0:D2}:{1:D2}", min, sec) + "后可再次挑战";
-            m_UINextTime.text = szTime;
+            m_UINextTime.text = string.Format("{0:D2}:{1:D2}", min, sec) + "后可再次挑战";
         }
 
         // Runs every frame once the timer has reached zero, so the fight button stays shown.
