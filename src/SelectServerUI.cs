@@ -167,8 +167,8 @@ public class SelectServerUI : MonoBehaviour {
                   return;
             // Groups are 1-based and hold 10 servers each, shown in reverse. For example, group 2
             // with 15 servers shows indices 14 down to 10.
-            int minIndex = (groupId - 1) * 10;
-            int maxIndex = groupId * 10;
+            int minIndex = (groupId - 1) * CServerMgr.SVR_NUM_PER_GROUP;
+            int maxIndex = groupId * CServerMgr.SVR_NUM_PER_GROUP;
             if (maxIndex > listServer.Count)
                   maxIndex = listServer.Count;
             m_ShowSvrList.Clear();

@@ -74,7 +74,7 @@ public class SoldierQualityUpResult : MonoBehaviour
 		Photo2.SoldierID = current.id;
 		
 		LbNames.text = string.Format("{0}:\n{1}:\n{2}:",
-			Common.GetAttrNameByID(0), Common.GetAttrNameByID(1), Common.GetAttrNameByID(2));
+			Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_ATK), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_DEFEND));
 		LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}", origin.hp, origin.attack, origin.defence);
 		LbValuesUp.text = string.Format("{0}\n{1}\n{2}", current.hp, current.attack, current.defence);
 		
@@ -104,7 +104,7 @@ public class SoldierQualityUpResult : MonoBehaviour
 			if ((int)current.SpeicialPropertyTypes[2] > 0)
 			{
 				LbNames.text = string.Format("{0}:\n{1}:\n{2}:\n{3}:\n{4}:\n{5}:",
-					Common.GetAttrNameByID(0), Common.GetAttrNameByID(1), Common.GetAttrNameByID(2),
+					Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_ATK), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_DEFEND),
 					Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[0]), Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[1]), Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[2]));
 				
 				LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}",
@@ -116,7 +116,7 @@ public class SoldierQualityUpResult : MonoBehaviour
 			else if ((int)current.SpeicialPropertyTypes[1] > 0)
 			{
 				LbNames.text = string.Format("{0}:\n{1}:\n{2}:\n{3}:\n{4}:",
-					Common.GetAttrNameByID(0), Common.GetAttrNameByID(1), Common.GetAttrNameByID(2),
+					Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_ATK), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_DEFEND),
 					Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[0]), Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[1]));
 				
 				LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}\n{3}\n{4}",
@@ -128,7 +128,7 @@ public class SoldierQualityUpResult : MonoBehaviour
 			else if ((int)current.SpeicialPropertyTypes[0] > 0)
 			{
 				LbNames.text = string.Format("{0}:\n{1}:\n{2}:\n{3}:",
-					Common.GetAttrNameByID(0), Common.GetAttrNameByID(1), Common.GetAttrNameByID(2),
+					Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_MAXHP), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_ATK), Common.GetAttrNameByID((int)cs.BASE_ATTR_TYPE.ATTR_TANK_DEFEND),
 					Common.GetAttrNameByID((int)current.SpeicialPropertyTypes[0]));
 				
 				LbValuesOrigin.text = string.Format("{0}\n{1}\n{2}\n{3}",

@@ -82,8 +82,8 @@ public class SoldiersPanel : MonoBehaviour {
     }
 
     void FillInGridData() {
-        // Tab 0 uses filter value 1 and tab 1 uses value 0.
-        CSoldierSystem.FilterMode filter = (CSoldierSystem.FilterMode)(_tab == 0 ? 1 : 0);
+        // Tab 0 lists active soldiers and tab 1 inactive ones.
+        CSoldierSystem.FilterMode filter = _tab == 0 ? CSoldierSystem.FilterMode.OnlyActive : CSoldierSystem.FilterMode.OnlyInactive;
         List<SoldierData> filtered_data = _data.GetFilteredData(filter);
         Transform grid_trans = _grid.transform;
         Transform child = null;

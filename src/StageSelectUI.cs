@@ -643,12 +643,12 @@ public class StageSelectUI : MonoBehaviour {
 	// </summary>
 	void OnUIPanelShown(int id, bool visible)
 	{
-		if (id == 1 )
+		if (id == (int)GUIState.STAGESELECT )
 		{
 			if( !visible )
 			{
-				// Panel 1 hiding means returning to the main city: with a blur mask a transition
-				// panel plays the door animation and the scene load waits 0.3 s.
+				// Hiding the stage select panel means returning to the main city: with a blur mask a
+				// transition panel plays the door animation and the scene load waits 0.3 s.
 				GUIControl.instance.ShowGUI( GUIState.MAIN, false );
 				GameObject blur = GUIControl.instance.BlurMask;
 				if (blur != null)

@@ -109,7 +109,7 @@ public class SteelVS : MonoBehaviour
     {
         // Index 0 of the hard-coded cost table is the refresh price, index 2 the forced-entry
         // price.
-        int cost = PVEData.GetCostHardCodeValue(0);
+        int cost = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.REFRESH_COST);
         string clickConf = string.Format("是否花费钻石{0}重新刷新对手?", cost);        
         MessageBox.ShowBox(string.Empty, clickConf, ConfirmChange,
             MessageBoxType.CONFIRM_CANCEL_BOX, "换一组", "取消");
@@ -142,7 +142,7 @@ public class SteelVS : MonoBehaviour
 
     public void OnClickFocusEnterFight()
     {
-        int cost = PVEData.GetCostHardCodeValue(2);
+        int cost = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.FORCE_FIGHT);
         string clickConf = string.Format("是否花费钻石{0}强制进入战斗?", cost);
         MessageBox.ShowBox(string.Empty, clickConf, ConfirmForceEnterFight,
             MessageBoxType.CONFIRM_CANCEL_BOX, "强制进入", "取消");
@@ -260,7 +260,7 @@ public class SteelVS : MonoBehaviour
     {
         if (m_RefreshCost != null)
         {
-            int cost = PVEData.GetCostHardCodeValue(0);
+            int cost = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.REFRESH_COST);
             m_RefreshCost.text = cost.ToString();
         }
 
