@@ -36,11 +36,11 @@ public class SelectMode : MonoBehaviour {
     void Start()
     {
         //载入所有可以玩家装备的武器列表
-        RecordTableData<ResWeapon> tableTank = CGameRoot.GetGameSystem<ResCtrlSystem>().resWeapon;
-        int Size = tableTank.GetCount();
+        RecordTableData<ResWeapon> tableWeapon = CGameRoot.GetGameSystem<ResCtrlSystem>().resWeapon;
+        int Size = tableWeapon.GetCount();
         for (int i = 0; i < Size; i++)
         {
-            ResWeapon weapon = tableTank.GetRecordByIndex(i);
+            ResWeapon weapon = tableWeapon.GetRecordByIndex(i);
             if (weapon == null)
             {
                 continue;
