@@ -248,7 +248,7 @@ public class ShopMainUI : MonoBehaviour
             return;
         }
 
-        // Not read in the shown code.
+        // Computed but never read.
         bool bIsNeedRefresh = (shopData.iNextSystemRefreshTime > 0);
 
         CSShopRefresh shopList = shopData.stShopData;

@@ -32,8 +32,8 @@ public class SoldierEquipPanel : MonoBehaviour
 		_tank = null;
 		_slot = -1;
 	
-		// Listeners are added in Awake with no matching removal shown, so each instance registers
-		// once for its lifetime.
+		// Listeners are added in Awake and never removed, so each instance registers once for its
+		// lifetime.
 		Messenger.AddListener("SoldierEquipped", onSoldierEquipped);
 		Messenger.AddListener<SoldierData>("SoldierLevelUp", onSoldierUpdated);
 		Messenger.AddListener<SoldierData>("SoldierQualityUp", onSoldierUpdated);

@@ -51,8 +51,8 @@ public class SteelArena : MonoBehaviour {
     public GameObject m_BuySteelButton = null;
 
     /// <summary>
-    /// These two are never assigned in the shown code, so the rank label shows the not-ranked text
-    /// and the score label shows 0.
+    /// These two are never assigned, so the rank label shows the not-ranked text and the score
+    /// label shows 0.
     /// </summary>
     int m_Rank = 0;
 	int m_Score = 0;
