@@ -227,7 +227,7 @@ public class SimpleHellWeapon : SimpleWeapon
             return null;
         }
 
-        // Unlike GetAmmo, no velocity is set here; the controller moves the bullet.
+        // Unlike FireFrom, no velocity is set here; the controller moves the bullet.
         GameObject objAmmo = weaponMode.CreateAmmo(pos, rotation, null);
         
         objAmmo.name = "Ammo_Boss_" + gameObject.name + ammoIndex;

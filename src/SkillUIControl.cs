@@ -35,7 +35,6 @@ public class SkillUIControl : MonoBehaviour
         m_ResSystem = CGameRoot.GetGameSystem<ResCtrlSystem>();
     }
 
-    // Raises the start event.
     void Start()
     {
         // -----> 监听事件 --------
@@ -48,7 +47,6 @@ public class SkillUIControl : MonoBehaviour
         OnSkillList(SkillList);
     }
 
-    // Raises the all escort create event.
     void OnAllEscortCreate() 
     {
         // -----> 显示护送坦克技能 ------------

@@ -412,8 +412,7 @@ public class SoldierEquipPanel : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Requires _slot &gt;= 0: with -1 it falls into the skill branch and reveals the right skills,
-	/// and it would index Specials out of range if reached with a slot in 0-2 logic changed.
+	/// Requires _slot &gt;= 0: with -1 it indexes Specials out of range.
 	/// </summary>
 	void HideSelectPanel()
 	{
