@@ -538,7 +538,7 @@ public class TankAction : MonoBehaviour {
                 if (!isEnemy) {
                     Tank pt = CGameSafe.instance.GetTank();
                     // _shootTimeRecord is only reset to 0 in OnEnable and is updated only inside
-                    // this check, so this block never runs as shown.
+                    // this check, so this block never runs.
                     if (_shootTimeRecord > 0f) {
                         float curTime = Time.realtimeSinceStartup;
                         pt.RecordAttackCD((int)((curTime - _shootTimeRecord) * 1000));

@@ -36,8 +36,8 @@ public class TaskMainUI : MonoBehaviour
         Messenger.AddListener<int>("OnTaskRecvAward", OnTaskGetAward);
         Messenger.AddListener<List<int> >("OnTaskUpdate", OnTaskUpdate);
         Messenger.AddListener("UpdateRechargeInfo", UpdateTaskListUI);
-        // Listeners are added here and not removed in the shown code, so each started panel keeps
-        // receiving these messages.
+        // Listeners are added here and never removed, so each started panel keeps receiving these
+        // messages.
         m_TaskSystem.SendGetTaskListMsg();
 	}
 
