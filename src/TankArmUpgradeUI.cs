@@ -130,7 +130,7 @@ public class TankArmUpgradeUI : MonoBehaviour
                 AttrList.UpdateFightPowerUI(curFightPower, nextFightPower);
             }
 
-            AttrList.UpdateLevel((int)m_ArmDB.chLevel, (int)(m_ArmDB.chLevel + 1));
+            AttrList.UpdateLevel((int)m_ArmDB.chLevel, m_ArmDB.chLevel + 1);
         }
 
         // tank for arm

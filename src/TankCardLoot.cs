@@ -25,7 +25,7 @@ public class TankCardLoot : MonoBehaviour {
 
         if (Photo != null)
         {
-            string szResIconName = (string)Common.UTF8ByteToString(tankInfo.szTankPic);
+            string szResIconName = Common.UTF8ByteToString(tankInfo.szTankPic);
 
             const string TankIconPath = "Textures/TankRole/";
             string texUrl = TankIconPath + szResIconName;

@@ -130,7 +130,7 @@ public class TowerBoard : MonoBehaviour
 				return;
 
 			// Each ID goes into a fixed packet array; the list must fit that array's capacity.
-			pkg.stGetFriendScore.stFriends.iNum = (int)m_FriendList.Count;
+			pkg.stGetFriendScore.stFriends.iNum = m_FriendList.Count;
 			for (int i=0; i< m_FriendList.Count; i++) {
 				pkg.stGetFriendScore.stFriends.aszOpenIds[i] = m_FriendList[i].szOpenID;
 			}
@@ -149,7 +149,7 @@ public class TowerBoard : MonoBehaviour
 				return;
 			pkg.construct((int)EEventType.GET_FRIEND_SCORE_BY_GID);
 
-			pkg.stGetFriendScoreByGID.iNum = (int)m_FriendList.Count;
+			pkg.stGetFriendScoreByGID.iNum = m_FriendList.Count;
 			for (int i=0; i< m_FriendList.Count; i++) {
 				pkg.stGetFriendScoreByGID.GID[i] = m_FriendList[i].ullGID;
 			}
@@ -273,7 +273,7 @@ public class TowerBoard : MonoBehaviour
 		{
 			// Detached before DestroyImmediate so the grid no longer counts it as a child.
 			m_FriendObjList[i].transform.parent = null;
-			GameObject.DestroyImmediate((GameObject)m_FriendObjList[i]);
+			GameObject.DestroyImmediate(m_FriendObjList[i]);
 		}
 
 		m_FriendObjList.Clear();

@@ -10,7 +10,7 @@ public class UIEvent : MonoBehaviour {
     {
         // Every button, including the ones that do not use PointsSystem, does nothing until
         // PointsSystem.instance exists.
-        PointsSystem ps = PointsSystem.instance as PointsSystem;
+        PointsSystem ps = PointsSystem.instance;
         if( !ps )
         {
             return;

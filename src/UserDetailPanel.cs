@@ -81,7 +81,7 @@ public class UserDetailPanel : MonoBehaviour
             int passid = (int)info.stUserInfo.dwPassID;
             if (passid > 0)
             {
-                var chapterId = (int)PointsSystem.instance.GetChapterIDByStageID(passid);
+                var chapterId = PointsSystem.instance.GetChapterIDByStageID(passid);
                 var stageId = PointsSystem.instance.GetStageIndexByID(passid); 
                 strLab = "第" + chapterId + "章 第" + stageId.ToString() + "关";
             }
@@ -91,7 +91,7 @@ public class UserDetailPanel : MonoBehaviour
 
         TRankTankInfo tankInfo = info.stUserInfo.stSelFightTank;
         if(TankIcon != null)
-            TankIcon.UpdateItem((int)tankInfo.iID, tankInfo.bLevel, tankInfo.bRank, tankInfo.bStar);
+            TankIcon.UpdateItem(tankInfo.iID, tankInfo.bLevel, tankInfo.bRank, tankInfo.bStar);
 
         // The loop runs over every slot, not just bRaiderNum. So astRaiderList must have at least
         // as many entries as SoliderIcons, and slots past bRaiderNum are hidden.
@@ -100,7 +100,7 @@ public class UserDetailPanel : MonoBehaviour
             TRankRaiderInfo raiderInfo = tankInfo.astRaiderList[i];
             if (i < tankInfo.bRaiderNum)
             {
-                SoliderIcons[i].UpdateItem((int)raiderInfo.iID, raiderInfo.bLevel, raiderInfo.bRank, raiderInfo.bStar);
+                SoliderIcons[i].UpdateItem(raiderInfo.iID, raiderInfo.bLevel, raiderInfo.bRank, raiderInfo.bStar);
                 SoliderIcons[i].gameObject.SetActive(true);
             }
             else

@@ -256,7 +256,7 @@ public class WeaponMode
 		{
 			return null;
 		}
-		int explandid = ammoAttr != null ? (int)ammoAttr[cs.BASE_ATTR_TYPE.ATTR_AMMO_EXPLOSION_ID] : 0;
+		int explandid = ammoAttr != null ? ammoAttr[cs.BASE_ATTR_TYPE.ATTR_AMMO_EXPLOSION_ID] : 0;
 		if (explandid > 0)
 		{
 			HitExplosionRange.InitExplosionRange(ammo,explandid);
