@@ -89,8 +89,7 @@ public class TDirBase : MonoBehaviour
     /// </summary>
     void WriteLogtoFile(string filename, string strinfo, bool append = false)
     {
-        string logfilename = filename;
-        string fullpath = Application.persistentDataPath + "/" + logfilename + ".txt";
+        string fullpath = Application.persistentDataPath + "/" + filename + ".txt";
 
         using (StreamWriter stream = new StreamWriter(fullpath, append))
         {

@@ -30,8 +30,7 @@ public class TankCardLoot : MonoBehaviour {
             const string TankIconPath = "Textures/TankRole/";
             string texUrl = TankIconPath + szResIconName;
             // A missing texture leaves the photo empty rather than keeping the old one.
-            Texture res = Resources.Load(texUrl) as Texture;
-            Photo.mainTexture = res;            
+            Photo.mainTexture = Resources.Load(texUrl) as Texture;
         }
 
         if (Star != null)

@@ -43,8 +43,7 @@ public class TankRoleActiveUI : MonoBehaviour
 			string strTexPath = "Textures/TankRole/" + strTexName;
 			// Resources.Load gives null if no texture sits at that path, which leaves the
 			// UITexture blank.
-			Texture modelTex1 = Resources.Load(strTexPath) as Texture;
-			modelTex.mainTexture = modelTex1;
+			modelTex.mainTexture = Resources.Load(strTexPath) as Texture;
 		}
 	}
 

@@ -42,8 +42,7 @@ public class TankRoleStarUpOkUI : MonoBehaviour
 		{
 			string strTexName = Common.UTF8ByteToString(resTankRole.szTankPic);
 			string strTexPath = "Textures/TankRole/" + strTexName;
-			Texture modelTex1 = Resources.Load(strTexPath) as Texture;
-			modelTex.mainTexture = modelTex1;
+			modelTex.mainTexture = Resources.Load(strTexPath) as Texture;
 		}
 		
 		// 星级变化

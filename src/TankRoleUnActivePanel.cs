@@ -44,8 +44,7 @@ public class TankRoleUnActivePanel : MonoBehaviour
 		{
 			string strTexName = Common.UTF8ByteToString(resTankRole.szTankPic);
 			string strTexPath = "Textures/TankRole/" + strTexName;
-			Texture modelTex1 = Resources.Load(strTexPath) as Texture;
-			modelTex.mainTexture = modelTex1;
+			modelTex.mainTexture = Resources.Load(strTexPath) as Texture;
 		}
 
 		//----------------

@@ -121,7 +121,6 @@ public class UnderBrashArea
 		MapData mapData = MapHelper.GetMapData();
 		if(mapData == null)
 			return null;
-		System.Collections.ArrayList arrPos = mapData.GetAreaGridList(pos, 2, 2);
-        return arrPos;
+		return mapData.GetAreaGridList(pos, 2, 2);
     }
 }

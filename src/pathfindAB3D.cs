@@ -100,8 +100,7 @@ public class AStarPathFind
 	{
 		//曼哈顿方案计算节点的估算距离 
 		//此处可以先求直角边的长度，再勾股定理求斜边也是可以的 
-		float Reckon = Mathf.Abs(neighbour.Col - Target.Col) + Mathf.Abs(neighbour.Row - Target.Row);
-		return Reckon;
+		return Mathf.Abs(neighbour.Col - Target.Col) + Mathf.Abs(neighbour.Row - Target.Row);
 	}
 	
 	/// <summary>
