@@ -179,7 +179,7 @@ public class TankAction : MonoBehaviour {
         if (_motor == null || _tankbase == null) {
             return;
         }
-        _motor.bIsSoldier = (_tankbase.iTankType == 15);
+        _motor.bIsSoldier = (_tankbase.iTankType == (int)conf.TankType.TANK_TYPE_SOLDIER);
     }
 
     void Update() {

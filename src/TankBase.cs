@@ -77,7 +77,7 @@ public class TankBase : MonoBehaviour
     {
         _fHPBarLeftTime = 0;
         if (!_resIDIncreased && PointsSystem.instance != null && PointsSystem.instance.PlayMode == 5 
-            && iTankType == 99)
+            && iTankType == (int)TankType.TANK_TYPE_BOSS)
         {
             iTankResID += 100;
             _resIDIncreased = true;
@@ -423,8 +423,8 @@ public class TankBase : MonoBehaviour
 		}
 		else
 		{
-			// Type 99 (boss) gets no floating bar.
-			if (iTankType != 99)
+			// A boss gets no floating bar.
+			if (iTankType != (int)TankType.TANK_TYPE_BOSS)
 			{
 				UpdateTankHPBar(f);
 			}

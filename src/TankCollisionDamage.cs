@@ -211,7 +211,7 @@ public class TankCollisionDamage : MonoBehaviour
                 return;
 
             // Touching a boss kills the tank unless protection is active. The boss takes nothing.
-            if (tTank.iTankType == 99)  //boss
+            if (tTank.iTankType == (int)conf.TankType.TANK_TYPE_BOSS)  //boss
             {
                 if (!inProtection)
                 {
