@@ -76,7 +76,7 @@ public class TankBase : MonoBehaviour
     void OnEnable()
     {
         _fHPBarLeftTime = 0;
-        if (!_resIDIncreased && PointsSystem.instance != null && PointsSystem.instance.PlayMode == 5 
+        if (!_resIDIncreased && PointsSystem.instance != null && PointsSystem.instance.PlayMode == (int)ResPlayMode.NIGHTMARE_MODE 
             && iTankType == (int)TankType.TANK_TYPE_BOSS)
         {
             iTankResID += 100;
@@ -340,14 +340,14 @@ public class TankBase : MonoBehaviour
 		int iAttackRation = 1000;		//攻击力加成系数
 		if (isEnemy)
 		{
-			iHpRation = PVEData.GetCostHardCodeValue(6);
-			iAttackRation = PVEData.GetCostHardCodeValue(7);
+			iHpRation = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.ENEMY_HP_RATION);
+			iAttackRation = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.ENEMY_ATK_RATION);
 		}
 		else
 		{
 
-			iHpRation = PVEData.GetCostHardCodeValue(8);
-			iAttackRation = PVEData.GetCostHardCodeValue(9);
+			iHpRation = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.PLAYER_HP_RATION);
+			iAttackRation = PVEData.GetCostHardCodeValue((int)PVEData.ONVSN_HARCODE.PLAYRER_ATK_RATION);
 		}
 
 		// The ratio is per-mille and the result is truncated. For example, 1200 applied to 5000 HP
@@ -454,7 +454,7 @@ public class TankBase : MonoBehaviour
         //名字条
         if (m_objPlayerName == null)
         {
-            UICamera cam = UICamera.FindCameraForLayer(8);
+            UICamera cam = UICamera.FindCameraForLayer((int)GameObjectLayer.UI);
             if (cam == null)
                 return;
             _cameraUI = cam;
@@ -501,7 +501,7 @@ public class TankBase : MonoBehaviour
 		//从池子里面提取血条
 		if (_objHPBar == null)
 		{
-			UICamera cam = UICamera.FindCameraForLayer(8);
+			UICamera cam = UICamera.FindCameraForLayer((int)GameObjectLayer.UI);
 			if (cam == null)
 				return;
 			_cameraUI = cam;
@@ -550,7 +550,7 @@ public class TankBase : MonoBehaviour
 	{
 		if (_cameraUI == null)
 		{
-			UICamera cam = UICamera.FindCameraForLayer(8);
+			UICamera cam = UICamera.FindCameraForLayer((int)GameObjectLayer.UI);
 			if (cam == null)
 				return null;
 			_cameraUI = cam;
