@@ -397,8 +397,8 @@ public class TankArmUpgradeUI : MonoBehaviour
     // 更新界面
     void OnMainBackBtnClick(int uiID)
     {
-        // UI ID 18 is the one for which the back button returns to the tank role screen.
-        if(uiID == 18)
+        // Closing the arm upgrade screen with the back button returns to the tank role screen.
+        if(uiID == (int)GUIState.ARMUPGRADE)
         {
             GUIControl.instance.ShowGUI(GUIState.TANKROLE, true);
         }

@@ -30,7 +30,7 @@ public class TransSceneUI : MonoBehaviour {
 			MainUILogic mui = gsappUI.GetComponent<MainUILogic>();
 			mui.OnlyShowResBar = true;
 			
-			mui.UpdateBackUIList(1, true);
+			mui.UpdateBackUIList((int)GUIState.STAGESELECT, true);
 			Destroy(gameObject);
 		}
 		else if( m_TransUI == GUIState.MAIN )
