@@ -23,7 +23,7 @@ public class TankProxy
     {
         switch (frameData.iCmd)
         {
-            case 200:
+            case (int)CS_CMD_TYPE.CS_CMD_OBJ_CREATE:
                 Debug.Log("Recieve Player Born Msg");
                 CSObjCreate createPlayerData = frameData.stFramePkg.stCSObjCreatePkg;
 
@@ -40,13 +40,13 @@ public class TankProxy
                     {
                         switch (ObjType)
                         {
-                            case 1:
+                            case (int)GAMEOBJ_TYPE.OBJTYPE_PLAYERTANK:
                                 Messenger.Broadcast<cs.CSObjCreate>("CreatePvpPlayerTank", createPlayerData);
                                 break;
-                            case 2:
+                            case (int)GAMEOBJ_TYPE.OBJTYPE_ENEMYTANK:
                                 Messenger.Broadcast<cs.CSObjCreate>("CreatePvpEnemyTank", createPlayerData);
                                 break;
-                            case 3:
+                            case (int)GAMEOBJ_TYPE.OBJTYPE_BUFF:
                                 Messenger.Broadcast<cs.CSObjCreate>("PvpDropBuff", createPlayerData);
                                 break;
                             default:
@@ -56,7 +56,7 @@ public class TankProxy
                     }
                 }
                 break;
-            case 201:
+            case (int)CS_CMD_TYPE.CS_CMD_OBJ_DESTROY:
                 Debug.Log("Recieve Player Destroy Msg");
                 CSObjDestroy desData = frameData.stFramePkg.stCSObjDestroyPkg;
                 ObjType = desData.iObjType;
@@ -77,7 +77,7 @@ public class TankProxy
                 }
 
                 break;
-            case 210: //move
+            case (int)CS_CMD_TYPE.CS_CMD_TANK_MOVE: //move
                 CSMove moveData = frameData.stFramePkg.stCSMovePkg;
                 if (tank != null)
                 {
@@ -101,7 +101,7 @@ public class TankProxy
                     }
                 }
                 break;
-            case 211://shoot
+            case (int)CS_CMD_TYPE.CS_CMD_TANK_SHOOT://shoot
                 if (tank != null)
                 {
                     TankAction tankAction = null;
@@ -110,7 +110,7 @@ public class TankProxy
                     tankAction.Shoot();
                 }
                 break;
-            case 203://hurt
+            case (int)CS_CMD_TYPE.CS_CMD_OBJ_GET_HURT://hurt
 
                 if (tank != null)
                 {
@@ -126,7 +126,7 @@ public class TankProxy
                 }
                 break;
 
-            case 212: //drag
+            case (int)CS_CMD_TYPE.CS_CMD_TANK_DRAG: //drag
                 CSDrag dragData = frameData.stFramePkg.stCSDragPkg;
                 if (tank == null)
                     break;
