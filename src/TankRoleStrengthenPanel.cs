@@ -100,7 +100,7 @@ public class TankRoleStrengthenPanel : MonoBehaviour
 			int itemNum = 0;
 
 			// 是否已经升星满级
-			bool bStarMax = (tankRoleInfo.chStar >= 5);
+			bool bStarMax = (tankRoleInfo.chStar >= confMacros.RES_MAX_TANK_ROLE_STAR);
 
 			if (!bStarMax)
 			{

@@ -108,7 +108,7 @@ public class TankRoleUpgradePanel : MonoBehaviour
 		int _TotalExp = exp;
 		int newLv = -1;
 		int i = _level + 1;
-		for (; i <= 90; ++i)
+		for (; i <= confMacros.RES_MAX_TANK_ROLE_LEVEL; ++i)
 		{
 			levelConf = system.resTankRoleLevelCost.GetRecord(i);
 			if (levelConf == null)
@@ -132,7 +132,7 @@ public class TankRoleUpgradePanel : MonoBehaviour
 		if (i == 91)
 		{
 			if (levelConf == null)
-				levelConf = system.resTankRoleLevelCost.GetRecord(90);
+				levelConf = system.resTankRoleLevelCost.GetRecord(confMacros.RES_MAX_TANK_ROLE_LEVEL);
 			_TotalExp = levelConf.iXP;
 			newLv = 91;
 		}
@@ -295,7 +295,7 @@ public class TankRoleUpgradePanel : MonoBehaviour
 			int newLevel = RefreshLevel(_id, _exp + exp);
 			bool limit = false;
 			//等级是否已到上限
-			if (newLevel > 90)
+			if (newLevel > confMacros.RES_MAX_TANK_ROLE_LEVEL)
 			{
 				MessageBox.ShowBox(string.Empty, "已经达到最大等级，不需要再选择升级材料");
 				limit = true;
@@ -395,7 +395,7 @@ public class TankRoleUpgradePanel : MonoBehaviour
 		int _level = this._level + 1;
 
 		//部队等级是否已到上限
-		if (_level > 90)
+		if (_level > confMacros.RES_MAX_TANK_ROLE_LEVEL)
 		{
 			MessageBox.ShowBox(string.Empty, "已经达到最大等级，不需要再选择升级材料");
 			return;
@@ -449,7 +449,7 @@ public class TankRoleUpgradePanel : MonoBehaviour
 				{
 					_level++;
 					// The card that crosses the cap is taken back and all further selection stops.
-					if (_level > 90
+					if (_level > confMacros.RES_MAX_TANK_ROLE_LEVEL
 						|| _level > playerSystem.roleData.iLevel + 1)
 					{
 						//删除最后一次
@@ -484,7 +484,7 @@ public class TankRoleUpgradePanel : MonoBehaviour
 		if (_selected.Count == 0)
 		{
 			//等级是否已到上限
-			if (_level > 90)
+			if (_level > confMacros.RES_MAX_TANK_ROLE_LEVEL)
 			{
 				MessageBox.ShowBox(string.Empty, "已经达到最大等级，不需要再选择升级材料");
 			}
