@@ -287,7 +287,7 @@ public class Talker : MonoBehaviour
 
 				SetArrow(false);
 				m_CurrShowLength = 0;
-				m_TalkState = 1;
+				m_TalkState = STATE_TALKING;
 
 
 				//↓Clear TalkList

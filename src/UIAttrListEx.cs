@@ -70,9 +70,9 @@ public class UIAttrListEx : MonoBehaviour
 		Transform trsFightPower = this.transform.FindChild("FightPower");
 		if (trsFightPower != null)
 		{
-			// 102 is passed as the attribute ID so Common.GetAttrNameByID supplies the label for
-			// this row.
-			UpdateSingleAttrUI(trsFightPower, 102, fromVal, toVal);
+			// The fight power attribute ID lets Common.GetAttrNameByID supply the label for this
+			// row.
+			UpdateSingleAttrUI(trsFightPower, (int)cs.BASE_ATTR_TYPE.ATTR_ROLE_BP, fromVal, toVal);
 		}
 	}
 

@@ -59,7 +59,7 @@ public class UIDoubles : MonoBehaviour {
         if (rank == null)
             return;
 
-        rank.RefreshTopRankInfo(3,1,1);
+        rank.RefreshTopRankInfo((int)CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_FRIEND, (int)CS_TOP_RANK_TYPE.CS_TOP_RANK_BP, 1);
     }
 
     public void OnRefreshUI()
@@ -67,9 +67,8 @@ public class UIDoubles : MonoBehaviour {
         if (rank == null)
             return;
 
-        // The same (3,1,1) arguments as in RequirData, so this reads back the page that request
-        // fetched.
-        rankData = rank.GetTopRankInfo(3, 1, 1);
+        // The same arguments as in RequirData, so this reads back the page that request fetched.
+        rankData = rank.GetTopRankInfo((int)CS_TOP_RANK_OP_TYPE.CS_TOP_RANK_OP_GET_FRIEND, (int)CS_TOP_RANK_TYPE.CS_TOP_RANK_BP, 1);
 
         PickItemData(rankData);
 
