@@ -446,12 +446,12 @@ public class TankMotor : MonoBehaviour
             _thisTrail.ChangeTrail(dir);
         }
         cantMoveDirection = Vector3.zero;
-        // The name is inverted: this is true when the new and old facings are parallel, and
-        // rounding to the grid happens only on a real 90-degree turn.
-        bool bOthogonal = Mathf.Abs(Vector3.Dot(_faceDirection, dir)) > 0.001f;
+        // True when the new and old facings are parallel; rounding to the grid happens only on a
+        // real 90-degree turn.
+        bool bParallel = Mathf.Abs(Vector3.Dot(_faceDirection, dir)) > 0.001f;
         _faceDirection = dir;
         transform.forward = dir;
-        if (!PointsSystem.instance.IsInEndlessTower() && bOthogonal == false)
+        if (!PointsSystem.instance.IsInEndlessTower() && bParallel == false)
         {
             AutoAdjustPosition();
         }
