@@ -787,7 +787,7 @@ public class TankMotor : MonoBehaviour
                 TurnAround(direction);
             }
 
-            float cosY = transform.localRotation.eulerAngles.y;
+            float localRotationY = transform.localRotation.eulerAngles.y;
             foreach (Animator anim in _anims)
             {
                 if (anim.gameObject.name == "dead")
@@ -797,7 +797,7 @@ public class TankMotor : MonoBehaviour
 
                 // The model's parent is counter-rotated by the body's yaw so the sprite keeps its
                 // orientation while the tank turns.
-                anim.transform.parent.localEulerAngles = new Vector3(0, -cosY, 0);
+                anim.transform.parent.localEulerAngles = new Vector3(0, -localRotationY, 0);
                 anim.Play(Common.GetShortAnimName("walk", direction));
             }
         }
@@ -833,8 +833,8 @@ public class TankMotor : MonoBehaviour
                 }
             }
 
-            float cosY = transform.localRotation.eulerAngles.y;
-            _anim.transform.parent.localEulerAngles = new Vector3(0, -cosY, 0);
+            float localRotationY = transform.localRotation.eulerAngles.y;
+            _anim.transform.parent.localEulerAngles = new Vector3(0, -localRotationY, 0);
             FaceDirection eWalkDir = Common.ToFaceDirection(direction);
             _anim.SetInteger("Direction", (int)eWalkDir);
 
