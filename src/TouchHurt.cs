@@ -40,11 +40,11 @@ public class TouchHurt : MonoBehaviour
 			// Keys are copied first because the dictionary cannot be changed while enumerating it.
 			GameObject[] gos = new GameObject[_timer.Count];
 			_timer.Keys.CopyTo(gos, 0);
-			foreach(GameObject goBoss in gos)
+			foreach(GameObject go in gos)
 			{
-				if(goBoss == null)
+				if(go == null)
 				{
-					_timer.Remove(goBoss);
+					_timer.Remove(go);
 				}
 			}
 			m_LastCheckTime = 0;
