@@ -56,9 +56,9 @@ public class UIAttrListEx : MonoBehaviour
 				// Integer division runs before the multiply: with AttrSpace 25 and 3 rows, -25/2
 				// gives -12, times 2 is -24, so rows land at -24, 1 and 26 rather than a centred
 				// -25, 0, 25.
-				int posX = -AttrSpace / 2 * (curAttrNum - 1);
+				int startPosY = -AttrSpace / 2 * (curAttrNum - 1);
 				// The spacing runs along local Y and each row's X is reset to 0.
-				float posY = AttrSpace * i + posX;
+				float posY = AttrSpace * i + startPosY;
 				trs.localPosition = new Vector3(0, posY, 0);
 			}
 		}
