@@ -24,12 +24,12 @@ public class TransferPointCtrl : MonoBehaviour {
 
     void Awake()
     {
-        GameObject gameObject = GameObject.Find("GameManager");
+        GameObject goGameManager = GameObject.Find("GameManager");
 
-        if (gameObject)
+        if (goGameManager)
         {
-            _gameManager = gameObject.GetComponent<GameManager>();
-            _ps = gameObject.GetComponent<PointsSystem>();
+            _gameManager = goGameManager.GetComponent<GameManager>();
+            _ps = goGameManager.GetComponent<PointsSystem>();
         }
 
         // The teleport point is expected to sit at ground height, y = 0.
