@@ -295,8 +295,9 @@ public class WinLose : MonoBehaviour {
 
         (Camera.main.GetComponent<CameraControl>()).enabled = false;
 
-        // Zooms from size 10 toward 6 as move goes 0 to 1, at 1.5 per fixed step. The loop stops
-        // once size drops to 6.5 or below, at move of about 0.875.
+        // Zooms from size 10 toward 6 as move goes 0 to 1, at 1.5 per second of fixed time. The
+        // loop tests for 0.65, which the size (never below 6) does not reach, so once entered it
+        // never ends.
         while (Camera.main.orthographicSize > 0.65f) {
             move += Time.fixedDeltaTime * 1.5f;
             Camera.main.transform.position = Vector3.Lerp(cameraPos, destPos, move);
