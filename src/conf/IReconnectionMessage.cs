@@ -17,7 +17,7 @@ public class ResShopDescTab
 	/// </summary>
 	public ResShopDescTab ()
 	{
-		astData = new ResShopDesc[(int)(300)]; 
+		astData = new ResShopDesc[300]; 
 		for (int indexastData = 0;indexastData < 300; ++indexastData)
 		{
 				astData[indexastData] = new ResShopDesc();
@@ -81,7 +81,7 @@ public class ResShopDescTab
 
 		// The count precedes the entries in the stream. It is written before the range checks
 		// below, so a failing call can leave it in destBuf.
-		iRet = destBuf.writeInt32( (Int32)iTotal);
+		iRet = destBuf.writeInt32( iTotal);
 		if( TdrError.ErrorType.TDR_NO_ERROR != iRet) 
 		{					
 			return iRet;
@@ -402,27 +402,27 @@ public class ResSignIn
 			return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 		}
 
-		iRet = destBuf.writeInt32( (Int32)iID);
+		iRet = destBuf.writeInt32( iID);
 		if( TdrError.ErrorType.TDR_NO_ERROR != iRet) 
 		{					
 			return iRet;
 		}
-		iRet = destBuf.writeInt32( (Int32)iItemID);
+		iRet = destBuf.writeInt32( iItemID);
 		if( TdrError.ErrorType.TDR_NO_ERROR != iRet) 
 		{					
 			return iRet;
 		}
-		iRet = destBuf.writeUInt16( (UInt16)wItemNum);
+		iRet = destBuf.writeUInt16( wItemNum);
 		if( TdrError.ErrorType.TDR_NO_ERROR != iRet) 
 		{					
 			return iRet;
 		}
-		iRet = destBuf.writeUInt8( (Byte)bVipAdditionAwardNum);
+		iRet = destBuf.writeUInt8( bVipAdditionAwardNum);
 		if( TdrError.ErrorType.TDR_NO_ERROR != iRet) 
 		{					
 			return iRet;
 		}
-		iRet = destBuf.writeUInt8( (Byte)bLeastVipLevel);
+		iRet = destBuf.writeUInt8( bLeastVipLevel);
 		if( TdrError.ErrorType.TDR_NO_ERROR != iRet) 
 		{					
 			return iRet;
@@ -626,7 +626,7 @@ public class ResSignInTab
 	/// </summary>
 	public ResSignInTab ()
 	{
-		astData = new ResSignIn[(int)(366)]; 
+		astData = new ResSignIn[366]; 
 		for (int indexastData = 0;indexastData < 366; ++indexastData)
 		{
 				astData[indexastData] = new ResSignIn();
@@ -684,7 +684,7 @@ public class ResSignInTab
 
 		// The count precedes the entries. Only the first iTotal rows are written, and iTotal must
 		// lie within 0..366 and within astData.Length.
-		iRet = destBuf.writeInt32( (Int32)iTotal);
+		iRet = destBuf.writeInt32( iTotal);
 		if( TdrError.ErrorType.TDR_NO_ERROR != iRet) 
 		{					
 			return iRet;

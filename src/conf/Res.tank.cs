@@ -158,13 +158,13 @@ namespace conf
 				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 
-			nRet = destBuf.writeInt32((int)iID);
+			nRet = destBuf.writeInt32(iID);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
 
-			nRet = destBuf.writeInt32((int)iType);
+			nRet = destBuf.writeInt32(iType);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
@@ -199,7 +199,7 @@ namespace conf
 					return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
 				}
 
-	            nRet = destBuf.writeCString(szModelName, (int)strLen);
+	            nRet = destBuf.writeCString(szModelName, strLen);
 			    if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			    {
 			        return nRet;
@@ -240,7 +240,7 @@ namespace conf
 					return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
 				}
 
-	            nRet = destBuf.writeCString(szIconName, (int)strLen);
+	            nRet = destBuf.writeCString(szIconName, strLen);
 			    if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			    {
 			        return nRet;
@@ -277,7 +277,7 @@ namespace conf
 					return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
 				}
 
-	            nRet = destBuf.writeCString(szMonsterName, (int)strLen);
+	            nRet = destBuf.writeCString(szMonsterName, strLen);
 			    if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			    {
 			        return nRet;
@@ -298,87 +298,87 @@ namespace conf
 
 			}
 
-			nRet = destBuf.writeInt32((int)iMonsterLv);
+			nRet = destBuf.writeInt32(iMonsterLv);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iDropItemID1);
+			nRet = destBuf.writeInt32(iDropItemID1);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iDropItemID2);
+			nRet = destBuf.writeInt32(iDropItemID2);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iDropItemID3);
+			nRet = destBuf.writeInt32(iDropItemID3);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iSelfExplosionID);
+			nRet = destBuf.writeInt32(iSelfExplosionID);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iHP);
+			nRet = destBuf.writeInt32(iHP);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iAttack);
+			nRet = destBuf.writeInt32(iAttack);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iDefense);
+			nRet = destBuf.writeInt32(iDefense);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iAmmoCDRation);
+			nRet = destBuf.writeInt32(iAmmoCDRation);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iEndlessBulletSpeed);
+			nRet = destBuf.writeInt32(iEndlessBulletSpeed);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iTankMoveSpeed);
+			nRet = destBuf.writeInt32(iTankMoveSpeed);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iAttackRatio);
+			nRet = destBuf.writeInt32(iAttackRatio);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iDefandRatio);
+			nRet = destBuf.writeInt32(iDefandRatio);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iCriticalRatio);
+			nRet = destBuf.writeInt32(iCriticalRatio);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iCriticalDamageRatio);
+			nRet = destBuf.writeInt32(iCriticalDamageRatio);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iDropBuffId);
+			nRet = destBuf.writeInt32(iDropBuffId);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iKilledAwardScore);
+			nRet = destBuf.writeInt32(iKilledAwardScore);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
@@ -390,22 +390,22 @@ namespace conf
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iWeaponID);
+			nRet = destBuf.writeInt32(iWeaponID);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iTargetLockID);
+			nRet = destBuf.writeInt32(iTargetLockID);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iAwardRankScore);
+			nRet = destBuf.writeInt32(iAwardRankScore);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
 			}
-			nRet = destBuf.writeInt32((int)iCollideDamageRatio);
+			nRet = destBuf.writeInt32(iCollideDamageRatio);
 			if (nRet != TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return nRet;
@@ -800,7 +800,7 @@ namespace conf
 			}
 			// Exactly 64 bytes are always consumed for each name, whatever text they hold, so the
 			// following fields stay aligned with the table row.
-			int strLenFor_szModelName = (int)64;
+			int strLenFor_szModelName = 64;
 			// This restores the full 64-byte array if an earlier unpack left a shorter one.
 			if (szModelName.GetLength(0) < strLenFor_szModelName)
 			{
@@ -811,7 +811,7 @@ namespace conf
 			{
 				return nRet;
 			}
-			int strLenFor_szIconName = (int)64;
+			int strLenFor_szIconName = 64;
 			if (szIconName.GetLength(0) < strLenFor_szIconName)
 			{
 				this.szIconName = new byte[LENGTH_szIconName];
@@ -821,7 +821,7 @@ namespace conf
 			{
 				return nRet;
 			}
-			int strLenFor_szMonsterName = (int)64;
+			int strLenFor_szMonsterName = 64;
 			if (szMonsterName.GetLength(0) < strLenFor_szMonsterName)
 			{
 				this.szMonsterName = new byte[LENGTH_szMonsterName];

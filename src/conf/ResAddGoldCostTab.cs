@@ -12,7 +12,7 @@ public class ResAddGoldCostTab: tsf4g_csharp_interface
 	public ResAddGoldCostTab()
 	{
 		// All 300 slots are filled up front so load and pack never meet a null row.
-		astData = new ResAddGoldCost[(int)(300)];
+		astData = new ResAddGoldCost[300];
 		for(int i = 0; i < 300; i++){
 			astData[i] = new ResAddGoldCost();
 		}

@@ -13,7 +13,7 @@ public class ResAddTiliCostTab: tsf4g_csharp_interface
 	{
 		// Preallocate all 300 rows so pack and load can index any slot up to the limit without a
 		// null check.
-		astData = new ResAddTiliCost[(int)(300)];
+		astData = new ResAddTiliCost[300];
 		for(int i = 0; i < 300; i++){
 			astData[i] = new ResAddTiliCost();
 		}

@@ -273,15 +273,15 @@ namespace conf
         public TdrError.ErrorType construct()
         {
             TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            this.iID = (int)(0);
+            this.iID = 0;
             this.bTaskType = (byte)(0);
             this.nLevelLimit = (short)(0);
             this.chPreTaskCond = (sbyte)(0);
             this.chResetPeriod = (sbyte)(1);
             this.bNodeType = (byte)(0);
-            this.iNodeVal = (int)(-1);
-            this.iNodeParam = (int)(-1);
-            this.iNodeParamRestrict = (int)(-1);
+            this.iNodeVal = -1;
+            this.iNodeParam = -1;
+            this.iNodeParamRestrict = -1;
             {
                 for (int i = 0; i < 5; i++ )
                 {

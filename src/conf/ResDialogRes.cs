@@ -37,7 +37,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
 
 	
 
-				return (TdrError.ErrorType)ret;
+				return ret;
 	}
 
 	/////////// pack ////////////
@@ -59,7 +59,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
 			usedSize = wb.getUsedSize();
 		}
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType pack (ref TdrWriteBuf destBuf, uint cutVer)
@@ -78,7 +78,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
 		}
 
         // pack field wSerialID of type 'WORD'
-        ret = destBuf.writeUInt16((ushort)wSerialID);
+        ret = destBuf.writeUInt16(wSerialID);
         if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
             return ret;
         }
@@ -100,7 +100,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
             // pack cstring field szWho
-            ret = destBuf.writeCString((byte[])szWho, (int)_len_szWho);
+            ret = destBuf.writeCString(szWho, _len_szWho);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
@@ -111,7 +111,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return ret;
             }
             // refresh the cstring length
-            int _val_szWho = destBuf.getUsedSize() - (int)_used_szWho;
+            int _val_szWho = destBuf.getUsedSize() - _used_szWho;
             ret = destBuf.writeUInt32((uint)_val_szWho, _idareof_szWho);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
@@ -130,7 +130,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
             // pack cstring field szHeadID
-            ret = destBuf.writeCString((byte[])szHeadID, (int)_len_szHeadID);
+            ret = destBuf.writeCString(szHeadID, _len_szHeadID);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
@@ -141,14 +141,14 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return ret;
             }
             // refresh the cstring length
-            int _val_szHeadID = destBuf.getUsedSize() - (int)_used_szHeadID;
+            int _val_szHeadID = destBuf.getUsedSize() - _used_szHeadID;
             ret = destBuf.writeUInt32((uint)_val_szHeadID, _idareof_szHeadID);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
 
         // pack field wNum of type 'WORD'
-        ret = destBuf.writeUInt16((ushort)wNum);
+        ret = destBuf.writeUInt16(wNum);
         if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
             return ret;
         }
@@ -166,7 +166,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
             // pack cstring field szContent
-            ret = destBuf.writeCString((byte[])szContent, (int)_len_szContent);
+            ret = destBuf.writeCString(szContent, _len_szContent);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
@@ -177,18 +177,18 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return ret;
             }
             // refresh the cstring length
-            int _val_szContent = destBuf.getUsedSize() - (int)_used_szContent;
+            int _val_szContent = destBuf.getUsedSize() - _used_szContent;
             ret = destBuf.writeUInt32((uint)_val_szContent, _idareof_szContent);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
 
         // pack field bTrigerTime of type 'byte'
-            ret = destBuf.writeUInt8((byte)bTrigerTime);
+            ret = destBuf.writeUInt8(bTrigerTime);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	/////////// unpack ////////////
@@ -207,7 +207,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
 		// set used size
 		usedSize = rb.getUsedSize();
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType unpack (ref TdrReadBuf srcBuf, uint cutVer)
@@ -349,7 +349,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	/////////// load ////////////
@@ -368,7 +368,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
 		// set used size
 		usedSize = rb.getUsedSize();
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType load (ref TdrReadBuf srcBuf, uint cutVer)
@@ -451,7 +451,7 @@ srcBuf.disableEndian();
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return ret;
             }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType visualize (ref string buffer, int indent, char separator)
@@ -464,7 +464,7 @@ srcBuf.disableEndian();
 		// get visual string
 		buffer = visualBuf.getVisualBuf();
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType visualize (ref TdrVisualBuf destBuf, int indent, char separator)
@@ -515,7 +515,7 @@ srcBuf.disableEndian();
         if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
             return ret;
         }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
     public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)

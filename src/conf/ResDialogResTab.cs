@@ -24,7 +24,7 @@ public class ResDialogResTab : tsf4g_csharp_interface, IPackable, IUnpackable {
 
 	
 
-				return (TdrError.ErrorType)ret;
+				return ret;
 	}
 
 	/////////// pack ////////////
@@ -46,7 +46,7 @@ public class ResDialogResTab : tsf4g_csharp_interface, IPackable, IUnpackable {
 			usedSize = wb.getUsedSize();
 		}
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType pack (ref TdrWriteBuf destBuf, uint cutVer)
@@ -63,7 +63,7 @@ public class ResDialogResTab : tsf4g_csharp_interface, IPackable, IUnpackable {
 		}
 
         // pack field iTotal of type 'int'
-            ret = destBuf.writeInt32 ((int)iTotal);
+            ret = destBuf.writeInt32 (iTotal);
             if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                 return  ret;
             }
@@ -87,7 +87,7 @@ public class ResDialogResTab : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return ret;
             }
         }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	/////////// unpack ////////////
@@ -106,7 +106,7 @@ public class ResDialogResTab : tsf4g_csharp_interface, IPackable, IUnpackable {
 		// set used size
 		usedSize = rb.getUsedSize();
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType unpack (ref TdrReadBuf srcBuf, uint cutVer)
@@ -153,7 +153,7 @@ public class ResDialogResTab : tsf4g_csharp_interface, IPackable, IUnpackable {
                 return ret;
             }
         }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	/////////// load ////////////
@@ -172,7 +172,7 @@ public class ResDialogResTab : tsf4g_csharp_interface, IPackable, IUnpackable {
 		// set used size
 		usedSize = rb.getUsedSize();
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType load (ref TdrReadBuf srcBuf, uint cutVer)
@@ -213,7 +213,7 @@ srcBuf.disableEndian();
                 return ret;
             }
         }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType visualize (ref string buffer, int indent, char separator)
@@ -226,7 +226,7 @@ srcBuf.disableEndian();
 		// get visual string
 		buffer = visualBuf.getVisualBuf();
 
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
 	public TdrError.ErrorType visualize (ref TdrVisualBuf destBuf, int indent, char separator)
@@ -256,7 +256,7 @@ srcBuf.disableEndian();
 		        }
 
                 ret = TdrBufUtil.printVariable (ref destBuf, indent, separator,
-                    "[astData]", (int)i_astData, true);
+                    "[astData]", i_astData, true);
                 if (TdrError.ErrorType.TDR_NO_ERROR != ret) {
                     return ret;
                 }
@@ -273,7 +273,7 @@ srcBuf.disableEndian();
 			        return ret;
                 }
             }
-		return (TdrError.ErrorType)ret;
+		return ret;
 	}
 
     public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)

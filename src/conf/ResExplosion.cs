@@ -190,8 +190,8 @@ public class ResExplosion : tsf4g_csharp_interface, IPackable, IUnpackable
             // otherwise the stored count and the actual string length disagree.
             if(szEffectName[tmp_cnt - 1] != 0)
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            int len = (int)(TdrTypeUtil.cstrlen(
-                szEffectName) + 1);
+            int len = TdrTypeUtil.cstrlen(
+                szEffectName) + 1;
             if (tmp_cnt != len)
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }

@@ -63,14 +63,14 @@ namespace conf
             // (2 bytes each), bStar, bRank (1 byte each), iProb (4), chMoneyType (1), iMoneyPrice
             // (4), giving 23 bytes per record. unpack and load read in exactly this order, so
             // reordering or resizing any field breaks existing data.
-            terr = destBuf.writeInt32((Int32)(iCounterID));
+            terr = destBuf.writeInt32(iCounterID);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
                 return terr;
             }
 
-            terr = destBuf.writeInt32((Int32)(iResID));
+            terr = destBuf.writeInt32(iResID);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
@@ -79,35 +79,35 @@ namespace conf
 
             // Values are cast to the wire width; since each field is already declared with that
             // width, no truncation happens here.
-            terr = destBuf.writeUInt16((UInt16)(wMaxGuaranteeTime));
+            terr = destBuf.writeUInt16(wMaxGuaranteeTime);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
                 return terr;
             }
 
-            terr = destBuf.writeUInt16((UInt16)(wNum));
+            terr = destBuf.writeUInt16(wNum);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
                 return terr;
             }
 
-            terr = destBuf.writeUInt8((Byte)(bStar));
+            terr = destBuf.writeUInt8(bStar);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
                 return terr;
             }
 
-            terr = destBuf.writeUInt8((Byte)(bRank));
+            terr = destBuf.writeUInt8(bRank);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
                 return terr;
             }
 
-            terr = destBuf.writeInt32((Int32)(iProb));
+            terr = destBuf.writeInt32(iProb);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
@@ -115,14 +115,14 @@ namespace conf
             }
 
             // chMoneyType is a signed byte, so stored values range from -128 to 127.
-            terr = destBuf.writeInt8((SByte)(chMoneyType));
+            terr = destBuf.writeInt8(chMoneyType);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
                 return terr;
             }
 
-            terr = destBuf.writeInt32((Int32)(iMoneyPrice));
+            terr = destBuf.writeInt32(iMoneyPrice);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {

@@ -137,7 +137,7 @@ public class ResItemLootControl : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 
       // A cutVer of 0, or one newer than CURRVERSION, means "use the current version". Only a
       // version below BASEVERSION is rejected.
-      if (0 == cutVer || ((uint)CURRVERSION) < cutVer)
+      if (0 == cutVer || CURRVERSION < cutVer)
       {
           cutVer = CURRVERSION;
       }
@@ -385,7 +385,7 @@ public class ResItemLootControl : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
    {
       tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 
-      if (0 == cutVer || ((uint)CURRVERSION) < cutVer)
+      if (0 == cutVer || CURRVERSION < cutVer)
       {
           cutVer = CURRVERSION;
       }
@@ -650,7 +650,7 @@ public class ResItemLootControl : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 
       tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 
-      if (0 == cutVer || ((uint)CURRVERSION) < cutVer)
+      if (0 == cutVer || CURRVERSION < cutVer)
       {
           cutVer = CURRVERSION;
       }
@@ -749,7 +749,7 @@ public class ResItemLootControl : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
       int iStrCount3 = (int)LENGTH_szBeginTime;
        // This restores full capacity if unpack left a shorter buffer. Otherwise the 256-byte read
        // below would not fit.
-       if (szBeginTime.GetLength(0) < ((int)iStrCount3))
+       if (szBeginTime.GetLength(0) < iStrCount3)
        {
            szBeginTime = new byte[LENGTH_szBeginTime];
        }
@@ -765,7 +765,7 @@ public class ResItemLootControl : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 
 
       int iStrCount4 = (int)LENGTH_szEndTime;
-       if (szEndTime.GetLength(0) < ((int)iStrCount4))
+       if (szEndTime.GetLength(0) < iStrCount4)
        {
            szEndTime = new byte[LENGTH_szEndTime];
        }

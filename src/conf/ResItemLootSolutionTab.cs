@@ -74,7 +74,7 @@ public class ResItemLootSolutionTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.I
 
       // A cutVer of 0, or one newer than CURRVERSION, means "use the current version". Only a
       // version below BASEVERSION is rejected.
-      if (0 == cutVer || ((uint)CURRVERSION) < cutVer)
+      if (0 == cutVer || CURRVERSION < cutVer)
       {
           cutVer = CURRVERSION;
       }
@@ -152,7 +152,7 @@ public class ResItemLootSolutionTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.I
    {
       tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 
-      if (0 == cutVer || ((uint)CURRVERSION) < cutVer)
+      if (0 == cutVer || CURRVERSION < cutVer)
       {
           cutVer = CURRVERSION;
       }
@@ -241,7 +241,7 @@ public class ResItemLootSolutionTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.I
 
       tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 
-      if (0 == cutVer || ((uint)CURRVERSION) < cutVer)
+      if (0 == cutVer || CURRVERSION < cutVer)
       {
           cutVer = CURRVERSION;
       }

@@ -72,7 +72,7 @@ namespace conf
             }
             // The count is written before it is range checked, so a failed check still leaves four
             // bytes in the buffer.
-            ret = destBuf.writeInt32((int)iTotal);
+            ret = destBuf.writeInt32(iTotal);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;
@@ -95,7 +95,7 @@ namespace conf
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT;
             }
             
-            for(int i0 = 0; i0 < (int)iTotal; i0++)
+            for(int i0 = 0; i0 < iTotal; i0++)
             {
                 ret = astData[i0].pack(ref destBuf, cutVer);
                 if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
@@ -159,13 +159,13 @@ namespace conf
             if ( astData.Length < iTotal )
             {
                 astData = new ResLootSolution[iTotal];
-                for(int i0 = 0; i0 < (int)iTotal; i0++)
+                for(int i0 = 0; i0 < iTotal; i0++)
                 {
                     astData[i0] = new ResLootSolution();
                 }
             }
             
-            for(int i0 = 0; i0 < (int)iTotal; i0++)
+            for(int i0 = 0; i0 < iTotal; i0++)
             {
                 ret = astData[i0].unpack(ref srcBuf, cutVer);
                 if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
@@ -223,7 +223,7 @@ namespace conf
             if ( astData.Length < 30 )
             {
                 astData = new ResLootSolution[30];
-                for(int i0 = 0; i0 < (int)30; i0++)
+                for(int i0 = 0; i0 < 30; i0++)
                 {
                     astData[i0] = new ResLootSolution();
                 }

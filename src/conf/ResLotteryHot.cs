@@ -27,7 +27,7 @@ namespace conf
         /// </summary>
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -77,7 +77,7 @@ namespace conf
         /// </summary>
         public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -116,7 +116,7 @@ namespace conf
         }
         public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -191,7 +191,7 @@ namespace conf
         /// </summary>
         public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
         {
-            if (buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -240,7 +240,7 @@ namespace conf
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -288,7 +288,7 @@ namespace conf
         }
         public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -333,7 +333,7 @@ namespace conf
         }
         public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -425,7 +425,7 @@ namespace conf
         }
         public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
         {
-            if (buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -466,7 +466,7 @@ namespace conf
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -528,7 +528,7 @@ namespace conf
         }
         public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -589,7 +589,7 @@ namespace conf
         }
         public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (null == buffer || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (null == buffer || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
@@ -701,7 +701,7 @@ namespace conf
         }
         public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
         {
-            if (buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+            if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }

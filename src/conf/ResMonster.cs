@@ -42,7 +42,7 @@ namespace conf {
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
 			// A size larger than the array is rejected up front, so the write buffer never reaches
 			// past the end of the caller's array.
-			if (buffer == null || ((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var destBuf = new TdrWriteBuf(ref buffer, size);
@@ -72,24 +72,24 @@ namespace conf {
 			if (iRet != TdrError.ErrorType.TDR_NO_ERROR) { return iRet; }
 			// The name's length is not known until it has been written, so four bytes are reserved
 			// here and filled in afterwards at this offset.
-			int pos_header_szName = (int)destBuf.getUsedSize();
+			int pos_header_szName = destBuf.getUsedSize();
 			iRet = destBuf.reserve(sizeof(uint));
 			if (iRet != TdrError.ErrorType.TDR_NO_ERROR) { return iRet; }
-			int begin_pos_szName = (int)destBuf.getUsedSize();
+			int begin_pos_szName = destBuf.getUsedSize();
 			int len_szName = TdrTypeUtil.cstrlen(szName);
 			// The name plus its terminator must fit in 64 bytes, so at most 63 characters are
 			// accepted; a 64-byte name with no zero byte fails here.
 			if(len_szName >= LENGTH_szName){
 				return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
 			}
-			iRet = destBuf.writeCString (szName, (int)len_szName);
+			iRet = destBuf.writeCString (szName, len_szName);
 			if (iRet != TdrError.ErrorType.TDR_NO_ERROR) { return iRet; }
 			// The terminator is written and counted in the length prefix, so a name "Orc" is
 			// stored as prefix 4 followed by 'O','r','c',0.
 			iRet = destBuf.writeUInt8(0);
 			if (iRet != TdrError.ErrorType.TDR_NO_ERROR) { return iRet; }
-			int byteCounter_szName = (int)(destBuf.getUsedSize() - begin_pos_szName);
-			iRet = destBuf.writeUInt32((uint)byteCounter_szName, (int)pos_header_szName);
+			int byteCounter_szName = destBuf.getUsedSize() - begin_pos_szName;
+			iRet = destBuf.writeUInt32((uint)byteCounter_szName, pos_header_szName);
 			if (iRet != TdrError.ErrorType.TDR_NO_ERROR) { return iRet; }
 			iRet = destBuf.writeInt32(iAccordingHeroID);
 			if (iRet != TdrError.ErrorType.TDR_NO_ERROR) { return iRet; }
@@ -114,7 +114,7 @@ namespace conf {
 		/// usedSize is set even on failure, giving how far reading got before it stopped.
 		/// </summary>
 		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || ((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);
@@ -167,7 +167,7 @@ namespace conf {
 			}
 			// The first zero must also be that last byte: a declared length of 5 for "Orc"
 			// followed by two zeros fails here, since 3 + 1 is not 5.
-			int tmplen_szName = (int)TdrTypeUtil.cstrlen(this.szName) + 1;
+			int tmplen_szName = TdrTypeUtil.cstrlen(this.szName) + 1;
 			if (val_szName != tmplen_szName){
 				return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
 			}
@@ -191,7 +191,7 @@ namespace conf {
 		}
 
 		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || ((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);
@@ -281,7 +281,7 @@ namespace conf {
 		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo) {
 			// Unlike the other byte-array entry points, a null buffer is not checked here and the
 			// call throws.
-			if (((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);

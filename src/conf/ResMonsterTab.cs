@@ -29,7 +29,7 @@ namespace conf {
 			return iRet;
 		}
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || ((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var destBuf = new TdrWriteBuf(ref buffer, size);
@@ -74,7 +74,7 @@ namespace conf {
 		}
 
 		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || ((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);
@@ -119,7 +119,7 @@ namespace conf {
 		}
 
 		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || ((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);
@@ -194,7 +194,7 @@ namespace conf {
 		}
 
 		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo) {
-			if (((int)buffer.GetLength(0)) == 0 || size > buffer.GetLength(0)){
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);

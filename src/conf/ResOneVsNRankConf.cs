@@ -72,7 +72,7 @@ public class ResPvpMapInfo : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
 
         // The field is already a short, so the cast changes nothing; 2 bytes are written after the
         // 4-byte map ID, 6 bytes per entry.
-        iRet = destBuf.writeInt16((short)nSelectRatio);
+        iRet = destBuf.writeInt16(nSelectRatio);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
@@ -295,7 +295,7 @@ public class ResPvpAIInfo : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
         }
         
 
-        iRet = destBuf.writeInt16((short)nSelectRatio);
+        iRet = destBuf.writeInt16(nSelectRatio);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
@@ -536,7 +536,7 @@ public class ResOneVsNRankConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
         }
         
 
-        iRet = destBuf.writeUInt8((byte)bIsOpen);
+        iRet = destBuf.writeUInt8(bIsOpen);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
@@ -571,14 +571,14 @@ public class ResOneVsNRankConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
         }
         
 
-        iRet = destBuf.writeUInt8((byte)bEnemyCount);
+        iRet = destBuf.writeUInt8(bEnemyCount);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
         }
         
 
-        iRet = destBuf.writeUInt8((byte)bMapCount);
+        iRet = destBuf.writeUInt8(bMapCount);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
@@ -597,7 +597,7 @@ public class ResOneVsNRankConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
             }
         }
 
-        iRet = destBuf.writeUInt8((byte)bAICount);
+        iRet = destBuf.writeUInt8(bAICount);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;

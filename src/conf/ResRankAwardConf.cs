@@ -82,37 +82,37 @@ namespace conf
         
 		    // Wire order is iBegin, iEnd, iGold, iDiamond, bGameScoreType, iGameScore, and it must
 		    // match unpack and load. Five Int32 fields plus one byte give 21 bytes per item.
-		    iRet = destBuf.writeInt32((Int32) iBegin);
+		    iRet = destBuf.writeInt32(iBegin);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
 		    }
 
-		    iRet = destBuf.writeInt32((Int32) iEnd);
+		    iRet = destBuf.writeInt32(iEnd);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
 		    }
 
-		    iRet = destBuf.writeInt32((Int32) iGold);
+		    iRet = destBuf.writeInt32(iGold);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
 		    }
 
-		    iRet = destBuf.writeInt32((Int32) iDiamond);
+		    iRet = destBuf.writeInt32(iDiamond);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
 		    }
 
-		    iRet = destBuf.writeUInt8((byte) bGameScoreType);
+		    iRet = destBuf.writeUInt8(bGameScoreType);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
 		    }
 
-		    iRet = destBuf.writeInt32((Int32) iGameScore);
+		    iRet = destBuf.writeInt32(iGameScore);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
@@ -440,13 +440,13 @@ namespace conf
 		    }
 		
         
-		    iRet = destBuf.writeInt32((Int32) iID);
+		    iRet = destBuf.writeInt32(iID);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
 		    }
 
-		    iRet = destBuf.writeInt32((Int32) iMailID);
+		    iRet = destBuf.writeInt32(iMailID);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;
@@ -744,7 +744,7 @@ namespace conf
 		    // The count goes into the buffer before it is range-checked. A rejected iTotal
 		    // therefore still leaves those 4 bytes written to destBuf, although the byte[] wrapper
 		    // reports no usedSize.
-		    iRet = destBuf.writeInt32((Int32) iTotal);
+		    iRet = destBuf.writeInt32(iTotal);
 		    if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 		    {
 			    return iRet;

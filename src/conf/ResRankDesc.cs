@@ -342,7 +342,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
 			return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
 		}
 
-		int strLenszName = (int)TdrTypeUtil.cstrlen(szName) + 1;
+		int strLenszName = TdrTypeUtil.cstrlen(szName) + 1;
 		if(len10 != strLenszName)
 		{
 			return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;			
@@ -388,7 +388,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
 			return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
 		}
 
-		int strLenszIcon = (int)TdrTypeUtil.cstrlen(szIcon) + 1;
+		int strLenszIcon = TdrTypeUtil.cstrlen(szIcon) + 1;
 		if(len17 != strLenszIcon)
 		{
 			return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;			
@@ -464,7 +464,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
 			return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
 		}
 
-		int strLenszDesc = (int)TdrTypeUtil.cstrlen(szDesc) + 1;
+		int strLenszDesc = TdrTypeUtil.cstrlen(szDesc) + 1;
 		if(len26 != strLenszDesc)
 		{
 			return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;			
@@ -556,7 +556,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
 
                 // The array is grown back to full capacity so the fixed-width read has room; a
                 // smaller array left by unpack would be too short.
-                int nameLen0 = (int)64;
+                int nameLen0 = 64;
                 if (this.szName.GetLength(0) < nameLen0)
                 {
                     this.szName = new byte[LENGTH_szName];
@@ -567,7 +567,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
                     return ret;
                 }
 
-                int nameLen1 = (int)256;
+                int nameLen1 = 256;
                 if (this.szIcon.GetLength(0) < nameLen1)
                 {
                     this.szIcon = new byte[LENGTH_szIcon];
@@ -609,7 +609,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
                 }
 
                 // The desc sits between iBonusValue and iGold, matching the packed order.
-                int nameLen2 = (int)1024;
+                int nameLen2 = 1024;
                 if (this.szDesc.GetLength(0) < nameLen2)
                 {
                     this.szDesc = new byte[LENGTH_szDesc];

@@ -830,24 +830,24 @@ namespace conf{
 			// Exactly 64 bytes are consumed for each string, so later records stay aligned in the
 			// table file. The array is regrown first if an earlier unpack left it shorter than
 			// that.
-			int szStrLen1 = (int)64;
+			int szStrLen1 = 64;
 			if (szItemDesc.GetLength(0) < szStrLen1)
 			{
 				this.szItemDesc = new byte[LENGTH_szItemDesc];
 			}
-			ret = srcBuf.readCString(ref this.szItemDesc,(int)szStrLen1);
+			ret = srcBuf.readCString(ref this.szItemDesc,szStrLen1);
 			if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return ret;
 			}
 			
 			
-			int szStrLen2 = (int)64;
+			int szStrLen2 = 64;
 			if (szTipDesc.GetLength(0) < szStrLen2)
 			{
 				this.szTipDesc = new byte[LENGTH_szTipDesc];
 			}
-			ret = srcBuf.readCString(ref this.szTipDesc,(int)szStrLen2);
+			ret = srcBuf.readCString(ref this.szTipDesc,szStrLen2);
 			if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return ret;

@@ -513,7 +513,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
         // The string must also contain no zero earlier than its end. Worked example: length 4 with
         // bytes "ab\0\0" gives cstrlen 2, and 2 + 1 = 3 is not 4, so it is rejected as a conflict.
         int cstrLenByCstrlen_szName = (TdrTypeUtil.cstrlen(this.szName) + 1);
-        if (((uint)sizeInfo_szName) != cstrLenByCstrlen_szName)
+        if (sizeInfo_szName != cstrLenByCstrlen_szName)
         {
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
@@ -555,7 +555,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
         int cstrLenByCstrlen_szIcon = (TdrTypeUtil.cstrlen(this.szIcon) + 1);
-        if (((uint)sizeInfo_szIcon) != cstrLenByCstrlen_szIcon)
+        if (sizeInfo_szIcon != cstrLenByCstrlen_szIcon)
         {
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
@@ -595,7 +595,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
         int cstrLenByCstrlen_szPressedIcon = (TdrTypeUtil.cstrlen(this.szPressedIcon) + 1);
-        if (((uint)sizeInfo_szPressedIcon) != cstrLenByCstrlen_szPressedIcon)
+        if (sizeInfo_szPressedIcon != cstrLenByCstrlen_szPressedIcon)
         {
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
@@ -635,7 +635,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
         int cstrLenByCstrlen_szDesc = (TdrTypeUtil.cstrlen(this.szDesc) + 1);
-        if (((uint)sizeInfo_szDesc) != cstrLenByCstrlen_szDesc)
+        if (sizeInfo_szDesc != cstrLenByCstrlen_szDesc)
         {
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
@@ -675,7 +675,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
         int cstrLenByCstrlen_szEffectDesc = (TdrTypeUtil.cstrlen(this.szEffectDesc) + 1);
-        if (((uint)sizeInfo_szEffectDesc) != cstrLenByCstrlen_szEffectDesc)
+        if (sizeInfo_szEffectDesc != cstrLenByCstrlen_szEffectDesc)
         {
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
@@ -773,7 +773,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
         int cstrLenByCstrlen_szEffectName = (TdrTypeUtil.cstrlen(this.szEffectName) + 1);
-        if (((uint)sizeInfo_szEffectName) != cstrLenByCstrlen_szEffectName)
+        if (sizeInfo_szEffectName != cstrLenByCstrlen_szEffectName)
         {
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }

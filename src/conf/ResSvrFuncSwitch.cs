@@ -65,14 +65,14 @@ namespace conf
 
             // The wire layout is nFuncID as a 16-bit integer followed by chIsOff as one signed
             // byte, three bytes per record; unpack and load must read in this same order.
-            terr = destBuf.writeInt16((Int16)(nFuncID));
+            terr = destBuf.writeInt16(nFuncID);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {
                 return terr;
             }
 
-            terr = destBuf.writeInt8((SByte)(chIsOff));
+            terr = destBuf.writeInt8(chIsOff);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {

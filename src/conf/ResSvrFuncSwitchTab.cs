@@ -61,7 +61,7 @@ namespace conf
             }
 
 
-            terr = destBuf.writeInt32((Int32)(iTotal));
+            terr = destBuf.writeInt32(iTotal);
 
             if (ErrorType.TDR_NO_ERROR != terr)
             {

@@ -63,12 +63,12 @@ namespace conf
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
             }
-            ret = destBuf.writeInt32((int)iID);
+            ret = destBuf.writeInt32(iID);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;
             }
-            ret = destBuf.writeInt8((sbyte)chType);
+            ret = destBuf.writeInt8(chType);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;
@@ -96,7 +96,7 @@ namespace conf
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
     
-            ret = destBuf.writeCString(szContent, (int)(szContent_temp));
+            ret = destBuf.writeCString(szContent, szContent_temp);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;

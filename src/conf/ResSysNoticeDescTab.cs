@@ -66,7 +66,7 @@ namespace conf
             }
             // The count goes out before it is validated, so a rejected count has already used four
             // bytes of the buffer.
-            ret = destBuf.writeInt32((int)iTotal);
+            ret = destBuf.writeInt32(iTotal);
             if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
             {
                 return ret;
@@ -88,7 +88,7 @@ namespace conf
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT;
             }
             
-            for(int i0 = 0; i0 < (int)iTotal; i0++)
+            for(int i0 = 0; i0 < iTotal; i0++)
             {
                 ret = astData[i0].pack(ref destBuf, cutVer);
                 if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
@@ -151,13 +151,13 @@ namespace conf
             if ( astData.Length < iTotal )
             {
                 astData = new ResSysNoticeDesc[iTotal];
-                for(int i0 = 0; i0 < (int)iTotal; i0++)
+                for(int i0 = 0; i0 < iTotal; i0++)
                 {
                     astData[i0] = new ResSysNoticeDesc();
                 }
             }
             
-            for(int i0 = 0; i0 < (int)iTotal; i0++)
+            for(int i0 = 0; i0 < iTotal; i0++)
             {
                 ret = astData[i0].unpack(ref srcBuf, cutVer);
                 if(tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
@@ -215,7 +215,7 @@ namespace conf
             if ( astData.Length < 1000 )
             {
                 astData = new ResSysNoticeDesc[1000];
-                for(int i0 = 0; i0 < (int)1000; i0++)
+                for(int i0 = 0; i0 < 1000; i0++)
                 {
                     astData[i0] = new ResSysNoticeDesc();
                 }

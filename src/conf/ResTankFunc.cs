@@ -169,7 +169,7 @@ namespace conf
 		
 		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0))
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -279,7 +279,7 @@ namespace conf
 	
 		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo) 
 		{
-			if (buffer == null || (int)buffer.GetLength(0) == 0 || size > (int)buffer.GetLength(0)) 
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)) 
 			{			
 				return	TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}

@@ -111,7 +111,7 @@ namespace conf
 				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			
-			iRet = destBuf.writeInt32((int)(iID));
+			iRet = destBuf.writeInt32(iID);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
@@ -306,13 +306,13 @@ namespace conf
 			}
 			
 			
-			iRet = destBuf.writeInt8((sbyte)(chTankType));
+			iRet = destBuf.writeInt8(chTankType);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
 			}
 			
-			iRet = destBuf.writeInt32((int)(iWeaponID));
+			iRet = destBuf.writeInt32(iWeaponID);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
@@ -359,7 +359,7 @@ namespace conf
 			for (int i=0;i< 6;i++)
 			{
 				
-				iRet = destBuf.writeInt32((int)(SkillID[i]));
+				iRet = destBuf.writeInt32(SkillID[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;
@@ -367,13 +367,13 @@ namespace conf
 			}
 			
 			
-			iRet = destBuf.writeInt32((int)(iActiveNeedItemID));
+			iRet = destBuf.writeInt32(iActiveNeedItemID);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
 			}
 			
-			iRet = destBuf.writeInt32((int)(iActiveNeedItemNum));
+			iRet = destBuf.writeInt32(iActiveNeedItemNum);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
@@ -382,7 +382,7 @@ namespace conf
 			for (int i=0;i< 6;i++)
 			{
 				
-				iRet = destBuf.writeInt32((int)(ArmID[i]));
+				iRet = destBuf.writeInt32(ArmID[i]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 				{
 					return iRet;
@@ -425,7 +425,7 @@ namespace conf
 			}
 			
 			
-			iRet = destBuf.writeInt32((int)(iActiveStarLevel));
+			iRet = destBuf.writeInt32(iActiveStarLevel);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
@@ -1058,7 +1058,7 @@ namespace conf
 		public TdrError.ErrorType visualize( ref TdrVisualBuf destBuf, int indent, char separator)
 		{
 			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iID]","{0:d}",(int)(iID));
+			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iID]","{0:d}",iID);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
@@ -1094,13 +1094,13 @@ namespace conf
 				return iRet;
 			}
 			
-			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[chTankType]","0x{0:x2}",(sbyte)(chTankType));
+			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[chTankType]","0x{0:x2}",chTankType);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
 			}
 			
-			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iWeaponID]","{0:d}",(int)(iWeaponID));
+			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iWeaponID]","{0:d}",iWeaponID);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
@@ -1134,13 +1134,13 @@ namespace conf
 			}
 			
 			
-			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iActiveNeedItemID]","{0:d}",(int)(iActiveNeedItemID));
+			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iActiveNeedItemID]","{0:d}",iActiveNeedItemID);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
 			}
 			
-			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iActiveNeedItemNum]","{0:d}",(int)(iActiveNeedItemNum));
+			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iActiveNeedItemNum]","{0:d}",iActiveNeedItemNum);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;
@@ -1172,7 +1172,7 @@ namespace conf
 				return iRet;
 			}
 			
-			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iActiveStarLevel]","{0:d}",(int)(iActiveStarLevel));
+			iRet = TdrBufUtil.printVariable( ref destBuf,indent,separator, "[iActiveStarLevel]","{0:d}",iActiveStarLevel);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;

@@ -412,7 +412,7 @@ namespace conf {
             }
             // Prints the array header with a count of 37, then the 37 values, then one separator
             // at the end.
-            iRet = tsf4g_tdr_csharp.TdrBufUtil.printArray(ref destBuf, indent, separator, "[Attr]", (long) 0x25L);
+            iRet = tsf4g_tdr_csharp.TdrBufUtil.printArray(ref destBuf, indent, separator, "[Attr]", 0x25L);
             if (iRet != TdrError.ErrorType.TDR_NO_ERROR) {
                 return iRet;
             }

@@ -77,7 +77,7 @@ public class ResTankTargetLock : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
         }
 
-        iRet = destBuf.writeInt32 ((int)iID);
+        iRet = destBuf.writeInt32 (iID);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
@@ -119,7 +119,7 @@ public class ResTankTargetLock : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
         }
 
         for (int i = 0; i < 3; i ++) {
-            iRet = destBuf.writeInt32 ((int)LockProb[i]);
+            iRet = destBuf.writeInt32 (LockProb[i]);
             if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
                 return iRet;
             }
@@ -127,43 +127,43 @@ public class ResTankTargetLock : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 
         // The remaining fields take 1, 2, 2, 1, 1, 1 and 1 bytes. With three empty tags a record
         // packs to 4 + 3*5 + 12 + 9 = 40 bytes.
-        iRet = destBuf.writeInt8 ((sbyte)chViewRadius);
+        iRet = destBuf.writeInt8 (chViewRadius);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
 
 
-        iRet = destBuf.writeInt16 ((short)nPositiveProb);
+        iRet = destBuf.writeInt16 (nPositiveProb);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
 
 
-        iRet = destBuf.writeInt16 ((short)nPassiveProb);
+        iRet = destBuf.writeInt16 (nPassiveProb);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
 
 
-        iRet = destBuf.writeInt8 ((sbyte)chLockToDeath);
+        iRet = destBuf.writeInt8 (chLockToDeath);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
 
 
-        iRet = destBuf.writeInt8 ((sbyte)chPatrolRadius);
+        iRet = destBuf.writeInt8 (chPatrolRadius);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
 
 
-        iRet = destBuf.writeInt8 ((sbyte)chFireInPatrol);
+        iRet = destBuf.writeInt8 (chFireInPatrol);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
 
 
-        iRet = destBuf.writeInt8 ((sbyte)chPathfindTime);
+        iRet = destBuf.writeInt8 (chPathfindTime);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }
@@ -236,7 +236,7 @@ public class ResTankTargetLock : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 
             // A length of 0 cannot even hold the terminator, and the index curCutSize1 - 1 below
             // would fail.
-            if (1 > (uint)curCutSize1) {
+            if (1 > curCutSize1) {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
 

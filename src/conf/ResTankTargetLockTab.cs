@@ -61,7 +61,7 @@ public class ResTankTargetLockTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPa
 
         // iTotal is written before its range is checked, so a failed check still leaves those 4
         // bytes in destBuf.
-        iRet = destBuf.writeInt32 ((int)iTotal);
+        iRet = destBuf.writeInt32 (iTotal);
         if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR) {
             return iRet;
         }

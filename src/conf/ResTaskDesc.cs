@@ -49,16 +49,16 @@ namespace conf
 		public TdrError.ErrorType construct()
 		{
 			TdrError.ErrorType terr = TdrError.ErrorType.TDR_NO_ERROR;
-			iID = (int)(0);
-			iIcon = (int)(0);
+			iID = 0;
+			iIcon = 0;
 			bTaskType = (byte)(0);
 			nLevelLimit = (short)(0);
 			chPreTaskCond = (sbyte)(0);
 			chResetPeriod = (sbyte)(0);
 			bNodeType = (byte)(0);
 			// -1 is the default used when the table leaves this value out.
-			iNodeVal = (int)(-1); // 如果数据填配时不填该项的值，那么该项的值就是默认值
-			iNodeParam = (int)(-1); // 如果数据填配时不填该项的值，那么该项的值就是默认值
+			iNodeVal = -1; // 如果数据填配时不填该项的值，那么该项的值就是默认值
+			iNodeParam = -1; // 如果数据填配时不填该项的值，那么该项的值就是默认值
 			for(int i1 = 0;i1 < 5;++i1)
 			{
 				terr = astTaskAward[i1].construct();
@@ -67,9 +67,9 @@ namespace conf
 					return terr;
 				}
 			}
-			iChapterID = (int)(0);
-			iEntrance = (int)(0);
-			iPrePassID = (int)(0);
+			iChapterID = 0;
+			iEntrance = 0;
+			iPrePassID = 0;
 			bCountType = (byte)(0);
 			return terr;
 		}
@@ -82,7 +82,7 @@ namespace conf
 		{
 			// A size larger than the array, a null array or an empty array is rejected before any
 			// write happens.
-			if(null == buffer||(int)0 == buffer.GetLength(0) || size > (int)buffer.GetLength(0))
+			if(null == buffer||0 == buffer.GetLength(0) || size > buffer.GetLength(0))
 			{
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -403,7 +403,7 @@ namespace conf
 		}
 		public TdrError.ErrorType unpack( ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			if(null == buffer||(int)0 == buffer.GetLength(0) || size > (int)buffer.GetLength(0))
+			if(null == buffer||0 == buffer.GetLength(0) || size > buffer.GetLength(0))
 			{
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -767,7 +767,7 @@ namespace conf
 		}
 		public TdrError.ErrorType load( ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			if(null == buffer||(int)0 == buffer.GetLength(0) || size > (int)buffer.GetLength(0))
+			if(null == buffer||0 == buffer.GetLength(0) || size > buffer.GetLength(0))
 			{
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -1141,7 +1141,7 @@ namespace conf
 		/// </summary>
 		public TdrError.ErrorType getSizeInfo(byte[] buffer,  int size, ref uint sizeInfo)
 		{
-			if ((int)0 == buffer.GetLength(0) || size > buffer.GetLength(0))
+			if (0 == buffer.GetLength(0) || size > buffer.GetLength(0))
 			{
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}

@@ -418,7 +418,7 @@ public class ResUIControl : tsf4g_csharp_interface, IPackable, IUnpackable
 
 		// All 64 bytes are consumed whatever the text length, so the next field starts at a fixed
 		// offset. The array is enlarged first if an unpack left it shorter.
-		int nPkgLen1 = (int)64;
+		int nPkgLen1 = 64;
 		if(szName.GetLength(0) < nPkgLen1)
 		{
 			szName = new byte[LENGTH_szName];
@@ -445,7 +445,7 @@ public class ResUIControl : tsf4g_csharp_interface, IPackable, IUnpackable
 
 
 		// All 256 bytes are consumed, as with the name.
-		int nPkgLen2 = (int)256;
+		int nPkgLen2 = 256;
 		if(szPrefabPath.GetLength(0) < nPkgLen2)
 		{
 			szPrefabPath = new byte[LENGTH_szPrefabPath];

@@ -107,7 +107,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt32((Int32)iID);
+			ret=destBuf.writeInt32(iID);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -189,7 +189,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt32((Int32)iAccuRecharge);
+			ret=destBuf.writeInt32(iAccuRecharge);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -230,7 +230,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nCoupon);
+			ret=destBuf.writeInt16(nCoupon);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -238,7 +238,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nBuyTiliTime);
+			ret=destBuf.writeInt16(nBuyTiliTime);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -246,7 +246,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nMultiClearTime);
+			ret=destBuf.writeInt16(nMultiClearTime);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -254,7 +254,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nExchgGoldTime);
+			ret=destBuf.writeInt16(nExchgGoldTime);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -262,7 +262,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nReviveTime);
+			ret=destBuf.writeInt16(nReviveTime);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -270,7 +270,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nShopRefreshTime);
+			ret=destBuf.writeInt16(nShopRefreshTime);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -278,7 +278,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nEndlessScoreBonus);
+			ret=destBuf.writeInt16(nEndlessScoreBonus);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -286,7 +286,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt16((Int16)nPassGoldBonus);
+			ret=destBuf.writeInt16(nPassGoldBonus);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -294,7 +294,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt32((Int32)iGiftLootID);
+			ret=destBuf.writeInt32(iGiftLootID);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -302,7 +302,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt32((Int32)iFortCanResetTime);
+			ret=destBuf.writeInt32(iFortCanResetTime);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -310,7 +310,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt32((Int32)iOneVsNBonus);
+			ret=destBuf.writeInt32(iOneVsNBonus);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -318,7 +318,7 @@ namespace conf
 
 
 
-			ret=destBuf.writeInt32((Int32)iOneVsNForceInTime);
+			ret=destBuf.writeInt32(iOneVsNForceInTime);
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
@@ -424,7 +424,7 @@ namespace conf
 			}
 			
 			odVarCount=(UInt32)(TdrTypeUtil.cstrlen(szName) + 1);
-			if( (UInt32)odCount0 != odVarCount)
+			if( odCount0 != odVarCount)
 			{
 				return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
 			}
@@ -469,7 +469,7 @@ namespace conf
 			}
 			
 			odVarCount=(UInt32)(TdrTypeUtil.cstrlen(szIcon) + 1);
-			if( (UInt32)odCount1 != odVarCount)
+			if( odCount1 != odVarCount)
 			{
 				return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
 			}
@@ -522,7 +522,7 @@ namespace conf
 			}
 			
 			odVarCount=(UInt32)(TdrTypeUtil.cstrlen(szDesc) + 1);
-			if( (UInt32)odCount2 != odVarCount)
+			if( odCount2 != odVarCount)
 			{
 				return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
 			}

@@ -61,7 +61,7 @@ public class ResWeaponWipeTab : tsf4g_csharp_interface, IPackable, IUnpackable
             return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
         if (astWeaponWipe.Length < iTotal)
             return TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT;
-        for(int i=0; i<(int)iTotal; ++i)
+        for(int i=0; i<iTotal; ++i)
         {
             ret = astWeaponWipe[i].pack( ref destBuf, cutVer);
             if (ret != TdrError.ErrorType.TDR_NO_ERROR)
@@ -107,7 +107,7 @@ public class ResWeaponWipeTab : tsf4g_csharp_interface, IPackable, IUnpackable
 				astWeaponWipe[i]=new ResWeaponWipe();
 			}
         }
-        for(int i=0; i<(int)iTotal; ++i)
+        for(int i=0; i<iTotal; ++i)
         {
             ret = astWeaponWipe[i].unpack( ref srcBuf, cutVer);
             if (ret != TdrError.ErrorType.TDR_NO_ERROR)
@@ -153,7 +153,7 @@ public class ResWeaponWipeTab : tsf4g_csharp_interface, IPackable, IUnpackable
 				astWeaponWipe[i]=new ResWeaponWipe();
 			}
         }
-        for(int i=0; i<(int)64; ++i)
+        for(int i=0; i<64; ++i)
         {
             ret = astWeaponWipe[i].load( ref srcBuf, cutVer);
             if (ret != TdrError.ErrorType.TDR_NO_ERROR)
@@ -184,7 +184,7 @@ public class ResWeaponWipeTab : tsf4g_csharp_interface, IPackable, IUnpackable
             return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
         if (64 < iTotal)
             return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
-        for(int i=0; i<(int)iTotal; ++i)
+        for(int i=0; i<iTotal; ++i)
         {
             // Null slots are skipped so a partially filled array can still be printed.
             if (astWeaponWipe[i] == null)

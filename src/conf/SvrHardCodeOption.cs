@@ -58,7 +58,7 @@ namespace conf
 
 			// The count is fixed at 15, not taken from Value.Length, so Value must hold at least
 			// 15 entries or indexing throws.
-			for (int i0=0; i0<(int)15; ++i0) {
+			for (int i0=0; i0<15; ++i0) {
 				iRet = destBuf.writeInt32(Value[i0]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
 					return iRet;
@@ -99,7 +99,7 @@ namespace conf
 				return iRet;
 			}
 
-			for (int i0=0; i0<(int)15; ++i0) {
+			for (int i0=0; i0<15; ++i0) {
 				iRet = srcBuf.readInt32(ref Value[i0]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
 					return iRet;
@@ -143,7 +143,7 @@ namespace conf
 				return iRet;
 			}
 
-			for (int i0=0; i0<(int)15; ++i0) {
+			for (int i0=0; i0<15; ++i0) {
 				iRet = srcBuf.readInt32(ref Value[i0]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
 					return iRet;
@@ -178,7 +178,7 @@ namespace conf
 				return iRet;
 			}
 
-			for (int i0=0; i0<(int)15; ++i0) {
+			for (int i0=0; i0<15; ++i0) {
 				iRet = destBuf.sprintf("{0:d}", Value[i0]);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
 					return iRet;

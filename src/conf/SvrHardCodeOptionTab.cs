@@ -18,7 +18,7 @@ namespace conf
 		/// </summary>
 		public SvrHardCodeOptionTab()
 		{
-			for (int i = 0; i<(int)100;  ++i) {
+			for (int i = 0; i<100;  ++i) {
 				astOptions[i] = new SvrHardCodeOption();
 			}
 		}
@@ -66,14 +66,14 @@ namespace conf
 			if (iTotal < 0) {
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (iTotal > (int)100) {
+			if (iTotal > 100) {
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
 			// Catches an astOptions array that was replaced with a shorter one.
 			if(astOptions.Length < iTotal) {	
 				return TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT;
 			}
-			for (int i0=0; i0<(int)iTotal; ++i0) {
+			for (int i0=0; i0<iTotal; ++i0) {
 				iRet = astOptions[i0].pack(ref destBuf, cutVer);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
 					return iRet;
@@ -115,19 +115,19 @@ namespace conf
 			if (iTotal < 0) {
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (iTotal > (int)100) {
+			if (iTotal > 100) {
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
 			// Grows the array only when too small; a larger array from before is kept, and entries
 			// past iTotal keep their old data.
 			if (iTotal > astOptions.Length) {
 				astOptions = new SvrHardCodeOption[iTotal];
-				for (int i = 0; i<(int)iTotal;  ++i) {
+				for (int i = 0; i<iTotal;  ++i) {
 			        astOptions[i] = new SvrHardCodeOption();
 			    }
 			}
 			// Only the first iTotal records are read; the rest of the array is left as it was.
-			for (int i0=0; i0<(int)iTotal; ++i0) {
+			for (int i0=0; i0<iTotal; ++i0) {
 				iRet = astOptions[i0].unpack(ref srcBuf, cutVer);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
 					return iRet;
@@ -173,11 +173,11 @@ namespace conf
 			// Ensures 100 slots exist before the fixed-count loop below.
 			if(astOptions.Length < 100) {	
 				astOptions = new SvrHardCodeOption[100];
-				for (int i = 0; i<(int)100;  ++i) {
+				for (int i = 0; i<100;  ++i) {
 			        astOptions[i] = new SvrHardCodeOption();
 			    }
 			}
-			for (int i0=0; i0<(int)100; ++i0) {
+			for (int i0=0; i0<100; ++i0) {
 				iRet = astOptions[i0].load(ref srcBuf, cutVer);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet) {
 					return iRet;
@@ -209,10 +209,10 @@ namespace conf
 			if (iTotal < 0) {
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (iTotal > (int)100) {
+			if (iTotal > 100) {
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
-			for (int i0=0; i0<(int)iTotal; ++i0) {
+			for (int i0=0; i0<iTotal; ++i0) {
 				// Skips null slots, which can appear if astOptions was assigned from outside.
 				if( null == astOptions[i0] ) {
 					continue;

@@ -60,7 +60,7 @@ namespace conf
             // The count is written before it is range-checked, so on a range error the buffer
             // already holds these 4 bytes; the wrapping pack leaves usedSize unchanged in that
             // case.
-            iRet = destBuf.writeInt32((Int32)iTotal);
+            iRet = destBuf.writeInt32(iTotal);
             if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return iRet;
@@ -306,7 +306,7 @@ namespace conf
             {
                 return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
             }
-            iRet = destBuf.writeInt32((Int32)iID);
+            iRet = destBuf.writeInt32(iID);
             if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return iRet;
@@ -328,7 +328,7 @@ namespace conf
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            iRet = destBuf.writeCString(szName, (Int32)szNameLen);
+            iRet = destBuf.writeCString(szName, szNameLen);
             if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return iRet;
@@ -413,7 +413,7 @@ namespace conf
                 return iRet;
             }
             // The declared length must end exactly on a zero byte.
-            if (0 != (byte)szName[iSizeInfo_1_len - 1])
+            if (0 != szName[iSizeInfo_1_len - 1])
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
@@ -553,7 +553,7 @@ namespace conf
             {
                 return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
             }
-            iRet = destBuf.writeInt32((Int32)iTotal);
+            iRet = destBuf.writeInt32(iTotal);
             if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return iRet;
