@@ -238,7 +238,7 @@ namespace cs {
 			        if (BASEVERSION > cutVer)
 			            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;;
  				
-			    		ret = destBuf.writeInt8((sbyte)chOp);
+			    		ret = destBuf.writeInt8(chOp);
 			    		if (ret != TdrError.ErrorType.TDR_NO_ERROR) return ret;
 			 			{
 				// chOp is signed, so a negative code sign-extends. For example, -1 becomes
@@ -321,7 +321,7 @@ namespace cs {
 			    TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
 			    // The operation code is shown as two hex digits, so -1 prints as its byte form
 			    // rather than as a signed decimal.
-			    ret = TdrBufUtil.printVariable(ref destBuf,indent,separator,"[chOp]","0x{0:x2}",(sbyte)chOp);
+			    ret = TdrBufUtil.printVariable(ref destBuf,indent,separator,"[chOp]","0x{0:x2}",chOp);
 				if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 					return ret;
  				ret = TdrBufUtil.printVariable(ref destBuf,indent,separator,"[stBattleData]",true);
@@ -494,7 +494,7 @@ namespace cs {
 				// never empty, unlike a request.
 				ulong unionPos = (ulong)selector;
 				switch( unionPos )
-				{ 				case 8 :  		ret = destBuf.writeUInt16((ushort)wWeekResetNum);  			break;  	default :  		ret = destBuf.writeInt8((sbyte)chRes);  			break;   				}
+				{ 				case 8 :  		ret = destBuf.writeUInt16(wWeekResetNum);  			break;  	default :  		ret = destBuf.writeInt8(chRes);  			break;   				}
 				return ret;
 			}
 							
@@ -571,7 +571,7 @@ namespace cs {
 					return o.visualize(ref destBuf, indent, separator);
 				ulong unionPos = (ulong)selector;
 				switch( unionPos )
-				{ 				case 8 :  		ret = TdrBufUtil.printVariable(ref destBuf,indent,separator,"[wWeekResetNum]","{0:d}",(ushort)wWeekResetNum);  			break;  	default :  		ret = TdrBufUtil.printVariable(ref destBuf,indent,separator,"[chRes]","0x{0:x2}",(sbyte)chRes);  			break;   				}
+				{ 				case 8 :  		ret = TdrBufUtil.printVariable(ref destBuf,indent,separator,"[wWeekResetNum]","{0:d}",wWeekResetNum);  			break;  	default :  		ret = TdrBufUtil.printVariable(ref destBuf,indent,separator,"[chRes]","0x{0:x2}",chRes);  			break;   				}
 				return ret;
 			} 					 }
 }

@@ -224,7 +224,7 @@ namespace cs
 
                 // An embedded zero would make the text shorter than declared; for "kick" the
                 // length must be exactly 5.
-                int len = (int)(tsf4g_tdr_csharp.TdrTypeUtil.cstrlen(szGMStr)) + 1;
+                int len = tsf4g_tdr_csharp.TdrTypeUtil.cstrlen(szGMStr) + 1;
 
                 if ((sizeInfo) != len)
                 {
@@ -278,13 +278,13 @@ namespace cs
             {
                     // A dump always holds the full fixed 1024-byte field, so load reads that many
                     // bytes regardless of content.
-                    int len = (int)1024;
+                    int len = 1024;
 
                     if (szGMStr.GetLength(0) < len)
                     {
                         szGMStr = new byte[LENGTH_szGMStr];
                     }
-                    ret = srcBuf.readCString(ref szGMStr,(int)len);
+                    ret = srcBuf.readCString(ref szGMStr,len);
                     if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
                     {
                         return ret;

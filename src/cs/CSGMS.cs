@@ -237,7 +237,7 @@ namespace cs
 
                 // An embedded zero makes the text shorter than declared; for "ok" the length must
                 // be exactly 3.
-                int len = (int)(tsf4g_tdr_csharp.TdrTypeUtil.cstrlen(szGMResult)) + 1;
+                int len = tsf4g_tdr_csharp.TdrTypeUtil.cstrlen(szGMResult) + 1;
 
                 if ((sizeInfo) != len)
                 {
@@ -297,13 +297,13 @@ namespace cs
             {
                     // A dump holds the full fixed 1024-byte field after the code, so this many
                     // bytes are read whatever the content.
-                    int len = (int)1024;
+                    int len = 1024;
 
                     if (szGMResult.GetLength(0) < len)
                     {
                         szGMResult = new byte[LENGTH_szGMResult];
                     }
-                    ret = srcBuf.readCString(ref szGMResult,(int)len);
+                    ret = srcBuf.readCString(ref szGMResult,len);
                     if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != ret)
                     {
                         return ret;

@@ -31,10 +31,10 @@ namespace cs
         /// </summary>
         public CSGetTopRankRes ()
         {
-            astUserRankInfo = (CSUserRankInfo[])new CSUserRankInfo[10];
+            astUserRankInfo = new CSUserRankInfo[10];
             for (int i=0; i < 10; i++)
             {
-                astUserRankInfo[i] = (CSUserRankInfo)new CSUserRankInfo();
+                astUserRankInfo[i] = new CSUserRankInfo();
             }
         }
 
@@ -249,10 +249,10 @@ namespace cs
             // reused, and entries past nPerPage keep stale data.
             if (astUserRankInfo.Length < nPerPage)
             {
-                astUserRankInfo = (CSUserRankInfo[])new CSUserRankInfo[nPerPage];
+                astUserRankInfo = new CSUserRankInfo[nPerPage];
                 for (int i=0; i < nPerPage; i++)
                 {
-                    astUserRankInfo[i] = (CSUserRankInfo)new CSUserRankInfo();
+                    astUserRankInfo[i] = new CSUserRankInfo();
                 }
             }
             // Entries are decoded in place, so a failure partway leaves earlier slots updated and
@@ -352,10 +352,10 @@ namespace cs
             // Makes sure all ten slots exist before the fixed ten-entry read below.
             if (astUserRankInfo.Length < 10)
             {
-                astUserRankInfo =  (CSUserRankInfo[])new  CSUserRankInfo[10];
+                astUserRankInfo =  new  CSUserRankInfo[10];
                 for (int i=0; i < 10; i++)
                 {
-                    astUserRankInfo[i] = (CSUserRankInfo)new CSUserRankInfo();
+                    astUserRankInfo[i] = new CSUserRankInfo();
                 }
             }
             // Reads all ten entries whatever nPerPage holds.

@@ -26,7 +26,7 @@ namespace cs
         /// </summary>
         public CSGetTopRankS ()
         {
-            stData = (CSGetTopRankRes)new CSGetTopRankRes();
+            stData = new CSGetTopRankRes();
         }
 
         public TdrError.ErrorType construct()

@@ -71,7 +71,7 @@ public class CSKeyFramePkg : tsf4g_csharp_interface, IPackable, IUnpackable
 
         // The union selector is a long, so the int command is widened before it is passed.
         long pkgCmd = (long)(iCmd);
-        iRet = stFramePkg.pack((long)pkgCmd, ref destBuf, cutVer);
+        iRet = stFramePkg.pack(pkgCmd, ref destBuf, cutVer);
         if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
@@ -117,7 +117,7 @@ public class CSKeyFramePkg : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         long pkgCmd = (long)(iCmd);
-        iRet = stFramePkg.unpack((long)pkgCmd, ref srcBuf, cutVer);
+        iRet = stFramePkg.unpack(pkgCmd, ref srcBuf, cutVer);
         if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
@@ -167,7 +167,7 @@ public class CSKeyFramePkg : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         long pkgCmd = (long)(iCmd);
-        iRet = stFramePkg.load((long)pkgCmd, ref srcBuf, cutVer);
+        iRet = stFramePkg.load(pkgCmd, ref srcBuf, cutVer);
         if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
             return iRet;
@@ -214,11 +214,11 @@ public class CSKeyFramePkg : tsf4g_csharp_interface, IPackable, IUnpackable
         // level indents one step deeper.
         if (0 > indent)
         {
-            iRet = stFramePkg.visualize((long)pkgCmd, ref destBuf, indent, separator);
+            iRet = stFramePkg.visualize(pkgCmd, ref destBuf, indent, separator);
         }
         else
         {
-            iRet = stFramePkg.visualize((long)pkgCmd, ref destBuf, indent + 1, separator);
+            iRet = stFramePkg.visualize(pkgCmd, ref destBuf, indent + 1, separator);
         }
 
         if (TdrError.ErrorType.TDR_NO_ERROR != iRet)

@@ -13,8 +13,8 @@ namespace cs
 		{
 			// Every one of the 32 slots is filled up front, so pack, load and visualize can index
 			// any slot below the capacity without a null check.
-			astBuffList = new CSPickedBuffUnit[(int)32];
-			for(int i = 0; i < (int)32; i++){
+			astBuffList = new CSPickedBuffUnit[32];
+			for(int i = 0; i < 32; i++){
 				astBuffList[i] = new CSPickedBuffUnit();
 			}
 		}

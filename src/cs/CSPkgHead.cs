@@ -44,14 +44,14 @@ namespace cs
             }
 
             TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType ret = (TdrError.ErrorType)TdrError.ErrorType.TDR_NO_ERROR;
+            tsf4g_tdr_csharp.TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
         	
 	        ret = this.pack(ref destBuf, cutVer);
 	        if(ret == TdrError.ErrorType.TDR_NO_ERROR )
 	        {
 		        // Only on success are buffer and usedSize replaced.
 		        buffer = destBuf.getBeginPtr();
-		        usedSize = (int)destBuf.getUsedSize();
+		        usedSize = destBuf.getUsedSize();
 	        }
 	        
 	        return ret;
@@ -61,20 +61,20 @@ namespace cs
         {
 	        tsf4g_tdr_csharp.TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
         	
-	        if(0 == cutVer || (uint)CURRVERSION < cutVer)
+	        if(0 == cutVer || CURRVERSION < cutVer)
 	        {
-                cutVer = (uint)CSPkgHead.CURRVERSION;
+                cutVer = CSPkgHead.CURRVERSION;
 	        }
         	
-	        if((uint)BASEVERSION > cutVer )
+	        if(BASEVERSION > cutVer )
 	        {
 		        return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 	        }
         	
 	        // Remembers where the header starts so its first field can be overwritten once the
 	        // real length is known.
-	        int preWritePos = (int)destBuf.getUsedSize();
-	        int srcBufUsedSize = (int)destBuf.getUsedSize();
+	        int preWritePos = destBuf.getUsedSize();
+	        int srcBufUsedSize = destBuf.getUsedSize();
         	
 	        // This value is only a placeholder. The first two bytes are rewritten below with the
 	        // measured header length.
@@ -115,7 +115,7 @@ namespace cs
 	        }
 
 	        // Bytes written by this header. With the six fields above that is 2+2+4+2+4+4 = 18.
-	        int usedLen = (int)destBuf.getUsedSize() - srcBufUsedSize;
+	        int usedLen = destBuf.getUsedSize() - srcBufUsedSize;
 	        // Stores the measured length over nHeadLen at the header start, so the wire always
 	        // carries 18 there whatever this.nHeadLen held. Readers use this leading length to
 	        // check the buffer size.
@@ -139,10 +139,10 @@ namespace cs
 	        }
         	
 	        TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	        tsf4g_tdr_csharp.TdrError.ErrorType ret = (TdrError.ErrorType)TdrError.ErrorType.TDR_NO_ERROR;
+	        tsf4g_tdr_csharp.TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
         	
 	        ret = this.unpack(ref srcBuf, cutVer);
-	        usedSize = (int)srcBuf.getUsedSize();
+	        usedSize = srcBuf.getUsedSize();
 	        
 	        return ret;
         }
@@ -171,12 +171,12 @@ namespace cs
 		        return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
         	}
         	
-	        if(0 == cutVer || (uint)CURRVERSION < cutVer)
+	        if(0 == cutVer || CURRVERSION < cutVer)
 	        {
-                cutVer = (uint)CSPkgHead.CURRVERSION;
+                cutVer = CSPkgHead.CURRVERSION;
 	        }
         	
-	        if((uint)BASEVERSION > cutVer )
+	        if(BASEVERSION > cutVer )
 	        {
 		        return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 	        }
@@ -230,10 +230,10 @@ namespace cs
 	        }
         	
 	        TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	        tsf4g_tdr_csharp.TdrError.ErrorType ret = (TdrError.ErrorType)TdrError.ErrorType.TDR_NO_ERROR;
+	        tsf4g_tdr_csharp.TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
         	
 	        ret = this.load(ref srcBuf, cutVer);
-	        usedSize = (int)srcBuf.getUsedSize();
+	        usedSize = srcBuf.getUsedSize();
 	        
 	        return ret;
         }
@@ -247,12 +247,12 @@ namespace cs
 	        srcBuf.disableEndian();
 	        tsf4g_tdr_csharp.TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
         	
-	        if(0 == cutVer || (uint)CURRVERSION < cutVer)
+	        if(0 == cutVer || CURRVERSION < cutVer)
 	        {
-                cutVer = (uint)CSPkgHead.CURRVERSION;
+                cutVer = CSPkgHead.CURRVERSION;
 	        }
         	
-	        if((uint)BASEVERSION > cutVer )
+	        if(BASEVERSION > cutVer )
 	        {
 		        return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 	        }

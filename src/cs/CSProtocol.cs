@@ -279,7 +279,7 @@ namespace cs
         */
         public tsf4g_csharp_interface select(long selector)
         {
-            long selectTagTemp = (long)selector;
+            long selectTagTemp = selector;
 
             switch (selectTagTemp)
             {

@@ -12,7 +12,7 @@ public CSShopRefresh()
 { 
  // All 128 slots are filled up front, so pack, load and visualize can index any slot below 128
  // without a null check.
- astItemInfo = new CSShopItemInfo[(int)(128)];
+ astItemInfo = new CSShopItemInfo[128];
 for (int i = 0; i < 128; ++i)
 {
 astItemInfo[i] = new CSShopItemInfo();

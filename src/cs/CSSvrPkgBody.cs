@@ -486,7 +486,7 @@ namespace cs
         /// </summary>
         public  tsf4g_tdr_csharp.TdrError.ErrorType construct(long selector)
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType result = (TdrError.ErrorType)TdrError.ErrorType.TDR_NO_ERROR;
+            tsf4g_tdr_csharp.TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
             tsf4g_csharp_interface node = this.select(selector);
 	        
 	        if (node!=null)
@@ -512,7 +512,7 @@ namespace cs
 	        }
         	
 	        TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
-	        tsf4g_tdr_csharp.TdrError.ErrorType ret = (TdrError.ErrorType)TdrError.ErrorType.TDR_NO_ERROR;
+	        tsf4g_tdr_csharp.TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
         	
 	        ret = this.pack(selector,ref destBuf, cutVer);
 	        if(ret == TdrError.ErrorType.TDR_NO_ERROR )
@@ -520,7 +520,7 @@ namespace cs
 		        // Reassigned from the write buffer so the caller holds whatever array the writer
 		        // ended with.
 		        buffer = destBuf.getBeginPtr();
-		        usedSize = (int)destBuf.getUsedSize();
+		        usedSize = destBuf.getUsedSize();
 	        }
 	        
 	        return ret;
@@ -535,12 +535,12 @@ namespace cs
         {
 	        // 0 means "newest". A version newer than this code knows about is reduced to
 	        // CURRVERSION (78) instead of failing.
-	        if(0 == cutVer || (uint)CURRVERSION < cutVer)
+	        if(0 == cutVer || CURRVERSION < cutVer)
 	        {
-                cutVer = (uint)(CSSvrPkgBody.CURRVERSION);
+                cutVer = CSSvrPkgBody.CURRVERSION;
 	        }
         	
-	        if((uint)BASEVERSION > cutVer )
+	        if(BASEVERSION > cutVer )
 	        {
 		        return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 	        }
@@ -569,10 +569,10 @@ namespace cs
 	        }
         	
 	        TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	        tsf4g_tdr_csharp.TdrError.ErrorType ret = (TdrError.ErrorType)TdrError.ErrorType.TDR_NO_ERROR;
+	        tsf4g_tdr_csharp.TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
         	
 	        ret = this.unpack(selector, ref srcBuf, cutVer);
-	        usedSize = (int)srcBuf.getUsedSize();
+	        usedSize = srcBuf.getUsedSize();
 	        
 	        return ret;
         }
@@ -584,12 +584,12 @@ namespace cs
         /// </summary>
         public  tsf4g_tdr_csharp.TdrError.ErrorType unpack(long selector, ref TdrReadBuf srcBuf, uint cutVer)
         {
-	        if(0 == cutVer || (uint)CURRVERSION < cutVer)
+	        if(0 == cutVer || CURRVERSION < cutVer)
 	        {
-                cutVer = (uint)(CSSvrPkgBody.CURRVERSION);
+                cutVer = CSSvrPkgBody.CURRVERSION;
 	        }
         	
-	        if((uint)BASEVERSION > cutVer )
+	        if(BASEVERSION > cutVer )
 	        {
 		        return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 	        }
@@ -616,10 +616,10 @@ namespace cs
 	        }
         	
 	        TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	        tsf4g_tdr_csharp.TdrError.ErrorType ret = (TdrError.ErrorType)TdrError.ErrorType.TDR_NO_ERROR;
+	        tsf4g_tdr_csharp.TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
         	
 	        ret = this.load(selector,ref srcBuf, cutVer);
-	        usedSize = (int)srcBuf.getUsedSize();
+	        usedSize = srcBuf.getUsedSize();
 	        
 	        return ret;
         }
@@ -632,12 +632,12 @@ namespace cs
         public  tsf4g_tdr_csharp.TdrError.ErrorType load(long selector, ref TdrReadBuf srcBuf, uint cutVer)
         {
 	        srcBuf.disableEndian();
-	        if(0 == cutVer || (uint)CURRVERSION < cutVer)
+	        if(0 == cutVer || CURRVERSION < cutVer)
 	        {
-                cutVer = (uint)(CSSvrPkgBody.CURRVERSION);
+                cutVer = CSSvrPkgBody.CURRVERSION;
 	        }
         	
-	        if((uint)BASEVERSION > cutVer )
+	        if(BASEVERSION > cutVer )
 	        {
 		        return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 	        }

@@ -62,7 +62,7 @@ namespace cs
         public TdrError.ErrorType pack (long selector, ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
             // There is no null check, so a null buffer throws instead of returning an error code.
-            if (buffer.GetLength (0) == 0 || ((int)size > buffer.GetLength (0))) {
+            if (buffer.GetLength (0) == 0 || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -115,7 +115,7 @@ namespace cs
 
         public TdrError.ErrorType unpack (long selector, ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (buffer.GetLength (0) == 0 || ((int)size > buffer.GetLength (0))) {
+            if (buffer.GetLength (0) == 0 || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -169,7 +169,7 @@ namespace cs
 
         public TdrError.ErrorType load (long selector, ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (buffer.GetLength (0) == 0 || ((int)size > buffer.GetLength (0))) {
+            if (buffer.GetLength (0) == 0 || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 

@@ -41,7 +41,7 @@ namespace cs
         {
             // Rejects a null or empty buffer, or a size larger than the array, before any
             // TdrWriteBuf is built over it.
-            if (buffer == null || ((int)buffer.GetLength (0) == 0) || ((int)size > buffer.GetLength (0))) {
+            if (buffer == null || (buffer.GetLength (0) == 0) || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -106,7 +106,7 @@ namespace cs
 
         public TdrError.ErrorType unpack (ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (buffer == null || ((int)buffer.GetLength (0) == 0) || ((int)size > buffer.GetLength (0))) {
+            if (buffer == null || (buffer.GetLength (0) == 0) || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -168,7 +168,7 @@ namespace cs
 
         public TdrError.ErrorType load (ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (buffer == null || ((int)buffer.GetLength (0) == 0) || ((int)size > buffer.GetLength (0))) {
+            if (buffer == null || (buffer.GetLength (0) == 0) || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -288,7 +288,7 @@ namespace cs
         {
             // Unlike pack and unpack, there is no null check here, so a null buffer throws instead
             // of returning an error code.
-            if (buffer.GetLength (0) == 0 || ((int)size > buffer.GetLength (0))) {
+            if (buffer.GetLength (0) == 0 || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 

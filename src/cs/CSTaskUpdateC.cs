@@ -33,7 +33,7 @@ namespace cs
 
         public TdrError.ErrorType pack (ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (buffer == null || ((int)buffer.GetLength (0) == 0) || ((int)size > buffer.GetLength (0))) {
+            if (buffer == null || (buffer.GetLength (0) == 0) || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -101,7 +101,7 @@ namespace cs
 
         public TdrError.ErrorType unpack (ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (buffer == null || ((int)buffer.GetLength (0) == 0) || ((int)size > buffer.GetLength (0))) {
+            if (buffer == null || (buffer.GetLength (0) == 0) || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -167,7 +167,7 @@ namespace cs
 
         public TdrError.ErrorType load (ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
-            if (buffer == null || ((int)buffer.GetLength (0) == 0) || ((int)size > buffer.GetLength (0))) {
+            if (buffer == null || (buffer.GetLength (0) == 0) || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
@@ -282,7 +282,7 @@ namespace cs
 
         public TdrError.ErrorType getSizeInfo (byte[] buffer, int size, ref uint sizeInfo)
         {
-            if (buffer.GetLength (0) == 0 || ((int)size > buffer.GetLength (0))) {
+            if (buffer.GetLength (0) == 0 || (size > buffer.GetLength (0))) {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 

@@ -215,7 +215,7 @@ public class CSTest : tsf4g_csharp_interface, IPackable, IUnpackable
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
 
-        int szTestStringStrlenWithSeparator = (int)(TdrTypeUtil.cstrlen(szTestString) + 1);
+        int szTestStringStrlenWithSeparator = TdrTypeUtil.cstrlen(szTestString) + 1;
 
         if (szTestStringReadSize != szTestStringStrlenWithSeparator)
         {

@@ -30,8 +30,8 @@ namespace cs
         /// </summary>
         public CSUserRankInfo ()
         {
-            stUserInfo = (TRankUserAttachInfo)new TRankUserAttachInfo();
-            stAccountKey = (AccountKey)new AccountKey();
+            stUserInfo = new TRankUserAttachInfo();
+            stAccountKey = new AccountKey();
         }
 
         public TdrError.ErrorType construct()

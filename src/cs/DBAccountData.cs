@@ -168,7 +168,7 @@ namespace cs
 				// The buffer is written back from destBuf, and usedSize is set only on success. On
 				// failure the caller's usedSize is left unchanged.
 				buffer = destBuf.getBeginPtr();
-				usedSize = (int)destBuf.getUsedSize();
+				usedSize = destBuf.getUsedSize();
 			}
 			return iRet;
 		}
@@ -592,7 +592,7 @@ namespace cs
 			TdrError.ErrorType iRet =  unpack(ref srcBuf, cutVer);
 			// usedSize is set even when unpack fails. It then reports how far reading got before
 			// the error.
-			usedSize = (int)srcBuf.getUsedSize();
+			usedSize = srcBuf.getUsedSize();
 			return   iRet;
 		}
 
@@ -1129,7 +1129,7 @@ namespace cs
 			}
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 			TdrError.ErrorType iRet = load(ref srcBuf, cutVer);
-			usedSize = (int)srcBuf.getUsedSize();
+			usedSize = srcBuf.getUsedSize();
 			return iRet;
 		}
 

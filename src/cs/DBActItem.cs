@@ -85,7 +85,7 @@ namespace cs
             // its NUL the field is at most 64.
             if (szNameCStrLen >= LENGTH_szName)
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
-            iRet = destBuf.writeCString(this.szName, (int)szNameCStrLen);
+            iRet = destBuf.writeCString(this.szName, szNameCStrLen);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
             // The terminating NUL is written explicitly and counts in the prefix. Example: "abc"
@@ -154,7 +154,7 @@ namespace cs
             int szMailTitleCStrLen = TdrTypeUtil.cstrlen(this.szMailTitle);
             if (szMailTitleCStrLen >= LENGTH_szMailTitle)
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
-            iRet = destBuf.writeCString(this.szMailTitle, (int)szMailTitleCStrLen);
+            iRet = destBuf.writeCString(this.szMailTitle, szMailTitleCStrLen);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
             iRet = destBuf.writeUInt8((byte)0);
@@ -172,7 +172,7 @@ namespace cs
             int szMailContentCStrLen = TdrTypeUtil.cstrlen(this.szMailContent);
             if (szMailContentCStrLen >= LENGTH_szMailContent)
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
-            iRet = destBuf.writeCString(this.szMailContent, (int)szMailContentCStrLen);
+            iRet = destBuf.writeCString(this.szMailContent, szMailContentCStrLen);
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
             iRet = destBuf.writeUInt8((byte)0);
@@ -370,7 +370,7 @@ namespace cs
                 return iRet;
             // load reads fixed-width fields: always 64 bytes for the name, with no length prefix
             // or terminator check. This is unlike the prefixed format of pack and unpack.
-            int szNameActualSize = (int)64;
+            int szNameActualSize = 64;
             if ( this.szName.GetLength(0) < szNameActualSize)
                 this.szName = new byte[LENGTH_szName];
             iRet = srcBuf.readCString(ref this.szName,szNameActualSize);
@@ -421,14 +421,14 @@ namespace cs
                     return iRet;
                 }
             }
-            int szMailTitleActualSize = (int)64;
+            int szMailTitleActualSize = 64;
             if ( this.szMailTitle.GetLength(0) < szMailTitleActualSize)
                 this.szMailTitle = new byte[LENGTH_szMailTitle];
             iRet = srcBuf.readCString(ref this.szMailTitle,szMailTitleActualSize);	// 邮件标题
             if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 return iRet;
             // The mail body is read as a fixed 512-byte block, matching LENGTH_szMailContent.
-            int szMailContentActualSize = (int)512;
+            int szMailContentActualSize = 512;
             if ( this.szMailContent.GetLength(0) < szMailContentActualSize)
                 this.szMailContent = new byte[LENGTH_szMailContent];
             iRet = srcBuf.readCString(ref this.szMailContent,szMailContentActualSize);	// 邮件内容

@@ -347,7 +347,7 @@ namespace cs
 			{
 				szTipContent = new byte[LENGTH_szTipContent];
 			}
-			ret = srcBuf.readCString(ref szTipContent,(int)szTipContent_size);
+			ret = srcBuf.readCString(ref szTipContent,szTipContent_size);
 			if((int)ret != (int)TdrError.ErrorType.TDR_NO_ERROR)
 			{
 				return ret;

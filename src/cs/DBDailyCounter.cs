@@ -339,7 +339,7 @@ namespace cs{
 		}
 		// Only the first iNum counters are printed, matching what pack writes; null entries are
 		// skipped without a header line.
-		for (int mi=0;mi<(int)iNum;mi++){
+		for (int mi=0;mi<iNum;mi++){
 			if (null == astCounters[mi])
 				continue;
 

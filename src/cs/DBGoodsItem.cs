@@ -759,7 +759,7 @@ namespace cs
 				{
 					continue;
 				}
-				iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator,"[astItemList]",(int)i0, true);
+				iRet = TdrBufUtil.printVariable(ref destBuf, indent, separator,"[astItemList]",i0, true);
 				if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
 					return iRet;
 				// A negative indent is passed through unchanged to nested items rather than being

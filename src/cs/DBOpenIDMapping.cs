@@ -196,7 +196,7 @@ public class DBOpenIDMapping : tsf4g_csharp_interface, IPackable, IUnpackable {
         int _encode_int_currlen_szOpenID = TdrTypeUtil.cstrlen(szOpenID) + 1;
         // The first zero byte must be the last one; a stored length of 5 over "ab\0xx" fails
         // because the string would measure 3.
-        if ((UInt32)_encode_int_strlen_szOpenID != _encode_int_currlen_szOpenID) {
+        if (_encode_int_strlen_szOpenID != _encode_int_currlen_szOpenID) {
             return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
         }
 

@@ -52,7 +52,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            TdrWriteBuf hostBuf = new TdrWriteBuf(ref buffer, (int)size);
+            TdrWriteBuf hostBuf = new TdrWriteBuf(ref buffer, size);
 
             TdrError.ErrorType packRet = pack(ref hostBuf, cutVer);
             if (TdrError.ErrorType.TDR_NO_ERROR == packRet)
@@ -130,7 +130,7 @@ namespace cs
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
 
             TdrError.ErrorType unpackRet = unpack(ref hostBuf, cutVer);
             usedSize = hostBuf.getUsedSize();
@@ -198,7 +198,7 @@ namespace cs
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
 
             TdrError.ErrorType loadRet = load(ref hostBuf, cutVer);
             usedSize = hostBuf.getUsedSize();
@@ -323,7 +323,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
             TdrError.ErrorType getInfoRet = getSizeInfo(hostBuf, ref sizeInfo);
 
             return getInfoRet;
@@ -365,7 +365,7 @@ namespace cs
         {
             // Ten slots are pre-filled so that load and pack never meet a null entry in a freshly
             // built list.
-            astDriver = new DBDriver[(int)(10)];
+            astDriver = new DBDriver[10];
             for(int i=0; i < 10; ++i)
             {
                 astDriver[i] = new DBDriver();
@@ -391,7 +391,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            TdrWriteBuf hostBuf = new TdrWriteBuf(ref buffer, (int)size);
+            TdrWriteBuf hostBuf = new TdrWriteBuf(ref buffer, size);
 
             TdrError.ErrorType packRet = pack(ref hostBuf, cutVer);
             if (TdrError.ErrorType.TDR_NO_ERROR == packRet)
@@ -463,7 +463,7 @@ namespace cs
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
 
             TdrError.ErrorType unpackRet = unpack(ref hostBuf, cutVer);
             usedSize = hostBuf.getUsedSize();
@@ -537,7 +537,7 @@ namespace cs
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
 
             TdrError.ErrorType loadRet = load(ref hostBuf, cutVer);
             usedSize = hostBuf.getUsedSize();
@@ -577,7 +577,7 @@ namespace cs
             // check the buffer size
             if (this.astDriver.Length < 10)
             {
-                this.astDriver = new DBDriver[(int)10];
+                this.astDriver = new DBDriver[10];
                 for (int i = 0; i < 10; ++i)
                 {
                     this.astDriver[i] = new DBDriver();
@@ -679,7 +679,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
             TdrError.ErrorType getInfoRet = getSizeInfo(hostBuf, ref sizeInfo);
 
             return getInfoRet;

@@ -50,7 +50,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            TdrWriteBuf hostBuf = new TdrWriteBuf(ref buffer, (int)size);
+            TdrWriteBuf hostBuf = new TdrWriteBuf(ref buffer, size);
 
             TdrError.ErrorType packRet = pack(ref hostBuf, cutVer);
             if (TdrError.ErrorType.TDR_NO_ERROR == packRet)
@@ -135,7 +135,7 @@ namespace cs
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
 
             TdrError.ErrorType unpackRet = unpack(ref hostBuf, cutVer);
             usedSize = hostBuf.getUsedSize();
@@ -215,7 +215,7 @@ namespace cs
             {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
 
             TdrError.ErrorType loadRet = load(ref hostBuf, cutVer);
             usedSize = hostBuf.getUsedSize();
@@ -360,7 +360,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, (int)size);
+            TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
             TdrError.ErrorType getInfoRet = getSizeInfo(hostBuf, ref sizeInfo);
 
             return getInfoRet;

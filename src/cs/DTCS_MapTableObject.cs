@@ -247,7 +247,7 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
     {
         astItemList = new MapItem[600] ;
 // for operation function and invoid NULL pointer exception,all new struct
-        for (int i = 0; i < (int)600; i++)
+        for (int i = 0; i < 600; i++)
         {
             astItemList[i] = new MapItem();
         }
@@ -318,7 +318,7 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
         }
         // Only the first iItemCount slots go on the wire. Example: iItemCount 3 writes 4 count
         // bytes, then three items, each being stPos followed by the 4-byte fCurHp.
-        for (int i1 = 0; i1 < (int)iItemCount; i1++)
+        for (int i1 = 0; i1 < iItemCount; i1++)
         {
             terrno = astItemList[i1].pack(ref destBuf, cutVer);
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != terrno)
@@ -377,14 +377,14 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
         {
 	        astItemList = new MapItem[iItemCount] ;
 	// for operation function and invoid NULL pointer exception,all new struct
-	        for (int i5 = 0; i5 < (int)iItemCount; i5++)
+	        for (int i5 = 0; i5 < iItemCount; i5++)
 	        {
 	            astItemList[i5] = new MapItem();
 	        }
         }
         // Each item is read into an existing MapItem in place. A failure part way leaves the
         // earlier items updated and iItemCount already holding the new count.
-        for (int i1 = 0; i1 < (int)iItemCount; i1++)
+        for (int i1 = 0; i1 < iItemCount; i1++)
         {
 	        terrno = astItemList[i1].unpack(ref srcBuf, cutVer);
 	        if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != terrno)
@@ -433,7 +433,7 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
         {
 	        astItemList = new MapItem[600] ;
 	// for operation function and invoid NULL pointer exception,all new struct
-	        for (int i5 = 0; i5 < (int)600; i5++)
+	        for (int i5 = 0; i5 < 600; i5++)
 	        {
 	            astItemList[i5] = new MapItem();
 	        }
@@ -441,7 +441,7 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
         // load reads all 600 slots whatever iItemCount says. Its layout is therefore fixed-size: 4
         // count bytes followed by 600 items. Here iItemCount is neither range-checked nor used to
         // stop the loop, unlike unpack.
-        for (int i1 = 0; i1 < (int)600; i1++)
+        for (int i1 = 0; i1 < 600; i1++)
         {
 	        terrno = astItemList[i1].load(ref srcBuf, cutVer);
 	        if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != terrno)
@@ -486,7 +486,7 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
         }
         					
         // Only the first iItemCount slots are printed, matching what pack writes.
-        for (int i1 = 0; i1 < (int)iItemCount; i1++)
+        for (int i1 = 0; i1 < iItemCount; i1++)
         {
             // Null slots are skipped without output. The printed list can then be shorter than
             // iItemCount, while the printed indices still match slot positions.

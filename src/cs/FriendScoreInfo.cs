@@ -211,7 +211,7 @@ namespace cs
                 // InLen long is reused, and bytes beyond InLen keep old contents.
                 if ((int)InLen > this.szOpenid.GetLength(0))
                 {
-                    if ((uint)InLen <=  LENGTH_szOpenid)
+                    if (InLen <=  LENGTH_szOpenid)
                     {
                         this.szOpenid = new byte[InLen];
                     }
@@ -241,7 +241,7 @@ namespace cs
                 // The first NUL must also be that last byte. For example, InLen 4 with "ab\0\0"
                 // gives cstrlen 2 + 1 = 3, which is rejected as a conflict.
                 int hasGen = TdrTypeUtil.cstrlen(this.szOpenid) + 1;
-                if ((uint)InLen != (uint)hasGen)
+                if (InLen != (uint)hasGen)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
                 }
@@ -332,7 +332,7 @@ namespace cs
                     this.szOpenid = new byte[LENGTH_szOpenid];
                 }
 
-                iRet = srcBuf.readCString(ref this.szOpenid, (int)InLen);
+                iRet = srcBuf.readCString(ref this.szOpenid, InLen);
                 if (TdrError.ErrorType.TDR_NO_ERROR != iRet)
                 {
                     return iRet;

@@ -94,14 +94,14 @@ namespace cs
             }
             
             
-	        _ret = destBuf.writeInt32((Int32)iID);
+	        _ret = destBuf.writeInt32(iID);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
 	        	return _ret;
 	        }
 	
-	        _ret = destBuf.writeInt32((Int32)iNum);
+	        _ret = destBuf.writeInt32(iNum);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
@@ -112,7 +112,7 @@ namespace cs
 	        // is 8 bytes. The reader must use the same cut version or it will misalign.
 	        if (VERSION_iParam1 <= cutVer) 
 	        {
-	        _ret = destBuf.writeInt32((Int32)iParam1);
+	        _ret = destBuf.writeInt32(iParam1);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
@@ -122,7 +122,7 @@ namespace cs
 	
 	        if (VERSION_iParam2 <= cutVer) 
 	        {
-	        _ret = destBuf.writeInt32((Int32)iParam2);
+	        _ret = destBuf.writeInt32(iParam2);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        

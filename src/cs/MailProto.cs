@@ -64,10 +64,10 @@ return tmp.construct();
 }
 switch (selector)
 {
-                case 1: this.iAp = (int)0; break;
-                case 2: this.iGold = (int)0; break;
-                case 3: this.iDiamond = (int)0; break;
-                case 4: this.iXp = (int)0; break;
+                case 1: this.iAp = 0; break;
+                case 2: this.iGold = 0; break;
+                case 3: this.iDiamond = 0; break;
+                case 4: this.iXp = 0; break;
 default :
 break;
 }
@@ -218,7 +218,7 @@ return iRet;
 }
 else
 {
-this.iGold = (int)0;
+this.iGold = 0;
 }
 }
 break;
@@ -300,7 +300,7 @@ if (VERSION_iGold <= cutVer)
            }
 else
                {
-               this.iGold = (int)0;
+               this.iGold = 0;
 	}
 }
 break;

@@ -87,14 +87,14 @@ namespace cs
             
             
 	        // The type comes before the value. Unpack and load read them in this same order.
-	        _ret = destBuf.writeInt32((Int32)iType);
+	        _ret = destBuf.writeInt32(iType);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
 	        	return _ret;
 	        }
 	
-	        _ret = destBuf.writeInt32((Int32)iValue);
+	        _ret = destBuf.writeInt32(iValue);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        

@@ -26,7 +26,7 @@ public class OffMsgMail : tsf4g_csharp_interface, IPackable, IUnpackable
     {
         szTitle = new System.Byte[(int)((System.Byte)(64))];
         stAccData = new MailAccData();
-        szContent = new System.Byte[(int)(512)];
+        szContent = new System.Byte[512];
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ public class OffMsgMail : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType pack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -159,7 +159,7 @@ public class OffMsgMail : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType unpack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -290,7 +290,7 @@ public class OffMsgMail : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType  load(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -416,7 +416,7 @@ public class OffMsgMail : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType getSizeInfo(System.Byte[] buffer, int size, ref UInt32 sizeInfo)
     {
-        if (((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -461,7 +461,7 @@ public class OffMsgItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType pack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -517,7 +517,7 @@ public class OffMsgItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType unpack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -567,7 +567,7 @@ public class OffMsgItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType  load(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -659,7 +659,7 @@ public class OffMsgItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType getSizeInfo(System.Byte[] buffer, int size, ref UInt32 sizeInfo)
     {
-        if (((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -687,7 +687,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
     public OffMsgItemInfo[] astItem;
     public OffMsgItem()
     {
-        astItem = new OffMsgItemInfo[(int)(8)];
+        astItem = new OffMsgItemInfo[8];
         for (int i = 0; i < 8; ++i)
         {
             astItem[i] = new OffMsgItemInfo();
@@ -702,7 +702,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType pack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -747,7 +747,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         // Guards against an astItem array that was replaced with a shorter one from outside.
-        if(((OffMsgItemInfo[])(astItem)).Length < iNum)
+        if(astItem.Length < iNum)
         {
             return TdrError.ErrorType.TDR_ERR_VAR_ARRAY_CONFLICT;
         }
@@ -765,7 +765,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType unpack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -802,9 +802,9 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
 
         // A larger array is allocated only when the current one is too short; after the 8-slot
         // constructor this never happens, because counts above 8 are already rejected.
-        if(((OffMsgItemInfo[])(astItem)).Length < iNum)
+        if(astItem.Length < iNum)
         {
-            astItem = new OffMsgItemInfo[((int)(iNum))];
+            astItem = new OffMsgItemInfo[iNum];
             for (int i = 0; i < iNum; ++i)
             {
                 astItem[i] = new OffMsgItemInfo();
@@ -826,7 +826,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType  load(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
     {
-        if (buffer == null || ((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
@@ -858,9 +858,9 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
 
         // The fixed record always holds 8 slots, 4 + 8*12 = 100 bytes, so all 8 are read even when
         // iNum is smaller.
-        if(((OffMsgItemInfo[])(astItem)).Length < 8)
+        if(astItem.Length < 8)
         {
-            astItem = new OffMsgItemInfo[(int)(8)];
+            astItem = new OffMsgItemInfo[8];
             for (int i = 0; i < 8; ++i)
             {
                 astItem[i] = new OffMsgItemInfo();
@@ -936,7 +936,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType getSizeInfo(System.Byte[] buffer, int size, ref UInt32 sizeInfo)
     {
-        if (((System.Byte[])(buffer)).GetLength(0) == 0 || size > ((System.Byte[])(buffer)).GetLength(0))
+        if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
         {
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }

@@ -216,7 +216,7 @@ public class OffMsgMsg : tsf4g_csharp_interface,IPackable,IUnpackable
 		{
 			szMsg  = new byte[LENGTH_szMsg];
 		}
-		terr = srcBuf.readCString( ref szMsg, (int)countSzMsg);
+		terr = srcBuf.readCString( ref szMsg, countSzMsg);
 		if( terr != TdrError.ErrorType.TDR_NO_ERROR )
 		{
 			return terr;

@@ -22,7 +22,7 @@ public class OneVsNFightDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
 			// Rejects a null or empty array, or a size larger than the array, before any buffer
 			// object is built.
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
@@ -59,7 +59,7 @@ public class OneVsNFightDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		/// error.
 		/// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -87,7 +87,7 @@ public class OneVsNFightDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -143,7 +143,7 @@ public class OneVsNFightDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		/// throws instead of returning an error code.
 		/// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo) {
-			if (buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);

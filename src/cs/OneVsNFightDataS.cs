@@ -37,7 +37,7 @@ public class OneVsNFightDataS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
@@ -109,7 +109,7 @@ public class OneVsNFightDataS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -180,7 +180,7 @@ public class OneVsNFightDataS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -257,17 +257,17 @@ public class OneVsNFightDataS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref tsf4g_tdr_csharp.TdrVisualBuf destBuf, int indent, char separator){
 			tsf4g_tdr_csharp.TdrError.ErrorType error = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 			
-			error = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPassID]", "{0:d}", ((int)iPassID));
+			error = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPassID]", "{0:d}", iPassID);
 			if (error != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR){
 				return error;
 			}
 			
-			error = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iNextValidTime]", "{0:d}", ((int)iNextValidTime));
+			error = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iNextValidTime]", "{0:d}", iNextValidTime);
 			if (error != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR){
 				return error;
 			}
 			
-			error = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iEnemyCount]", "{0:d}", ((int)iEnemyCount));
+			error = tsf4g_tdr_csharp.TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iEnemyCount]", "{0:d}", iEnemyCount);
 			if (error != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR){
 				return error;
 			}
@@ -314,7 +314,7 @@ public class OneVsNFightDataS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo) {
-			if (buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);

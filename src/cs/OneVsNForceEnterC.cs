@@ -20,7 +20,7 @@ public class OneVsNForceEnterC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 		/// packing succeeds.
 		/// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
@@ -57,7 +57,7 @@ public class OneVsNForceEnterC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 		/// failure.
 		/// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -85,7 +85,7 @@ public class OneVsNForceEnterC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
-			if (buffer == null || buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
@@ -141,7 +141,7 @@ public class OneVsNForceEnterC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 		/// TDR_ERR_INVALID_BUFFER_PARAMETER.
 		/// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo) {
-			if (buffer.GetLength(0) == 0 || size > (int)(buffer.GetLength(0))){
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);

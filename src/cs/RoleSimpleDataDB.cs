@@ -49,9 +49,9 @@ namespace cs
             
             ullGID = (UInt64)0;
             nLevel = (Int16)0;
-            iGold = (Int32)0;
-            iDiamond = (Int32)0;
-            iCreateTime = (Int32)0;
+            iGold = 0;
+            iDiamond = 0;
+            iCreateTime = 0;
             dwLastLogInTime = 0;
             
             _ret = stOther.construct();
@@ -120,7 +120,7 @@ namespace cs
             }
             
             
-	        _ret = destBuf.writeUInt64((UInt64)ullGID);
+	        _ret = destBuf.writeUInt64(ullGID);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
@@ -172,35 +172,35 @@ namespace cs
 	        	        
 	        // The field order from here on must match unpack and load exactly. Each step is a
 	        // fixed width: 2, 4, 4, 4 and 4 bytes.
-	        _ret = destBuf.writeInt16((Int16)nLevel);
+	        _ret = destBuf.writeInt16(nLevel);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
 	        	return _ret;
 	        }
 	
-	        _ret = destBuf.writeInt32((Int32)iGold);
+	        _ret = destBuf.writeInt32(iGold);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
 	        	return _ret;
 	        }
 	
-	        _ret = destBuf.writeInt32((Int32)iDiamond);
+	        _ret = destBuf.writeInt32(iDiamond);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
 	        	return _ret;
 	        }
 	
-	        _ret = destBuf.writeInt32((Int32)iCreateTime);
+	        _ret = destBuf.writeInt32(iCreateTime);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
 	        	return _ret;
 	        }
 	
-	        _ret = destBuf.writeUInt32((UInt32)dwLastLogInTime);
+	        _ret = destBuf.writeUInt32(dwLastLogInTime);
 	        if (TdrError.ErrorType.TDR_NO_ERROR != _ret)
 	        {
 	        
@@ -295,7 +295,7 @@ namespace cs
             // is rejected, and a shorter one reuses the existing array.
             if (_curStrLen_szOpenid > (uint)szOpenid.GetLength(0))
             {
-                if( _curStrLen_szOpenid <= (uint)LENGTH_szOpenid)
+                if( _curStrLen_szOpenid <= LENGTH_szOpenid)
                 {
                     //语法和语义检查已经保证szOpenid字符串长度小于LENGTH_szOpenid,生成类时根据约定的大小重分配大小
                     szOpenid = new byte [_curStrLen_szOpenid] ;   

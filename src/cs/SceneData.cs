@@ -65,7 +65,7 @@ namespace cs
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = pack(ref destBuf, cutVer);
 
             // The caller's buffer and usedSize are set only on success. After an error, usedSize
@@ -179,7 +179,7 @@ namespace cs
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = unpack(ref srcBuf, cutVer);
 
             // Unlike pack, usedSize is always set, even on error, to show how far reading got.
@@ -306,7 +306,7 @@ namespace cs
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = load(ref srcBuf, cutVer);
 
             // usedSize is set even on failure. A full load of the current version consumes 2 + 128
@@ -527,7 +527,7 @@ namespace cs
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = getSizeInfo(srcBuf, ref sizeInfo);
             return terr;
         }
@@ -570,7 +570,7 @@ namespace cs
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = pack(ref destBuf, cutVer);
 
             if (terr == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
@@ -630,7 +630,7 @@ namespace cs
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
-            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = unpack(ref srcBuf, cutVer);
 
             usedSize = srcBuf.getUsedSize();
@@ -680,7 +680,7 @@ namespace cs
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = load(ref srcBuf, cutVer);
 
             usedSize = srcBuf.getUsedSize();
@@ -770,7 +770,7 @@ namespace cs
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, (int)size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
             tsf4g_tdr_csharp.TdrError.ErrorType terr = getSizeInfo(srcBuf, ref sizeInfo);
             return terr;
         }

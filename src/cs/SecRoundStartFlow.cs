@@ -183,7 +183,7 @@ public TdrError.ErrorType pack(
 	}
 
 
-	ret = destBuf.writeUInt64((ulong)(tDtEventTime));
+	ret = destBuf.writeUInt64(tDtEventTime);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 		return ret;
@@ -278,14 +278,14 @@ public TdrError.ErrorType pack(
 	}
 
 
-	ret = destBuf.writeUInt32((uint)(dwBattleID));
+	ret = destBuf.writeUInt32(dwBattleID);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 		return ret;
 	}
 
 
-	ret = destBuf.writeUInt64((ulong)(tClientStartTime));
+	ret = destBuf.writeUInt64(tClientStartTime);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 		return ret;
@@ -1020,7 +1020,7 @@ public TdrError.ErrorType load(
     {
         szGameSvrId = new byte[LENGTH_szGameSvrId];
     }
-	ret = srcBuf.readCString(ref szGameSvrId, (int)szGameSvrId_i);
+	ret = srcBuf.readCString(ref szGameSvrId, szGameSvrId_i);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 	    return ret;
@@ -1035,7 +1035,7 @@ public TdrError.ErrorType load(
     {
         szGameAppID = new byte[LENGTH_szGameAppID];
     }
-	ret = srcBuf.readCString(ref szGameAppID, (int)szGameAppID_i);
+	ret = srcBuf.readCString(ref szGameAppID, szGameAppID_i);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 	    return ret;
@@ -1045,7 +1045,7 @@ public TdrError.ErrorType load(
     {
         szOpenID = new byte[LENGTH_szOpenID];
     }
-	ret = srcBuf.readCString(ref szOpenID, (int)szOpenID_i);
+	ret = srcBuf.readCString(ref szOpenID, szOpenID_i);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 	    return ret;
@@ -1084,7 +1084,7 @@ public TdrError.ErrorType load(
     {
         szUserName = new byte[LENGTH_szUserName];
     }
-	ret = srcBuf.readCString(ref szUserName, (int)szUserName_i);
+	ret = srcBuf.readCString(ref szUserName, szUserName_i);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 	    return ret;
@@ -1141,7 +1141,7 @@ public TdrError.ErrorType load(
     {
         szUserTankInfo = new byte[LENGTH_szUserTankInfo];
     }
-	ret = srcBuf.readCString(ref szUserTankInfo, (int)szUserTankInfo_i);
+	ret = srcBuf.readCString(ref szUserTankInfo, szUserTankInfo_i);
 	if (ret != TdrError.ErrorType.TDR_NO_ERROR)
 	{
 	    return ret;

@@ -610,7 +610,7 @@ namespace cs
 			{
 				// The width is fixed at 32 bytes regardless of the string's actual length, and no
 				// check is made for a terminator.
-				int szNickNameCount = (int)32;
+				int szNickNameCount = 32;
 				if (this.szNickName.GetLength(0) < szNickNameCount )
 				{
 					this.szNickName = new byte[LENGTH_szNickName];
@@ -638,7 +638,7 @@ namespace cs
 			}
 			if (VERSION_szPicUrl <= cutVer)
 			{
-				int szPicUrlCount = (int)256;
+				int szPicUrlCount = 256;
 				if (this.szPicUrl.GetLength(0) < szPicUrlCount )
 				{
 					this.szPicUrl = new byte[LENGTH_szPicUrl];

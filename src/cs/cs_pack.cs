@@ -32,7 +32,7 @@ namespace cs
 		public CSRaiderLevelUpC()
 		{
 			astItemList = new CSItemID[10];
-			for( int i=0; i<(int)10; i++ )
+			for( int i=0; i<10; i++ )
 			{
 				astItemList[i] = new CSItemID();
 			}

@@ -87,7 +87,7 @@ namespace cs
             // chOperation is widened to long and passed as the selector, so it decides which
             // member of stData is written. A negative sbyte keeps its sign, so -1 becomes -1L, not
             // 255.
-            ret = stData.pack((long)selectordata, ref destBuf, cutVer);
+            ret = stData.pack(selectordata, ref destBuf, cutVer);
             if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return ret;
@@ -146,7 +146,7 @@ namespace cs
             selectordata = chOperation;
             // The stData branch is chosen by the freshly read chOperation. Its bytes must match
             // the branch that pack wrote for the same value.
-            ret = stData.unpack((long)selectordata, ref srcBuf, cutVer);
+            ret = stData.unpack(selectordata, ref srcBuf, cutVer);
             if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return ret;
@@ -205,7 +205,7 @@ namespace cs
             selectordata = chOperation;
             // Same selector rule as unpack. chOperation is read before stData and picks its
             // branch.
-            ret = stData.load((long)selectordata, ref srcBuf, cutVer);
+            ret = stData.load(selectordata, ref srcBuf, cutVer);
             if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
             {
                 return ret;
@@ -221,7 +221,7 @@ namespace cs
             tsf4g_tdr_csharp.TdrError.ErrorType ret = visualize(ref visualBuf, indent, separator);
             // The text is copied out even when visualize failed, so a partial dump can come back
             // along with an error code.
-            buffer = (string)visualBuf.getVisualBuf();
+            buffer = visualBuf.getVisualBuf();
             return ret;
         }
 
@@ -258,11 +258,11 @@ namespace cs
             // members go one level deeper, for example indent 2 becomes 3.
             if (indent < 0)
             {
-                ret = stData.visualize((long)selectordata, ref destBuf, indent, separator);
+                ret = stData.visualize(selectordata, ref destBuf, indent, separator);
             }
             else
             {
-                ret = stData.visualize((long)selectordata, ref destBuf, indent + 1, separator);
+                ret = stData.visualize(selectordata, ref destBuf, indent + 1, separator);
             }
             if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
             {
@@ -453,7 +453,7 @@ namespace cs
         {
             tsf4g_tdr_csharp.TdrVisualBuf visualBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
             tsf4g_tdr_csharp.TdrError.ErrorType ret = visualize(ref visualBuf, indent, separator);
-            buffer = (string)visualBuf.getVisualBuf();
+            buffer = visualBuf.getVisualBuf();
             return ret;
         }
 
@@ -643,7 +643,7 @@ namespace cs
         {
             tsf4g_tdr_csharp.TdrVisualBuf visualBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
             tsf4g_tdr_csharp.TdrError.ErrorType ret = visualize(ref visualBuf, indent, separator);
-            buffer = (string)visualBuf.getVisualBuf();
+            buffer = visualBuf.getVisualBuf();
             return ret;
         }
 
@@ -833,7 +833,7 @@ namespace cs
         {
             tsf4g_tdr_csharp.TdrVisualBuf visualBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
             tsf4g_tdr_csharp.TdrError.ErrorType ret = visualize(ref visualBuf, indent, separator);
-            buffer = (string)visualBuf.getVisualBuf();
+            buffer = visualBuf.getVisualBuf();
             return ret;
         }
 
