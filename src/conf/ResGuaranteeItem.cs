@@ -77,8 +77,7 @@ namespace conf
                 return terr;
             }
 
-            // Values are cast to the wire width; since each field is already declared with that
-            // width, no truncation happens here.
+            // Each field is already declared with its wire width, so no truncation happens here.
             terr = destBuf.writeUInt16(wMaxGuaranteeTime);
 
             if (ErrorType.TDR_NO_ERROR != terr)

@@ -70,8 +70,7 @@ public class ResPvpMapInfo : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
         }
         
 
-        // The field is already a short, so the cast changes nothing; 2 bytes are written after the
-        // 4-byte map ID, 6 bytes per entry.
+        // The field is a short; 2 bytes are written after the 4-byte map ID, 6 bytes per entry.
         iRet = destBuf.writeInt16(nSelectRatio);
         if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
         {
