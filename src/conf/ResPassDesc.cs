@@ -54,7 +54,7 @@ namespace conf
         /// </summary>
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType none = TdrError.ErrorType.TDR_NO_ERROR;
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             this.iID = 0;
             this.iLeastTankInScene = 0;
             this.iCreateTankOrderID = 0;
@@ -62,10 +62,10 @@ namespace conf
             this.iTiliCost = 0;
             for (int i = 0; i < 3; i++)
             {
-                none = this.astPassCond[i].construct();
-                if (none != TdrError.ErrorType.TDR_NO_ERROR)
+                ret = this.astPassCond[i].construct();
+                if (ret != TdrError.ErrorType.TDR_NO_ERROR)
                 {
-                    return none;
+                    return ret;
                 }
             }
             this.iChapterID = 0;
@@ -87,7 +87,7 @@ namespace conf
             this.iLootID = 0;
             this.chIfOpen = 0;
             this.iSweepLootID = 0;
-            return none;
+            return ret;
         }
 
         /// <summary>
@@ -121,9 +121,9 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType type = this.load(ref srcBuf, cutVer);
+            TdrError.ErrorType ret = this.load(ref srcBuf, cutVer);
             usedSize = srcBuf.getUsedSize();
-            return type;
+            return ret;
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace conf
         public TdrError.ErrorType load(ref TdrReadBuf srcBuf, uint cutVer = 1)
         {
             srcBuf.disableEndian();
-            TdrError.ErrorType none = TdrError.ErrorType.TDR_NO_ERROR;
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if ((cutVer == 0) || (CURRVERSION < cutVer))
             {
                 cutVer = CURRVERSION;
@@ -144,237 +144,237 @@ namespace conf
             {
                 return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
             }
-            none = srcBuf.readInt32(ref this.iID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            // The array is replaced only when it is shorter than the slot. readCString copies num
-            // bytes, so the target must hold at least that many.
-            int num = 0x40;
-            if (this.szName.GetLength(0) < num)
+            // The array is replaced only when it is shorter than the slot. readCString copies
+            // len_szName bytes, so the target must hold at least that many.
+            int len_szName = 0x40;
+            if (this.szName.GetLength(0) < len_szName)
             {
                 this.szName = new byte[LENGTH_szName];
             }
-            none = srcBuf.readCString(ref this.szName, num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szName, len_szName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num2 = 0x40;
-            if (this.szBgMapName.GetLength(0) < num2)
+            int len_szBgMapName = 0x40;
+            if (this.szBgMapName.GetLength(0) < len_szBgMapName)
             {
                 this.szBgMapName = new byte[LENGTH_szBgMapName];
             }
-            none = srcBuf.readCString(ref this.szBgMapName, num2);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szBgMapName, len_szBgMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num3 = 0x40;
-            if (this.szIconName.GetLength(0) < num3)
+            int len_szIconName = 0x40;
+            if (this.szIconName.GetLength(0) < len_szIconName)
             {
                 this.szIconName = new byte[LENGTH_szIconName];
             }
-            none = srcBuf.readCString(ref this.szIconName, num3);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szIconName, len_szIconName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num4 = 0x40;
-            if (this.szAudioName.GetLength(0) < num4)
+            int len_szAudioName = 0x40;
+            if (this.szAudioName.GetLength(0) < len_szAudioName)
             {
                 this.szAudioName = new byte[LENGTH_szAudioName];
             }
-            none = srcBuf.readCString(ref this.szAudioName, num4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szAudioName, len_szAudioName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num5 = 0x40;
-            if (this.szMapDataFileName.GetLength(0) < num5)
+            int len_szMapDataFileName = 0x40;
+            if (this.szMapDataFileName.GetLength(0) < len_szMapDataFileName)
             {
                 this.szMapDataFileName = new byte[LENGTH_szMapDataFileName];
             }
-            none = srcBuf.readCString(ref this.szMapDataFileName, num5);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szMapDataFileName, len_szMapDataFileName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iLeastTankInScene);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iLeastTankInScene);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iCreateTankOrderID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iCreateTankOrderID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iPlayMode);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iPlayMode);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num6 = 0x40;
-            if (this.szScriptName.GetLength(0) < num6)
+            int len_szScriptName = 0x40;
+            if (this.szScriptName.GetLength(0) < len_szScriptName)
             {
                 this.szScriptName = new byte[LENGTH_szScriptName];
             }
-            none = srcBuf.readCString(ref this.szScriptName, num6);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szScriptName, len_szScriptName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTiliCost);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTiliCost);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             for (int i = 0; i < 3; i++)
             {
-                none = this.astPassCond[i].load(ref srcBuf, cutVer);
-                if (none != TdrError.ErrorType.TDR_NO_ERROR)
+                ret = this.astPassCond[i].load(ref srcBuf, cutVer);
+                if (ret != TdrError.ErrorType.TDR_NO_ERROR)
                 {
-                    return none;
+                    return ret;
                 }
             }
-            none = srcBuf.readInt32(ref this.iChapterID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iChapterID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num8 = 0x40;
-            if (this.szChapterName.GetLength(0) < num8)
+            int len_szChapterName = 0x40;
+            if (this.szChapterName.GetLength(0) < len_szChapterName)
             {
                 this.szChapterName = new byte[LENGTH_szChapterName];
             }
-            none = srcBuf.readCString(ref this.szChapterName, num8);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szChapterName, len_szChapterName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iPassMapCfgID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iPassMapCfgID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iNextPassID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iNextPassID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransforBirthX);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransforBirthX);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransferBirthZ);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransferBirthZ);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransferDestX);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransferDestX);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransferDestZ);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransferDestZ);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chConsumeStamina);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chConsumeStamina);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chDailyEnterLimit);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chDailyEnterLimit);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chCanOneClickClear);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chCanOneClickClear);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readUInt16(ref this.wTimeLimit);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readUInt16(ref this.wTimeLimit);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iBaseScore);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBaseScore);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iBehaveScoreC);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBehaveScoreC);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num12 = 0x100;
-            if (this.szPassDesc.GetLength(0) < num12)
+            int len_szPassDesc = 0x100;
+            if (this.szPassDesc.GetLength(0) < len_szPassDesc)
             {
                 this.szPassDesc = new byte[LENGTH_szPassDesc];
             }
-            none = srcBuf.readCString(ref this.szPassDesc, num12);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szPassDesc, len_szPassDesc);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iEnemyFight);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iEnemyFight);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num13 = 0x100;
-            if (this.szTerrain.GetLength(0) < num13)
+            int len_szTerrain = 0x100;
+            if (this.szTerrain.GetLength(0) < len_szTerrain)
             {
                 this.szTerrain = new byte[LENGTH_szTerrain];
             }
-            none = srcBuf.readCString(ref this.szTerrain, num13);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szTerrain, len_szTerrain);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num14 = 0x100;
-            if (this.szMapName.GetLength(0) < num14)
+            int len_szMapName = 0x100;
+            if (this.szMapName.GetLength(0) < len_szMapName)
             {
                 this.szMapName = new byte[LENGTH_szMapName];
             }
-            none = srcBuf.readCString(ref this.szMapName, num14);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szMapName, len_szMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iBGMRangeMin);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBGMRangeMin);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iBGMRangeMax);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBGMRangeMax);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iLootID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iLootID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chIfOpen);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chIfOpen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iSweepLootID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iSweepLootID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            return none;
+            return ret;
         }
 
         /// <summary>
@@ -389,13 +389,13 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrWriteBuf destBuf = new TdrWriteBuf(ref buffer, size);
-            TdrError.ErrorType type = this.pack(ref destBuf, cutVer);
-            if (type == TdrError.ErrorType.TDR_NO_ERROR)
+            TdrError.ErrorType ret = this.pack(ref destBuf, cutVer);
+            if (ret == TdrError.ErrorType.TDR_NO_ERROR)
             {
                 buffer = destBuf.getBeginPtr();
                 usedSize = destBuf.getUsedSize();
             }
-            return type;
+            return ret;
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace conf
         /// </summary>
         public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer = 1)
         {
-            TdrError.ErrorType none = TdrError.ErrorType.TDR_NO_ERROR;
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if ((cutVer == 0) || (CURRVERSION < cutVer))
             {
                 cutVer = CURRVERSION;
@@ -415,429 +415,429 @@ namespace conf
             {
                 return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
             }
-            none = destBuf.writeInt32(this.iID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // The length slot is reserved before the string is written because its value is only
-            // known afterwards. usedSize remembers where the slot starts, and num2 remembers where
-            // the text starts.
-            int usedSize = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            // known afterwards. pos_header_szName remembers where the slot starts, and
+            // begin_pos_szName remembers where the text starts.
+            int pos_header_szName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num2 = destBuf.getUsedSize();
-            int num3 = TdrTypeUtil.cstrlen(this.szName);
+            int begin_pos_szName = destBuf.getUsedSize();
+            int len_szName = TdrTypeUtil.cstrlen(this.szName);
             // cstrlen counts up to the first 0, so only that prefix of the array is sent. A length
             // of 64 or more is refused because the string plus its terminator must fit in the
             // 64-byte limit that unpack enforces.
-            if (num3 >= 0x40)
+            if (len_szName >= 0x40)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szName, num3);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szName, len_szName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // The back-patched length is the number of bytes written since the text started,
-            // terminator included. It is written into the reserved slot at usedSize without moving
-            // the write position.
-            int num4 = destBuf.getUsedSize() - num2;
-            none = destBuf.writeUInt32((uint)num4, usedSize);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            // terminator included. It is written into the reserved slot at pos_header_szName without
+            // moving the write position.
+            int byteCounter_szName = destBuf.getUsedSize() - begin_pos_szName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szName, pos_header_szName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // The remaining string fields repeat the reserve, write, terminate and back-patch
             // sequence. Each one has its own pair of position variables, so they must not be
             // shared between fields.
-            int num5 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szBgMapName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num6 = destBuf.getUsedSize();
-            int num7 = TdrTypeUtil.cstrlen(this.szBgMapName);
-            if (num7 >= 0x40)
+            int begin_pos_szBgMapName = destBuf.getUsedSize();
+            int len_szBgMapName = TdrTypeUtil.cstrlen(this.szBgMapName);
+            if (len_szBgMapName >= 0x40)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szBgMapName, num7);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szBgMapName, len_szBgMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num8 = destBuf.getUsedSize() - num6;
-            none = destBuf.writeUInt32((uint)num8, num5);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szBgMapName = destBuf.getUsedSize() - begin_pos_szBgMapName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szBgMapName, pos_header_szBgMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num9 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szIconName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num10 = destBuf.getUsedSize();
-            int num11 = TdrTypeUtil.cstrlen(this.szIconName);
-            if (num11 >= 0x40)
+            int begin_pos_szIconName = destBuf.getUsedSize();
+            int len_szIconName = TdrTypeUtil.cstrlen(this.szIconName);
+            if (len_szIconName >= 0x40)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szIconName, num11);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szIconName, len_szIconName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num12 = destBuf.getUsedSize() - num10;
-            none = destBuf.writeUInt32((uint)num12, num9);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szIconName = destBuf.getUsedSize() - begin_pos_szIconName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szIconName, pos_header_szIconName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num13 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szAudioName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num14 = destBuf.getUsedSize();
-            int num15 = TdrTypeUtil.cstrlen(this.szAudioName);
-            if (num15 >= 0x40)
+            int begin_pos_szAudioName = destBuf.getUsedSize();
+            int len_szAudioName = TdrTypeUtil.cstrlen(this.szAudioName);
+            if (len_szAudioName >= 0x40)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szAudioName, num15);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szAudioName, len_szAudioName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num16 = destBuf.getUsedSize() - num14;
-            none = destBuf.writeUInt32((uint)num16, num13);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szAudioName = destBuf.getUsedSize() - begin_pos_szAudioName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szAudioName, pos_header_szAudioName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num17 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szMapDataFileName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num18 = destBuf.getUsedSize();
-            int num19 = TdrTypeUtil.cstrlen(this.szMapDataFileName);
-            if (num19 >= 0x40)
+            int begin_pos_szMapDataFileName = destBuf.getUsedSize();
+            int len_szMapDataFileName = TdrTypeUtil.cstrlen(this.szMapDataFileName);
+            if (len_szMapDataFileName >= 0x40)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szMapDataFileName, num19);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szMapDataFileName, len_szMapDataFileName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num20 = destBuf.getUsedSize() - num18;
-            none = destBuf.writeUInt32((uint)num20, num17);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szMapDataFileName = destBuf.getUsedSize() - begin_pos_szMapDataFileName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szMapDataFileName, pos_header_szMapDataFileName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iLeastTankInScene);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iLeastTankInScene);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iCreateTankOrderID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iCreateTankOrderID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iPlayMode);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iPlayMode);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num21 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szScriptName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num22 = destBuf.getUsedSize();
-            int num23 = TdrTypeUtil.cstrlen(this.szScriptName);
-            if (num23 >= 0x40)
+            int begin_pos_szScriptName = destBuf.getUsedSize();
+            int len_szScriptName = TdrTypeUtil.cstrlen(this.szScriptName);
+            if (len_szScriptName >= 0x40)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szScriptName, num23);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szScriptName, len_szScriptName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num24 = destBuf.getUsedSize() - num22;
-            none = destBuf.writeUInt32((uint)num24, num21);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szScriptName = destBuf.getUsedSize() - begin_pos_szScriptName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szScriptName, pos_header_szScriptName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iTiliCost);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iTiliCost);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             for (int i = 0; i < 3; i++)
             {
-                none = this.astPassCond[i].pack(ref destBuf, cutVer);
-                if (none != TdrError.ErrorType.TDR_NO_ERROR)
+                ret = this.astPassCond[i].pack(ref destBuf, cutVer);
+                if (ret != TdrError.ErrorType.TDR_NO_ERROR)
                 {
-                    return none;
+                    return ret;
                 }
             }
-            none = destBuf.writeInt32(this.iChapterID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iChapterID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num26 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szChapterName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num27 = destBuf.getUsedSize();
-            int num28 = TdrTypeUtil.cstrlen(this.szChapterName);
-            if (num28 >= 0x40)
+            int begin_pos_szChapterName = destBuf.getUsedSize();
+            int len_szChapterName = TdrTypeUtil.cstrlen(this.szChapterName);
+            if (len_szChapterName >= 0x40)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szChapterName, num28);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szChapterName, len_szChapterName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num29 = destBuf.getUsedSize() - num27;
-            none = destBuf.writeUInt32((uint)num29, num26);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szChapterName = destBuf.getUsedSize() - begin_pos_szChapterName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szChapterName, pos_header_szChapterName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iPassMapCfgID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iPassMapCfgID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iNextPassID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iNextPassID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iTransforBirthX);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iTransforBirthX);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iTransferBirthZ);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iTransferBirthZ);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iTransferDestX);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iTransferDestX);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iTransferDestZ);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iTransferDestZ);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt8(this.chConsumeStamina);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt8(this.chConsumeStamina);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt8(this.chDailyEnterLimit);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt8(this.chDailyEnterLimit);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt8(this.chCanOneClickClear);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt8(this.chCanOneClickClear);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt16(this.wTimeLimit);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt16(this.wTimeLimit);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iBaseScore);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iBaseScore);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iBehaveScoreC);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iBehaveScoreC);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num30 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szPassDesc = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num31 = destBuf.getUsedSize();
-            int num32 = TdrTypeUtil.cstrlen(this.szPassDesc);
+            int begin_pos_szPassDesc = destBuf.getUsedSize();
+            int len_szPassDesc = TdrTypeUtil.cstrlen(this.szPassDesc);
             // The 256-byte fields use a limit of 0x100 here. Up to 255 characters are accepted,
             // and the terminator makes it 256.
-            if (num32 >= 0x100)
+            if (len_szPassDesc >= 0x100)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szPassDesc, num32);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szPassDesc, len_szPassDesc);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num33 = destBuf.getUsedSize() - num31;
-            none = destBuf.writeUInt32((uint)num33, num30);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szPassDesc = destBuf.getUsedSize() - begin_pos_szPassDesc;
+            ret = destBuf.writeUInt32((uint)byteCounter_szPassDesc, pos_header_szPassDesc);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iEnemyFight);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeInt32(this.iEnemyFight);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num34 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szTerrain = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num35 = destBuf.getUsedSize();
-            int num36 = TdrTypeUtil.cstrlen(this.szTerrain);
-            if (num36 >= 0x100)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
-            }
-            none = destBuf.writeCString(this.szTerrain, num36);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
-            {
-                return none;
-            }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
-            {
-                return none;
-            }
-            int num37 = destBuf.getUsedSize() - num35;
-            none = destBuf.writeUInt32((uint)num37, num34);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
-            {
-                return none;
-            }
-            int num38 = destBuf.getUsedSize();
-            none = destBuf.reserve(4);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
-            {
-                return none;
-            }
-            int num39 = destBuf.getUsedSize();
-            int num40 = TdrTypeUtil.cstrlen(this.szMapName);
-            if (num40 >= 0x100)
+            int begin_pos_szTerrain = destBuf.getUsedSize();
+            int len_szTerrain = TdrTypeUtil.cstrlen(this.szTerrain);
+            if (len_szTerrain >= 0x100)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeCString(this.szMapName, num40);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szTerrain, len_szTerrain);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeUInt8(0);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            int num41 = destBuf.getUsedSize() - num39;
-            none = destBuf.writeUInt32((uint)num41, num38);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szTerrain = destBuf.getUsedSize() - begin_pos_szTerrain;
+            ret = destBuf.writeUInt32((uint)byteCounter_szTerrain, pos_header_szTerrain);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iBGMRangeMin);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int pos_header_szMapName = destBuf.getUsedSize();
+            ret = destBuf.reserve(4);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iBGMRangeMax);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int begin_pos_szMapName = destBuf.getUsedSize();
+            int len_szMapName = TdrTypeUtil.cstrlen(this.szMapName);
+            if (len_szMapName >= 0x100)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
             }
-            none = destBuf.writeInt32(this.iLootID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeCString(this.szMapName, len_szMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt8(this.chIfOpen);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = destBuf.writeUInt8(0);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = destBuf.writeInt32(this.iSweepLootID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int byteCounter_szMapName = destBuf.getUsedSize() - begin_pos_szMapName;
+            ret = destBuf.writeUInt32((uint)byteCounter_szMapName, pos_header_szMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            return none;
+            ret = destBuf.writeInt32(this.iBGMRangeMin);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            ret = destBuf.writeInt32(this.iBGMRangeMax);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            ret = destBuf.writeInt32(this.iLootID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            ret = destBuf.writeInt8(this.chIfOpen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            ret = destBuf.writeInt32(this.iSweepLootID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            return ret;
         }
 
         /// <summary>
@@ -850,9 +850,9 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType type = this.unpack(ref srcBuf, cutVer);
+            TdrError.ErrorType ret = this.unpack(ref srcBuf, cutVer);
             usedSize = srcBuf.getUsedSize();
-            return type;
+            return ret;
         }
 
         /// <summary>
@@ -863,7 +863,7 @@ namespace conf
         /// </summary>
         public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer = 1)
         {
-            TdrError.ErrorType none = TdrError.ErrorType.TDR_NO_ERROR;
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
             if ((cutVer == 0) || (CURRVERSION < cutVer))
             {
                 cutVer = CURRVERSION;
@@ -872,23 +872,23 @@ namespace conf
             {
                 return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
             }
-            none = srcBuf.readInt32(ref this.iID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            uint num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            uint strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // The length prefix is checked against the bytes still unread before anything is
             // allocated or copied. A corrupt prefix larger than the remaining input therefore
             // fails with SHORT_BUF_FOR_READ rather than reading past the end. The (int) cast turns
             // a prefix of 2^31 or more negative, which passes this test. The LENGTH_ cap below
             // still rejects it whenever the buffer has to grow.
-            if ((int)num > srcBuf.getLeftSize())
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
@@ -896,562 +896,562 @@ namespace conf
             // array. It is never allowed past LENGTH_szName (64). A shorter string reuses the
             // existing array, so bytes after its terminator can be left over from an earlier
             // record.
-            if ((int)num > this.szName.GetLength(0))
+            if ((int)strLen > this.szName.GetLength(0))
             {
-                if (num > LENGTH_szName)
+                if (strLen > LENGTH_szName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szName = new byte[num];
+                this.szName = new byte[strLen];
             }
             // A zero length is rejected because even an empty string is sent as its single
             // terminating 0 byte. On the wire the minimum is therefore 1.
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // The last byte counted by the prefix must be the terminator. A length of 5 must hold
             // four characters and then 0.
-            if (this.szName[(int)(num - 1)] != 0)
+            if (this.szName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
             // This rejects an embedded 0 before the declared end. For example, a prefix of 6
             // holding "ab\0xy\0" gives cstrlen 2, so 3 ≠ 6 and the record is rejected. This keeps
             // the prefix and the C-string view in agreement.
-            int num2 = TdrTypeUtil.cstrlen(this.szName) + 1;
-            if (num != num2)
+            int len_szName = TdrTypeUtil.cstrlen(this.szName) + 1;
+            if (strLen != len_szName)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
             // The next six string fields repeat the same pattern as szName: bounds check, capped
             // grow, minimum length of 1, terminator check and embedded-zero check. Only the field
             // name and its LENGTH_ cap differ.
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szBgMapName.GetLength(0))
+            if ((int)strLen > this.szBgMapName.GetLength(0))
             {
-                if (num > LENGTH_szBgMapName)
+                if (strLen > LENGTH_szBgMapName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szBgMapName = new byte[num];
+                this.szBgMapName = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szBgMapName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szBgMapName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szBgMapName[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num3 = TdrTypeUtil.cstrlen(this.szBgMapName) + 1;
-            if (num != num3)
+            if (this.szBgMapName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szBgMapName = TdrTypeUtil.cstrlen(this.szBgMapName) + 1;
+            if (strLen != len_szBgMapName)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szIconName.GetLength(0))
+            if ((int)strLen > this.szIconName.GetLength(0))
             {
-                if (num > LENGTH_szIconName)
+                if (strLen > LENGTH_szIconName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szIconName = new byte[num];
+                this.szIconName = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szIconName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szIconName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szIconName[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num4 = TdrTypeUtil.cstrlen(this.szIconName) + 1;
-            if (num != num4)
+            if (this.szIconName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szIconName = TdrTypeUtil.cstrlen(this.szIconName) + 1;
+            if (strLen != len_szIconName)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szAudioName.GetLength(0))
+            if ((int)strLen > this.szAudioName.GetLength(0))
             {
-                if (num > LENGTH_szAudioName)
+                if (strLen > LENGTH_szAudioName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szAudioName = new byte[num];
+                this.szAudioName = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szAudioName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szAudioName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szAudioName[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num5 = TdrTypeUtil.cstrlen(this.szAudioName) + 1;
-            if (num != num5)
+            if (this.szAudioName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szAudioName = TdrTypeUtil.cstrlen(this.szAudioName) + 1;
+            if (strLen != len_szAudioName)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szMapDataFileName.GetLength(0))
+            if ((int)strLen > this.szMapDataFileName.GetLength(0))
             {
-                if (num > LENGTH_szMapDataFileName)
+                if (strLen > LENGTH_szMapDataFileName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szMapDataFileName = new byte[num];
+                this.szMapDataFileName = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szMapDataFileName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szMapDataFileName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szMapDataFileName[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num6 = TdrTypeUtil.cstrlen(this.szMapDataFileName) + 1;
-            if (num != num6)
+            if (this.szMapDataFileName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iLeastTankInScene);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szMapDataFileName = TdrTypeUtil.cstrlen(this.szMapDataFileName) + 1;
+            if (strLen != len_szMapDataFileName)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iCreateTankOrderID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iLeastTankInScene);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iPlayMode);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iCreateTankOrderID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iPlayMode);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szScriptName.GetLength(0))
+            if ((int)strLen > this.szScriptName.GetLength(0))
             {
-                if (num > LENGTH_szScriptName)
+                if (strLen > LENGTH_szScriptName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szScriptName = new byte[num];
+                this.szScriptName = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szScriptName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szScriptName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szScriptName[(int)(num - 1)] != 0)
+            if (this.szScriptName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            int num7 = TdrTypeUtil.cstrlen(this.szScriptName) + 1;
-            if (num != num7)
+            int len_szScriptName = TdrTypeUtil.cstrlen(this.szScriptName) + 1;
+            if (strLen != len_szScriptName)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iTiliCost);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTiliCost);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // Each pass condition decodes its own sub-record in place and in order. The first
             // failure stops the decode, and earlier fields keep the values already decoded, so a
             // failed unpack can leave the object half-updated.
             for (int i = 0; i < 3; i++)
             {
-                none = this.astPassCond[i].unpack(ref srcBuf, cutVer);
-                if (none != TdrError.ErrorType.TDR_NO_ERROR)
+                ret = this.astPassCond[i].unpack(ref srcBuf, cutVer);
+                if (ret != TdrError.ErrorType.TDR_NO_ERROR)
                 {
-                    return none;
+                    return ret;
                 }
             }
-            none = srcBuf.readInt32(ref this.iChapterID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iChapterID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szChapterName.GetLength(0))
+            if ((int)strLen > this.szChapterName.GetLength(0))
             {
-                if (num > LENGTH_szChapterName)
+                if (strLen > LENGTH_szChapterName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szChapterName = new byte[num];
+                this.szChapterName = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szChapterName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szChapterName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szChapterName[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num8 = TdrTypeUtil.cstrlen(this.szChapterName) + 1;
-            if (num != num8)
+            if (this.szChapterName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iPassMapCfgID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szChapterName = TdrTypeUtil.cstrlen(this.szChapterName) + 1;
+            if (strLen != len_szChapterName)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iNextPassID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iPassMapCfgID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransforBirthX);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iNextPassID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransferBirthZ);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransforBirthX);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransferDestX);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransferBirthZ);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iTransferDestZ);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransferDestX);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chConsumeStamina);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iTransferDestZ);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chDailyEnterLimit);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chConsumeStamina);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chCanOneClickClear);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chDailyEnterLimit);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readUInt16(ref this.wTimeLimit);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chCanOneClickClear);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iBaseScore);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readUInt16(ref this.wTimeLimit);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iBehaveScoreC);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBaseScore);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBehaveScoreC);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
             // The description, terrain and map-name strings allow up to 256 bytes (LENGTH_ =
             // 0x100) instead of 64. The cap checked here must match the 0x100 limit used by pack.
-            if ((int)num > this.szPassDesc.GetLength(0))
+            if ((int)strLen > this.szPassDesc.GetLength(0))
             {
-                if (num > LENGTH_szPassDesc)
+                if (strLen > LENGTH_szPassDesc)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szPassDesc = new byte[num];
+                this.szPassDesc = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szPassDesc, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szPassDesc, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szPassDesc[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num9 = TdrTypeUtil.cstrlen(this.szPassDesc) + 1;
-            if (num != num9)
+            if (this.szPassDesc[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iEnemyFight);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szPassDesc = TdrTypeUtil.cstrlen(this.szPassDesc) + 1;
+            if (strLen != len_szPassDesc)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iEnemyFight);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szTerrain.GetLength(0))
+            if ((int)strLen > this.szTerrain.GetLength(0))
             {
-                if (num > LENGTH_szTerrain)
+                if (strLen > LENGTH_szTerrain)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szTerrain = new byte[num];
+                this.szTerrain = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szTerrain, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szTerrain, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szTerrain[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num10 = TdrTypeUtil.cstrlen(this.szTerrain) + 1;
-            if (num != num10)
+            if (this.szTerrain[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            num = 0;
-            none = srcBuf.readUInt32(ref num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szTerrain = TdrTypeUtil.cstrlen(this.szTerrain) + 1;
+            if (strLen != len_szTerrain)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            if ((int)num > srcBuf.getLeftSize())
+            strLen = 0;
+            ret = srcBuf.readUInt32(ref strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            if ((int)strLen > srcBuf.getLeftSize())
             {
                 return TdrError.ErrorType.TDR_ERR_SHORT_BUF_FOR_READ;
             }
-            if ((int)num > this.szMapName.GetLength(0))
+            if ((int)strLen > this.szMapName.GetLength(0))
             {
-                if (num > LENGTH_szMapName)
+                if (strLen > LENGTH_szMapName)
                 {
                     return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_BIG;
                 }
-                this.szMapName = new byte[num];
+                this.szMapName = new byte[strLen];
             }
-            if (1 > num)
+            if (1 > strLen)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_TOO_SMALL;
             }
-            none = srcBuf.readCString(ref this.szMapName, (int)num);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readCString(ref this.szMapName, (int)strLen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            if (this.szMapName[(int)(num - 1)] != 0)
-            {
-                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
-            }
-            int num11 = TdrTypeUtil.cstrlen(this.szMapName) + 1;
-            if (num != num11)
+            if (this.szMapName[(int)(strLen - 1)] != 0)
             {
                 return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iBGMRangeMin);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            int len_szMapName = TdrTypeUtil.cstrlen(this.szMapName) + 1;
+            if (strLen != len_szMapName)
             {
-                return none;
+                return TdrError.ErrorType.TDR_ERR_STR_LEN_CONFLICT;
             }
-            none = srcBuf.readInt32(ref this.iBGMRangeMax);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBGMRangeMin);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iLootID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iBGMRangeMax);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt8(ref this.chIfOpen);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt32(ref this.iLootID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = srcBuf.readInt32(ref this.iSweepLootID);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = srcBuf.readInt8(ref this.chIfOpen);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            return none;
+            ret = srcBuf.readInt32(ref this.iSweepLootID);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
+            {
+                return ret;
+            }
+            return ret;
         }
 
         public TdrError.ErrorType visualize(ref string buffer, int indent = -1, char separator = '\n')
         {
             TdrVisualBuf destBuf = new TdrVisualBuf();
-            TdrError.ErrorType type = this.visualize(ref destBuf, indent, separator);
+            TdrError.ErrorType ret = this.visualize(ref destBuf, indent, separator);
             buffer = destBuf.getVisualBuf();
-            return type;
+            return ret;
         }
 
         public TdrError.ErrorType visualize(ref TdrVisualBuf destBuf, int indent = -1, char separator = '\n')
         {
-            TdrError.ErrorType none = TdrError.ErrorType.TDR_NO_ERROR;
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", new object[] { this.iID });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iID]", "{0:d}", new object[] { this.iID });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szName]", this.szName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szName]", this.szName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szBgMapName]", this.szBgMapName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szBgMapName]", this.szBgMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szIconName]", this.szIconName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szIconName]", this.szIconName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szAudioName]", this.szAudioName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szAudioName]", this.szAudioName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szMapDataFileName]", this.szMapDataFileName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szMapDataFileName]", this.szMapDataFileName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iLeastTankInScene]", "{0:d}", new object[] { this.iLeastTankInScene });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iLeastTankInScene]", "{0:d}", new object[] { this.iLeastTankInScene });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCreateTankOrderID]", "{0:d}", new object[] { this.iCreateTankOrderID });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iCreateTankOrderID]", "{0:d}", new object[] { this.iCreateTankOrderID });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPlayMode]", "{0:d}", new object[] { this.iPlayMode });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPlayMode]", "{0:d}", new object[] { this.iPlayMode });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szScriptName]", this.szScriptName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szScriptName]", this.szScriptName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTiliCost]", "{0:d}", new object[] { this.iTiliCost });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTiliCost]", "{0:d}", new object[] { this.iTiliCost });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // Null pass conditions are skipped when printing, although the codec methods assume
             // all three exist. The index i is printed as the array label.
@@ -1459,145 +1459,145 @@ namespace conf
             {
                 if (this.astPassCond[i] != null)
                 {
-                    none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astPassCond]", i, true);
-                    if (none != TdrError.ErrorType.TDR_NO_ERROR)
+                    ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[astPassCond]", i, true);
+                    if (ret != TdrError.ErrorType.TDR_NO_ERROR)
                     {
-                        return none;
+                        return ret;
                     }
                     // A negative indent means flat output, so it is passed on unchanged. Otherwise
                     // the nested record is indented one level deeper.
                     if (0 > indent)
                     {
-                        none = this.astPassCond[i].visualize(ref destBuf, indent, separator);
+                        ret = this.astPassCond[i].visualize(ref destBuf, indent, separator);
                     }
                     else
                     {
-                        none = this.astPassCond[i].visualize(ref destBuf, indent + 1, separator);
+                        ret = this.astPassCond[i].visualize(ref destBuf, indent + 1, separator);
                     }
-                    if (none != TdrError.ErrorType.TDR_NO_ERROR)
+                    if (ret != TdrError.ErrorType.TDR_NO_ERROR)
                     {
-                        return none;
+                        return ret;
                     }
                 }
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iChapterID]", "{0:d}", new object[] { this.iChapterID });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iChapterID]", "{0:d}", new object[] { this.iChapterID });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szChapterName]", this.szChapterName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szChapterName]", this.szChapterName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPassMapCfgID]", "{0:d}", new object[] { this.iPassMapCfgID });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iPassMapCfgID]", "{0:d}", new object[] { this.iPassMapCfgID });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iNextPassID]", "{0:d}", new object[] { this.iNextPassID });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iNextPassID]", "{0:d}", new object[] { this.iNextPassID });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransforBirthX]", "{0:d}", new object[] { this.iTransforBirthX });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransforBirthX]", "{0:d}", new object[] { this.iTransforBirthX });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransferBirthZ]", "{0:d}", new object[] { this.iTransferBirthZ });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransferBirthZ]", "{0:d}", new object[] { this.iTransferBirthZ });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransferDestX]", "{0:d}", new object[] { this.iTransferDestX });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransferDestX]", "{0:d}", new object[] { this.iTransferDestX });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransferDestZ]", "{0:d}", new object[] { this.iTransferDestZ });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iTransferDestZ]", "{0:d}", new object[] { this.iTransferDestZ });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
             // The sbyte flags print as two hex digits. A negative value is formatted by its
             // two's-complement bits, so -1 prints as 0xff.
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chConsumeStamina]", "0x{0:x2}", new object[] { this.chConsumeStamina });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chConsumeStamina]", "0x{0:x2}", new object[] { this.chConsumeStamina });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chDailyEnterLimit]", "0x{0:x2}", new object[] { this.chDailyEnterLimit });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chDailyEnterLimit]", "0x{0:x2}", new object[] { this.chDailyEnterLimit });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chCanOneClickClear]", "0x{0:x2}", new object[] { this.chCanOneClickClear });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chCanOneClickClear]", "0x{0:x2}", new object[] { this.chCanOneClickClear });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wTimeLimit]", "{0:d}", new object[] { this.wTimeLimit });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[wTimeLimit]", "{0:d}", new object[] { this.wTimeLimit });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBaseScore]", "{0:d}", new object[] { this.iBaseScore });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBaseScore]", "{0:d}", new object[] { this.iBaseScore });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBehaveScoreC]", "{0:d}", new object[] { this.iBehaveScoreC });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBehaveScoreC]", "{0:d}", new object[] { this.iBehaveScoreC });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szPassDesc]", this.szPassDesc);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szPassDesc]", this.szPassDesc);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iEnemyFight]", "{0:d}", new object[] { this.iEnemyFight });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iEnemyFight]", "{0:d}", new object[] { this.iEnemyFight });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szTerrain]", this.szTerrain);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szTerrain]", this.szTerrain);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printString(ref destBuf, indent, separator, "[szMapName]", this.szMapName);
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printString(ref destBuf, indent, separator, "[szMapName]", this.szMapName);
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBGMRangeMin]", "{0:d}", new object[] { this.iBGMRangeMin });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBGMRangeMin]", "{0:d}", new object[] { this.iBGMRangeMin });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBGMRangeMax]", "{0:d}", new object[] { this.iBGMRangeMax });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iBGMRangeMax]", "{0:d}", new object[] { this.iBGMRangeMax });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iLootID]", "{0:d}", new object[] { this.iLootID });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iLootID]", "{0:d}", new object[] { this.iLootID });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chIfOpen]", "0x{0:x2}", new object[] { this.chIfOpen });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[chIfOpen]", "0x{0:x2}", new object[] { this.chIfOpen });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            none = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iSweepLootID]", "{0:d}", new object[] { this.iSweepLootID });
-            if (none != TdrError.ErrorType.TDR_NO_ERROR)
+            ret = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[iSweepLootID]", "{0:d}", new object[] { this.iSweepLootID });
+            if (ret != TdrError.ErrorType.TDR_NO_ERROR)
             {
-                return none;
+                return ret;
             }
-            return none;
+            return ret;
         }
 
         /// <summary>
