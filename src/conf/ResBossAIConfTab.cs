@@ -34,7 +34,7 @@ namespace conf{
         /// every slot regardless of this count.
         /// </summary>
         public int			iTotal;
-		[ MarshalAs( UnmanagedType.ByValArray, SizeConst=4096) ]
+		[ MarshalAs( UnmanagedType.ByValArray, SizeConst=ResDefine.MAX_BOSS_AI) ]
         public ResBossAIConf[]			astData;
 
 		/// <summary>
