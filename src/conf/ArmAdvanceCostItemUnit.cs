@@ -10,8 +10,7 @@ public class ArmAdvanceCostItemUnit : tsf4g_csharp_interface, IPackable, IUnpack
 	public static readonly uint CURRVERSION = 1;
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType terrno = TdrError.ErrorType.TDR_NO_ERROR;
-		return terrno;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	/// <summary>
 	/// If packing fails, buffer and usedSize are not changed.
@@ -192,9 +191,7 @@ public class ArmAdvanceCostItemUnit : tsf4g_csharp_interface, IPackable, IUnpack
 		    return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType terrno = getSizeInfo(hostBuf, ref sizeInfo);
-
-		return terrno;
+		return getSizeInfo(hostBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

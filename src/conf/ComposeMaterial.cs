@@ -16,8 +16,7 @@ namespace conf
       public static readonly uint CURRVERSION = 1; 
       public TdrError.ErrorType construct()
       {
-         TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-         return iRet;
+         return TdrError.ErrorType.TDR_NO_ERROR;
       }
 
       /// <summary>
@@ -203,8 +202,7 @@ namespace conf
          else
          {
              TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-             TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+             return getSizeInfo(srcBuf, ref sizeInfo);
          }
       }
 

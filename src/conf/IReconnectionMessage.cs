@@ -36,8 +36,7 @@ public class ResShopDescTab
 	/// </summary>
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	
@@ -325,9 +324,7 @@ public class ResShopDescTab
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	
 	public  TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -362,8 +359,7 @@ public class ResSignIn
 	
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	
@@ -603,9 +599,7 @@ public class ResSignIn
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	
 	public  TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -642,8 +636,7 @@ public class ResSignInTab
 	
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	
@@ -917,9 +910,7 @@ public class ResSignInTab
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	
 	public  TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

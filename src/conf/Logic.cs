@@ -25,8 +25,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType _ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return _ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(
@@ -383,9 +382,7 @@ namespace conf
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType _ret = getSizeInfo(srcBuf, ref sizeInfo );
-
-            return _ret;
+            return getSizeInfo(srcBuf, ref sizeInfo );
         }
 
         /// <summary>
@@ -410,8 +407,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType _ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return _ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(
@@ -808,9 +804,7 @@ namespace conf
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType _ret = getSizeInfo(srcBuf, ref sizeInfo );
-
-            return _ret;
+            return getSizeInfo(srcBuf, ref sizeInfo );
         }
 
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -848,8 +842,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType _ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return _ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(
@@ -1155,9 +1148,7 @@ namespace conf
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType _ret = getSizeInfo(srcBuf, ref sizeInfo );
-
-            return _ret;
+            return getSizeInfo(srcBuf, ref sizeInfo );
         }
 
         /// <summary>

@@ -332,9 +332,7 @@ namespace conf
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>
@@ -363,8 +361,7 @@ namespace conf
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -553,9 +550,7 @@ namespace conf
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -581,8 +576,7 @@ namespace conf
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -798,9 +792,7 @@ namespace conf
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -1177,8 +1177,7 @@ namespace conf
 	        }
 
 	        TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	        TdrError.ErrorType nRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-	        return nRet;
+	        return this.getSizeInfo(srcBuf, ref sizeInfo);
 	    }
 
 	    /// <summary>

@@ -18,9 +18,7 @@ public class ResAddGoldCost: tsf4g_csharp_interface
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(
@@ -244,9 +242,7 @@ public class ResAddGoldCost: tsf4g_csharp_interface
 
 		TdrReadBuf hSrcBuf = new TdrReadBuf(ref buffer, size);
 
-		TdrError.ErrorType ret = getSizeInfo(hSrcBuf, ref sizeInfo);
-
-		return ret;
+		return getSizeInfo(hSrcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(

@@ -24,9 +24,7 @@ public class ResAddTiliCostTab: tsf4g_csharp_interface
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(
@@ -338,9 +336,7 @@ public class ResAddTiliCostTab: tsf4g_csharp_interface
 
 		TdrReadBuf hSrcBuf = new TdrReadBuf(ref buffer, size);
 
-		TdrError.ErrorType ret = getSizeInfo(hSrcBuf, ref sizeInfo);
-
-		return ret;
+		return getSizeInfo(hSrcBuf, ref sizeInfo);
 	}
 
 	/// <summary>

@@ -47,9 +47,7 @@ namespace conf
         /// </summary>
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-    
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer,int size,ref int usedSize, uint cutVer)
         {
@@ -335,8 +333,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf hsb = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = this.getSizeInfo(hsb, ref sizeInfo);
-            return ret;
+            return this.getSizeInfo(hsb, ref sizeInfo);
         }
         /// <summary>
         /// This type defines no size-info field, so this always reports that none is set, whatever
@@ -381,9 +378,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-    
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer,int size,ref int usedSize, uint cutVer)
         {
@@ -567,8 +562,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf hsb = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = this.getSizeInfo(hsb, ref sizeInfo);
-            return ret;
+            return this.getSizeInfo(hsb, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
         {
@@ -609,9 +603,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-    
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer,int size,ref int usedSize, uint cutVer)
         {
@@ -872,8 +864,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf hsb = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = this.getSizeInfo(hsb, ref sizeInfo);
-            return ret;
+            return this.getSizeInfo(hsb, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
         {

@@ -35,8 +35,7 @@ public class ResBossAIAction : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -731,8 +730,7 @@ public class ResBossAIAction : tsf4g_csharp_interface, IPackable, IUnpackable
         }
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-        TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-        return ret;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

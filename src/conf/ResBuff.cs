@@ -39,8 +39,7 @@ public class ResBuff : tsf4g_csharp_interface, IPackable, IUnpackable
 	/// </summary>
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public readonly static uint BASEVERSION = 1;
@@ -974,8 +973,7 @@ public class ResBuff : tsf4g_csharp_interface, IPackable, IUnpackable
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-		TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-		return ret;
+		return this.getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	/// <summary>

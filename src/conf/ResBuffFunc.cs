@@ -29,9 +29,7 @@ public class ResBuffFunc : tsf4g_csharp_interface, IPackable, IUnpackable
     public static readonly uint CURRVERSION = (uint)1;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType rtnCode = TdrError.ErrorType.TDR_NO_ERROR;
-
-        return rtnCode;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     public TdrError.ErrorType pack(ref byte [] buffer, int size, ref int usedSize, uint cutVer)
     {
@@ -299,9 +297,7 @@ public class ResBuffFunc : tsf4g_csharp_interface, IPackable, IUnpackable
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType rtnCode = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return rtnCode;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
     public TdrError.ErrorType  getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
     {

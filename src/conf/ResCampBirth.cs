@@ -40,8 +40,7 @@ public class ResCampBirth : tsf4g_csharp_interface,IPackable,IUnpackable
     public   int iTankIDAfterDead;  //摧毁X-1坦克后生成
     public TdrError.ErrorType construct() 
     {
-	    TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-    	return iRet;
+	    return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     //Pack函数
@@ -406,8 +405,7 @@ public class ResCampBirth : tsf4g_csharp_interface,IPackable,IUnpackable
 		}
 	
 	    	TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	    	TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-	    	return iRet;
+	    	return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     //getSizeInfo函数

@@ -23,8 +23,7 @@ public class ResCampBirthTab : tsf4g_csharp_interface,IPackable,IUnpackable
     public   ResCampBirth[]  astData;
     public TdrError.ErrorType construct() 
     {
-	    TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-    	return iRet;
+	    return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     //Pack函数
@@ -279,8 +278,7 @@ public class ResCampBirthTab : tsf4g_csharp_interface,IPackable,IUnpackable
 		}
 	
 	    	TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	    	TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-	    	return iRet;
+	    	return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     //getSizeInfo函数

@@ -19,9 +19,7 @@ namespace conf
         public static readonly uint CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         /// <summary>
         /// Wraps the caller's array in a write buffer; buffer and usedSize are updated only on
@@ -216,8 +214,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         /// <summary>
         /// This record has no size field, so size lookup always reports that none is set.
@@ -951,8 +948,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         /// <summary>
         /// No size field exists for this record, so this always reports that none is set.

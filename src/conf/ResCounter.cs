@@ -20,8 +20,7 @@ public class ResCounter : tsf4g_csharp_interface, IPackable, IUnpackable
 	public Int32 iLimit;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
     {
@@ -196,8 +195,7 @@ public class ResCounter : tsf4g_csharp_interface, IPackable, IUnpackable
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
 	}
     /// <summary>
     /// This record type carries no size-info prefix, so this always reports that none is set.

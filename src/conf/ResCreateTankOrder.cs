@@ -56,9 +56,7 @@ namespace conf
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 		{
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			
-			return iRet;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -622,8 +620,7 @@ namespace conf
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf= new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		/// <summary>
 		/// There is no size prefix in this format, so this always returns the not-set error,

@@ -24,8 +24,7 @@ public class ResCreateTankOrderTab : tsf4g_csharp_interface,IPackable,IUnpackabl
     public   ResCreateTankOrder[]  astData;
     public TdrError.ErrorType construct() 
     {
-	    TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-    	return iRet;
+	    return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     //Pack函数
@@ -294,8 +293,7 @@ public class ResCreateTankOrderTab : tsf4g_csharp_interface,IPackable,IUnpackabl
 		}
 	
 	    	TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	    	TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-	    	return iRet;
+	    	return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     //getSizeInfo函数

@@ -27,9 +27,7 @@ namespace conf
 		/// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 		{
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			
-			return iRet;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -240,8 +238,7 @@ namespace conf
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf= new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		/// <summary>
 		/// No size prefix is defined for this record, so this always reports that size info is not

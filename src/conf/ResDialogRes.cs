@@ -33,11 +33,7 @@ public class ResDialogRes : tsf4g_csharp_interface, IPackable, IUnpackable {
     public byte bTrigerTime;
 
 	public TdrError.ErrorType construct() {
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-	
-
-				return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	/////////// pack ////////////
@@ -526,8 +522,7 @@ srcBuf.disableEndian();
 		}
 		// create read handler
 		TdrReadBuf rb = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType ret = getSizeInfo(rb, ref sizeInfo);
-		return ret;
+		return getSizeInfo(rb, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

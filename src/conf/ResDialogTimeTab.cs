@@ -17,8 +17,7 @@ namespace conf
 		public int iTotal;
 		public ResDialogTime[] astData;
 		
-		public tsf4g_tdr_csharp.TdrError.ErrorType construct() { tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+		public tsf4g_tdr_csharp.TdrError.ErrorType construct() { return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		/// <summary>
@@ -180,8 +179,7 @@ namespace conf
 			
 			tsf4g_tdr_csharp.TdrReadBuf refBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 			
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(refBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(refBuf, ref sizeInfo);
 		}
 		
 		/// <summary>

@@ -46,9 +46,7 @@ namespace conf
         /// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 		{
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			
-			return iRet;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
         /// <summary>
@@ -425,9 +423,7 @@ namespace conf
 			}
 
 			tsf4g_tdr_csharp.TdrReadBuf hostReadBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(hostReadBuf, ref sizeInfo);
-
-			return iRet;
+			return this.getSizeInfo(hostReadBuf, ref sizeInfo);
         }
 
         /// <summary>

@@ -26,9 +26,7 @@ public class ResExplosion : tsf4g_csharp_interface, IPackable, IUnpackable
     
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-    
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -320,8 +318,7 @@ public class ResExplosion : tsf4g_csharp_interface, IPackable, IUnpackable
         if(buffer.GetLength(0) == 0 || (size > buffer.GetLength(0)))
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
     /// <summary>
     /// No size-info field is defined for this record, so this always reports an error.

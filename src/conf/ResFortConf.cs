@@ -24,8 +24,7 @@ public class ResFortConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
     public static readonly uint BASEVERSION = 1;
     public static readonly uint CURRVERSION = 1;
     public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -334,8 +333,7 @@ public class ResFortConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref  buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType  iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

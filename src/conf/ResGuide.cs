@@ -15,9 +15,7 @@ namespace conf {
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
         public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
             // A size larger than the array is rejected before a write buffer is built over it. A
@@ -262,8 +260,7 @@ namespace conf {
             
             tsf4g_tdr_csharp.TdrReadBuf srcBuf=new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
             
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf,ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf,ref sizeInfo);
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
             // This type has no size-info field, so this always reports
@@ -293,9 +290,7 @@ namespace conf {
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
         public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
             if (buffer == null || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) {
@@ -530,8 +525,7 @@ namespace conf {
             
             tsf4g_tdr_csharp.TdrReadBuf srcBuf=new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
             
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf,ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf,ref sizeInfo);
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
@@ -551,9 +545,7 @@ namespace conf {
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
         public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
             if (buffer == null || 0 == buffer.GetLength(0) || size > buffer.GetLength(0)) {
@@ -697,8 +689,7 @@ namespace conf {
             
             tsf4g_tdr_csharp.TdrReadBuf srcBuf=new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
             
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf,ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf,ref sizeInfo);
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;

@@ -36,12 +36,7 @@ public class ResItemLootSolutionTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.I
 
    public tsf4g_tdr_csharp.TdrError.ErrorType construct()
    {
-      tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-
-
-
-      return ret;
+      return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
    }
 
 
@@ -374,9 +369,7 @@ public class ResItemLootSolutionTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.I
        }
 
        tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-       tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-       return iRet;
+       return getSizeInfo(srcBuf, ref sizeInfo);
    }
 
    /// <summary>

@@ -24,8 +24,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
 		
@@ -289,9 +288,7 @@ namespace conf
             }
              
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 		
         /// <summary>

@@ -26,10 +26,7 @@ public class ResItemPoolTab : tsf4g_csharp_interface, IPackable, IUnpackable
   public static readonly uint CURRVERSION = 1;
   public TdrError.ErrorType construct()
   {
-     TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-			
-		
-		return ret;
+     return TdrError.ErrorType.TDR_NO_ERROR;
   }
   
   /// <summary>
@@ -313,9 +310,7 @@ public class ResItemPoolTab : tsf4g_csharp_interface, IPackable, IUnpackable
 
     TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-    TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-    
-    return iRet;
+    return getSizeInfo(srcBuf, ref sizeInfo);
   }
 
   /// <summary>

@@ -31,9 +31,7 @@ public  class ResLevelUpTab : tsf4g_csharp_interface,IPackable,IUnpackable
 	/** 初始化结构体 */
 	public TdrError.ErrorType construct ()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	
 	/** 将ResLevelUpTab打包 */
@@ -242,8 +240,7 @@ public  class ResLevelUpTab : tsf4g_csharp_interface,IPackable,IUnpackable
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-		return ret;
+		return this.getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

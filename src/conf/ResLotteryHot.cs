@@ -18,8 +18,7 @@ namespace conf
         public static readonly uint CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         /// <summary>
         /// When packing fails, buffer and usedSize are left unchanged. On success, buffer is
@@ -196,8 +195,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         /// <summary>
         /// Size info is never set for this type. This call always reports
@@ -235,8 +233,7 @@ namespace conf
         public static readonly uint CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -430,8 +427,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
         {
@@ -461,8 +457,7 @@ namespace conf
         public static readonly uint CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -706,8 +701,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
         {

@@ -34,8 +34,7 @@ namespace conf
 		/// </summary>
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 
@@ -271,8 +270,7 @@ namespace conf
 		
 			
 			TdrReadBuf srcBuf = new TdrReadBuf( ref buffer, size );
-			TdrError.ErrorType iRet = getSizeInfo( srcBuf, ref sizeInfo );
-			return iRet;
+			return getSizeInfo( srcBuf, ref sizeInfo );
 		}
 
 		public TdrError.ErrorType getSizeInfo( TdrReadBuf srcBuf, ref UInt32 sizeInfo )

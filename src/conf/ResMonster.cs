@@ -31,8 +31,7 @@ namespace conf {
 		public int iItemDrop;
 ///<summary>Create a new instance and initalize it.</summary>
 		public TdrError.ErrorType construct() {
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -285,8 +284,7 @@ namespace conf {
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

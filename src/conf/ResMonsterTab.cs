@@ -25,8 +25,7 @@ namespace conf {
 		public ResMonster[] astMonstersPool;
 ///<summary>Create a new instance and initalize it.</summary>
 		public TdrError.ErrorType construct() {
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
 			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0)){
@@ -198,8 +197,7 @@ namespace conf {
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			var srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo) {

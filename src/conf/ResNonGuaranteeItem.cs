@@ -26,8 +26,7 @@ public class ResNonGuaranteeItem : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPac
 
     public TdrError.ErrorType construct()
     {
-      TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-      return iRet;
+      return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -245,8 +244,7 @@ public class ResNonGuaranteeItem : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPac
         return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
       }
       TdrReadBuf refBeginReadBuf = new TdrReadBuf(ref buffer, size);
-      TdrError.ErrorType iRet = getSizeInfo(refBeginReadBuf, ref sizeInfo);
-      return iRet;
+      return getSizeInfo(refBeginReadBuf, ref sizeInfo);
     }
 
     /// <summary>

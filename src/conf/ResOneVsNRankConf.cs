@@ -18,9 +18,7 @@ public class ResPvpMapInfo : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
     /// </summary>
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -222,9 +220,7 @@ public class ResPvpMapInfo : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
         }
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>
@@ -250,9 +246,7 @@ public class ResPvpAIInfo : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -430,9 +424,7 @@ public class ResPvpAIInfo : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
         }
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public  tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -488,9 +480,7 @@ public class ResOneVsNRankConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -970,9 +960,7 @@ public class ResOneVsNRankConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
         }
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public  tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

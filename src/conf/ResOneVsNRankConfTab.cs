@@ -19,8 +19,7 @@ public class ResOneVsNRankConfTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPa
     public static readonly uint BASEVERSION = 1;
     public static readonly uint CURRVERSION = 1;
     public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -216,8 +215,7 @@ public class ResOneVsNRankConfTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPa
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref  buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType  iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -323,9 +323,7 @@ namespace conf
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 			
-			TdrError.ErrorType terrno = getSizeInfo(srcBuf, ref sizeInfo);
-
-			return terrno;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)

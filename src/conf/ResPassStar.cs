@@ -235,8 +235,7 @@ namespace conf
 				}
 
 				TdrReadBuf srcBuf = new TdrReadBuf(ref buffer ,size);
-				TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-				return iRet;
+				return this.getSizeInfo(srcBuf, ref sizeInfo);
 			}
 
 
@@ -285,8 +284,7 @@ namespace conf
 		/// </summary>
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 
@@ -648,8 +646,7 @@ namespace conf
 				}
 
 				TdrReadBuf srcBuf = new TdrReadBuf(ref buffer ,size);
-				TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-				return iRet;
+				return this.getSizeInfo(srcBuf, ref sizeInfo);
 			}
 
 
@@ -691,8 +688,7 @@ namespace conf
 
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 
@@ -919,8 +915,7 @@ namespace conf
 				}
 
 				TdrReadBuf srcBuf = new TdrReadBuf(ref buffer ,size);
-				TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-				return iRet;
+				return this.getSizeInfo(srcBuf, ref sizeInfo);
 			}
 
 

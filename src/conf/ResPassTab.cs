@@ -271,8 +271,7 @@ namespace conf
 			}
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet =  getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)

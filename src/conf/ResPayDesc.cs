@@ -62,9 +62,7 @@ namespace conf
         public TdrError.ErrorType construct()
         {
             // Nothing to build: the record has no variable-sized root.
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /*
@@ -641,9 +639,7 @@ namespace conf
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /*

@@ -33,9 +33,7 @@ namespace conf
         */
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /*
@@ -323,9 +321,7 @@ namespace conf
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /*

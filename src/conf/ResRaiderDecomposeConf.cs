@@ -14,8 +14,7 @@ public class ResRaiderDecompose	: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 	public static readonly uint CURRVERSION = 1;
 
 	public TdrError.ErrorType construct() {
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	public TdrError.ErrorType pack( ref Byte[] buffer, int size, ref int usedSize, uint cutVer) {
 		if ((buffer == null) || (buffer.GetLength(0) == 0) || (size > buffer.GetLength(0))) {
@@ -152,8 +151,7 @@ public class ResRaiderDecompose	: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	/// <summary>
 	/// Size information is not defined for this record, so this always returns
@@ -191,8 +189,7 @@ public class ResRaiderDecomposeConf	: tsf4g_csharp_interface, tsf4g_tdr_csharp.I
 	public TdrError.ErrorType construct() {
 		// Nothing is reset here. Unlike ResRaiderTab.construct, the fields and arrays keep
 		// whatever values they had.
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	public TdrError.ErrorType pack( ref Byte[] buffer, int size, ref int usedSize, uint cutVer) {
 		if ((buffer == null) || (buffer.GetLength(0) == 0) || (size > buffer.GetLength(0))) {
@@ -403,8 +400,7 @@ public class ResRaiderDecomposeConf	: tsf4g_csharp_interface, tsf4g_tdr_csharp.I
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo) {
 		return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;

@@ -46,9 +46,7 @@ namespace conf
 		
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         //下列三种 pack unpack load 任选一种
@@ -283,8 +281,7 @@ namespace conf
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)

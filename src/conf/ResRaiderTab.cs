@@ -231,8 +231,7 @@ public class ResRaiderTab	: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo) {
 		return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;

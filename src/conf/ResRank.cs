@@ -39,9 +39,7 @@ public  class ResRank : tsf4g_csharp_interface,IPackable,IUnpackable
 	/** 初始化结构体 */
 	public TdrError.ErrorType construct ()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	
 	/** 将ResRank打包 */
@@ -256,8 +254,7 @@ public  class ResRank : tsf4g_csharp_interface,IPackable,IUnpackable
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-		return ret;
+		return this.getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	
 	/// <summary>

@@ -33,9 +33,7 @@ namespace conf
     /// </summary>
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 	    public TdrError.ErrorType pack(ref byte[] buffer, int size,
@@ -352,9 +350,7 @@ namespace conf
 		    }
 		
 		    TdrReadBuf refBuf = new TdrReadBuf(ref buffer, size);
-		    TdrError.ErrorType iRet = getSizeInfo(refBuf, ref sizeInfo);
-
-            return iRet;
+		    return getSizeInfo(refBuf, ref sizeInfo);
 	    }
 	    
 	    /// <summary>
@@ -400,9 +396,7 @@ namespace conf
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 	    public TdrError.ErrorType pack(ref byte[] buffer, int size,
@@ -658,9 +652,7 @@ namespace conf
 		    }
 		
 		    TdrReadBuf refBuf = new TdrReadBuf(ref buffer, size);
-		    TdrError.ErrorType iRet = getSizeInfo(refBuf, ref sizeInfo);
-
-            return iRet;
+		    return getSizeInfo(refBuf, ref sizeInfo);
 	    }
 	    
 	    public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -701,9 +693,7 @@ namespace conf
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 	    public TdrError.ErrorType pack(ref byte[] buffer, int size,
@@ -997,9 +987,7 @@ namespace conf
 		    }
 		
 		    TdrReadBuf refBuf = new TdrReadBuf(ref buffer, size);
-		    TdrError.ErrorType iRet = getSizeInfo(refBuf, ref sizeInfo);
-
-            return iRet;
+		    return getSizeInfo(refBuf, ref sizeInfo);
 	    }
 	    
 	    public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

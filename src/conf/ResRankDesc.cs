@@ -26,8 +26,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
     public static readonly uint LENGTH_szDesc = 1024;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     public TdrError.ErrorType pack(
              ref byte[] buffer,
@@ -806,9 +805,7 @@ public class ResRankDesc: tsf4g_csharp_interface , IPackable , IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
 
-        TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -24,8 +24,7 @@ public class ResRankTab: tsf4g_csharp_interface , IPackable , IUnpackable
     public static readonly uint CURRVERSION = 1;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     /// <summary>
     /// Wrapper over a raw byte array. The buffer is rejected if it is null, empty or shorter than
@@ -337,9 +336,7 @@ public class ResRankTab: tsf4g_csharp_interface , IPackable , IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
 
-        TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -24,9 +24,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType _error = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return _error;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public  TdrError.ErrorType pack(ref byte[] buffer , int size , ref int usedSize , uint cutVer )
@@ -267,8 +265,7 @@ namespace conf
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer , size);
             
-            TdrError.ErrorType _error = getSizeInfo( srcBuf , ref sizeInfo );
-            return _error;
+            return getSizeInfo( srcBuf , ref sizeInfo );
         }
 
         public  TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf , ref UInt32 sizeInfo )
@@ -305,9 +302,7 @@ namespace conf
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType _error = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return _error;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public  TdrError.ErrorType pack(ref byte[] buffer , int size , ref int usedSize , uint cutVer )
@@ -581,8 +576,7 @@ namespace conf
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer , size);
             
-            TdrError.ErrorType _error = getSizeInfo( srcBuf , ref sizeInfo );
-            return _error;
+            return getSizeInfo( srcBuf , ref sizeInfo );
         }
 
         public  TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf , ref UInt32 sizeInfo )

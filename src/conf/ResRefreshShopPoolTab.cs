@@ -36,8 +36,7 @@ public class ResRefreshShopPoolTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.IP
 
     public TdrError.ErrorType construct()
     {
-      TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-      return iRet;
+      return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -239,8 +238,7 @@ public class ResRefreshShopPoolTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.IP
         return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
       }
       TdrReadBuf refBeginReadBuf = new TdrReadBuf(ref buffer, size);
-      TdrError.ErrorType iRet = getSizeInfo(refBeginReadBuf, ref sizeInfo);
-      return iRet;
+      return getSizeInfo(refBeginReadBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -18,9 +18,7 @@ namespace conf{
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 		{
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-			return ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -359,9 +357,7 @@ namespace conf{
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-			
-			return ret;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>
@@ -409,9 +405,7 @@ namespace conf{
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 		{
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-			return ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -956,9 +950,7 @@ namespace conf{
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-			
-			return ret;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -71,8 +71,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
     /// </summary>
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -1250,8 +1249,7 @@ public class ResSkill : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

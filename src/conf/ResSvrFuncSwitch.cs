@@ -19,8 +19,7 @@ namespace conf
 
         public ErrorType construct()
         {
-            ErrorType terr = ErrorType.TDR_NO_ERROR;
-            return terr;
+            return ErrorType.TDR_NO_ERROR;
         }
 
         public ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -226,8 +225,7 @@ namespace conf
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            ErrorType terr = getSizeInfo(srcBuf, ref sizeInfo);
-            return terr;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -23,8 +23,7 @@ public class ResTankArmItemTab : tsf4g_csharp_interface, IPackable, IUnpackable
 	public static readonly uint CURRVERSION = 1;
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType terrno = TdrError.ErrorType.TDR_NO_ERROR;
-		return terrno;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	/// <summary>
 	/// On success the buffer reference and usedSize are replaced from the write buffer; on failure
@@ -290,9 +289,7 @@ public class ResTankArmItemTab : tsf4g_csharp_interface, IPackable, IUnpackable
 		    return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType terrno = getSizeInfo(hostBuf, ref sizeInfo);
-
-		return terrno;
+		return getSizeInfo(hostBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

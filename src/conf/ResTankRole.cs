@@ -1190,8 +1190,7 @@ namespace conf
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf,ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf,ref sizeInfo);
 		}
 		/// <summary>
 		/// This row type defines no size field, so this always reports that no size info is set,

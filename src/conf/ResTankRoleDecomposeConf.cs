@@ -38,8 +38,7 @@ public class ResTankRoleDecomposeConf : tsf4g_csharp_interface, IPackable, IUnpa
 	}
 	public ErrorType construct()
 	{
-		ErrorType tRet = ErrorType.TDR_NO_ERROR;
-		return tRet;
+		return ErrorType.TDR_NO_ERROR;
 	}
 	/// <summary>
 	/// On failure neither buffer nor usedSize is written, so a caller keeps its old values.
@@ -363,8 +362,7 @@ public class ResTankRoleDecomposeConf : tsf4g_csharp_interface, IPackable, IUnpa
 			return ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		ErrorType tRet = getSizeInfo (srcBuf, ref sizeInfo);
-	    return tRet;
+		return getSizeInfo (srcBuf, ref sizeInfo);
 	}
 	/// <summary>
 	/// Always returns TDR_ERR_HAVE_NOT_SET_SIZEINFO and leaves sizeInfo untouched.

@@ -30,8 +30,7 @@ public class ResTankRoleDecomposeConfTab : tsf4g_csharp_interface, IPackable, IU
 	}
 	public ErrorType construct()
 	{
-		ErrorType tRet = ErrorType.TDR_NO_ERROR;
-		return tRet;
+		return ErrorType.TDR_NO_ERROR;
 	}
 	public ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 	{
@@ -313,8 +312,7 @@ public class ResTankRoleDecomposeConfTab : tsf4g_csharp_interface, IPackable, IU
 			return ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		ErrorType tRet = getSizeInfo (srcBuf, ref sizeInfo);
-	    return tRet;
+		return getSizeInfo (srcBuf, ref sizeInfo);
 	}
 	public ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
 	{

@@ -21,8 +21,7 @@ public class ResTankRoleLevelConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPa
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -222,8 +221,7 @@ public class ResTankRoleLevelConf : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPa
         }
 
         tsf4g_tdr_csharp.TdrReadBuf buf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(buf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(buf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref UInt32 sizeInfo)

@@ -18,8 +18,7 @@ public class ResTankRoleLevelCostConf : tsf4g_csharp_interface, tsf4g_tdr_csharp
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -190,8 +189,7 @@ public class ResTankRoleLevelCostConf : tsf4g_csharp_interface, tsf4g_tdr_csharp
         }
 
         tsf4g_tdr_csharp.TdrReadBuf buf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(buf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(buf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref UInt32 sizeInfo)

@@ -251,9 +251,7 @@ namespace conf {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
@@ -437,9 +435,7 @@ namespace conf {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
@@ -669,9 +665,7 @@ namespace conf {
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>

@@ -28,8 +28,7 @@ public class ResTankRoleRankCostConf : tsf4g_csharp_interface, IPackable, IUnpac
     
     public  TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -262,9 +261,7 @@ public class ResTankRoleRankCostConf : tsf4g_csharp_interface, IPackable, IUnpac
         }
         
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

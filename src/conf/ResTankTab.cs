@@ -315,8 +315,7 @@ namespace conf
 
 			tsf4g_tdr_csharp.TdrReadBuf theSrcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(theSrcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(theSrcBuf, ref sizeInfo);
 		}		
  		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(
                            tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -38,9 +38,7 @@ public class ResTankTargetLock : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct ()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet; 
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR; 
     }
 
 
@@ -520,9 +518,7 @@ public class ResTankTargetLock : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf (ref buffer, size);
         
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo (srcBuf, ref sizeInfo);
-        
-        return  iRet;
+        return getSizeInfo (srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -26,9 +26,7 @@ public class ResTankTargetLockTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPa
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct ()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet; 
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR; 
     }
 
 
@@ -271,9 +269,7 @@ public class ResTankTargetLockTab : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPa
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf (ref buffer, size);
         
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo (srcBuf, ref sizeInfo);
-        
-        return  iRet;
+        return getSizeInfo (srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo (tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

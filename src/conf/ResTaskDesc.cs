@@ -1147,8 +1147,7 @@ namespace conf
 			}
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-			TdrError.ErrorType terr = getSizeInfo(srcBuf,ref sizeInfo);
-			return terr;
+			return getSizeInfo(srcBuf,ref sizeInfo);
 		}
 
 		/// <summary>

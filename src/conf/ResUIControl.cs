@@ -33,8 +33,7 @@ public class ResUIControl : tsf4g_csharp_interface, IPackable, IUnpackable
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(ref Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -555,8 +554,7 @@ public class ResUIControl : tsf4g_csharp_interface, IPackable, IUnpackable
 		}
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	/// <summary>
@@ -595,8 +593,7 @@ public class ResUIControlTab : tsf4g_csharp_interface, IPackable, IUnpackable
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(ref Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -875,8 +872,7 @@ public class ResUIControlTab : tsf4g_csharp_interface, IPackable, IUnpackable
 		}
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
@@ -903,8 +899,7 @@ public class ResAddTiliCost : tsf4g_csharp_interface, IPackable, IUnpackable
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(ref Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -1081,8 +1076,7 @@ public class ResAddTiliCost : tsf4g_csharp_interface, IPackable, IUnpackable
 		}
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)

@@ -48,10 +48,7 @@ namespace conf{
 		/// </summary>
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-	
-
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
         
 		// 序列化函数
@@ -551,9 +548,7 @@ namespace conf{
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-			
-			return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
         /// <summary>

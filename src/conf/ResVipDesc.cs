@@ -52,9 +52,7 @@ namespace conf
 
 		public TdrError.ErrorType construct() 
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -968,9 +966,7 @@ namespace conf
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 			
 		}
 		

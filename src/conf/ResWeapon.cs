@@ -66,9 +66,7 @@ public class ResWeapon : tsf4g_csharp_interface, IPackable, IUnpackable
 	///</summary>
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(
@@ -1038,9 +1036,7 @@ public class ResWeapon : tsf4g_csharp_interface, IPackable, IUnpackable
 		// size check 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 			
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	///<summary>

@@ -22,9 +22,7 @@ public class ResWeaponWipeTab : tsf4g_csharp_interface, IPackable, IUnpackable
     
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-    
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -211,8 +209,7 @@ public class ResWeaponWipeTab : tsf4g_csharp_interface, IPackable, IUnpackable
         if(buffer.GetLength(0) == 0 || (size > buffer.GetLength(0)))
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
     {

@@ -23,8 +23,7 @@ public class RobotTankArm : tsf4g_csharp_interface, IPackable, IUnpackable
 	}
 	public ErrorType construct()
 	{
-		ErrorType tRet = ErrorType.TDR_NO_ERROR;
-		return tRet;
+		return ErrorType.TDR_NO_ERROR;
 	}
 	/// <summary>
 	/// buffer and usedSize change only on success; for one record usedSize is 6.
@@ -255,8 +254,7 @@ public class RobotTankArm : tsf4g_csharp_interface, IPackable, IUnpackable
 			return ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		ErrorType tRet = getSizeInfo (srcBuf, ref sizeInfo);
-	    return tRet;
+		return getSizeInfo (srcBuf, ref sizeInfo);
 	}
 	/// <summary>
 	/// Always returns TDR_ERR_HAVE_NOT_SET_SIZEINFO and leaves sizeInfo untouched.

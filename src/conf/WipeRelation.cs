@@ -25,8 +25,7 @@ namespace conf
 
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
     
         /// <summary>
@@ -244,9 +243,7 @@ namespace conf
             }
     
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
     
         /// <summary>

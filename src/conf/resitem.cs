@@ -46,10 +46,7 @@ namespace conf
 		/// </summary>
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 		{
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-
-			return iRet;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 
 		}
 
@@ -1167,8 +1164,7 @@ namespace conf
 
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 
 		}
 

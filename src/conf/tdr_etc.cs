@@ -24,8 +24,7 @@ namespace conf
         public static readonly uint CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -245,8 +244,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         /// <summary>
         /// No size-info field is defined for this type, so this always reports that none is set.
@@ -277,8 +275,7 @@ namespace conf
         public static readonly uint LENGTH_szName = 64;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -499,8 +496,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
         {
@@ -524,8 +520,7 @@ namespace conf
         public static readonly uint CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -690,8 +685,7 @@ namespace conf
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
         {
