@@ -15,9 +15,7 @@ public class AccountGid : tsf4g_csharp_interface, IPackable, IUnpackable {
     public static readonly uint CURRVERSION = 1;
 
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType _ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-        return _ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 

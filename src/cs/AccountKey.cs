@@ -17,8 +17,7 @@ namespace cs
         /// </summary>
         public TdrError.ErrorType construct()
         {
-              TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+              return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -219,8 +218,7 @@ namespace cs
                   return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
               TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-              TdrError.ErrorType ret = getSizeInfo(srcBuf, ref  sizeInfo);
-              return ret;
+              return getSizeInfo(srcBuf, ref  sizeInfo);
         }
         /// <summary>
         /// This type stores no size information; callers always get this error.

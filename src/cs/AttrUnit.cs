@@ -19,8 +19,7 @@ namespace cs
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			 TdrError.ErrorType TdrError_ErrorID_iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			 return TdrError_ErrorID_iRet;
+			 return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -244,8 +243,7 @@ namespace cs
 				 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType ret = this.getSizeInfo( srcBuf, ref sizeInfo);
-			return ret;
+			return this.getSizeInfo( srcBuf, ref sizeInfo);
 		}
 		/// <summary>
 		/// AttrUnit carries no size-info field, so this always returns the not-set error.

@@ -217,8 +217,7 @@ namespace cs
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -408,8 +407,7 @@ namespace cs
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref UInt32 sizeInfo)
         {
@@ -436,8 +434,7 @@ namespace cs
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -626,8 +623,7 @@ namespace cs
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref UInt32 sizeInfo)
         {
@@ -651,8 +647,7 @@ namespace cs
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
         {
@@ -810,8 +805,7 @@ namespace cs
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref UInt32 sizeInfo)
         {

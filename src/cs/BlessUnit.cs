@@ -17,8 +17,7 @@ public class BlessUnit : tsf4g_csharp_interface, IPackable, IUnpackable
 	public uint dwFreeResetTime;
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	/// <summary>
@@ -231,8 +230,7 @@ public class BlessUnit : tsf4g_csharp_interface, IPackable, IUnpackable
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	/// <summary>

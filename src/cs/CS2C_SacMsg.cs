@@ -15,8 +15,7 @@ public class CSShopRefreshC : tsf4g_csharp_interface, IPackable, IUnpackable {
     public Byte bMallTabID;
 
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack( ref Byte[] buffer,int size,ref int usedSize,uint cutVer) {
@@ -231,9 +230,7 @@ public class CSShopRefreshC : tsf4g_csharp_interface, IPackable, IUnpackable {
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size );
-        TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo( TdrReadBuf srcBuf, ref uint sizeInfo){
@@ -445,8 +442,7 @@ public class CSShopC : tsf4g_csharp_interface, IPackable, IUnpackable {
     public CSShopReq stData;
 
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack( ref Byte[] buffer,int size,ref int usedSize,uint cutVer) {
@@ -652,9 +648,7 @@ public class CSShopC : tsf4g_csharp_interface, IPackable, IUnpackable {
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size );
-        TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo( TdrReadBuf srcBuf, ref uint sizeInfo){

@@ -35,9 +35,7 @@ namespace cs
 
         public ErrorType construct()
         {
-            ErrorType ret = ErrorType.TDR_NO_ERROR;
-            
-            return ret;
+            return ErrorType.TDR_NO_ERROR;
         }
 
         /// <summary>
@@ -320,8 +318,7 @@ namespace cs
             
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
             
-            ErrorType error = this.getSizeInfo(srcBuf, ref sizeInfo);                    
-            return error;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }       
 
         public ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

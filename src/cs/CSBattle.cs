@@ -24,8 +24,7 @@ public class CSBattleReviveC : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 
@@ -260,9 +259,7 @@ public class CSBattleReviveC : tsf4g_csharp_interface, IPackable, IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>
@@ -292,8 +289,7 @@ public class CSBattleReviveS : tsf4g_csharp_interface, IPackable, IUnpackable
     public byte bType;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 
@@ -452,9 +448,7 @@ public class CSBattleReviveS : tsf4g_csharp_interface, IPackable, IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -482,8 +476,7 @@ public class CSBattleSweepC : tsf4g_csharp_interface, IPackable, IUnpackable
     public byte bSweepCount;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 
@@ -669,9 +662,7 @@ public class CSBattleSweepC : tsf4g_csharp_interface, IPackable, IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -701,8 +692,7 @@ public class CSBattleSweepS : tsf4g_csharp_interface, IPackable, IUnpackable
     public byte bFinishCount;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 
@@ -938,9 +928,7 @@ public class CSBattleSweepS : tsf4g_csharp_interface, IPackable, IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -24,10 +24,7 @@ namespace cs
 
        public tsf4g_tdr_csharp.TdrError.ErrorType construct()
        {
-           tsf4g_tdr_csharp.TdrError.ErrorType terr_ = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-       
-           return terr_;
+           return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
        }
 
        public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer , int size, ref int usedSize, uint cutVer) 
@@ -280,8 +277,7 @@ namespace cs
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo( tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) 
         {

@@ -210,9 +210,7 @@ namespace cs {
 			/// whatever a previous use left in them.
 			/// </summary>
 			public TdrError.ErrorType construct() {
-				TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-				return ret;
+				return TdrError.ErrorType.TDR_NO_ERROR;
 			}
 			  
 			public TdrError.ErrorType pack(ref byte[] buffer, int size, 
@@ -351,8 +349,7 @@ namespace cs {
 				if (0 == buffer.GetLength(0) || size > buffer.GetLength(0) )
 					return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 				TdrReadBuf srcBuf = new TdrReadBuf( ref buffer, size); 
-				TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-				return iRet;
+				return getSizeInfo(srcBuf, ref sizeInfo);
 			}			
 			    			
 			/// <summary>

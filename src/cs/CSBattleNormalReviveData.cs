@@ -22,9 +22,7 @@ namespace cs
 		
 			        public tsf4g_tdr_csharp.TdrError.ErrorType construct() 
 			        {
-		            tsf4g_tdr_csharp.TdrError.ErrorType nRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-					
-					return nRet;
+		            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		        }
 
 			/// <summary>
@@ -218,9 +216,7 @@ namespace cs
 
 			tsf4g_tdr_csharp.TdrReadBuf hostReadBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet= this.getSizeInfo(hostReadBuf, ref sizeInfo);
-			
-			return iRet;
+			return this.getSizeInfo(hostReadBuf, ref sizeInfo);
 		}
 
 		// 当级读缓冲区buffer中的偏移位置开始计算变长结构体的大小

@@ -24,9 +24,7 @@ namespace cs
 		
 			        public tsf4g_tdr_csharp.TdrError.ErrorType construct() 
 			        {
-		            tsf4g_tdr_csharp.TdrError.ErrorType nRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-					
-					return nRet;
+		            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		        }
 
 			public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size,ref int usedSize, uint cutOffVersion)
@@ -272,9 +270,7 @@ namespace cs
 
 			tsf4g_tdr_csharp.TdrReadBuf hostReadBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet= this.getSizeInfo(hostReadBuf, ref sizeInfo);
-			
-			return iRet;
+			return this.getSizeInfo(hostReadBuf, ref sizeInfo);
 		}
 
 		// 当级读缓冲区buffer中的偏移位置开始计算变长结构体的大小

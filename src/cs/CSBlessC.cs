@@ -27,8 +27,7 @@ public class CSBlessC : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -206,9 +205,7 @@ public class CSBlessC : tsf4g_csharp_interface, IPackable, IUnpackable
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
     /// <summary>
     /// This message defines no size-info field, so the method always reports an error and never

@@ -24,8 +24,7 @@ public class CSBlessS : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -216,9 +215,7 @@ public class CSBlessS : tsf4g_csharp_interface, IPackable, IUnpackable
             return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
     /// <summary>
     /// No size-info field is defined for this message, so the method always reports an error and

@@ -22,9 +22,7 @@ namespace cs
         /// </summary>
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-    
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -275,9 +273,7 @@ namespace cs
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -307,9 +303,7 @@ namespace cs
 
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-    
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -514,9 +508,7 @@ namespace cs
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -545,9 +537,7 @@ namespace cs
 
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-    
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -724,9 +714,7 @@ namespace cs
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -755,9 +743,7 @@ namespace cs
 
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-    
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -930,9 +916,7 @@ namespace cs
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -275,8 +275,7 @@ public class CSFriendC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf
         /// </summary>
         public tsf4g_tdr_csharp.TdrError.ErrorType construct () 
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         } 
         
         public tsf4g_tdr_csharp.TdrError.ErrorType pack (ref byte[] buffer,
@@ -546,10 +545,7 @@ public class CSFriendC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet 
-                = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(
@@ -835,8 +831,7 @@ public class CSFriendS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf
         
         public tsf4g_tdr_csharp.TdrError.ErrorType construct () 
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         } 
         
         public tsf4g_tdr_csharp.TdrError.ErrorType pack (ref byte[] buffer,
@@ -1120,10 +1115,7 @@ public class CSFriendS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet 
-                = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(

@@ -35,10 +35,7 @@ namespace cs
         
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            
-    
-            return ret;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
     
         //pack
@@ -330,8 +327,7 @@ namespace cs
             }
             
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-            tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -18,8 +18,7 @@ public class CSGameDataSyncReply: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -220,9 +219,7 @@ public class CSGameDataSyncReply: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -23,9 +23,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /// <summary>
@@ -252,9 +250,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>

@@ -40,8 +40,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -477,8 +476,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         
         /// <summary>

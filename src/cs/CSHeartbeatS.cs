@@ -12,8 +12,7 @@ namespace cs
 
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /// <summary>
@@ -188,9 +187,7 @@ namespace cs
             }
 
             tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>

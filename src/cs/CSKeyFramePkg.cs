@@ -19,8 +19,7 @@ public class CSKeyFramePkg : tsf4g_csharp_interface, IPackable, IUnpackable
     public static readonly uint CURRVERSION = 1;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     /// <summary>
     /// On success the buffer reference and usedSize are replaced with what the write buffer
@@ -237,9 +236,7 @@ public class CSKeyFramePkg : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

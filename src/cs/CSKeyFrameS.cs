@@ -23,8 +23,7 @@ public class CSKeyFrameS : tsf4g_csharp_interface, IPackable, IUnpackable
     public static readonly uint CURRVERSION = 1;
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
     {
@@ -302,9 +301,7 @@ public class CSKeyFrameS : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -359,8 +359,7 @@ namespace cs {
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-			return ret;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public TdrError.ErrorType getSizeInfo( TdrReadBuf srcBuf, ref UInt32 sizeInfo) 

@@ -14,8 +14,7 @@ public class CSLotteryOpData : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackabl
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -177,9 +176,7 @@ public class CSLotteryOpData : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackabl
       }
 
       tsf4g_tdr_csharp.TdrReadBuf destBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-      tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(destBuf, ref sizeInfo);
-
-      return ret;
+      return getSizeInfo(destBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

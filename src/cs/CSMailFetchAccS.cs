@@ -22,8 +22,7 @@ namespace cs
 		public readonly static uint CURRVERSION = 1;
 		public ErrorType construct()
 		{
-			ErrorType iRet = ErrorType.TDR_NO_ERROR; 
-			return iRet;
+			return ErrorType.TDR_NO_ERROR;
 		}
 		/// <summary>
 		/// Validates the buffer before packing. The caller's buffer and usedSize are set only on
@@ -213,8 +212,7 @@ namespace cs
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		public ErrorType getSizeInfo( TdrReadBuf srcBuf, ref uint sizeInfo)

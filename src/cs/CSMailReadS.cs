@@ -22,8 +22,7 @@ namespace cs
 		public readonly static uint CURRVERSION = 1;
 		public ErrorType construct()
 		{
-			ErrorType iRet = ErrorType.TDR_NO_ERROR; 
-			return iRet;
+			return ErrorType.TDR_NO_ERROR;
 		}
 		/// <summary>
 		/// Rejects a null or empty buffer, or a size larger than the array. On success the buffer
@@ -193,8 +192,7 @@ namespace cs
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		public ErrorType getSizeInfo( TdrReadBuf srcBuf, ref uint sizeInfo)

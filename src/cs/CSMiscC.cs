@@ -19,10 +19,7 @@ namespace cs
           public static readonly uint CURRVERSION = 1;
           public TdrError.ErrorType construct()
           {
-              TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-    
-
-              return iRet;
+              return TdrError.ErrorType.TDR_NO_ERROR;
           }
           public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
           {
@@ -224,8 +221,7 @@ namespace cs
               }
 
               TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-              TdrError.ErrorType iRet = getSizeInfo(hostBuf, ref sizeInfo);
-              return iRet;
+              return getSizeInfo(hostBuf, ref sizeInfo);
           }
           public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
           {

@@ -27,8 +27,7 @@ public class CSMove: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4g_t
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -318,9 +317,7 @@ public class CSMove: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4g_t
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

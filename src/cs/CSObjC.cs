@@ -16,8 +16,7 @@ namespace cs{
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		/// <summary>
@@ -224,9 +223,7 @@ namespace cs{
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		/// <summary>
@@ -249,8 +246,7 @@ namespace cs{
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -417,9 +413,7 @@ namespace cs{
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -455,8 +449,7 @@ namespace cs{
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -770,9 +763,7 @@ namespace cs{
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

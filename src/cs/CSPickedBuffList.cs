@@ -22,8 +22,7 @@ namespace cs
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-			return ret;	
+			return TdrError.ErrorType.TDR_NO_ERROR;	
 		}
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
@@ -269,9 +268,7 @@ namespace cs
 			}
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 			
-			TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-			
-			return ret;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
 		{

@@ -29,9 +29,7 @@ namespace cs
 
         public ErrorType construct()
         {
-            ErrorType ret = ErrorType.TDR_NO_ERROR;
-            
-            return ret;
+            return ErrorType.TDR_NO_ERROR;
         }
 
         /// <summary>
@@ -276,8 +274,7 @@ namespace cs
             
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
             
-            ErrorType error = this.getSizeInfo(srcBuf, ref sizeInfo);                    
-            return error;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }       
 
         /// <summary>

@@ -20,9 +20,7 @@ public class CSGameScore : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
     /// </summary>
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return ret;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -226,9 +224,7 @@ public class CSGameScore : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
         }
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -276,9 +272,7 @@ public class CSLootInfoS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return ret;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -775,9 +769,7 @@ public class CSLootInfoS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
         }
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -809,9 +801,7 @@ public class CSLootNotifyS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return ret;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -1086,9 +1076,7 @@ public class CSLootNotifyS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
         }
 
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -27,9 +27,7 @@ namespace cs
         /// </summary>
         public  tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-	        tsf4g_tdr_csharp.TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-        	
-	        return result;
+	        return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /// <summary>
@@ -377,9 +375,7 @@ namespace cs
 	        }
         	
 	        TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-	        tsf4g_tdr_csharp.TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-	        
-	        return ret;
+	        return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>

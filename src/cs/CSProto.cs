@@ -80,8 +80,7 @@ namespace cs{
 		}
 
 		public	tsf4g_tdr_csharp.TdrError.ErrorType construct(){
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet=tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -266,8 +265,7 @@ namespace cs{
 			if (size > buffer.GetLength(0)){ return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER; }
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf=new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);			
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public	tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo){
@@ -510,8 +508,7 @@ namespace cs{
 		}
 
 		public	tsf4g_tdr_csharp.TdrError.ErrorType construct(){
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet=tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public	tsf4g_tdr_csharp.TdrError.ErrorType pack(ref Device[] buffer, int size, ref int usedSize, UInt32 cutVer){
@@ -662,8 +659,7 @@ namespace cs{
 			if (size > buffer.GetLength(0)){ return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER; }
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf=new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);			
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

@@ -18,8 +18,7 @@ namespace cs
         */
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /**
@@ -247,9 +246,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -540,9 +537,7 @@ namespace cs
         */
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /**
@@ -792,9 +787,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -13,8 +13,7 @@ public class CSQuickBegin: tsf4g_csharp_interface, IPackable, IUnpackable
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType terror=TdrError.ErrorType.TDR_NO_ERROR;
-		return terror;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack( ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -173,8 +172,7 @@ public class CSQuickBegin: tsf4g_csharp_interface, IPackable, IUnpackable
 		}
 
 		TdrReadBuf srcBuf = new TdrReadBuf( ref buffer, size);
-		TdrError.ErrorType terror = getSizeInfo( srcBuf, ref sizeInfo);
-		return terror;
+		return getSizeInfo( srcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(  TdrReadBuf srcBuf, ref UInt32 sizeInfo)

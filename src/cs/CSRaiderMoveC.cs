@@ -16,8 +16,7 @@ namespace cs {
 			stItemB = new CSRaiderMoveItem();
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType rtn = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return rtn;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
 			if ((buffer == null) || ((buffer.GetLength(0)) == 0) || (size > buffer.GetLength(0))) {
@@ -159,8 +158,7 @@ namespace cs {
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf destBuffer = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-			tsf4g_tdr_csharp.TdrError.ErrorType rtn = this.getSizeInfo(destBuffer,ref sizeInfo);
-			return rtn;
+			return this.getSizeInfo(destBuffer,ref sizeInfo);
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
 			// This structure carries no size field, so this always reports that size info is

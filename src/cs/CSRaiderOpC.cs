@@ -14,8 +14,7 @@ namespace cs {
 			stRaiderOpData = new CSRaiderOpDataC();
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType rtn = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return rtn;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
 			if ((buffer == null) || ((buffer.GetLength(0)) == 0) || (size > buffer.GetLength(0))) {
@@ -152,8 +151,7 @@ namespace cs {
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf destBuffer = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-			tsf4g_tdr_csharp.TdrError.ErrorType rtn = this.getSizeInfo(destBuffer,ref sizeInfo);
-			return rtn;
+			return this.getSizeInfo(destBuffer,ref sizeInfo);
 		}
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
 			// No size field is defined for this message, so this always returns the not-set error.

@@ -18,8 +18,7 @@ namespace cs
 
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType terrno = TdrError.ErrorType.TDR_NO_ERROR;
-			return terrno;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 
@@ -223,8 +222,7 @@ namespace cs
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}		
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-			TdrError.ErrorType terrno = getSizeInfo(srcBuf, ref sizeInfo);
-			return terrno;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

@@ -25,8 +25,7 @@ public int iNextSystemRefreshTime;
 
 public TdrError.ErrorType construct()
 {
-  TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-  return ret;
+  return TdrError.ErrorType.TDR_NO_ERROR;
 }
 
 public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -282,8 +281,7 @@ public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo
 		return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
     }
    TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-   TdrError.ErrorType ret = this.getSizeInfo ( srcBuf, ref sizeInfo);
-   return ret;
+   return this.getSizeInfo ( srcBuf, ref sizeInfo);
 
 }
 public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

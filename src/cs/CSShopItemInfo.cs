@@ -32,8 +32,7 @@ public class CSShopItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        return ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
     
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -824,9 +823,7 @@ public class CSShopItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-        TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return ret;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -237,9 +237,7 @@ namespace cs
 		/// </summary>
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-			
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
@@ -411,8 +409,7 @@ namespace cs
 			}
 			TdrReadBuf srcBuf;
 			srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;                 
+			return getSizeInfo(srcBuf, ref sizeInfo);                 
 		}
 		/// <summary>
 		/// The message carries no size field. This always fails, so a frame length cannot be read

@@ -16,8 +16,7 @@ namespace cs {
 	  public static readonly uint CURRVERSION = 0x1;
 
 	  public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-		  tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return ret;
+		  return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	  }
 
 	  public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
@@ -206,9 +205,7 @@ namespace cs {
 		}
 
 		tsf4g_tdr_csharp.TdrReadBuf destBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-		tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(destBuf, ref sizeInfo);
-
-		return ret;
+		return getSizeInfo(destBuf, ref sizeInfo);
 	  }
 
 	  public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {

@@ -22,8 +22,7 @@ namespace cs
 			}		}
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
@@ -181,8 +180,7 @@ namespace cs
 			{
 				return  TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
-			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size); TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
-			return iRet;
+			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size); return this.getSizeInfo(srcBuf,ref sizeInfo);
 		}
 		public TdrError.ErrorType getSizeInfo( TdrReadBuf srcBuf, ref uint sizeInfo)
 		{ 

@@ -228,8 +228,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType pReturn = TdrError.ErrorType.TDR_NO_ERROR;
-            return pReturn;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -427,8 +426,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType pReturn = this.getSizeInfo(srcBuf, ref sizeInfo);
-            return pReturn;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
         
         /// <summary>
@@ -622,8 +620,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType pReturn = TdrError.ErrorType.TDR_NO_ERROR;
-            return pReturn;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -743,9 +740,7 @@ namespace cs
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType pReturn = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return pReturn;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
         
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -26,9 +26,7 @@ public class CSTankKeyDataCheck : tsf4g_csharp_interface, IPackable, IUnpackable
 
 #region Construct and Pack  Or Unpack
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref Byte[] buffer, int size, ref int usedSize, uint cutVer) {
@@ -239,9 +237,7 @@ public class CSTankKeyDataCheck : tsf4g_csharp_interface, IPackable, IUnpackable
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo) {

@@ -15,8 +15,7 @@ namespace cs
 
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 
@@ -222,8 +221,7 @@ namespace cs
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

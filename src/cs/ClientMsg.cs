@@ -32,9 +32,7 @@ namespace cs
         /// </summary>
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
 
         }
 
@@ -444,9 +442,7 @@ namespace cs
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>
@@ -481,9 +477,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
 
         }
 
@@ -826,9 +820,7 @@ namespace cs
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(
@@ -861,9 +853,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
 
         }
 
@@ -1238,9 +1228,7 @@ namespace cs
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(

@@ -1623,10 +1623,7 @@ namespace cs
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType errnum = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-
-            return errnum;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
 

@@ -28,8 +28,7 @@ namespace cs
 		}
 	
 		public TdrError.ErrorType construct() {
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
@@ -240,8 +239,7 @@ namespace cs
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 			/// <summary>
@@ -269,8 +267,7 @@ namespace cs
 		public sbyte chGetTip;
 	
 		public TdrError.ErrorType construct() {
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
@@ -416,8 +413,7 @@ namespace cs
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 			/// <summary>

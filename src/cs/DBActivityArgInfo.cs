@@ -30,8 +30,7 @@ public class DBActivityArgInfo: tsf4g_csharp_interface, IPackable, IUnpackable
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	/// <summary>
@@ -468,8 +467,7 @@ public class DBActivityArgInfo: tsf4g_csharp_interface, IPackable, IUnpackable
 		}
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return this.getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -28,8 +28,7 @@ public class DBBlockPlay : tsf4g_csharp_interface, IPackable, IUnpackable
 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType terrno = TdrError.ErrorType.TDR_NO_ERROR;
-		return terrno;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType  pack( ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -267,9 +266,7 @@ public class DBBlockPlay : tsf4g_csharp_interface, IPackable, IUnpackable
 		}
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType terrno = getSizeInfo(srcBuf, ref sizeInfo);
-		
-		return terrno;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo( TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -17,8 +17,7 @@ public class DBCompress :
     public static readonly uint CURRVERSION = 1;
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct() 
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	//buffer is the dest memory area for packing
@@ -325,9 +324,7 @@ public class DBCompress :
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
 
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
-
-		return iRet;
+		return this.getSizeInfo(srcBuf,ref sizeInfo);
 	}
 
 	
@@ -335,8 +332,7 @@ public class DBCompress :
 	{
 		// No size field is defined for this record, so this always reports the "not set" error and
 		// leaves sizeInfo untouched.
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 	}
 
     public int iVersion;

@@ -20,9 +20,7 @@ namespace cs
 		public static readonly uint LENGTH_szTipContent = 512;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -434,8 +432,7 @@ namespace cs
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			TdrReadBuf src_buf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(src_buf,ref sizeInfo);
-			return ret;
+            return getSizeInfo(src_buf,ref sizeInfo);
 		}
 
 		/// <summary>

@@ -56,8 +56,7 @@ namespace cs
 		public static readonly uint LENGTH_szGoodsDesc = 256;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 
@@ -815,9 +814,7 @@ namespace cs
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
 			TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = this.getSizeInfo(hostBuf, ref sizeInfo);
-
-			return iRet;
+			return this.getSizeInfo(hostBuf, ref sizeInfo);
 		}
 
 		/// <summary>

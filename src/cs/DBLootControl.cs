@@ -19,8 +19,7 @@ public class DBLootControl : tsf4g_csharp_interface, IPackable, IUnpackable
 	public byte[] szLootControlFailCounter = null; 
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -349,8 +348,7 @@ public class DBLootControl : tsf4g_csharp_interface, IPackable, IUnpackable
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

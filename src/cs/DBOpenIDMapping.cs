@@ -38,9 +38,7 @@ public class DBOpenIDMapping : tsf4g_csharp_interface, IPackable, IUnpackable {
     public static readonly uint LENGTH_szOpenID = 64;
 
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType _ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-        return _ret;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 

@@ -32,8 +32,7 @@ namespace cs
         /// </summary>
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         #endregion
 
@@ -324,9 +323,7 @@ namespace cs
             }
 
             TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType getInfoRet = getSizeInfo(hostBuf, ref sizeInfo);
-
-            return getInfoRet;
+            return getSizeInfo(hostBuf, ref sizeInfo);
         }
         #endregion
 
@@ -375,8 +372,7 @@ namespace cs
         #region TdrError.ErrorType construct()
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         #endregion
 
@@ -680,9 +676,7 @@ namespace cs
             }
 
             TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType getInfoRet = getSizeInfo(hostBuf, ref sizeInfo);
-
-            return getInfoRet;
+            return getSizeInfo(hostBuf, ref sizeInfo);
         }
         #endregion
 

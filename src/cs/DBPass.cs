@@ -50,8 +50,7 @@ public class DBPass:tsf4g_csharp_interface,tsf4g_tdr_csharp.IPackable,tsf4g_tdr_
     public static readonly uint VERSION_stFortData = 44;
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
     /// <summary>
     /// Packs into a caller buffer of at least size bytes. On success buffer is replaced by the
@@ -627,8 +626,7 @@ public class DBPass:tsf4g_csharp_interface,tsf4g_tdr_csharp.IPackable,tsf4g_tdr_
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
     {

@@ -24,11 +24,7 @@ public class DBPayData: tsf4g_csharp_interface,IPackable, IUnpackable {
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }	
 
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -252,8 +248,7 @@ public class DBPayData: tsf4g_csharp_interface,IPackable, IUnpackable {
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
     /// <summary>
     /// No size field is defined, so this always reports TDR_ERR_HAVE_NOT_SET_SIZEINFO.

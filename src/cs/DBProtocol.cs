@@ -27,8 +27,7 @@ public class DBRoleActItem :
 		public static readonly uint CURRVERSION = 1;
 		//construct
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-				return ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		//pack to buf
@@ -247,8 +246,7 @@ public class DBRoleActItem :
 			}
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-			return ret;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>
@@ -293,8 +291,7 @@ public class DBRoleActData :
 		public static readonly uint CURRVERSION = 1;
 		//construct
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-				return ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		//pack to buf
@@ -535,8 +532,7 @@ public class DBRoleActData :
 			}
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-			return ret;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
@@ -571,8 +567,7 @@ public class DBLotteryData :
 		public static readonly uint CURRVERSION = 1;
 		//construct
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-				return ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		//pack to buf
@@ -776,8 +771,7 @@ public class DBLotteryData :
 			}
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-			return ret;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {

@@ -32,8 +32,7 @@ namespace cs
         /// </summary>
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         #endregion
 
@@ -361,9 +360,7 @@ namespace cs
             }
 
             TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType getInfoRet = getSizeInfo(hostBuf, ref sizeInfo);
-
-            return getInfoRet;
+            return getSizeInfo(hostBuf, ref sizeInfo);
         }
         #endregion
 

@@ -37,11 +37,7 @@ public class DBShopItemInfo: tsf4g_csharp_interface,IPackable, IUnpackable {
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }	
 
     public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -381,8 +377,7 @@ public class DBShopItemInfo: tsf4g_csharp_interface,IPackable, IUnpackable {
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
     /// <summary>
     /// No size field is defined for this record, so this always returns

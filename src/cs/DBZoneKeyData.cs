@@ -21,8 +21,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -176,8 +175,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
 

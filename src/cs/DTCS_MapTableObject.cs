@@ -33,9 +33,7 @@ public class MapItem: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4g_
     /// </summary>
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return terrno; 
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR; 
     }
 
 
@@ -218,8 +216,7 @@ public class MapItem: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4g_
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = this.getSizeInfo(srcBuf, ref sizeInfo);
-        return terrno;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo( tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -261,9 +258,7 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return terrno; 
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR; 
     }
 
 
@@ -525,8 +520,7 @@ public class CSMapItemSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, 
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = this.getSizeInfo(srcBuf, ref sizeInfo);
-        return terrno;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo( tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -563,9 +557,7 @@ public class CSGameDataSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return terrno; 
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR; 
     }
 
 
@@ -740,8 +732,7 @@ public class CSGameDataSync: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = this.getSizeInfo(srcBuf, ref sizeInfo);
-        return terrno;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo( tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -774,9 +765,7 @@ public class CSGameDataSyncReq: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-        return terrno; 
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR; 
     }
 
 
@@ -911,8 +900,7 @@ public class CSGameDataSyncReq: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
             return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
         }
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = this.getSizeInfo(srcBuf, ref sizeInfo);
-        return terrno;
+        return this.getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo( tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -41,8 +41,7 @@ namespace cs{
 	}
 	public TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 	{
@@ -373,9 +372,7 @@ namespace cs{
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-		TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 	/// <summary>
 	/// Size info is not defined for this record, so this always returns an error and sizeInfo is

@@ -46,8 +46,7 @@ public class EndlessModeEndDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPac
         /** construct all */
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-                tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+                return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
 
 
@@ -596,10 +595,7 @@ public class EndlessModeEndDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPac
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
  
 			
- 			tsf4g_tdr_csharp.TdrError.ErrorType  ret = getSizeInfo(srcBuf, ref sizeInfo);
- 
- 
- 			return ret;
+ 			return getSizeInfo(srcBuf, ref sizeInfo);
  		}
 
 

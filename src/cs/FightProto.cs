@@ -74,9 +74,7 @@ public class CSBattleEndC: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
 	/// </summary>
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	#region pack unpack function
@@ -643,8 +641,7 @@ public class CSBattleEndC: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
         
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>
@@ -703,9 +700,7 @@ public class CSBattleEndS: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-        
-		return ret;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	#region pack unpack function
@@ -1254,8 +1249,7 @@ public class CSBattleEndS: tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, t
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
         
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -47,8 +47,7 @@ public class FortDataDB : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, ts
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-		tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return ret;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	/// <summary>
@@ -743,8 +742,7 @@ public class FortDataDB : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, ts
 		}
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-		tsf4g_tdr_csharp.TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-		return ret;
+		return this.getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	/// <summary>

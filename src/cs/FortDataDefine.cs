@@ -14,8 +14,7 @@ namespace cs
         public static readonly UInt32 CURRVERSION  = 1; 
        public TdrError.ErrorType construct() 
 	   {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
        public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) 
 	   {
@@ -178,9 +177,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>
@@ -203,8 +200,7 @@ namespace cs
         public static readonly UInt32 CURRVERSION  = 1; 
        public TdrError.ErrorType construct() 
 	   {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
        public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) 
 	   {
@@ -349,9 +345,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)

@@ -40,8 +40,7 @@ public class FortModeEndDataC: tsf4g_csharp_interface,IPackable,IUnpackable
 	public static readonly uint VERSION_SelectTanIDList =  49 ;
  	public TdrError.ErrorType construct()
 	{
-	    TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-	    return ret;
+	    return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 	
 	/// <summary>
@@ -483,8 +482,7 @@ public class FortModeEndDataC: tsf4g_csharp_interface,IPackable,IUnpackable
 		}
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-		return ret;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	/// <summary>

@@ -16,9 +16,7 @@ namespace cs
 		public static readonly uint CURRVERSION = 1;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -195,8 +193,7 @@ namespace cs
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			TdrReadBuf src_buf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(src_buf,ref sizeInfo);
-			return ret;
+            return getSizeInfo(src_buf,ref sizeInfo);
 		}
 
 		/// <summary>

@@ -19,8 +19,7 @@ namespace cs
         public static readonly UInt32 CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref Byte[] buffer, Int32 size, ref	Int32 usedSize, UInt32 cutVer)
         {
@@ -133,8 +132,7 @@ namespace cs
             if (0 == buffer.GetLength(0) || size > buffer.GetLength(0))
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             TdrReadBuf srcBuf = new TdrReadBuf( ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
         {
@@ -300,8 +298,7 @@ namespace cs
         public static readonly UInt32 CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref Byte[] buffer, Int32 size, ref	Int32 usedSize, UInt32 cutVer)
         {
@@ -441,8 +438,7 @@ namespace cs
             if (0 == buffer.GetLength(0) || size > buffer.GetLength(0))
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             TdrReadBuf srcBuf = new TdrReadBuf( ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
         {
@@ -470,8 +466,7 @@ namespace cs
         public static readonly UInt32 CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         public TdrError.ErrorType pack(ref Byte[] buffer, Int32 size, ref	Int32 usedSize, UInt32 cutVer)
         {
@@ -658,8 +653,7 @@ namespace cs
             if (0 == buffer.GetLength(0) || size > buffer.GetLength(0))
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             TdrReadBuf srcBuf = new TdrReadBuf( ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
         {

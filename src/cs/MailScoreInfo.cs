@@ -27,9 +27,7 @@ namespace cs
         /// </summary>
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType _ret = TdrError.ErrorType.TDR_NO_ERROR;
-            
-            return _ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         
         /**
@@ -302,8 +300,7 @@ namespace cs
             }
            
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType _ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return _ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         /// <summary>
         /// Always returns the not-set error. This record defines no size field.

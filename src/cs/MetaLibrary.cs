@@ -40,8 +40,7 @@ namespace cs {
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType t_ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return t_ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		/// <summary>
@@ -382,8 +381,7 @@ namespace cs {
 
 			tsf4g_tdr_csharp.TdrReadBuf hostReadBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType t_ret = getSizeInfo(hostReadBuf, ref sizeInfo);
-			return t_ret;
+			return getSizeInfo(hostReadBuf, ref sizeInfo);
 		}
 		
 		/// <summary>
@@ -412,8 +410,7 @@ namespace cs {
 		public ushort wLvlProgress;
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType t_ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return t_ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
@@ -589,8 +586,7 @@ namespace cs {
 
 			tsf4g_tdr_csharp.TdrReadBuf hostReadBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType t_ret = getSizeInfo(hostReadBuf, ref sizeInfo);
-			return t_ret;
+			return getSizeInfo(hostReadBuf, ref sizeInfo);
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {
@@ -621,8 +617,7 @@ namespace cs {
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct() {
-			tsf4g_tdr_csharp.TdrError.ErrorType t_ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return t_ret;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer) {
@@ -828,8 +823,7 @@ namespace cs {
 
 			tsf4g_tdr_csharp.TdrReadBuf hostReadBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-			tsf4g_tdr_csharp.TdrError.ErrorType t_ret = getSizeInfo(hostReadBuf, ref sizeInfo);
-			return t_ret;
+			return getSizeInfo(hostReadBuf, ref sizeInfo);
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo) {

@@ -35,8 +35,7 @@ public class OffMsgMail : tsf4g_csharp_interface, IPackable, IUnpackable
     /// </summary>
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     /// <summary>
@@ -422,8 +421,7 @@ public class OffMsgMail : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     /// <summary>
@@ -455,8 +453,7 @@ public class OffMsgItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -665,8 +662,7 @@ public class OffMsgItemInfo : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)
@@ -696,8 +692,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
 
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack(ref System.Byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -942,8 +937,7 @@ public class OffMsgItem : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer,size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)

@@ -17,8 +17,7 @@ public class OffMsgScore : tsf4g_csharp_interface,IPackable,IUnpackable
 	
 	public  TdrError.ErrorType construct()
 	{
-		TdrError.ErrorType terr = TdrError.ErrorType.TDR_NO_ERROR;
-		return terr;
+		return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public  TdrError.ErrorType pack( 	ref byte[] buffer,	int size,	ref int usedSize,	uint cutVer=0)
@@ -224,9 +223,7 @@ public class OffMsgScore : tsf4g_csharp_interface,IPackable,IUnpackable
 		
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 		
-		TdrError.ErrorType terr = getSizeInfo(srcBuf, ref sizeInfo);
-		
-		return terr;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	/// <summary>

@@ -53,8 +53,7 @@ public class OneVsNData : tsf4g_csharp_interface , tsf4g_tdr_csharp.IPackable , 
     /// </summary>
     public tsf4g_tdr_csharp.TdrError.ErrorType construct()
     {
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-        return terrno;
+        return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
     }
     
     /// <summary>
@@ -697,9 +696,7 @@ public class OneVsNData : tsf4g_csharp_interface , tsf4g_tdr_csharp.IPackable , 
         
         tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
         
-        tsf4g_tdr_csharp.TdrError.ErrorType terrno = getSizeInfo(srcBuf,ref sizeInfo);
-        
-        return terrno;
+        return getSizeInfo(srcBuf,ref sizeInfo);
         
     }
     

@@ -32,8 +32,7 @@ public class OneVsNFightDataS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 		public readonly static uint CURRVERSION = 77;
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct(){
-			tsf4g_tdr_csharp.TdrError.ErrorType error = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return error;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer){
@@ -318,8 +317,7 @@ public class OneVsNFightDataS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType error = getSizeInfo(srcBuf, ref sizeInfo);
-			return error;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		/// <summary>

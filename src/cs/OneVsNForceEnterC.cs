@@ -11,8 +11,7 @@ public class OneVsNForceEnterC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 		public readonly static uint CURRVERSION = 1;
 		
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct(){
-			tsf4g_tdr_csharp.TdrError.ErrorType error = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-			return error;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		
 		/// <summary>
@@ -145,8 +144,7 @@ public class OneVsNForceEnterC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPacka
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType error = getSizeInfo(srcBuf, ref sizeInfo);
-			return error;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 		
 		/// <summary>

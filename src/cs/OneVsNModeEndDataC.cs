@@ -34,8 +34,7 @@ public class OneVsNModeEndDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
         /** construct all */
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
         {
-                tsf4g_tdr_csharp.TdrError.ErrorType ret = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+                return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
         }
 
 
@@ -396,10 +395,7 @@ public class OneVsNModeEndDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
  
 			
- 			tsf4g_tdr_csharp.TdrError.ErrorType  ret = getSizeInfo(srcBuf, ref sizeInfo);
- 
- 
- 			return ret;
+ 			return getSizeInfo(srcBuf, ref sizeInfo);
  		}
 
 

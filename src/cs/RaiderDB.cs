@@ -45,8 +45,7 @@ namespace cs
         public static readonly uint VERSION_wBp = 22;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         /// <summary>
@@ -437,9 +436,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);	
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-            
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -1127,8 +1127,7 @@ namespace cs
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			tsf4g_tdr_csharp.TdrReadBuf _pstHead = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = getSizeInfo(_pstHead, ref sizeInfo);
-			return ret;
+			return getSizeInfo(_pstHead, ref sizeInfo);
 		}
 		/// <summary>
 		/// This record has no size-info field, so it always returns TDR_ERR_HAVE_NOT_SET_SIZEINFO

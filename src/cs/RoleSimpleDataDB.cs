@@ -620,8 +620,7 @@ namespace cs
             }
            
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType _ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return _ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
         /// <summary>
         /// Always returns the not-set error. This record defines no size field.

@@ -224,9 +224,7 @@ namespace cs
 		/// </summary>
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 		#endregion
 
@@ -6077,9 +6075,7 @@ namespace cs
 			}
 			
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-			return iRet;
+			return getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

@@ -79,10 +79,7 @@ public static readonly uint LENGTH_szUserTankInfo = 64;
 /// </summary>
 public TdrError.ErrorType construct()
 {
-TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-
-
-return ret;
+return TdrError.ErrorType.TDR_NO_ERROR;
 }
 #region towrite
 public TdrError.ErrorType pack(
@@ -1468,19 +1465,14 @@ public TdrError.ErrorType getSizeInfo(
         return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
     }
 	TdrReadBuf srcBufObj = new TdrReadBuf(ref buffer, size);
-    TdrError.ErrorType ret = getSizeInfo(srcBufObj, ref sizeInfo);
-
-    return ret;
+    return getSizeInfo(srcBufObj, ref sizeInfo);
 }
 
 public TdrError.ErrorType getSizeInfo(
     TdrReadBuf srcBuf, 
     ref uint sizeInfo)
 {
-    TdrError.ErrorType ret = TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
-
-
-    return ret;
+    return TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 }
 
 #region members define

@@ -14,8 +14,7 @@ public class SkillDB :
     public static readonly uint CURRVERSION = 1;
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct() 
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	//buffer is the dest memory area for packing
@@ -242,9 +241,7 @@ public class SkillDB :
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
 
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
-
-		return iRet;
+		return this.getSizeInfo(srcBuf,ref sizeInfo);
 	}
 
 	
@@ -254,8 +251,7 @@ public class SkillDB :
 	/// </summary>
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 	}
 
     public int iID;

@@ -282,9 +282,7 @@ public class DBRankData : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, ts
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	/// <summary>
@@ -317,10 +315,7 @@ public class DBBlockProfit : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
 	/// </summary>
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType eRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-
-		return eRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 
@@ -507,9 +502,7 @@ public class DBBlockProfit : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -548,10 +541,7 @@ public class DBAQBlockItem : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
 	/// </summary>
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType eRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-
-		return eRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 
@@ -919,9 +909,7 @@ public class DBAQBlockItem : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable,
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return iRet;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

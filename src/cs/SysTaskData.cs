@@ -40,8 +40,7 @@ namespace cs
         // Construct function
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         // Pack Function by Buffer
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -298,8 +297,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
 
         }
 
@@ -346,8 +344,7 @@ namespace cs
         // Construct function
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         // Pack Function by Buffer
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -649,8 +646,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
 
         }
 
@@ -698,8 +694,7 @@ namespace cs
         // Construct function
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
         // Pack Function by Buffer
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -1048,8 +1043,7 @@ namespace cs
             }
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return this.getSizeInfo(srcBuf, ref sizeInfo);
 
         }
 

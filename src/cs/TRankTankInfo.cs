@@ -53,9 +53,7 @@ namespace cs
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 		{
-			tsf4g_tdr_csharp.TdrError.ErrorType rt = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-
-			return rt;
+			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -699,8 +697,7 @@ namespace cs
 			}
 
 			tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

@@ -43,8 +43,7 @@ namespace cs
 		public static readonly uint LENGTH_szPicUrl = 256;
 		public TdrError.ErrorType construct()
 		{
-			 TdrError.ErrorType TdrError_ErrorID_iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			 return TdrError_ErrorID_iRet;
+			 return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -803,8 +802,7 @@ namespace cs
 				 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType ret = this.getSizeInfo( srcBuf, ref sizeInfo);
-			return ret;
+			return this.getSizeInfo( srcBuf, ref sizeInfo);
 		}
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
 		{

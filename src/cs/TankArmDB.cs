@@ -19,8 +19,7 @@ public class TankArmDB :
     public static readonly uint VERSION_wBp = 22;
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct() 
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	//buffer is the dest memory area for packing
@@ -330,9 +329,7 @@ public class TankArmDB :
 
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
 
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf,ref sizeInfo);
-
-		return iRet;
+		return this.getSizeInfo(srcBuf,ref sizeInfo);
 	}
 
 	
@@ -341,8 +338,7 @@ public class TankArmDB :
 	/// </summary>
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_HAVE_NOT_SET_SIZEINFO;
 	}
 
     public int iID;

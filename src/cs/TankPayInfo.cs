@@ -26,8 +26,7 @@ namespace cs {
 		public static readonly UInt32 CURRVERSION = 1;
 
 		public TdrError.ErrorType construct() {
-			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-			return ret;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack( ref Byte[] buffer, int size, ref int usedSize, UInt32 cutVer) {
@@ -456,8 +455,7 @@ namespace cs {
 				return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-			TdrError.ErrorType ret = this.getSizeInfo(srcBuf, ref sizeInfo);
-			return ret;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public TdrError.ErrorType getSizeInfo( TdrReadBuf srcBuf, ref UInt32 sizeInfo) 

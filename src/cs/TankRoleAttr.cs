@@ -22,8 +22,7 @@ public class TankRoleAttr : tsf4g_csharp_interface,tsf4g_tdr_csharp.IPackable,ts
 	public static readonly uint CURRVERSION = 1;
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType pack( ref byte[] buffer, int size, ref int usedSize, uint cutVer ) 
@@ -204,8 +203,7 @@ public class TankRoleAttr : tsf4g_csharp_interface,tsf4g_tdr_csharp.IPackable,ts
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 		}
 		tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer,size);
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref  sizeInfo);
-		return iRet;
+		return getSizeInfo(srcBuf, ref  sizeInfo);
 	}
 	
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref  uint sizeInfo)

@@ -26,8 +26,7 @@ public class TaskStatusUnit : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable
     //构造函数
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 
@@ -271,8 +270,7 @@ public class TaskStatusUnit : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     // 获取sizeinfo信息
@@ -314,8 +312,7 @@ public class TaskStatusRecord : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
     //构造函数
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 
@@ -590,8 +587,7 @@ public class TaskStatusRecord : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackab
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     // 获取sizeinfo信息
@@ -629,8 +625,7 @@ public class TaskPermanence : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable
     //构造函数
     public TdrError.ErrorType construct()
     {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
 
@@ -881,8 +876,7 @@ public class TaskPermanence : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-        return iRet;
+        return getSizeInfo(srcBuf, ref sizeInfo);
     }
 
     // 获取sizeinfo信息

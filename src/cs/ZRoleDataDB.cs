@@ -417,9 +417,7 @@ public class ZRoleDataDB : tsf4g_csharp_interface, IPackable, IUnpackable {
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo (srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo (srcBuf, ref sizeInfo);
     }
 
     /// <summary>

@@ -19,8 +19,7 @@ public class CSBuff : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4g_
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -230,8 +229,7 @@ public class CSBuff : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable, tsf4g_
 		}
 
 		tsf4g_tdr_csharp.TdrReadBuf auto_tdrbuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(auto_tdrbuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(auto_tdrbuf, ref sizeInfo);
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -270,8 +268,7 @@ public class CSBattleBeginS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -600,8 +597,7 @@ public class CSBattleBeginS : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPackable
 		}
 
 		tsf4g_tdr_csharp.TdrReadBuf auto_tdrbuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(auto_tdrbuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(auto_tdrbuf, ref sizeInfo);
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -637,8 +633,7 @@ public class NormalModeEndDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType construct()
 	{
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
-		return iRet;
+		return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -916,8 +911,7 @@ public class NormalModeEndDataC : tsf4g_csharp_interface, tsf4g_tdr_csharp.IPack
 		}
 
 		tsf4g_tdr_csharp.TdrReadBuf auto_tdrbuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
-		tsf4g_tdr_csharp.TdrError.ErrorType iRet = getSizeInfo(auto_tdrbuf, ref sizeInfo);
-		return iRet;
+		return getSizeInfo(auto_tdrbuf, ref sizeInfo);
 	}
 
 	public tsf4g_tdr_csharp.TdrError.ErrorType getSizeInfo(tsf4g_tdr_csharp.TdrReadBuf srcBuf, ref uint sizeInfo)

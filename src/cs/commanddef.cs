@@ -318,8 +318,7 @@ public class OffMsgCommand : tsf4g_csharp_interface, IPackable, IUnpackable
 
 	public TdrError.ErrorType construct()
 	{
-TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-		return ret;
+return TdrError.ErrorType.TDR_NO_ERROR;
 	}
 
 	public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -518,9 +517,7 @@ TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
 			return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
 		TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-		TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-
-		return ret;
+		return getSizeInfo(srcBuf, ref sizeInfo);
 	}
 
 	public TdrError.ErrorType getSizeInfo (TdrReadBuf srcBuf, ref UInt32 sizeInfo)

@@ -340,8 +340,7 @@ namespace cs
         /// </summary>
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -533,8 +532,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -563,8 +561,7 @@ namespace cs
 
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
-            return ret;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -756,8 +753,7 @@ namespace cs
                 return TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-            TdrError.ErrorType ret = getSizeInfo(srcBuf, ref sizeInfo);
-            return ret;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
         /// <summary>

@@ -18,10 +18,7 @@ public class FriendHeartInfo : tsf4g_csharp_interface, IPackable, IUnpackable {
     /// No fields need setting; ullGID keeps its default of 0.
     /// </summary>
     public TdrError.ErrorType construct () {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack (ref byte[] buffer, int size, ref int usedSize,uint cutVer) {
@@ -155,9 +152,7 @@ public class FriendHeartInfo : tsf4g_csharp_interface, IPackable, IUnpackable {
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo (srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo (srcBuf, ref sizeInfo);
     }
 
     /// <summary>
@@ -197,10 +192,7 @@ public class FriendHeartData : tsf4g_csharp_interface, IPackable, IUnpackable {
     /// Leaves fields at their defaults; the 50 entries already exist from the constructor.
     /// </summary>
     public TdrError.ErrorType construct () {
-        TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-
-        return iRet;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack (ref byte[] buffer, int size, ref int usedSize,uint cutVer) {
@@ -454,9 +446,7 @@ public class FriendHeartData : tsf4g_csharp_interface, IPackable, IUnpackable {
         }
 
         TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType iRet = getSizeInfo (srcBuf, ref sizeInfo);
-
-        return iRet;
+        return getSizeInfo (srcBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo (TdrReadBuf srcBuf, ref uint sizeInfo) {

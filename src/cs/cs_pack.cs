@@ -40,8 +40,7 @@ namespace cs
 
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		/// <summary>
@@ -296,9 +295,7 @@ namespace cs
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-			TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-			return iRet;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>
@@ -331,8 +328,7 @@ namespace cs
 
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack( ref byte[]  buffer, int size, ref int usedSize, uint cutVer)
@@ -466,9 +462,7 @@ namespace cs
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-			TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-			return iRet;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>
@@ -507,8 +501,7 @@ namespace cs
 
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack( ref byte[]  buffer, int size, ref int usedSize, uint cutVer)
@@ -660,9 +653,7 @@ namespace cs
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-			TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-
-			return iRet;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

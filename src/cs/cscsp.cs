@@ -34,8 +34,7 @@ public class CSGameRoomInfo : tsf4g_csharp_interface, IPackable, IUnpackable
     public UInt64[] RoomOwnerPlayerIDs;
 
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType _error = TdrError.ErrorType.TDR_NO_ERROR;
-        return _error;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack( ref byte[] buffer, int size,  ref int usedSize,  uint cutVer)
@@ -320,8 +319,7 @@ public class CSGameRoomInfo : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType ret = getSizeInfo(hostBuf, ref sizeInfo);
-        return ret;
+        return getSizeInfo(hostBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -359,8 +357,7 @@ public class CSGetGameRoomListS : tsf4g_csharp_interface, IPackable, IUnpackable
     public CSGameRoomInfo[] astRoomInfo;
 
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType _error = TdrError.ErrorType.TDR_NO_ERROR;
-        return _error;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack( ref byte[] buffer, int size,  ref int usedSize,  uint cutVer)
@@ -621,8 +618,7 @@ public class CSGetGameRoomListS : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType ret = getSizeInfo(hostBuf, ref sizeInfo);
-        return ret;
+        return getSizeInfo(hostBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)
@@ -650,8 +646,7 @@ public class CSCreateGameRoomC : tsf4g_csharp_interface, IPackable, IUnpackable
     public Int32 iPointID;
 
     public TdrError.ErrorType construct() {
-        TdrError.ErrorType _error = TdrError.ErrorType.TDR_NO_ERROR;
-        return _error;
+        return TdrError.ErrorType.TDR_NO_ERROR;
     }
 
     public TdrError.ErrorType pack( ref byte[] buffer, int size,  ref int usedSize,  uint cutVer)
@@ -800,8 +795,7 @@ public class CSCreateGameRoomC : tsf4g_csharp_interface, IPackable, IUnpackable
         }
 
         TdrReadBuf hostBuf = new TdrReadBuf(ref buffer, size);
-        TdrError.ErrorType ret = getSizeInfo(hostBuf, ref sizeInfo);
-        return ret;
+        return getSizeInfo(hostBuf, ref sizeInfo);
     }
 
     public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref uint sizeInfo)

@@ -284,8 +284,7 @@ namespace cs
 		public static readonly UInt32 CURRVERSION = (UInt32)60;
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -514,8 +513,7 @@ namespace cs
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-			TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		public TdrError.ErrorType getSizeInfo(TdrReadBuf srcBuf, ref UInt32 sizeInfo)

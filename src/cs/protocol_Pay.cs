@@ -26,8 +26,7 @@ namespace cs
 
 		public TdrError.ErrorType construct()
 		{
-			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-			return iRet;
+			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, UInt32 cutVer)
@@ -222,8 +221,7 @@ namespace cs
 
 			TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-			TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
-			return iRet;
+			return this.getSizeInfo(srcBuf, ref sizeInfo);
 		}
 
 		/// <summary>

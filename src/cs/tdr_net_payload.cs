@@ -28,9 +28,7 @@ stBattleData = new CSBattleDataS();
         public static readonly uint CURRVERSION = 77;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -287,8 +285,7 @@ stBattleData = new CSBattleDataS();
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
 	    /// <summary>
@@ -325,9 +322,7 @@ stBattleData = new CSBattleDataS();
         public static readonly uint CURRVERSION = 1;
         public TdrError.ErrorType construct()
         {
-            TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
-
-            return iRet;
+            return TdrError.ErrorType.TDR_NO_ERROR;
         }
 
         public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
@@ -593,8 +588,7 @@ stBattleData = new CSBattleDataS();
             }
             TdrReadBuf srcBuf = new TdrReadBuf(ref buffer, size);
 
-            TdrError.ErrorType iRet = getSizeInfo(srcBuf, ref sizeInfo);
-            return iRet;
+            return getSizeInfo(srcBuf, ref sizeInfo);
         }
 
 	    /// <summary>
