@@ -95,7 +95,7 @@ public class ShopTests
         return notice.gameObject.activeSelf ? notice.ContentLab.text : null;
     }
 
-    // ---- E. shop and trade ----
+    // ---- shop and trade ----
 
     private static CSShopItemInfo Goods(int id, int num, GOODS_MONEY_TYPE money, int price)
     {
@@ -365,7 +365,7 @@ public class ShopTests
         Assert.Equal(1, draw.stData.stLottery.chNum);
     }
 
-    // ---- F. recharge and VIP ----
+    // ---- recharge and VIP ----
 
     private static CSSvrPkgBody PayReply(PAY_CMD op, int eno)
     {
@@ -484,7 +484,7 @@ public class ShopTests
         Assert.Equal("1", priv.VIPLevel.text);
     }
 
-    // ---- G. items and bag ----
+    // ---- items and bag ----
 
     private static int[] Cells(ItemsPanel panel) =>
         panel.Grid.GetComponentsInChildren<ItemCell>().Select(c => c.Data.iID).ToArray();

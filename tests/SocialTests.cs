@@ -99,7 +99,7 @@ public class SocialTests
         return b;
     }
 
-    // ---------------------------------------------------------------- O. Daily check-in
+    // ---------------------------------------------------------------- Daily check-in
 
     // Signed in past the guide, in the main city, whose GUIControl opens the host's panels.
     private static void InCity(Action<CSLoginS> fill = null)
@@ -229,7 +229,7 @@ public class SocialTests
         pkg.unpack(ref rb, CSCltPkg.CURRVERSION);
         return (CS_CMD_TYPE)pkg.stHead.nCmd == CS_CMD_TYPE.CS_CMD_SIGN_IN;
     }
-    // ---------------------------------------------------------------- L. Mail
+    // ---------------------------------------------------------------- Mail
 
     private static CSMail Mail(short index, ulong created, string title, int itemId = 0)
     {
@@ -347,7 +347,7 @@ public class SocialTests
         Assert.True(ui.emptyMailListGo.activeSelf);
         Assert.NotNull(GUIControl.instance.transform.Find("Camera/Loot"));
     }
-    // ---------------------------------------------------------------- K. Tasks
+    // ---------------------------------------------------------------- Tasks
 
     private static void TaskReply(TASK_CMD_GROUP op, Action<CSTaskDataS> fill, short eno = 0)
     {
@@ -438,7 +438,7 @@ public class SocialTests
         Assert.Equal(new[] { "崭露头角", "身经百战" }, names);
     }
 
-    // ---------------------------------------------------------------- P. Lottery
+    // ---------------------------------------------------------------- Lottery
 
     // A first single bronze draw is free: it is sent and locks further draws until an answer; an
     // error answer shows its notice and unlocks, a good one stores the lottery state and tells
@@ -583,7 +583,7 @@ public class SocialTests
         Assert.Matches(@"^\d+ms", gm.transform.Find("Ping").GetComponent<UILabel>().text);
     }
 
-    // ---------------------------------------------------------------- M. Friends
+    // ---------------------------------------------------------------- Friends
 
     private static RelaInfo Friend(ulong gid, string nick)
     {
@@ -644,7 +644,7 @@ public class SocialTests
         Assert.Equal((sbyte)CSFriendOp.CS_FRIEND_OP_SEND_HEART_MSG, req.stBody.stFriend.chOperation);
         Assert.Equal(11ul, req.stBody.stFriend.ullGID);
     }
-    // ---------------------------------------------------------------- N. Leaderboards
+    // ---------------------------------------------------------------- Leaderboards
 
     // The leaderboard opened by the main panel's button shows the server's page (one player); a
     // click on the player's row opens the player's detail card through GUIControl and fills it
@@ -715,7 +715,7 @@ public class SocialTests
         Assert.False(popup.gameObject.activeSelf);
     }
 
-    // ---------------------------------------------------------------- Q. Guide
+    // ---------------------------------------------------------------- Guide
 
     // A new player's first fight starts the guide at task 5000; stepping through the fight's
     // steps rests on its save point, and finishing the fight reports task 5000 to the server,
@@ -738,7 +738,7 @@ public class SocialTests
         Assert.True(tasks.GetTaskDataByID(5000).IsComplete());
         Assert.Equal(8, guide.Step);
     }
-    // ---------------------------------------------------------------- D. Co-op PvP room
+    // ---------------------------------------------------------------- Co-op PvP room
 
     // The room panel asks the game server for the co-op server, connects there and, once logged
     // in on it (the player is signed in already), creates a room for the chosen stage; the owner's
