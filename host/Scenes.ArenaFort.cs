@@ -29,8 +29,7 @@ public static partial class Scenes
             arena.m_HelpPanel = Make("Help", go.transform, GuiLayer);
             Button("Close", arena.m_HelpPanel.transform, arena.OnCloseHelpPanel);
             arena.m_HelpPanel.SetActive(false);
-            var buy = Button("BuySteelBtn", go.transform, arena.OnClickBuySteel);
-            arena.m_BuySteelButton = buy.gameObject;
+            arena.m_BuySteelButton = Button("BuySteelBtn", go.transform, arena.OnClickBuySteel).gameObject;
             Button("EnterFight", go.transform, arena.OnClickEnterFight);
             Button("Ranking", go.transform, arena.OnClickSteelRanking);
             Button("MyScoreBtn", go.transform, arena.OnClickMyScore);
@@ -59,10 +58,8 @@ public static partial class Scenes
             vs.m_UINextTime = Widget<UILabel>("NextTime", go.transform);
             vs.m_AvrPower = Widget<UILabel>("AvrPower", go.transform);
             vs.m_RefreshCost = Widget<UILabel>("RefreshCost", go.transform);
-            var fight = Button("Fight", go.transform, vs.OnClickEnterFight);
-            vs.m_Fight = fight.gameObject;
-            var focus = Button("FocusFight", go.transform, vs.OnClickFocusEnterFight);
-            vs.m_FocusFight = focus.gameObject;
+            vs.m_Fight = Button("Fight", go.transform, vs.OnClickEnterFight).gameObject;
+            vs.m_FocusFight = Button("FocusFight", go.transform, vs.OnClickFocusEnterFight).gameObject;
             Button("Change", go.transform, vs.OnClickChangeAdversary);
         });
 
