@@ -330,7 +330,7 @@ public class EnemyTests
         create.stFramePkg.construct(200);
         CSObjCreate obj = create.stFramePkg.stCSObjCreatePkg;
         obj.iObjID = 5;
-        obj.iObjType = 2;
+        obj.iObjType = (int)GAMEOBJ_TYPE.OBJTYPE_ENEMYTANK;
         obj.iResID = 2001;
         obj.iReserveValue1 = key;
         obj.ullPlayerGID = 999;

@@ -415,7 +415,7 @@ public class MenuTests
         EngineLoop.Run(5);
         Assert.True(GameObject.Find("UI Root/Camera/StoryTask").activeSelf);
         CSSvrPkgBody body = Body(CS_CMD_TYPE.CS_CMD_TASK);
-        body.stTask.chOperation = 3;
+        body.stTask.chOperation = (sbyte)TASK_CMD_GROUP.TASK_CMD_UPDATE;
         Reply(CS_CMD_TYPE.CS_CMD_TASK, body);
         EngineLoop.Run(5);
         Assert.Equal(5042, guide.CurrentTask.taskId);

@@ -21,7 +21,7 @@ public class ProtocolTests
     private static CSCltPkg LoginPkg()
     {
         CSCltPkgBody stBody = new CSCltPkgBody();
-        stBody.construct(1);
+        stBody.construct((long)CS_CMD_TYPE.CS_CMD_LOGIN);
         stBody.stLogin.stTerminalInfo.szClientVersion = Utf8("0.0.0.1");
         stBody.stLogin.stTerminalInfo.szSystemSoftware = Utf8("unknown");
         stBody.stLogin.stTerminalInfo.szNetwork = Utf8("wifi");

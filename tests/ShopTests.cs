@@ -609,13 +609,13 @@ public class ShopTests
         body.stMail.stData.construct((long)MAIL_CMD_GROUP.MAIL_CMD_NEW_COME);
         CSMail mail = body.stMail.stData.stNewMail;
         mail.nMailIndex = 5;
-        mail.stMailData.nType = 1;
+        mail.stMailData.nType = (short)OFFMSG_TYPE.OFFMSG_TYPE_MAIL;
         mail.stMailData.tCreateTime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        mail.stMailData.stData.construct(1);
+        mail.stMailData.stData.construct((long)OFFMSG_TYPE.OFFMSG_TYPE_MAIL);
         OffMsgMail content = mail.stMailData.stData.stMail;
         content.stAccData.chNum = 1;
-        content.stAccData.astData[0].chType = 5;
-        content.stAccData.astData[0].stData.construct(5);
+        content.stAccData.astData[0].chType = (sbyte)MAIL_ACC_TYPE.MAIL_ACC_TYPE_ITEM;
+        content.stAccData.astData[0].stData.construct((long)MAIL_ACC_TYPE.MAIL_ACC_TYPE_ITEM);
         content.stAccData.astData[0].stData.stItem.iID = 1001;
         content.stAccData.astData[0].stData.stItem.iNum = 3;
         Serve(CS_CMD_TYPE.CS_CMD_MAIL, body);

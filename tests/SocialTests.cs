@@ -29,7 +29,7 @@ public class SocialTests
         root.AddComponent<GUIManager>();
         root.AddComponent<CGameRoot>();
         GameObject cam = new GameObject("Camera");
-        cam.layer = 8;
+        cam.layer = Scenes.GuiLayer;
         cam.AddComponent<Camera>();
         EngineLoop.Step(0.02f);
 
@@ -67,7 +67,7 @@ public class SocialTests
     private static T Child<T>(GameObject parent, string name) where T : Component
     {
         GameObject go = new GameObject(name);
-        go.layer = 8;
+        go.layer = Scenes.GuiLayer;
         go.transform.parent = parent.transform;
         return go.AddComponent<T>();
     }
@@ -76,7 +76,7 @@ public class SocialTests
     private static T Scene<T>(Action<T> fill, Transform parent = null) where T : Component
     {
         GameObject go = new GameObject(typeof(T).Name);
-        go.layer = 8;
+        go.layer = Scenes.GuiLayer;
         if (parent != null) go.transform.parent = parent;
         go.SetActive(false);
         T c = go.AddComponent<T>();
@@ -235,17 +235,17 @@ public class SocialTests
     {
         CSMail mail = new CSMail();
         mail.nMailIndex = index;
-        mail.stMailData.nType = 1;
+        mail.stMailData.nType = (short)OFFMSG_TYPE.OFFMSG_TYPE_MAIL;
         mail.stMailData.tCreateTime = created;
-        mail.stMailData.stData.construct(1);
+        mail.stMailData.stData.construct((long)OFFMSG_TYPE.OFFMSG_TYPE_MAIL);
         OffMsgMail m = mail.stMailData.stData.stMail;
         m.szTitle = Utf8(title, 64);
         m.szContent = Utf8(title + "!", 512);
         if (itemId != 0)
         {
             m.stAccData.chNum = 1;
-            m.stAccData.astData[0].chType = 5;
-            m.stAccData.astData[0].stData.construct(5);
+            m.stAccData.astData[0].chType = (sbyte)MAIL_ACC_TYPE.MAIL_ACC_TYPE_ITEM;
+            m.stAccData.astData[0].stData.construct((long)MAIL_ACC_TYPE.MAIL_ACC_TYPE_ITEM);
             m.stAccData.astData[0].stData.stItem.iID = itemId;
             m.stAccData.astData[0].stData.stItem.iNum = 3;
         }
@@ -414,7 +414,7 @@ public class SocialTests
         {
             d.stUpdate.wTaskNum = 1;
             d.stUpdate.astTaskStatus[0].iTaskID = 1001;
-            d.stUpdate.astTaskStatus[0].iStatus = -1;
+            d.stUpdate.astTaskStatus[0].iStatus = (int)TASK_STATUS_GROUP.TASK_STATUS_READY;
         });
         Assert.Equal(1, tasks.GetCanAwardTaskNum(1));
         TaskRow(panel, 1001).gameObject.SendMessage("OnClick");

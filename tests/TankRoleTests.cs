@@ -31,7 +31,7 @@ public class TankRoleTests
     private static T Child<T>(GameObject parent, string name) where T : Component
     {
         GameObject go = new GameObject(name);
-        go.layer = 8;
+        go.layer = Scenes.GuiLayer;
         go.transform.parent = parent.transform;
         return go.AddComponent<T>();
     }

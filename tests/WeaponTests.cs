@@ -40,7 +40,7 @@ public class WeaponTests
         cam.tag = "MainCamera";
         cam.orthographicSize = 10;
         GameObject uiCamera = new GameObject("Camera");
-        uiCamera.layer = 8;
+        uiCamera.layer = Scenes.GuiLayer;
         uiCamera.AddComponent<Camera>();
         uiCamera.AddComponent<UICamera>();
         // The battle HUD, for the player's HP bar; its Start (which injects the battle logic) is
