@@ -66,7 +66,7 @@ public class BattleGUIControl : MonoBehaviour
     void Awake()
     {
         instance = this;
-        m_UICamera = NGUITools.FindCameraForLayer(8).transform;
+        m_UICamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI).transform;
     }
 
     // Use this for initialization
@@ -296,7 +296,7 @@ public class BattleGUIControl : MonoBehaviour
                 {
                     m_setJoyParamPanel = Resources.Load("Prefabs/GUI/Tmp - Panel - SetJoyParam") as GameObject;
                     m_setJoyParamPanel = Instantiate(m_setJoyParamPanel) as GameObject;
-                    Camera uiCam = NGUITools.FindCameraForLayer(8);
+                    Camera uiCam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
                     m_setJoyParamPanel.transform.parent = uiCam.transform;
                     m_setJoyParamPanel.transform.localPosition = Vector3.zero;
                     m_setJoyParamPanel.transform.localScale = Vector3.one;

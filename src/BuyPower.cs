@@ -25,7 +25,7 @@ public class BuyPower
                 if (instance == null)
                 {
                     GameObject obj = null;
-                    Camera uiCamera = NGUITools.FindCameraForLayer(8);
+                    Camera uiCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
                     if (uiCamera != null)
                     {
                         obj = Resources.Load("Prefabs/GUI/Panel - BuyPower") as GameObject;

@@ -25,7 +25,7 @@ public class BuySteelDialog
                 {
 
                     GameObject tips = null;
-                    Camera tipCamera = NGUITools.FindCameraForLayer(8);
+                    Camera tipCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
                     if (tipCamera != null)
                     {
                         tips = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/GUI/PVE/Panel - BuySteel")) as GameObject;

@@ -957,12 +957,12 @@ public class CItemSystem : CGameSystem
 		}
     }
 
-    public void SetProgressNum(GameObject go, int num1, int num2)
+    public void SetProgressNum(GameObject go, int existNum, int needNum)
     {
         ItemCell component = go.GetComponent<ItemCell>();
         if (component != null)
         {
-            component.SetProgressNum(num1, num2);
+            component.SetProgressNum(existNum, needNum);
         }
     }
 

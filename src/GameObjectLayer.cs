@@ -1,6 +1,6 @@
 /// <summary>
-/// Layer numbers the code sets or looks up: the NGUI cameras render layer 8 (UICamera
-/// FindCameraForLayer(8) elsewhere); enemies go to the next user layer.
+/// Layer numbers the code sets or looks up: the NGUI cameras render layer 8; enemies go to the
+/// next user layer.
 /// </summary>
 public enum GameObjectLayer
 {

@@ -364,7 +364,7 @@ public class MapTileHealth : MonoBehaviour
         {
             // A bar needs a UI camera on layer 8 with a FloatBarPanel child; otherwise none is
             // shown.
-            UICamera cameraUI = UICamera.FindCameraForLayer(8);
+            UICamera cameraUI = UICamera.FindCameraForLayer((int)GameObjectLayer.UI);
             if (cameraUI == null)
             {
                 return;

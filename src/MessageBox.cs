@@ -34,7 +34,7 @@ public class MessageBox
                 {
 
                     GameObject messageBox = null;
-                    Camera guiCamera = NGUITools.FindCameraForLayer(8);
+                    Camera guiCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
                     if (guiCamera != null)
                     {
                         messageBox = Object.Instantiate(Resources.Load("Prefabs/GUI/MessageBox")) as GameObject;
@@ -200,7 +200,7 @@ public class MessageBox
         // Panel is instantiated even when no GUI camera is found; it then stays at scene root with
         // its prefab transform.
         GameObject messageBox = Object.Instantiate(Resources.Load("Prefabs/GUI/Soldier/Panel - UpgradeConfirm")) as GameObject;
-        Camera tipCamera = NGUITools.FindCameraForLayer(8);
+        Camera tipCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
         if (tipCamera != null)
         {
             messageBox.transform.parent = tipCamera.transform;
@@ -256,7 +256,7 @@ public class MessageBox
             return;
         }
         GameObject messageBox = Object.Instantiate(Resources.Load("Prefabs/GUI/Soldier/Panel - UpgradeConfirm")) as GameObject;
-        Camera tipCamera = NGUITools.FindCameraForLayer(8);
+        Camera tipCamera = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
         if (tipCamera != null)
         {
             messageBox.transform.parent = tipCamera.transform;

@@ -507,7 +507,7 @@ public class StageSelectUI : MonoBehaviour {
 	void GuideEnterTip(int stageIndex)
 	{
 		GuideSystem gs = CGameRoot.GetGameSystem<GuideSystem>();
-        Camera cam = NGUITools.FindCameraForLayer(8);
+        Camera cam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
 		
 		// Relies on the hierarchy path and item names "Stage1".."StageN" under the layer-8 UI
 		// camera.
@@ -539,7 +539,7 @@ public class StageSelectUI : MonoBehaviour {
 		if (lastGuideIndex < stageIndex)
 		{
 			GuideSystem gs = CGameRoot.GetGameSystem<GuideSystem>();
-	        Camera cam = NGUITools.FindCameraForLayer(8);
+	        Camera cam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
 			
 			Transform t = cam.transform.FindChild("Main/Anchor - BottomRight/BtnSetting");
 			if (t == null)
@@ -565,7 +565,7 @@ public class StageSelectUI : MonoBehaviour {
 		if (lastGuideIndex < stageIndex)
 		{
 			GuideSystem gs = CGameRoot.GetGameSystem<GuideSystem>();
-			Camera cam = NGUITools.FindCameraForLayer(8);
+			Camera cam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
 			
 			Transform t = cam.transform.FindChild("Main/Anchor - TopLeft/BackBtn");
 			if (t == null)
@@ -584,7 +584,7 @@ public class StageSelectUI : MonoBehaviour {
 	IEnumerator CheckReturnButton()
 	{
 		GuideSystem gs = CGameRoot.GetGameSystem<GuideSystem>();
-        Camera cam = NGUITools.FindCameraForLayer(8);
+        Camera cam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
 		
 		Vector3 pos = Vector3.zero;
 

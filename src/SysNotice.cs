@@ -22,7 +22,7 @@ public class SysNotice : MonoBehaviour
             if (inst == null)
             {
                 GameObject go = null;
-                Camera cam = NGUITools.FindCameraForLayer(8);
+                Camera cam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
                 if (cam != null)
                 {
                     go = Object.Instantiate(UnityEngine.Resources.Load("Prefabs/GUI/ObjectPrefabs/SysNotice")) as GameObject;

@@ -25,7 +25,7 @@ public class SysWaiting : MonoBehaviour
             // Returns null when no camera renders layer 8, so callers must check.
             if (_instance == null || _instance.gameObject == null)
             {
-                Camera cam = NGUITools.FindCameraForLayer(8);
+                Camera cam = NGUITools.FindCameraForLayer((int)GameObjectLayer.UI);
                 if (cam == null)
                 {
                     return null;
