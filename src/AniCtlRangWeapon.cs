@@ -6,20 +6,20 @@ using System.Collections.Generic;
 /// </summary>
 public class AniCtlRangWeapon : MonoBehaviour 
 {
-	[InspectorTip("坦克的基本属性组件，如果不选，则自动查找")]
+	[Tooltip("坦克的基本属性组件，如果不选，则自动查找")]
 	public TankBase BaseInfo;
 	
 	protected WeaponMode weaponMode;
 	protected int ammoIndex;
 	
-	[InspectorTip("武器子弹发炮位置")]
+	[Tooltip("武器子弹发炮位置")]
 	public List<Transform> firePoints = new List<Transform>();
 			
 	public GameObject target { get; set; }
 	[SerializeField]
 	private WeaponData _weaponData;
 	
-	[InspectorTip("敌方武器")]
+	[Tooltip("敌方武器")]
 	public bool isEnemy = true;
 
 	public WeaponData weaponData

@@ -156,175 +156,175 @@ public class AudioManager : MonoBehaviour
 
 
     // UI相关
-    [InspectorTip("返回按钮音效")]
+    [Tooltip("返回按钮音效")]
     public AudioClip backBtnClip;       // 返回按钮音效
     public float backBtnVolume = 1;
-    [InspectorTip("进入关卡按钮音效")]
+    [Tooltip("进入关卡按钮音效")]
     public AudioClip enterStageClip;    // 进入关卡按钮音效
     public float enterStageVolume = 1;
-    [InspectorTip("胜利音效")]
+    [Tooltip("胜利音效")]
     public AudioClip victoryClip;    // 胜利音效
     public float victoryVolume = 1;
-    [InspectorTip("失败音效")]
+    [Tooltip("失败音效")]
     public AudioClip loseClip;    // 失败音效
     public float loseVolume = 1;
-    [InspectorTip("转场音效")]
+    [Tooltip("转场音效")]
     public AudioClip transSceneClip;    // 转场音效
     public float transSceneVolume = 1;
-    [InspectorTip("结算积分音效")]
+    [Tooltip("结算积分音效")]
     public AudioClip resultScoreClip;    // 结算积分音效
     public float resultScoreVolume = 1;
-    [InspectorTip("场景切换loading条")]
+    [Tooltip("场景切换loading条")]
     public AudioClip loadingClip;    // 场景切换loading条
     public float loadingVolume = 1;
-    [InspectorTip("无尽出生时的飞机音效")]
+    [Tooltip("无尽出生时的飞机音效")]
     public AudioClip EndlessAirplaneClip;    // 无尽出生时的飞机音效
     public float EndlessAirplaneVolume = 1;
 
     // 坦克相关
-    [InspectorTip("己方出生音效")]
+    [Tooltip("己方出生音效")]
     public AudioClip selfBornClip;        // 己方出生
     public float selfBornVolume = 1;
-    [InspectorTip("敌方坦克死亡音效")]
+    [Tooltip("敌方坦克死亡音效")]
     public AudioClip enemyTankDieClip;    // 敌方坦克死亡
     public float enemyTankDieVolume = 1;
-    [InspectorTip("己方坦克死亡音效")]
+    [Tooltip("己方坦克死亡音效")]
     public AudioClip playerTankDieClip;   // 己方坦克死亡
     public float playerTankDieVolume = 1;
-    [InspectorTip("敌方射击音效")]
+    [Tooltip("敌方射击音效")]
     public AudioClip enemyShootClip;      // 敌方射击
     public float enemyShootVolume = 1;
     public AudioClip[] playerShootClip;    // 己方射击
     public float playerShootVolume = 1f;
-    [InspectorTip("敌方坦克移动音效")]
+    [Tooltip("敌方坦克移动音效")]
     public AudioClip enemyMoveClip;       // 敌方坦克移动
     public float enemyMoveVolume = 1;
-    [InspectorTip("己方坦克移动音效")]
+    [Tooltip("己方坦克移动音效")]
     public AudioClip playerMoveClip;      // 己方坦克移动
     public float playerMoveVolume = 1;
-    [InspectorTip("坦克停止移动音效")]
+    [Tooltip("坦克停止移动音效")]
     public AudioClip tankStopMoveClip;      // 坦克停止移动
     public float tankStopMoveVolume = 1;
-    [InspectorTip("吃buff音效")]
+    [Tooltip("吃buff音效")]
     public AudioClip eatBuffClip;         // 吃buff
     public float eatBuffVolume = 1;
-    [InspectorTip("全屏秒杀技能(黑鹰令)")]
+    [Tooltip("全屏秒杀技能(黑鹰令)")]
     public AudioClip skillSmashClip;      // 全屏秒杀技能(黑鹰令)
     public float skillSmashVolume = 1;
-    [InspectorTip("坦克受击音效")]
+    [Tooltip("坦克受击音效")]
     public AudioClip tankHitClip;         // 坦克受击
     public float tankHitVolume = 1;
 
     // 建筑物相关
-    [InspectorTip("老巢受击音效")]
+    [Tooltip("老巢受击音效")]
     public AudioClip homeHitClip;         // 老巢受击
     public float homeHitVolume = 1;
-    [InspectorTip("普通建筑物受击音效")]
+    [Tooltip("普通建筑物受击音效")]
     public AudioClip wallHitClip;         // 普通建筑物受击
     public float wallHitVolume = 1;
-    [InspectorTip("不可摧毁建筑物的受击音效")]
+    [Tooltip("不可摧毁建筑物的受击音效")]
     public AudioClip firmWallHitClip;     // 不可摧毁建筑物的受击
     public float firmWallHitVolume = 1;
-    [InspectorTip("半破坏建筑物(5炮后)的受击音效")]
+    [Tooltip("半破坏建筑物(5炮后)的受击音效")]
     public AudioClip halfBreakWallHitClip;// 半破坏建筑物(5炮后)的受击
     public float halfBreakWallHitVolume = 1;
-    [InspectorTip("建筑物摧毁音效")]
+    [Tooltip("建筑物摧毁音效")]
     public AudioClip wallDestroyClip;     // 所有建筑物摧毁
     public float wallDestroyVolume = 1;
-    [InspectorTip("树木摧毁音效")]
+    [Tooltip("树木摧毁音效")]
     public AudioClip treeDestroyClip;     // 树木摧毁
     public float treeDestroyVolume = 1;
-    [InspectorTip("油桶/油罐车爆炸音效")]
+    [Tooltip("油桶/油罐车爆炸音效")]
     public AudioClip oilbarrelExplodeClip;// 油桶/油罐车爆炸
     public float oilbarrelExplodeVolume = 1;
 
-    [InspectorTip("钻石飞行音效")]
+    [Tooltip("钻石飞行音效")]
     public AudioClip gemPickClip;         // 钻石飞行
     public float gemPickVolume = 1;
-    [InspectorTip("油罐车入场音效")]
+    [Tooltip("油罐车入场音效")]
     public AudioClip truckInClip;         // 油罐车入场
     public float truckInVolume = 1;
-    [InspectorTip("飞机出动音效")]
+    [Tooltip("飞机出动音效")]
     public AudioClip airforceFlyClip;     // 飞机出动
     public float airforceFlyVolume = 1;
-    [InspectorTip("飞机爆炸音效")]
+    [Tooltip("飞机爆炸音效")]
     public AudioClip airforceExplodeClip; // 飞机爆炸
     public float airforceExplodeVolume = 1;
 
-    [InspectorTip("拾取金砖音效")]
+    [Tooltip("拾取金砖音效")]
     public AudioClip pickupGoldbrickClip; // 拾取金砖
     public float pickupGoldbrickVolume = 1;
-    [InspectorTip("开挤压门音效")]
+    [Tooltip("开挤压门音效")]
     public AudioClip openExtrudeDoorClip; // 开挤压门
     public float openExtrudeDoorVolume = 1;
-    [InspectorTip("关挤压门音效")]
+    [Tooltip("关挤压门音效")]
     public AudioClip closeExtrudeDoorClip;// 关挤压门
     public float closeExtrudeDoorVolume = 1;
-    [InspectorTip("机关枪扫射")]
+    [Tooltip("机关枪扫射")]
     public AudioClip autoGunShootClip;       // boss：机关枪扫射
     public float autoGunShootVolume = 1;
-    [InspectorTip("三管炮发炮")]
+    [Tooltip("三管炮发炮")]
     public AudioClip missileShootClip;       // boss：三管炮发炮
     public float missileShootVolume = 1;
-    [InspectorTip("三管炮击中爆炸")]
+    [Tooltip("三管炮击中爆炸")]
     public AudioClip missileExplodeClip;     // boss：三管炮击中爆炸
     public float missileExplodeVolume = 1;
-    [InspectorTip("追踪弹追踪中")]
+    [Tooltip("追踪弹追踪中")]
     public AudioClip missileTrackingClip;     // boss：追踪弹追踪中
     public float missileTrackingVolume = 1;
 
     // talker audio
-    [InspectorTip("对话切换音效")]
+    [Tooltip("对话切换音效")]
     public AudioClip talkerSwitchClip;        //对话切换
     public float talkerSwitchVolume = 1;
 
     // new version
-    [InspectorTip("升级音效：指挥官、坦克、奇兵")]
+    [Tooltip("升级音效：指挥官、坦克、奇兵")]
     public AudioClip levelUpClip;        //升级音效：指挥官、坦克、奇兵
     public float levelUpVolume = 1;
-    [InspectorTip("获得金币音效: 卖出道具、点金手")]
+    [Tooltip("获得金币音效: 卖出道具、点金手")]
     public AudioClip getCoinClip;        //获得金币音效: 卖出道具、点金手
     public float getCoinVolume = 1;
-    [InspectorTip("充值获得钻石音效")]
+    [Tooltip("充值获得钻石音效")]
     public AudioClip getDiamondClip;     //充值获得钻石音效
     public float getDiamondVolume = 1f;
-    [InspectorTip("进阶、升星、合成成功音效")]
+    [Tooltip("进阶、升星、合成成功音效")]
     public AudioClip upgradeSucClip;     //进阶、升星、合成成功音效
     public float upgradeSucVolume = 1;
-    [InspectorTip("坦克、奇兵解锁音效")]
+    [Tooltip("坦克、奇兵解锁音效")]
     public AudioClip tankUnlockClip;     //坦克、奇兵解锁音效
     public float tankUnlockVolume = 1;
-    [InspectorTip("宝箱掉落音效")]
+    [Tooltip("宝箱掉落音效")]
     public AudioClip boxLootClip;        //宝箱掉落音效
     public float boxLootVolume = 1;
-    [InspectorTip("宝箱掉落滚动音效")]
+    [Tooltip("宝箱掉落滚动音效")]
     public AudioClip boxLootScrollClip;  //宝箱掉落滚动音效
     public float boxLootScrollVolume = 1;
-    [InspectorTip("倒计时(复活、暂停)音效")]
+    [Tooltip("倒计时(复活、暂停)音效")]
     public AudioClip countDownClip;      //倒计时(复活、暂停)音效
     public float countDowVolume = 1;
-    [InspectorTip("经验条滚动音效")]
+    [Tooltip("经验条滚动音效")]
     public AudioClip xpScrollClip;       //经验条滚动音效
     public float xpScrollVolume = 1;
-    [InspectorTip("奖励掉落音效")]
+    [Tooltip("奖励掉落音效")]
     public AudioClip awardLootClip;      //奖励掉落音效
     public float awardLootVolume = 1;
-    [InspectorTip("濒死心跳音效")]
+    [Tooltip("濒死心跳音效")]
     public AudioClip heartBeatClip;      //濒死心跳音效
     public float heartBeatVolume = 1;
-    [InspectorTip("主界面按钮点击音效")]
+    [Tooltip("主界面按钮点击音效")]
     public AudioClip mainBtnClickClip;      //主界面按钮点击音效
     public float mainBtnClickVolume = 1;
-    [InspectorTip("次级界面按钮点击音效")]
+    [Tooltip("次级界面按钮点击音效")]
     public AudioClip secondBtnClickClip;      //次级界面按钮点击音效
     public float secondBtnClickVolume = 1;
-    [InspectorTip("侧边按钮点击音效")]
+    [Tooltip("侧边按钮点击音效")]
     public AudioClip sideBtnClickClip;      //侧边按钮点击音效
     public float sideBtnClickVolume = 1;
-    [InspectorTip("出错音效")]
+    [Tooltip("出错音效")]
     public AudioClip errorClip;             //出错音效
     public float errorVolume = 1;
-    [InspectorTip("普通按钮点击音效")]
+    [Tooltip("普通按钮点击音效")]
     public AudioClip normalBtnClip;         //普通按钮点击，BOB2.0更新
     public float normalBtnVolume = 1;
 

@@ -9,15 +9,15 @@ using COMMON;
 /// </summary>
 public class AutoDoor : MonoBehaviour
 {
-    [InspectorTip("操作此门的冷却时间")]
+    [Tooltip("操作此门的冷却时间")]
     public float cooldown = 1f;
 
-    [InspectorTip("是否是定时开关的门，勾选了此项则不需配置门锁对象")]
+    [Tooltip("是否是定时开关的门，勾选了此项则不需配置门锁对象")]
     public bool isAuto;
-    [InspectorTip("此门对应的门锁对象1")]
+    [Tooltip("此门对应的门锁对象1")]
     public GameObject locker1;
     public GameObject locker2;
-    [InspectorTip("门开了之后多久自动关闭")]
+    [Tooltip("门开了之后多久自动关闭")]
     public float openTimeSpan;
 
     private MapData _map;

@@ -12,28 +12,28 @@ public class AutoShootGun : MonoBehaviour
     }
 
 
-    [InspectorTip("属性ID,用于给这个对象指定一些参数[怪物坦克属性表中的物件]")]
+    [Tooltip("属性ID,用于给这个对象指定一些参数[怪物坦克属性表中的物件]")]
     public int m_TankResID = 203026001;
 
 
-    [InspectorTip("武器ID")]
+    [Tooltip("武器ID")]
     public int m_WeaponID = 2016;
 
-    [InspectorTip("攻击范围")]
+    [Tooltip("攻击范围")]
     public float m_HurtRange = 10.0f;
 
-    [InspectorTip("攻击角度范围")]
+    [Tooltip("攻击角度范围")]
     public float m_Angle = 25.0f;
 
-    [InspectorTip("警告时间")]
+    [Tooltip("警告时间")]
     public float m_WaringTime = 1.0f;
 
-    [InspectorTip("扫射时间间隔")]
+    [Tooltip("扫射时间间隔")]
     public float m_ShootTime = 1.0f;
 
     public SHOOT_DIRECT m_FireDirect = SHOOT_DIRECT.DOWN;
 
-    [InspectorTip("动画控制器")]
+    [Tooltip("动画控制器")]
     public Animator m_AnimatorController;
     private readonly int m_StateName = Animator.StringToHash("StateValue");
 

@@ -14,23 +14,23 @@ public class BaseBoss : MonoBehaviour
     }
 
     //出生保护期
-    [InspectorTip("出生保护期")]
+    [Tooltip("出生保护期")]
     public float BornProtectTime = 2.0f;
 
     //普通态下的动画播放速度
-    [InspectorTip("普通态下的动画播放速度")]
+    [Tooltip("普通态下的动画播放速度")]
     public float AnimationSpeedNormal = 1.0f;
 
     //狂暴后的动画播放速度
-    [InspectorTip("狂暴后的动画播放速度")]
+    [Tooltip("狂暴后的动画播放速度")]
     public float AnimationSpeedMad = 1.8f;
 
     //死亡爆炸特效
-    [InspectorTip("死亡爆炸特效")]
+    [Tooltip("死亡爆炸特效")]
     public ParticleSystem ExplodeEffect;
 
     //出生时的特效
-    [InspectorTip("出生时的特效")]
+    [Tooltip("出生时的特效")]
     public ParticleSystem BornEffect;
 
     //动画组件的引用

@@ -7,11 +7,11 @@ public interface IWeaponUnit
 }
 public class BaseWeaponUnit : MonoBehaviour, IWeaponUnit
 {
-    [InspectorTip("坦克的基本属性组件，如果不选，则自动查找")]
+    [Tooltip("坦克的基本属性组件，如果不选，则自动查找")]
     public TankBase BaseInfo;
-    [InspectorTip("武器子弹发炮位置")]
+    [Tooltip("武器子弹发炮位置")]
     public GameObject firePosObject;
-    [InspectorTip("敌方武器")]
+    [Tooltip("敌方武器")]
     public bool isEnemy = true;
 	public Animator _anim;
 

@@ -23,40 +23,40 @@ public class Boss2010308 : BaseBoss
         GAS,
     }
 
-    [InspectorTip("毒气弹对象")]
+    [Tooltip("毒气弹对象")]
     public GameObject BoomGas;
 
-    [InspectorTip("毒气弹发射时的喷发粒子")]
+    [Tooltip("毒气弹发射时的喷发粒子")]
     public ParticleSystem GasMissleLaunch;
 
-    [InspectorTip("喷火枪对象")]
+    [Tooltip("喷火枪对象")]
     public GameObject BoomFire;
 
-    [InspectorTip("毒气弹的攻击频率")]
+    [Tooltip("毒气弹的攻击频率")]
     public float GasAttackFreq = 10f;
 
-    [InspectorTip("随机掉落的毒气弹")]
+    [Tooltip("随机掉落的毒气弹")]
     public GameObject RandomGasBomb;
 
-    [InspectorTip("脚部随机破损1")]
+    [Tooltip("脚部随机破损1")]
     public GameObject Damage1;
 
-    [InspectorTip("脚部随机破损2")]
+    [Tooltip("脚部随机破损2")]
     public GameObject Damage2;
 
-    [InspectorTip("头部破损")]
+    [Tooltip("头部破损")]
     public GameObject Damage3;
 
-    [InspectorTip("尾部躯干破损")]
+    [Tooltip("尾部躯干破损")]
     public SpriteRenderer DamageTail;
 
-    [InspectorTip("尾部破损的特效")]
+    [Tooltip("尾部破损的特效")]
     public GameObject DamageTailEffect;
 
-    [InspectorTip("尾部1级破损的图片")]
+    [Tooltip("尾部1级破损的图片")]
     public Sprite DamageImage1;
 
-    [InspectorTip("尾部2级破损的图片")]
+    [Tooltip("尾部2级破损的图片")]
     public Sprite DamageImage2;
 
     private MoveToTargetSide _move0;

@@ -6,17 +6,17 @@ using UnityEngine;
 /// </summary>
 public class BossMultiHPSimple : MonoBehaviour
 {
-    [InspectorTip("当前血条")]
+    [Tooltip("当前血条")]
     public UISprite curSprite;
-    [InspectorTip("背景血条")]
+    [Tooltip("背景血条")]
     public UISprite backSprite;
-    [InspectorTip("血条个数和颜色")]
+    [Tooltip("血条个数和颜色")]
     public string[] nameUISpriteHP;
-    [InspectorTip("当前血量/总血量的文字描述")]
+    [Tooltip("当前血量/总血量的文字描述")]
     public UILabel labelHP;
-    [InspectorTip("血条个数文字描述")]
+    [Tooltip("血条个数文字描述")]
     public UILabel labelCount;
-    [InspectorTip("boss 对象")]
+    [Tooltip("boss 对象")]
     public GameObject boss;
 
     private int _hpTotal;   // boss的总血量

@@ -9,17 +9,17 @@ using System.Collections.Generic;
 /// </summary>
 public class BossTask1010309 : MonoBehaviour 
 {
-    [InspectorTip("手臂爆炸特效")]
+    [Tooltip("手臂爆炸特效")]
     public GameObject PrefabArmExplode;
-    [InspectorTip("死亡爆炸特效") ]
+    [Tooltip("死亡爆炸特效") ]
     public GameObject PrefabDieExplode;
-    [InspectorTip("出生多久后开始攻击玩家") ]
+    [Tooltip("出生多久后开始攻击玩家") ]
     public float StartAttack = 3.8f;
-    [InspectorTip("一共有多少个可打爆的部件") ]
+    [Tooltip("一共有多少个可打爆的部件") ]
     public int WeaponCount;
-    [InspectorTip("被打爆之后多少秒才消失掉") ]
+    [Tooltip("被打爆之后多少秒才消失掉") ]
     public float DestroyDelay = 1.2f;
-    [InspectorTip("受伤后闪烁的颜色") ]
+    [Tooltip("受伤后闪烁的颜色") ]
     public Color HurtColor;
     public GameObject[] Damages;
     private GameObject boder;

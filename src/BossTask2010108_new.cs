@@ -11,7 +11,7 @@ public class BossTask2010108_new : MonoBehaviour
     /// <summary>
     /// boss 身上挂武器的对象
     /// </summary>
-    [InspectorTip("boss 身上挂武器的对象")]
+    [Tooltip("boss 身上挂武器的对象")]
     public Transform weaponZhuPao;
     public Transform weaponJGL;
     public Transform weaponJGR;
@@ -20,36 +20,36 @@ public class BossTask2010108_new : MonoBehaviour
     /// <summary>
     /// 剩余血量百分比触发boss狂暴状态,满血为1
     /// </summary>
-    [InspectorTip("剩余血量百分比触发boss狂暴状态,满血为1")]
+    [Tooltip("剩余血量百分比触发boss狂暴状态,满血为1")]
     public float hpBossCrazy = 0.3f;
 
     /// <summary>
     /// 狂暴状态的特效
     /// </summary>
-    [InspectorTip("狂暴状态的特效")]
+    [Tooltip("狂暴状态的特效")]
     public GameObject crazyEffect;
     /// <summary>
     /// 受伤后闪烁的颜色
     /// </summary>
-    [InspectorTip("受伤后闪烁的颜色")]
+    [Tooltip("受伤后闪烁的颜色")]
     public Color HurtColor;
 
     /// <summary>
     /// 被打爆之后多少秒才消失掉
     /// </summary>
-    [InspectorTip("被打爆之后多少秒才消失掉")]
+    [Tooltip("被打爆之后多少秒才消失掉")]
     public float DestroyDelay = 1.2f;
 
     /// <summary>
     /// 狂暴丢哪些buff
     /// </summary>
-    [InspectorTip("狂暴丢哪些buff")]
+    [Tooltip("狂暴丢哪些buff")]
     public int[] DropBuffers;
 
     /// <summary>
     /// boss 掉落buff随机半径
     /// </summary>
-    [InspectorTip("boss 掉落buff随机半径")]
+    [Tooltip("boss 掉落buff随机半径")]
     public float buffDropRadius = 5;
 
     private int hpCur;

@@ -17,31 +17,31 @@ public class Bridge : MonoBehaviour
 	/// <summary>
 	/// 桥占用格子的行数
 	/// </summary>
-	[InspectorTip("桥占用格子行数")]
+	[Tooltip("桥占用格子行数")]
 	public int m_Rows = 2;
 
 	/// <summary>
 	/// 桥占用格子的列数
 	/// </summary>
-	[InspectorTip("桥占用格子列数")]
+	[Tooltip("桥占用格子列数")]
 	public int m_Cols = 2;
 
 	/// <summary>
 	/// 桥是否水平(横/竖)
 	/// </summary>
-	[InspectorTip("桥是否是水平方向(横(true)/竖(false默认)")]
+	[Tooltip("桥是否是水平方向(横(true)/竖(false默认)")]
 	public bool m_LayoutHorizonal = false;
 
 	/// <summary>
 	/// 坦克掉落时损失的血量比例(满血的比例)
 	/// </summary>
-	[InspectorTip("从桥上掉下的tank损失的生命值比例(0~1)")]
+	[Tooltip("从桥上掉下的tank损失的生命值比例(0~1)")]
 	public float m_LostHp = 0.1f;
 
 	/// <summary>
 	/// 动画控制器
 	/// </summary>
-	[InspectorTip("动画控制器")]
+	[Tooltip("动画控制器")]
 	public Animator m_AnimatorController;
 
 	/// <summary>
@@ -55,7 +55,7 @@ public class Bridge : MonoBehaviour
 	/// <summary>
 	/// 桥定时开关的时间间隔 秒数
 	/// </summary>
-	[InspectorTip("桥定时开关的时间间隔秒数(0无效)")]
+	[Tooltip("桥定时开关的时间间隔秒数(0无效)")]
 	public float m_TimeSpace = 5;
 
     readonly int m_HashNameConnect = Animator.StringToHash("Connect");

@@ -5,43 +5,43 @@ using UnityEngine;
 /// 2). In PVP, only the room master triggers shots and applies damage.
 /// </summary>
 public class CommPortal : MonoBehaviour {
-    [InspectorTip("是否伤害敌方坦克,默认不勾选表示不伤害")]
+    [Tooltip("是否伤害敌方坦克,默认不勾选表示不伤害")]
     public bool CanHurtEnemy = false;
 
-    [InspectorTip("是否伤害己方坦克,默认勾选表示伤害")]
+    [Tooltip("是否伤害己方坦克,默认勾选表示伤害")]
     public bool CanHurtPlayer = true;
 
-    [InspectorTip("首次启动间隔")]
+    [Tooltip("首次启动间隔")]
     public float StartDelayInterval = 1f;
 
-    [InspectorTip("发射间隔")]
+    [Tooltip("发射间隔")]
     public float fShootInterval = 3f;
 
-    [InspectorTip("伤害值")]
+    [Tooltip("伤害值")]
     public int iDamage = 60;
 
-	[InspectorTip("射程")]
+	[Tooltip("射程")]
     public float fShootRange = 10f;
 
-    [InspectorTip("光束粒子对象,用于控制光束长度")]
+    [Tooltip("光束粒子对象,用于控制光束长度")]
     public GameObject goJiGuang;
 
-    [InspectorTip("一次发射的子弹数")]
+    [Tooltip("一次发射的子弹数")]
     public int AmmoNum = 3;
 
-    [InspectorTip("发射子弹特效Prefab对象,用于子弹机关")]
+    [Tooltip("发射子弹特效Prefab对象,用于子弹机关")]
     public GameObject goFireAmmo;
 
-    [InspectorTip("子弹Prefab对象,用于子弹机关")]
+    [Tooltip("子弹Prefab对象,用于子弹机关")]
     public GameObject goAmmo;
 
-    [InspectorTip("子弹移动速度")]
+    [Tooltip("子弹移动速度")]
     public float MaxAmmoSpeed = 20f;
 
-    [InspectorTip("机关武器类型(默认1表示光束，2表示子弹)")]
+    [Tooltip("机关武器类型(默认1表示光束，2表示子弹)")]
     public int WeaponType = 1;
 
-    [InspectorTip("机关子弹攻击强度，默认为1")]
+    [Tooltip("机关子弹攻击强度，默认为1")]
     public int AmmoDamageLevel = 1;
 
     public Vector3 vecFaceDir = Vector3.left;    //方向

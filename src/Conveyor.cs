@@ -8,13 +8,13 @@ using UnityEngine;
 public class Conveyor : MonoBehaviour
 {
 	// 传送带运动的方向
-	[InspectorTip("传送带滚动的方向：0左1上2右3下，不要直接改这里！")]
+	[Tooltip("传送带滚动的方向：0左1上2右3下，不要直接改这里！")]
 	public int direction;
 	// 由相邻的传送带改变上方向
 	[HideInInspector]
 	public uint _neighbourInverse;
 	// 传送带速度与坦克速度的乘积系数，填20表示0.2倍
-	[InspectorTip("对tank速度的加成百分比，填20表示加0.2")]
+	[Tooltip("对tank速度的加成百分比，填20表示加0.2")]
 	public int factor;
 
 	// 当前速度

@@ -11,7 +11,7 @@ public class DropAfterTankDied : MonoBehaviour {
     /// </summary>
     private const int MAX_DROP = 4;
     //效果 
-    [InspectorTip("有buff掉落的标记特效")]
+    [Tooltip("有buff掉落的标记特效")]
     public GameObject PrefabTipEffect;
     private GameObject _effectInstance;
 	

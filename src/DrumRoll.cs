@@ -8,23 +8,23 @@ using System.Collections.Generic;
 
 public class DrumRoll : MonoBehaviour
 {
-    [InspectorTip("爆炸后产生的伤害默认为0不产生伤害")]
+    [Tooltip("爆炸后产生的伤害默认为0不产生伤害")]
     public int m_BombHurtValue = 0;
 
-    [InspectorTip("爆炸伤害范围(半径)")]
+    [Tooltip("爆炸伤害范围(半径)")]
     public float m_BombHurtRange = 0;
 
     private bool hasBomb = false;
 
-    [InspectorTip("tank属性ID,用于给这个桶指定一些参数[怪物坦克属性]")]
+    [Tooltip("tank属性ID,用于给这个桶指定一些参数[怪物坦克属性]")]
     public int m_TankResID = 203026001;
 
-    [InspectorTip("伤害建筑的级别")]
+    [Tooltip("伤害建筑的级别")]
     public int m_WallHurtLevel = 1;
 
     public Vector3 m_RunSpeed = new Vector3(0f, 0f, -1f);
 
-    [InspectorTip("撞击时对物体产生的伤害害")]
+    [Tooltip("撞击时对物体产生的伤害害")]
     public int m_HitHurtValue = 2000;
 
     void OnTriggerEnter(Collider hit)

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class EffectSequencer : MonoBehaviour
 {
-  [InspectorTip("特效之间的衔接过渡时长")]
+  [Tooltip("特效之间的衔接过渡时长")]
   public float TransitionTime = 0.25F;
 
   public EffectSequencer.EffectItem[] Items;
@@ -20,9 +20,9 @@ public class EffectSequencer : MonoBehaviour
   [Serializable]
   public class EffectItem
   {
-    [InspectorTip("特效prefab所在的路径")]
+    [Tooltip("特效prefab所在的路径")]
     public string PrefabEffect;
-    [InspectorTip("播放的时长")]
+    [Tooltip("播放的时长")]
     public float Duration;
 
     internal float _timer;

@@ -15,32 +15,32 @@ public class ExtrusionDoor : MonoBehaviour
         WARING = 0, CLOSE, OPEN,
     }
 
-    [InspectorTip("动画控制器")]
+    [Tooltip("动画控制器")]
     public Animator m_AnimatorController;
     private STATE_VALUE m_StateValue;
     private readonly int m_StateName = Animator.StringToHash("State");
     private float m_BeginTime;
 
-    [InspectorTip("预警动画时间(秒)")]
+    [Tooltip("预警动画时间(秒)")]
     public float m_WaringTime = 3;
 
-    [InspectorTip("开关时间间隙(秒)")]
+    [Tooltip("开关时间间隙(秒)")]
     public float m_CloseTime = 3;
 
     /// <summary>
     /// With m_HitHurt set, damage comes from the "ByHitTargetEnter" message instead of the timed
     /// check on close.
     /// </summary>
-    [InspectorTip("关门才产生伤害,要在门或火车头上加钢体并加本doorTrigger")]
+    [Tooltip("关门才产生伤害,要在门或火车头上加钢体并加本doorTrigger")]
     public bool m_HitHurt = false;
 
-    [InspectorTip("关门时的伤害值")]
+    [Tooltip("关门时的伤害值")]
     public int m_HurtValue = 999999;
 
-    [InspectorTip("关门时伤害玩家")]
+    [Tooltip("关门时伤害玩家")]
     public bool m_HurtPlayer = true;
 
-    [InspectorTip("关门时伤害敌人")]
+    [Tooltip("关门时伤害敌人")]
     public bool m_HurtEnemy = true;
 
     private List<GameObject> m_EnterObjectList = new List<GameObject>();

@@ -7,7 +7,7 @@ public class FightPrepare : MonoBehaviour {
 
     public GameObject BlingEff;
 
-    [InspectorTip("无尽商店ID")]
+    [Tooltip("无尽商店ID")]
     public int EndlessShopID = 7;
 
     void Start()

@@ -9,11 +9,11 @@ using COMMON;
 /// </summary>
 public class FirePoint : MonoBehaviour 
 {
-	[InspectorTip("发射子弹时的火花特效")]
+	[Tooltip("发射子弹时的火花特效")]
 	public GameObject PrefabFireEffect;
-	[InspectorTip("所有子弹之间的间隔长度")]
+	[Tooltip("所有子弹之间的间隔长度")]
 	public float fOffsetDis = 0.6f;
-	[InspectorTip("炮管是否自动根据瞄准的目标旋转自身")]
+	[Tooltip("炮管是否自动根据瞄准的目标旋转自身")]
 	public bool AutoRotate = false;
 	
 	private WeaponMode _weapon = null;

@@ -10,14 +10,14 @@ public class FixTimeGun : MonoBehaviour
         DOWN,
     }
 
-    [InspectorTip("物件参数[怪物坦克属性]")]
+    [Tooltip("物件参数[怪物坦克属性]")]
     public int m_TankResID = 0;
 
-    [InspectorTip("动画控制器")]
+    [Tooltip("动画控制器")]
     public Animator m_AnimatorController;
     private readonly int m_StateName = Animator.StringToHash("Fire");
 
-    [InspectorTip("开火方向")]
+    [Tooltip("开火方向")]
     public FIRE_DIRECT m_FireDirect;
     private bool m_IsFireState = false;
 
@@ -29,10 +29,10 @@ public class FixTimeGun : MonoBehaviour
     private float m_LastShootTime;
     private float m_FireTime;
 
-    [InspectorTip("武器ID")]
+    [Tooltip("武器ID")]
     public int m_WeaponID = 2001;
 
-    [InspectorTip("射击时间间隔")]
+    [Tooltip("射击时间间隔")]
     public float m_TimeSpace = 1.0f;
 
     

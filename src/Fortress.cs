@@ -9,13 +9,13 @@ using System.Collections;
 public class Fortress : MonoBehaviour
 {
 	// 缺省为指定的属性
-	[InspectorTip("武器ID")]
+	[Tooltip("武器ID")]
 	public int WeaponID = 2001;
-	[InspectorTip("属性ID,用于给这个对象指定一些参数[怪物坦克属性表中的物件]")]
+	[Tooltip("属性ID,用于给这个对象指定一些参数[怪物坦克属性表中的物件]")]
 	public int m_TankResID;
-	[InspectorTip("射击的频率，按秒计")]
+	[Tooltip("射击的频率，按秒计")]
 	public float ShootFrequence = 3.0f;
-	[InspectorTip("触发发炮的概率，0~1")]
+	[Tooltip("触发发炮的概率，0~1")]
 	public float ShootProbability = 0.8f;
 	
 	private FirePoint _fp;

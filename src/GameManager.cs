@@ -18,13 +18,13 @@ public class GameManager : MonoBehaviour
     // 是否处于暂停状态
     public bool m_bPaused = false;
     // 是否需要生成己方坦克，用于传送点
-    [InspectorTip("是否需要生成己方坦克，用于传送点")]
+    [Tooltip("是否需要生成己方坦克，用于传送点")]
     public bool m_bAutoMakeSelf = true;
     // 是否是第一次切换场景，用于传送点切场景己方坦克不销毁
-    [InspectorTip("是否是第一次切换场景，用于传送点切场景己方坦克不销毁")]
+    [Tooltip("是否是第一次切换场景，用于传送点切场景己方坦克不销毁")]
     public bool m_bIsFirstChgMap = true;
     // 上次切换场景的时间，用于传送点控制频率
-    [InspectorTip("上次切换场景的时间，用于传送点控制频率")]
+    [Tooltip("上次切换场景的时间，用于传送点控制频率")]
     public float m_fLastChgMapTime = 0.0f;
 
     private float m_fStagePlayTime = 0;  // 关卡耗时
@@ -54,7 +54,7 @@ public class GameManager : MonoBehaviour
     private bool m_IsEndByPlayer = false;
 
     // 复活buff
-    [InspectorTip("复活buff")]
+    [Tooltip("复活buff")]
     public int ReviveBuffID = 15;
 
     private bool m_bIsGameOver = false;

@@ -14,17 +14,17 @@ public class Gearwheel : MonoBehaviour {
         public float deltaTime;
     }
 
-    [InspectorTip("起始运行方向")]
+    [Tooltip("起始运行方向")]
     public START_MOVE_DIR m_MoveDir;
-    [InspectorTip("是否伤害敌方Tank")]
+    [Tooltip("是否伤害敌方Tank")]
     public bool m_HurtEnemy;
-    [InspectorTip("齿轮行进距离")]
+    [Tooltip("齿轮行进距离")]
     public float m_MoveDistance = 5f;
-    [InspectorTip("运行速度值")]
+    [Tooltip("运行速度值")]
     public float m_MoveSpeed = 1f;
-    [InspectorTip("Tank碰到时产生的伤害")]
+    [Tooltip("Tank碰到时产生的伤害")]
     public int m_HurtValue = 200;
-    [InspectorTip("伤害产生间隔(秒)")]
+    [Tooltip("伤害产生间隔(秒)")]
     public float m_HurtTimeSpace = 1f;
 
     private Vector3 m_EndPos  = Vector3.zero;

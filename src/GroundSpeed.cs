@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class GroundSpeed : MonoBehaviour
 {
-    [InspectorTip("地表类型")]
+    [Tooltip("地表类型")]
     public COMMON.GroudFrictionType m_GoundType;
-    [InspectorTip("此地表是否适用于敌方玩家(电脑)")]
+    [Tooltip("此地表是否适用于敌方玩家(电脑)")]
     public bool m_EnemyUse;
     private BaseGround m_CurrBG;
-    [InspectorTip("地表影响tank的参数，类型不同参数表达的意义不一样")]
+    [Tooltip("地表影响tank的参数，类型不同参数表达的意义不一样")]
     public float m_Factor = 1;
-    [InspectorTip("此地表是否适用于主玩家")]
+    [Tooltip("此地表是否适用于主玩家")]
     public bool m_PlayerUse = true;
 
     void Start()

@@ -7,13 +7,13 @@ using System.Collections;
 /// </summary>
 public class GroundTrap : MonoBehaviour 
 {
-    [InspectorTip("复活后的出生地，可挪动白色的方块来设置坐标，要将方块中心对齐在格子线的交点上")]
+    [Tooltip("复活后的出生地，可挪动白色的方块来设置坐标，要将方块中心对齐在格子线的交点上")]
     public Transform SpawnPoint;
-    [InspectorTip("判断掉落的误差半径")]
+    [Tooltip("判断掉落的误差半径")]
     public float Radius = 0f;
-    [InspectorTip("扣多少滴血")]
+    [Tooltip("扣多少滴血")]
     public float LoseHP;
-    [InspectorTip("哪些tag的物体会触发陷阱，多个用|隔开")]
+    [Tooltip("哪些tag的物体会触发陷阱，多个用|隔开")]
     public string Tags = null;
 
     /// <summary>

@@ -28,9 +28,9 @@ public class Harm
 
 public class Health : MonoBehaviour
 {
-    [InspectorTip( "死亡爆炸特效" )]
+    [Tooltip( "死亡爆炸特效" )]
     public GameObject destroyEffectPrefab;
-    [InspectorTip( "受击爆炸特效" )]
+    [Tooltip( "受击爆炸特效" )]
     public GameObject hitEffectPrefab;
     [HideInInspector]
     public SpawnPool comeFrom;

@@ -17,7 +17,7 @@ public class Hit : MonoBehaviour
         EnemyCannotDestroy = -2,  // 敌方无法破坏
         BeyondDamageLevel = -3    // 超过破坏等级
     }
-    [InspectorTip("是否持续伤害")]
+    [Tooltip("是否持续伤害")]
     public bool LongHurt;
     // ==prefabs==    
     public GameObject PrefabExplodeRemains;

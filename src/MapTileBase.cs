@@ -13,7 +13,7 @@ public class MapTileBase : MonoBehaviour
     /// <summary>
     /// Grid footprint. MapTileHealth uses it to load the ruins prefab DM_row_col.
     /// </summary>
-    [InspectorTip("占用格式子行列个数(最小的是1x1格子)")]
+    [Tooltip("占用格式子行列个数(最小的是1x1格子)")]
     public int RowGridNum = 1;
     public int ColGridNum = 1;
 	

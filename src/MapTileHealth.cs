@@ -9,29 +9,29 @@ public class MapTileHealth : MonoBehaviour
 {
     public int MapTileID;
 
-    [InspectorTip("防御(所受伤害与坦克计算方式一致，所以给地图物件增加防御属性)")]
+    [Tooltip("防御(所受伤害与坦克计算方式一致，所以给地图物件增加防御属性)")]
     public float Defence;
 
-    [InspectorTip("受击效果每次都显示,默认否，只显示一次")]
+    [Tooltip("受击效果每次都显示,默认否，只显示一次")]
     public bool m_ShowHitEffEveryTime = false;
-    [InspectorTip("受击表现最短时间间隔(秒)")]
+    [Tooltip("受击表现最短时间间隔(秒)")]
     public float m_HitEffTimeSpace = 2;
     private bool m_NeedShowHitEff = true;
     private float m_LastShowHitTime = 0;
     
-    [InspectorTip("死亡时的爆炸特效Prefab)")]
+    [Tooltip("死亡时的爆炸特效Prefab)")]
     public GameObject EffectDestroy;			// 摧毁道具的爆炸特效
-    [InspectorTip("受击音效")]
+    [Tooltip("受击音效")]
     public AudioClip HitAudio;
                                                
-    [InspectorTip("受击时的附加效果")]
+    [Tooltip("受击时的附加效果")]
     public GameObject m_HitEffect;			// 受击时的附加效果
 
-    [InspectorTip("摧毁等级")]
+    [Tooltip("摧毁等级")]
     public int DamageLevel = 1;                    // 摧毁等级
-    [InspectorTip("此物是否能被技能摧毁")]
+    [Tooltip("此物是否能被技能摧毁")]
     public bool CanBySkillDestory = true;           // 此物是否能被技能摧毁
-    [InspectorTip("初始血量")]
+    [Tooltip("初始血量")]
     public int Life = 1;                            // 初始血量
 
     private int _curLife;                           // 当前血量
@@ -40,10 +40,10 @@ public class MapTileHealth : MonoBehaviour
     private float _fHPBarShowTime = 5.0f;               // 血条显示的持续时间
     private UICamera _cameraUI;
 
-    [InspectorTip("碰撞伤害系数")]
+    [Tooltip("碰撞伤害系数")]
     public float CollisionDamageRatio = 1.0f;            //计算碰到耐久度物件的伤害系数
 
-    [InspectorTip("标识地图物件是否可被敌方坦克破坏(默认true表示可被敌方破坏)")]
+    [Tooltip("标识地图物件是否可被敌方坦克破坏(默认true表示可被敌方破坏)")]
     //is MapTile CanDestroy by EnemyTank or EnemyBoss or EnemyMonster
     public bool CanEnemyDestroy = true;             
 	

@@ -12,23 +12,23 @@ using UnityEngine;
 /// </summary>
 public class Missile : MonoBehaviour
 {
-    [InspectorTip("tank属性ID,用于给这个桶指定一些参数[怪物坦克属性]")]
+    [Tooltip("tank属性ID,用于给这个桶指定一些参数[怪物坦克属性]")]
     public int m_TankResID = 203026001;
-    [InspectorTip("爆炸预警特效")]
+    [Tooltip("爆炸预警特效")]
     public GameObject m_WarningEffect;
-    [InspectorTip("导弹飞行特效")]
+    [Tooltip("导弹飞行特效")]
     public GameObject m_BombFlyEffect;
-    [InspectorTip("报警后多少秒开始掉下导弹")]
+    [Tooltip("报警后多少秒开始掉下导弹")]
     public float m_ExplodeExecInterval = 2;
-    [InspectorTip("动画控制器")]
+    [Tooltip("动画控制器")]
     public Animator m_AnimatorController;
-    [InspectorTip("攻击间隔")]
+    [Tooltip("攻击间隔")]
     public float m_FireInterval = 2f;
-    [InspectorTip("攻击目标范围")]
+    [Tooltip("攻击目标范围")]
     public float m_BombHurtRange = 3f;
-    [InspectorTip("飞弹的个数最小值")]
+    [Tooltip("飞弹的个数最小值")]
     public int m_MinBombsNum = 3;
-    [InspectorTip("飞弹的个数最小值")]
+    [Tooltip("飞弹的个数最小值")]
     public int m_MaxBombsNum = 5;
 
     private readonly int m_StateName = Animator.StringToHash("Fire");

@@ -11,7 +11,7 @@ public class MissleVehicleAI : MonoBehaviour
 	/// <summary>
 	/// 可发射的导弹的数量
 	/// </summary>
-	[InspectorTip ("可发射的导弹的数量")]
+	[Tooltip ("可发射的导弹的数量")]
 	public int			MissleCount;
 	
 	public int			WeaponID;

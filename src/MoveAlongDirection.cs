@@ -3,7 +3,7 @@ using UnityEngine;
 [RequireComponent(typeof(Rigidbody))]
 public class MoveAlongDirection : MonoBehaviour
 {
-    [InspectorTip("运动速度")]
+    [Tooltip("运动速度")]
     public Vector3 Velocity;
 
     private Vector3 _v;

@@ -6,10 +6,10 @@ using UnityEngine;
 public class MoveToSinglePlayerNoObstacle : MonoBehaviour, IMoveControl
 {
     //boss移动速度
-    [InspectorTip("boss移动速度")]
+    [Tooltip("boss移动速度")]
     public float _speed = 2.0f;
 
-    [InspectorTip("boss刷新路径的间隔")]
+    [Tooltip("boss刷新路径的间隔")]
     public float updatePathTime = 8.0f;
     //当前速度和方向
 

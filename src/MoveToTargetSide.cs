@@ -11,9 +11,9 @@ using UnityEngine;
 /// </summary>
 public class MoveToTargetSide : MonoBehaviour
 {
-    [InspectorTip("追随的目标对象")]
+    [Tooltip("追随的目标对象")]
     public Transform target;
-    [InspectorTip("追随目标的可偏移量")]
+    [Tooltip("追随目标的可偏移量")]
     public float FollowOffset;
     [HideInInspector]
     public bool MoveLeft;   //true为左移，false为右移
@@ -22,7 +22,7 @@ public class MoveToTargetSide : MonoBehaviour
     private Vector3 _velocity;
     private float _moveTimer;
     private float _randomPosoffset;
-    [InspectorTip("自身宽度的一半")]
+    [Tooltip("自身宽度的一半")]
     public float Radius = 1.0f;
 
     void OnEnable()
@@ -121,9 +121,9 @@ public class MoveToTargetSide : MonoBehaviour
         SendMessage("OnMoving", moveDir, SendMessageOptions.DontRequireReceiver);
     }
 
-    [InspectorTip("移动的速度")]
+    [Tooltip("移动的速度")]
     public float moveSpeed = 1.0f;
 
-    [InspectorTip("追随目标的时间长度")]
+    [Tooltip("追随目标的时间长度")]
     public float timeSpan = 5.0f;
 }

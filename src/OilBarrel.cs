@@ -13,9 +13,9 @@ public class OilBarrel : MonoBehaviour
     public int BreakWallLevel;  //破坏墙体的级别
 	public GameObject ExplodeEff;   //爆炸后的特效
 
-    [InspectorTip("是否对墙体对象造成破坏")]
+    [Tooltip("是否对墙体对象造成破坏")]
     public bool CanDamageWall = true;
-    [InspectorTip("是否伤害玩家")]
+    [Tooltip("是否伤害玩家")]
     public bool CanHurtPlayer = true;
 
     /// <summary>

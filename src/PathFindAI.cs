@@ -11,7 +11,7 @@ public class PathFindAI : MonoBehaviour
 	/// <summary>
 	/// 是否清除路障
 	/// </summary>
-	[InspectorTip("是否清除路障")]
+	[Tooltip("是否清除路障")]
 	public  bool bClearRoad;
 	private AStarPathFind 	PathFind;
 	private GameObject 		TargetObject;
@@ -20,7 +20,7 @@ public class PathFindAI : MonoBehaviour
 	/// <summary>
 	/// 寻路随机频率，N次算法寻路插入一次随机寻路
 	/// </summary>
-	[InspectorTip("寻路随机频率，N次算法寻路插入一次随机寻路")]
+	[Tooltip("寻路随机频率，N次算法寻路插入一次随机寻路")]
 	public	 int			randFreq = 5;
 
 	private float 			pathFindUpdateTime = 2.0f;

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 
 public class PatrolMoveController : MonoBehaviour 
 {
-	[InspectorTip("沿着此路径自动前行")]
+	[Tooltip("沿着此路径自动前行")]
 	public PatrolRoute					patrolRoute;
-	[InspectorTip("判断是否到达某个导航点的误差半径")]
+	[Tooltip("判断是否到达某个导航点的误差半径")]
 	public float						patrolPointRadius 	= 0.1f;
-	[InspectorTip("是否只走一次")]
+	[Tooltip("是否只走一次")]
 	public bool 						Once = true;
 
 	TankMotor 							_motor;
@@ -142,7 +142,7 @@ public class PatrolPoint : MonoBehaviour
 	[HideInInspector]
 	public Vector3 position;
 	
-	[InspectorTip("在到达该点时，停留多少秒")]
+	[Tooltip("在到达该点时，停留多少秒")]
 	public float WaitForSeconds = 0;
 	private float				_waitCountdown;
 

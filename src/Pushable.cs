@@ -9,7 +9,7 @@ public class Pushable : MonoBehaviour
 	[HideInInspector]
 	public TankAction PushedByTank;
 
-	[InspectorTip("被撞后反弹的初始速度，建议>4")]
+	[Tooltip("被撞后反弹的初始速度，建议>4")]
 	public float InitialSpeed = 5f;
 
 	private Vector3 _speed;//当前移动的速度

@@ -9,31 +9,31 @@ using UnityEngine;
 /// </summary>
 public class RandExplode : MonoBehaviour
 {
-    [InspectorTip("多少秒后地面开始出现告警提示")]
+    [Tooltip("多少秒后地面开始出现告警提示")]
     public float ExplodeWarnInterval = 3;
-    [InspectorTip("报警后多少秒开始掉下导弹")]
+    [Tooltip("报警后多少秒开始掉下导弹")]
     public float ExplodeExecInterval = 2;
-    [InspectorTip("随机爆炸随机坐标点最小个数")]
+    [Tooltip("随机爆炸随机坐标点最小个数")]
     public int iExplodePosMin = 1;
-    [InspectorTip("随机爆炸随机坐标点最大个数")]
+    [Tooltip("随机爆炸随机坐标点最大个数")]
     public int iExplodePosMax = 10;
-    [InspectorTip("所有导弹落完的总耗时")]
+    [Tooltip("所有导弹落完的总耗时")]
     public float BombAppearInterval;
-    [InspectorTip("首次启动间隔")]
+    [Tooltip("首次启动间隔")]
     public float StartDelayInterval;
-    [InspectorTip("爆炸预警特效")]
+    [Tooltip("爆炸预警特效")]
     public GameObject WarningEffect;
-    [InspectorTip("导弹飞行特效")]
+    [Tooltip("导弹飞行特效")]
     public GameObject BombFlyEffect;
-    [InspectorTip("导弹爆炸最小行")]
+    [Tooltip("导弹爆炸最小行")]
     public int minRow;
-    [InspectorTip("导弹爆炸最大行")]
+    [Tooltip("导弹爆炸最大行")]
     public int maxRow = 19;
-    [InspectorTip("导弹爆炸最小列")]
+    [Tooltip("导弹爆炸最小列")]
     public int minCol;
-    [InspectorTip("导弹爆炸最大列")]
+    [Tooltip("导弹爆炸最大列")]
     public int maxCol = 29;
-    [InspectorTip("整个过程完毕后是否自行禁用自己")]
+    [Tooltip("整个过程完毕后是否自行禁用自己")]
     public bool AutoDisable;
 
     [HideInInspector]

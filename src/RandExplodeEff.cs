@@ -6,19 +6,19 @@ using UnityEngine;
 /// </summary>
 public class RandExplodeEff : MonoBehaviour
 {
-    [InspectorTip("随机爆炸特效")]
+    [Tooltip("随机爆炸特效")]
     public GameObject ExplodeEffectPrefab;
-    [InspectorTip("爆炸音效")]
+    [Tooltip("爆炸音效")]
     public ClipType ExplodeClip;
-    [InspectorTip("爆炸后多久开始出现残留物")]
+    [Tooltip("爆炸后多久开始出现残留物")]
     public float ExplodeRemainsComeOut;
-    [InspectorTip("爆炸残留物的Prefab")]
+    [Tooltip("爆炸残留物的Prefab")]
     public GameObject ExplodeRemainsPrefab;
     [HideInInspector]
     public string sDamageTankTagName = "Player";//随机爆炸的伤害标签名
-    [InspectorTip("随机爆炸伤害值")]
+    [Tooltip("随机爆炸伤害值")]
     public int iExplodeDamage = 10;//随机爆炸的伤害值
-    [InspectorTip("随机爆炸伤害范围半径")]
+    [Tooltip("随机爆炸伤害范围半径")]
     public float fExplodeRange = 3;//随机爆炸的伤害半径
     [HideInInspector]
     public Vector3 vecDestPos = Vector3.zero; //掉落最终目标点

@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class RandomMoveOnLine : MonoBehaviour
 {
-	[InspectorTip("出生阶段的时长，此时间段内移动速度加倍")]
+	[Tooltip("出生阶段的时长，此时间段内移动速度加倍")]
 	public float BirthTimer = 3.0f;
-	[InspectorTip("可移动的左边界")]
+	[Tooltip("可移动的左边界")]
 	public float pointLeft = - 10.0f;
-	[InspectorTip("可移动的右边界")]
+	[Tooltip("可移动的右边界")]
 	public float pointRight = 10.0f;
-	[InspectorTip("移动的速度")]
+	[Tooltip("移动的速度")]
 	public float moveSpeed = 1.0f;
-	[InspectorTip("朝某一方向移动的最大时长")]
+	[Tooltip("朝某一方向移动的最大时长")]
 	public float moveTimeSpan = 10.0f;
 	
 	[HideInInspector]

@@ -8,7 +8,7 @@ using cs;
 /// </summary>
 public class ShowStageStars : MonoBehaviour
 {
-	[InspectorTip("显示关卡星级的场合")]
+	[Tooltip("显示关卡星级的场合")]
 	public StarEnvironment StarEnv = StarEnvironment.Main;
 
 	public UILabel ChapterName;

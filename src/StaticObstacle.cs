@@ -9,7 +9,7 @@ using System.Collections.Generic;
 [RequireComponent(typeof(BoxCollider))]
 public class StaticObstacle : MonoBehaviour 
 {
-    [InspectorTip("要注册的对象，如果不填，默认为自身")]
+    [Tooltip("要注册的对象，如果不填，默认为自身")]
     public GameObject ObjectToRegister = null;
 
 	private List< GRIDPOS > _grids = null;

@@ -55,9 +55,9 @@ public class TankEscortWithAI : MonoBehaviour
     private StateMode _state = StateMode.None;
     private StateMode _lastState = StateMode.None;
 
-    [InspectorTip("最多连续扫射多少秒")]
+    [Tooltip("最多连续扫射多少秒")]
     public float FireTimeout = 5.0f;
-    [InspectorTip("最多连续跟随玩家走多少秒")]
+    [Tooltip("最多连续跟随玩家走多少秒")]
     public float FollowTimeout = 5.0f;
 
     private FirePoint _fp = null;
@@ -68,7 +68,7 @@ public class TankEscortWithAI : MonoBehaviour
 	private ParticleSystem _fireEffect = null;
 
     private Animator _anim = null;
-	[InspectorTip("是否有8方向行走动画")]
+	[Tooltip("是否有8方向行走动画")]
 	public bool Is8Dir = false;
     private Transform _attackTarget = null;
     private bool _isBoss = false;

@@ -5,9 +5,9 @@ public class TankMotor : MonoBehaviour
 {
     protected TankAction m_TankAction;
     public float maxSpeed = 5;
-    [InspectorTip("半身位滑行的按下时长")]
+    [Tooltip("半身位滑行的按下时长")]
     public float halfSlideHoldTimeLength = 0.2f;
-    [InspectorTip("半身位滑行的速度")]
+    [Tooltip("半身位滑行的速度")]
     public float halfSlideSpeed = 2;
     public float turnAroundStopTime;//坦克转弯后停止运动的时间，0代表转弯后直接运动
     protected float _fTurnAroundStopTimeBegin;//转弯开始时间

@@ -6,13 +6,13 @@ using System.Collections.Generic;
 /// </summary>
 public class TouchHurt : MonoBehaviour 
 {
-    [InspectorTip("是否对建筑造成伤害")]
+    [Tooltip("是否对建筑造成伤害")]
     public bool HurtWall = false;
-    [InspectorTip("是否对敌人造成伤害")]
+    [Tooltip("是否对敌人造成伤害")]
     public bool HurtEnemy = false;
-    [InspectorTip("伤害的频率，以秒计")]
+    [Tooltip("伤害的频率，以秒计")]
     public float Frequency = 1f;
-    [InspectorTip("每次造成多少伤害")]
+    [Tooltip("每次造成多少伤害")]
     public int Damage = 20;
 
 	private Dictionary<GameObject, DictValue> _timer;

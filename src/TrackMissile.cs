@@ -7,17 +7,17 @@ using UnityEngine;
 /// </summary>
 public class TrackMissile : MonoBehaviour
 {
-    [InspectorTip("tank属性ID,用于给这个桶指定一些参数[怪物坦克属性]")]
+    [Tooltip("tank属性ID,用于给这个桶指定一些参数[怪物坦克属性]")]
     public int m_TankResID = 203026001;
-    [InspectorTip("武器ID")]
+    [Tooltip("武器ID")]
     public int m_WeaponID = 2016;
-    [InspectorTip("跟踪攻击半径]")]
+    [Tooltip("跟踪攻击半径]")]
     public float m_TrackRange = 10.0f;
-    [InspectorTip("动画控制器")]
+    [Tooltip("动画控制器")]
     public Animator m_AnimatorController;
-    [InspectorTip("爆炸预警特效")]
+    [Tooltip("爆炸预警特效")]
     public GameObject m_WarningEffect;
-    [InspectorTip("警告到发射子弹的时间间隔")]
+    [Tooltip("警告到发射子弹的时间间隔")]
     public float m_WaringTime = 0.5f;
 
     private bool m_stateIsFire = false;

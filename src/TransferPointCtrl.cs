@@ -7,14 +7,14 @@ using COMMON;
 /// </summary>
 public class TransferPointCtrl : MonoBehaviour {
 
-    [InspectorTip("传送条件(0(默认，无限制)/1(击杀指定类型的坦克)")]
+    [Tooltip("传送条件(0(默认，无限制)/1(击杀指定类型的坦克)")]
     public int iTriggerCondType = 0;
-    [InspectorTip("传送条件值1(-1(默认，无限制)/其他(坦克类型)")]
+    [Tooltip("传送条件值1(-1(默认，无限制)/其他(坦克类型)")]
     public int iTriggerCondParam1 = -1;
-    [InspectorTip("传送条件值2(-1(默认，无限制)/其他(坦克数量)")]
+    [Tooltip("传送条件值2(-1(默认，无限制)/其他(坦克数量)")]
     public int iTriggerCondParam2 = -1;
 
-    [InspectorTip("传送目标关卡ID(0(默认，当前关卡)/其他(关卡ID，需要在关卡表中配置)")]
+    [Tooltip("传送目标关卡ID(0(默认，当前关卡)/其他(关卡ID，需要在关卡表中配置)")]
     public int iDestLevelID = 0;
 
     public Vector3 vecDestPos = Vector3.zero;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TriggerOnDestroy : MonoBehaviour
 {
-    [InspectorTip("配置将发送消息给谁")]
+    [Tooltip("配置将发送消息给谁")]
     public SignalSender Reciever;
 
     /// <summary>

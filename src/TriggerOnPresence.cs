@@ -3,15 +3,15 @@ using UnityEngine;
 
 public class TriggerOnPresence : MonoBehaviour
 {
-    [InspectorTip("选中的话，如果对方是trigger将不触发消息")]
+    [Tooltip("选中的话，如果对方是trigger将不触发消息")]
     public bool ignoreTrigger = false;
-    [InspectorTip("监控哪些游戏对象的碰撞行为")]
+    [Tooltip("监控哪些游戏对象的碰撞行为")]
     public List<GameObject> objects;
-    [InspectorTip("配置碰撞一进入将发送消息给谁")]
+    [Tooltip("配置碰撞一进入将发送消息给谁")]
     public SignalSender enterSignals;
-    [InspectorTip("配置碰撞一退出将发送消息给谁")]
+    [Tooltip("配置碰撞一退出将发送消息给谁")]
     public SignalSender exitSignals;
-    [InspectorTip("填写哪种Tag的物体才能触发，多种tag使用|分隔开")]
+    [Tooltip("填写哪种Tag的物体才能触发，多种tag使用|分隔开")]
     public string triggerTag = "Player";
 
     /// <summary>

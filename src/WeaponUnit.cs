@@ -9,11 +9,11 @@ using System.Collections;
 /// </summary>
 public class WeaponUnit : MonoBehaviour, IWeaponUnit
 {
-    [InspectorTip("坦克的基本属性组件，如果不选，则自动查找")]
+    [Tooltip("坦克的基本属性组件，如果不选，则自动查找")]
     public TankBase BaseInfo;
-    [InspectorTip("武器子弹发炮位置")]
+    [Tooltip("武器子弹发炮位置")]
     public GameObject firePosObject;
-    [InspectorTip("敌方武器")]
+    [Tooltip("敌方武器")]
     public bool isEnemy = true;
 
     /// <summary>True when the owner's script fires the weapon, so its own timer stays idle.</summary>

@@ -53,9 +53,9 @@ public class LaserWeaponUnit : WeaponUnit
 
 public class MissileWeaponUnit : WeaponUnit
 {
-    [InspectorTip("随机导弹控件")]
+    [Tooltip("随机导弹控件")]
     public GameObject randomMissileModule;
-    [InspectorTip("随机导弹完成总时间")]
+    [Tooltip("随机导弹完成总时间")]
     public float randomMissileTime;
     private float _waitMissile;
 

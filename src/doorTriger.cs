@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class doorTriger : MonoBehaviour
 {
-    [InspectorTip("碰到玩家通知")]
+    [Tooltip("碰到玩家通知")]
     public bool m_TrigerPlayer = true;
-    [InspectorTip("碰到敌人通知")]
+    [Tooltip("碰到敌人通知")]
     public bool m_TrigerEnemy = true;
     // Use this for initialization
     void Start()

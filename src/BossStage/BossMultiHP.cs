@@ -5,17 +5,17 @@ namespace BossStage
 {
     public class BossMultiHP : MonoBehaviour {
 
-        [InspectorTip("当前血条")]
+        [Tooltip("当前血条")]
         public UISprite curSprite;
-        [InspectorTip("背后的血条")]
+        [Tooltip("背后的血条")]
         public UISprite swapSprite;
-        [InspectorTip("血条个数和颜色")]
+        [Tooltip("血条个数和颜色")]
         public string[] nameUISpriteHP;
-        [InspectorTip("当前血量/总血量的文字描述")]
+        [Tooltip("当前血量/总血量的文字描述")]
         public UILabel labelHP;   // xxx/1xxx 类型的文字显示
-        [InspectorTip("血条个数文字描述")]
+        [Tooltip("血条个数文字描述")]
         public UILabel labelCount;  // xx 当前血条的数量显示
-        [InspectorTip("boss 对象")]
+        [Tooltip("boss 对象")]
         public GameObject boss;   // 监测boss的血量
 
         private bool IsHpChanging { get; set; } // 是否血条变化中

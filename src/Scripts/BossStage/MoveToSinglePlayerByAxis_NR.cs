@@ -8,10 +8,10 @@ namespace Scripts.BossStage
     /// </summary>
     public class MoveToSinglePlayerByAxis_NR : MonoBehaviour, IMoveControl
     {
-        [InspectorTip("boss移动速度")]
+        [Tooltip("boss移动速度")]
         public float _speed = 2.0f;
 
-        [InspectorTip("boss刷新路径的间隔")]
+        [Tooltip("boss刷新路径的间隔")]
         public float updatePathTime = 8.0f;
 
         //玩家移动的轴线

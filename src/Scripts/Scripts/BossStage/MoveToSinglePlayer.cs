@@ -11,10 +11,10 @@ namespace Scripts.Scripts.BossStage
 
     class MoveToSinglePlayer : MonoBehaviour
     {
-        [InspectorTip("boss移动速度")]
+        [Tooltip("boss移动速度")]
         public float speed = 2.0f;
 
-        [InspectorTip("boss刷新路径的间隔")]
+        [Tooltip("boss刷新路径的间隔")]
         public float updatePathTime = 8.0f;
 
 
@@ -106,10 +106,10 @@ namespace Scripts.Scripts.BossStage
     /// </summary>
     public class MoveToSinglePlayerByAxis : MonoBehaviour, IMoveControl
     {
-        [InspectorTip("boss移动速度")]
+        [Tooltip("boss移动速度")]
         public float _speed = 2.0f;
 
-        [InspectorTip("boss刷新路径的间隔")]
+        [Tooltip("boss刷新路径的间隔")]
         public float updatePathTime = 8.0f;
 
         //玩家移动的轴线
