@@ -471,14 +471,6 @@ public class BuffOnTank : MonoBehaviour {
 	
 	private List<BuffTimer> m_BuffTimers = new List<BuffTimer>();
 	
-	private int GetTimerLevel(int buffId){
-		foreach(BuffTimer bt in m_BuffTimers){
-			if(bt.buff.iID == buffId)
-				return bt.level;
-		}
-		return -1;
-	}
-	
     /// <summary>
     /// 获取一次Buff数据
     /// </summary>
@@ -508,7 +500,8 @@ public class BuffOnTank : MonoBehaviour {
 		}
 		
 		CreateBuffEffects(buffId, buff);
-		int prevTimerLevel = GetTimerLevel(buff.iID);
+		BuffTimer prevTimer = m_BuffTimers.Find(t => t.buff.iID == buff.iID);
+		int prevTimerLevel = prevTimer != null ? prevTimer.level : -1;
 		AddTimerBuff(buff, iBuffLevel);
 		
 		//根据Buff的类型进行特效+功能处理,只处理2类

@@ -200,7 +200,6 @@ public class Tank
     public int iMoveLeftTotal;
     public int iMoveRightTotal;
     private bool m_DemageMinSet;
-    private bool m_CritDemageMinSet;
     private bool m_AttackCDMinSet;
     private bool m_AreaMinSet;
     private bool m_AttactUserMinSet;
@@ -232,8 +231,7 @@ public class Tank
     {
         iCritCount++;
         iCritDemageMax = Mathf.Max(d, iCritDemageMax);
-        iCritDemageMin = m_CritDemageMinSet ? Mathf.Min(d, iCritDemageMin) : d;
-        m_CritDemageMinSet = true;
+        iCritDemageMin = iCritCount > 1 ? Mathf.Min(d, iCritDemageMin) : d;
     }
     /// <summary>
     /// Crushing hits update the Attact range and other hits update the Impact range. Both kinds add
@@ -312,7 +310,6 @@ public class Tank
         iMoveLeftTotal = 0;
         iMoveRightTotal = 0;
         m_DemageMinSet = false;
-        m_CritDemageMinSet = false;
         m_AttackCDMinSet = false;
         m_AreaMinSet = false;
         m_AttactUserMinSet = false;
@@ -390,7 +387,6 @@ public class NormalTank
     public int iEnemyTankScoreMin;
     public int iEnemyTankAttackCount;
     public byte[] szEnemyTankAttackCount1;
-    private bool m_HpMinSet;
 
     public NormalTank()
     {
@@ -408,13 +404,11 @@ public class NormalTank
         iEnemyTankScoreMax = 0;
         iEnemyTankScoreMin = 0;
         iEnemyTankAttackCount = 0;
-        m_HpMinSet = false;
     }
     public void RecordHp(int hp)
     {
         iEnemyTankHpMax = Mathf.Max(hp, iEnemyTankHpMax);
-        iEnemyTankHpMin = m_HpMinSet ? Mathf.Min(hp, iEnemyTankHpMin) : hp;
-        m_HpMinSet = true;
+        iEnemyTankHpMin = iEnemyTankCount > 0 ? Mathf.Min(hp, iEnemyTankHpMin) : hp;
 
         iEnemyTankCount++;
     }

@@ -34,6 +34,7 @@ public class PickUpBuff : MonoBehaviour
             BuffType buffType = (BuffType)resBuff.astBuffFunc[0].bFuncType;
 
 
+            bool refreshLater = false;
             //这里处理的buff可以直接通过Player传递（碰撞到player后就生效的）
             if ((buffType == BuffType.BUFF_TYPE_REINFORCE
                 || buffType == BuffType.BUFF_TYPE_HOME_ADDHP
@@ -68,6 +69,7 @@ public class PickUpBuff : MonoBehaviour
                 if (refreshInterval > 0)
                 {
                     StartCoroutine(RefreshTreasureCo(refreshInterval, transform.position));
+                    refreshLater = true;
                     foreach (var c in GetComponentsInChildren<Collider>()) c.enabled = false;
                     foreach (var r in GetComponentsInChildren<Renderer>()) r.enabled = false;
                 }
@@ -76,9 +78,7 @@ public class PickUpBuff : MonoBehaviour
             {
                 CGameSafe.instance.GetBuffStuff().PickBuffVerify(_bBuffId);
             }
-            if (refreshInterval <= 0 || ((buffType == BuffType.BUFF_TYPE_REINFORCE
-                || buffType == BuffType.BUFF_TYPE_HOME_ADDHP
-                || buffType == BuffType.BUFF_TYPE_ADD_VICEWEAPON) && other.gameObject.tag == "Player"))
+            if (!refreshLater)
             {
                 Destroy(this.gameObject);
             }
