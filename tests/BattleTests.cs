@@ -645,20 +645,20 @@ public class BattleTests
     public void EndlessReviveWithGoldOnTheFieldGivesTheNewTankItsGoldPull()
     {
         EnterFromLogin(EndlessStage, new int[0]);
-        EngineLoop.Run(25, 0.1f);       // the player's tank is built and the HUD shown
+        EngineLoop.Run(75);            // the player's tank is built and the HUD shown
         ReviveUI revive = EndlessFight.instance.reviveUI.GetComponent<ReviveUI>();
         BattleFieldControl.instance.CreateGoldBrick(new Vector3(4, 0, 5));
         Assert.NotNull(PlayerTankCreate.instance.SelfTank.GetComponent<AutoEatGold>());
 
         PlayerTankCreate.instance.SelfTank.GetComponent<Health>().Hurt(99999);
-        EngineLoop.Run(35, 0.1f);       // the revive panel, its countdown at 4
+        EngineLoop.Run(105);           // the revive panel, its countdown at 4
         Click(revive.gameObject, "NormalReviveBtn");
         CSSvrPkgBody reply = Body(CS_CMD_TYPE.CS_CMD_BATTLE);
         reply.stBattle.chOp = (sbyte)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE;
         reply.stBattle.stBattleData.construct((long)CS_BATTLE_CMD_TYPE.CS_BATTLE_CMD_TYPE_REVIVE);
         reply.stBattle.stBattleData.stRevive.bType = (byte)ReviveTankType.TANK_NORMAL_TYPE;
         Reply(CS_CMD_TYPE.CS_CMD_BATTLE, reply);
-        EngineLoop.Run(25, 0.1f);       // the new tank is built
+        EngineLoop.Run(75);            // the new tank is built
 
         Assert.NotNull(PlayerTankCreate.instance.SelfTank.GetComponent<AutoEatGold>());
     }
