@@ -138,7 +138,7 @@ public class NetworkSystem : CGameSystem, INetworkSystem
 
     public string GetLoginInfoUrl()
 	{
-		string strAuthorizeServerDomain1 = "http://game.example/ams/ingame/";
+		string strAuthorizeServerDomain1 = "https://game.example/ams/ingame/";
 		Apollo.ApolloAccountInfo info = new Apollo.ApolloAccountInfo();
 		if (Apollo.ApolloAccountService.Instance.GetRecord(ref info) == Apollo.ApolloResult.Success)
 		{
