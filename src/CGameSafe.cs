@@ -387,6 +387,7 @@ public class NormalTank
     public int iEnemyTankScoreMin;
     public int iEnemyTankAttackCount;
     public byte[] szEnemyTankAttackCount1;
+    private bool m_ScoreMinSet;
 
     public NormalTank()
     {
@@ -404,6 +405,7 @@ public class NormalTank
         iEnemyTankScoreMax = 0;
         iEnemyTankScoreMin = 0;
         iEnemyTankAttackCount = 0;
+        m_ScoreMinSet = false;
     }
     public void RecordHp(int hp)
     {
@@ -415,9 +417,9 @@ public class NormalTank
     public void RecordScore(int s)
     {
         iEnemyTankScoreMax = Mathf.Max(s, iEnemyTankScoreMax);
-        iEnemyTankScoreMin = Mathf.Min(s, iEnemyTankScoreMin);
-        // The total grows by one per call, not by s.
-        iEnemyTankScoreTotal++;
+        iEnemyTankScoreMin = m_ScoreMinSet ? Mathf.Min(s, iEnemyTankScoreMin) : s;
+        m_ScoreMinSet = true;
+        iEnemyTankScoreTotal += s;
     }
 }
 public class Boss
