@@ -235,6 +235,30 @@ public class EnemyTests
         Assert.True(wreck.activeSelf);
     }
 
+    // Boss tree 9003 (boss_ai_conf / boss_ai): its only top-level record, a Single that shows the
+    // rage, follows on to a second record that shows the shield; both are loaded into the tree.
+    [Fact]
+    public void BossTreeLoadsTheRecordATopLevelSingleFollowsOnTo()
+    {
+        EngineLoop.Reset();
+        LevelRoot.Clear();
+        Messenger.Cleanup();
+        new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
+        GameObject boss = new GameObject("Boss");
+        GameObject rage = new GameObject("Rage");
+        GameObject shield = new GameObject("Shield");
+        foreach (GameObject part in new[] { rage, shield })
+        {
+            part.transform.parent = boss.transform;
+            part.SetActive(false);
+        }
+        boss.AddComponent<BehaviourTree.BTComponent>().objId = 9003;
+
+        EngineLoop.Run(2);
+        Assert.True(rage.activeSelf);
+        Assert.True(shield.activeSelf);
+    }
+
     // Endless screen 0 (screen_refresh_solution row 1) holds tank point 2000001 (refresh_point:
     // 10 ahead, wakes within 8) whose team 3001 (enemy_team: 2 x tank 2001 side by side) is born
     // once the player comes near: ScreenRefresh -> EnemyTeam -> TeamEnemyCreate, keyed from the

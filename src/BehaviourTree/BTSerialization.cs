@@ -369,11 +369,17 @@ namespace BehaviourTree
                 bool outGroup;
                 foreach (int tempkeyId in tempChanllenge)
                 {
-                    // A record that fails to load is logged and skipped. The tree is still
-                    // returned as loaded, with true.
-                    if (! BTSerialization.LoadRecord(tempkeyId, tempPar, out tempFollow,out outGroup,0))
+                    // Each record's follow chain is loaded into the same group, up to MaxChilds
+                    // follows. A record that fails to load is logged and the rest of its chain
+                    // skipped. The tree is still returned as loaded, with true.
+                    tempFollow = tempkeyId;
+                    for (int numFollow = 0; tempFollow != 0; numFollow++)
                     {
-                        Debug.LogError("load ai tree composit error, treeid=" + treeId);
+                        if (numFollow > MaxChilds || ! BTSerialization.LoadRecord(tempFollow, tempPar, out tempFollow,out outGroup,0))
+                        {
+                            Debug.LogError("load ai tree composit error, treeid=" + treeId);
+                            break;
+                        }
                     }
                 }
                 
