@@ -51,17 +51,19 @@ public class GifHelper
     int transparentColorIndex = frame._GCE_data.transparent_color;
     for (int i = 0; i < dataLen; i++)
     {
-      // Data maps one-to-one onto pixels from index 0. Transparent indices and pixels past the
-      // data keep the background.
+      // Data runs row by row from the frame's top left at its offset on the screen; texture rows
+      // count from the bottom. Transparent indices and pixels outside the frame keep the background.
+      int pixel = (height - 1 - frame._image.desc.top - i / frame._image.desc.width) * width
+        + frame._image.desc.left + i % frame._image.desc.width;
       int indexColor = frame._image.data[i];
       if (!frameTransparentFlag || transparentColorIndex != indexColor)
       {
         Gif.Color color = colorTable[indexColor];
         // Bytes scale to 0..1, e.g. 255 to 1 and 128 to about 0.502.
-        pixels[i].r = ((float)color.r) / 255f;
-        pixels[i].g = ((float)color.g) / 255f;
-        pixels[i].b = ((float)color.b) / 255f;
-        pixels[i].a = 1;
+        pixels[pixel].r = ((float)color.r) / 255f;
+        pixels[pixel].g = ((float)color.g) / 255f;
+        pixels[pixel].b = ((float)color.b) / 255f;
+        pixels[pixel].a = 1;
       }
     }
 

@@ -857,4 +857,22 @@ public class SocialTests
         req = Sent(CS_CMD_TYPE.CS_CMD_GET_FRIEND_SCORE_BY_GID);
         Assert.Equal(new[] { 11ul, 22ul }, req.stBody.stGetFriendScoreByGID.GID.Take(2));
     }
+
+    // A friend's head picture served as a GIF becomes a texture the way ImageDownloader makes it
+    // (the stand-in WWW serves nothing, so the bytes are fed to GifHelper directly): a 2x2 screen
+    // with a green background holds a 1x2 frame at x 1, red above blue. The GIF's top row is the
+    // texture's top row (Unity's y counts up from the bottom) and the frame sits in its column.
+    [Fact]
+    public void GifHeadPictureIsUprightAndAtItsFrameOffset()
+    {
+        byte[] gif = {
+            (byte)'G', (byte)'I', (byte)'F', (byte)'8', (byte)'9', (byte)'a', 2, 0, 2, 0, 0x81, 2, 0,
+            255, 0, 0, 0, 0, 255, 0, 255, 0, 0, 0, 0,           // red, blue, green, black
+            0x2C, 1, 0, 0, 0, 1, 0, 2, 0, 0, 2, 2, 0x44, 0x0A, 0, // frame 1x2 at (1, 0): codes clear, 0, 1, end
+            0x3B };
+        Texture2D tex = GifHelper.GifToTexture(new System.IO.MemoryStream(gif), 0);
+        Assert.Equal(Color.red, tex.GetPixel(1, 1));
+        Assert.Equal(new Color(0f, 0f, 1f), tex.GetPixel(1, 0));
+        Assert.Equal(Color.green, tex.GetPixel(0, 1));
+    }
 }
