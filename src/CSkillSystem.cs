@@ -309,11 +309,11 @@ public class CSkillSystem : CGameSystem
             if (resSkill.iDamageValue != 0)
             {
                 Health health_script = item.GetComponent<Health>();
-                // The grown damage minus the target's defense, e.g. 50 - 20 = 30. It can be
-                // negative when defense is larger, and only zero is skipped.
+                // The grown damage minus the target's defense, e.g. 50 - 20 = 30. It is skipped
+                // when defense is as large or larger.
                 int healthchange = Common.GetGrowValueWithLevel(shw.SkillLevel, resSkill.iDamageValue, resSkill.bDamageGrowType, resSkill.iDamageGrowValue) - reduceValue;
 
-                if (health_script != null && healthchange != 0)
+                if (health_script != null && healthchange > 0)
                 {
                     health_script.Hurt(healthchange, true);
 

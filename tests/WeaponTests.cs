@@ -576,6 +576,27 @@ public class WeaponTests
         Assert.Equal(1, PointsSystem.instance.GetBattleUseItem(104));
     }
 
+    // The bomb (skill 1, 300 damage) on two enemies in its area: defence 20 takes 280; defence 400,
+    // above the bomb's damage, takes nothing, and the bomb record counts only the 280.
+    [Fact]
+    public void BombOnATankWhoseDefenceExceedsItsDamageLeavesTheBombTotalsAlone()
+    {
+        SkillBtn bomb = EnterStage(2010101, 1).m_SkillBtnsTank[0].GetComponent<SkillBtn>();
+        Vector3 at = PlayerTankCreate.instance.SelfTank.transform.position;
+        List<GameObject> enemies = Enemies();
+        enemies[0].transform.position = at + new Vector3(2, 0, 2);
+        enemies[0].GetComponent<TankBase>().iDefense = 20;
+        enemies[1].transform.position = at + new Vector3(-2, 0, 2);
+        enemies[1].GetComponent<TankBase>().iDefense = 400;
+        int hp = Hp(enemies[1]);
+
+        bomb.gameObject.SendMessage("OnClick");
+        EngineLoop.Run(33);     // 1.1 s
+        Assert.Equal(hp, Hp(enemies[1]));
+        Assert.Equal(280, CGameSafe.instance.GetBomb().iUserItem1MaxDamage);
+        Assert.Equal(280, CGameSafe.instance.GetBomb().iUserItem1TotalDamage);
+    }
+
     // With no bomb left, the bomb button pauses the battle on the quick buy: one bomb for 20
     // diamonds (shop 99, slot 0); "buy one" asks the server for it.
     [Fact]
