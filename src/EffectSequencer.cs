@@ -13,6 +13,7 @@ public class EffectSequencer : MonoBehaviour
   public EffectSequencer.EffectItem[] Items;
   private int _current;
   private bool _destroying;
+  private bool _stopped;
 
   [HideInInspector]
   public object DestroyMessageParam;
@@ -71,8 +72,10 @@ public class EffectSequencer : MonoBehaviour
     if (overlay)
     {
       _current++;
-      // Past the last index this returns false and starts nothing.
-      LoadEffectItem(_current);
+      // Past the last index this returns false and starts nothing. After Stop the item still loads
+      // on schedule but is stopped at once.
+      if (LoadEffectItem(_current) && _stopped)
+        Stop();
     }
   }
 
@@ -85,7 +88,9 @@ public class EffectSequencer : MonoBehaviour
     ParticleSystem[] particles = null;
     int length = Items.Length;
 
-    // Instances and timers stay, so the sequence still unloads them and finishes on schedule.
+    // Instances and timers stay, so the sequence still loads and unloads its items and finishes on
+    // schedule; the flag makes Update stop each later item as it loads.
+    _stopped = true;
     for (int i = 0; i < length; i++)
     {
       item = Items[i]._instance;
@@ -135,6 +140,7 @@ public class EffectSequencer : MonoBehaviour
       UnloadEffectItem(i);
     }
 
+    _stopped = false;
     // The longer Duration is kept, so repeated calls keep growing it.
     if (LoadEffectItem(0))
     {
@@ -165,6 +171,7 @@ public class EffectSequencer : MonoBehaviour
       UnloadEffectItem(i);
     }
 
+    _stopped = false;
     if (LoadEffectItem(0))
       _current = 0;
   }

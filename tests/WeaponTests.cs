@@ -688,4 +688,34 @@ public class WeaponTests
         EngineLoop.Run(30);     // past 3 s
         Assert.All(enemies, e => Assert.NotEqual(Vector3.zero, e.rigidbody.velocity));
     }
+
+    // A buff's two effects as BuffOnTank.CreateBuffEffects sequences them (begin 1 s, then end 2 s,
+    // from 0.75 s), their particles playing from the start: stopped during the first
+    // (RemoveBuffEffect), the second still loads on time but does not play, and the sequence ends
+    // on time.
+    [Fact]
+    public void StoppedEffectSequenceLoadsItsNextEffectWithoutPlayingIt()
+    {
+        StartBattle();
+        foreach (string name in new[] { "BuffBegin", "BuffEnd" })
+        {
+            GameObject fx = new GameObject(name);
+            fx.SetActive(false);
+            fx.AddComponent<ParticleSystem>().Play(true);
+            Resources.Register("Effect/Buff/" + name, fx);
+        }
+        EffectSequencer seq = new GameObject("Buff_1").AddComponent<EffectSequencer>();
+        seq.Items = new[]
+        {
+            new EffectSequencer.EffectItem { PrefabEffect = "Effect/Buff/BuffBegin", Duration = 1f },
+            new EffectSequencer.EffectItem { PrefabEffect = "Effect/Buff/BuffEnd", Duration = 2f },
+        };
+        EngineLoop.Run(15);     // 0.5 s
+
+        seq.Stop();
+        EngineLoop.Run(15);     // 1 s
+        Assert.False(seq.transform.Find("BuffEnd").GetComponent<ParticleSystem>().isPlaying);
+        EngineLoop.Run(60);     // 3 s
+        Assert.True(seq == null);
+    }
 }
