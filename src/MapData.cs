@@ -173,6 +173,9 @@ public class MapData : MonoBehaviour
         }
 
         ValidateFreePosInput(ref minRow, ref maxRow, ref minCol, ref maxCol);
+        // A block's first row and column leave room for its second one.
+        minRow = Mathf.Min(minRow, m_MapRows - 2);
+        minCol = Mathf.Min(minCol, m_MapCols - 2);
 
         ArrayList arrTempPosList = new ArrayList();
 

@@ -857,6 +857,31 @@ public class BattleTests
             if (e != null && e.GetComponent<TankAction>() != null) Assert.NotEqual(Vector3.zero, e.rigidbody.velocity);
     }
 
+    // A random-explosion skill on the stage's map aimed at its last row (row 19 of 20): the warning
+    // goes up over a free 2x2 block at its nearest rows, 18 and 19, on the asked columns.
+    [Fact]
+    public void RandExplodeAtTheMapsLastRowWarnsOverAFreeBlock()
+    {
+        EnterFromLogin(Stage);
+        EngineLoop.Run(75);     // 2.5 s: the player's tank is built
+        GameObject warning = new GameObject("Warning");
+        RandExplode explode = new GameObject("RandExplode").AddComponent<RandExplode>();
+        explode.WarningEffect = warning;
+        explode.BombFlyEffect = warning;
+        explode.ExplodeWarnInterval = 0.5f;
+        explode.iExplodePosMin = 1;
+        explode.iExplodePosMax = 2;
+        explode.minRow = 19;
+        explode.maxRow = 20;
+        explode.minCol = 0;
+        explode.maxCol = 4;
+
+        EngineLoop.Run(30);     // 1 s: past the warning's 0.5 s
+        Vector3 pos = GameObject.Find("Warning(Clone)").transform.position;
+        Assert.Equal(-9f, pos.z);
+        Assert.InRange(pos.x, -14f, -12f);
+    }
+
     private static TextAsset Table(string name, System.Action<BinaryWriter> rows)
     {
         var ms = new MemoryStream();
