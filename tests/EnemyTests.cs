@@ -205,21 +205,12 @@ public class EnemyTests
     [Fact]
     public void BossTreeActsOnHpScopeAndOnItsDeath()
     {
-        EngineLoop.Reset();
-        LevelRoot.Clear();
-        Messenger.Cleanup();
-        new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
+        GameObject boss = Boss("Rage", "Wreck");
         new GameObject("GameManager").AddComponent<PointsSystem>();
-        GameObject boss = new GameObject("Boss");
         TankBase tank = boss.AddComponent<TankBase>();
         tank.InitTankAttrFromTable(ResCtrlSystem.instance.resTank.GetRecord(2001));
-        GameObject rage = new GameObject("Rage");
-        GameObject wreck = new GameObject("Wreck");
-        foreach (GameObject part in new[] { rage, wreck })
-        {
-            part.transform.parent = boss.transform;
-            part.SetActive(false);
-        }
+        GameObject rage = boss.transform.Find("Rage").gameObject;
+        GameObject wreck = boss.transform.Find("Wreck").gameObject;
         boss.AddComponent<BehaviourTree.BTComponent>().objId = 9002;
 
         EngineLoop.Run(5);
@@ -240,23 +231,29 @@ public class EnemyTests
     [Fact]
     public void BossTreeLoadsTheRecordATopLevelSingleFollowsOnTo()
     {
+        GameObject boss = Boss("Rage", "Shield");
+        boss.AddComponent<BehaviourTree.BTComponent>().objId = 9003;
+
+        EngineLoop.Run(2);
+        Assert.True(boss.transform.Find("Rage").gameObject.activeSelf);
+        Assert.True(boss.transform.Find("Shield").gameObject.activeSelf);
+    }
+
+    // A fresh level holding a boss with the named parts hidden under it; the test gives it its tree.
+    private static GameObject Boss(params string[] parts)
+    {
         EngineLoop.Reset();
         LevelRoot.Clear();
         Messenger.Cleanup();
         new GameObject(CGameRoot.cRootName).AddComponent<CGameRoot>();
         GameObject boss = new GameObject("Boss");
-        GameObject rage = new GameObject("Rage");
-        GameObject shield = new GameObject("Shield");
-        foreach (GameObject part in new[] { rage, shield })
+        foreach (string name in parts)
         {
+            GameObject part = new GameObject(name);
             part.transform.parent = boss.transform;
             part.SetActive(false);
         }
-        boss.AddComponent<BehaviourTree.BTComponent>().objId = 9003;
-
-        EngineLoop.Run(2);
-        Assert.True(rage.activeSelf);
-        Assert.True(shield.activeSelf);
+        return boss;
     }
 
     // Endless screen 0 (screen_refresh_solution row 1) holds tank point 2000001 (refresh_point:
